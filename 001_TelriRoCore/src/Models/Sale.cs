@@ -126,6 +126,12 @@ public class Sale : DatabaseModel
     public string? EmployeeName { get; set; }
 
     /// <summary>
+    /// Display text only; Selector shows the time of DeliveryDate.
+    /// </summary>
+    [NotMapped]
+    public string? Hour { get; set; }
+
+    /// <summary>
     /// AdvancePayment and Balance are display-only and are not kept in sync with Total here.
     /// </summary>
     [Display(Name = nameof(ModelLocalizer.AdvancePayment_Text), ResourceType = typeof(ModelLocalizer))]

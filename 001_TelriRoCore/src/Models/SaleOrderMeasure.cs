@@ -1,3 +1,4 @@
+using System.ComponentModel.DataAnnotations.Schema;
 using TelriRo.Core.Models.Base;
 using TelriRo.Core.Support.Enums;
 

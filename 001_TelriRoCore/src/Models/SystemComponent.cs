@@ -1,3 +1,4 @@
+using System.ComponentModel.DataAnnotations;
 using TelriRo.Core.Models.Base;
 using TelriRo.Core.Resources.Localization;
 using TelriRo.Core.Support.Enums;

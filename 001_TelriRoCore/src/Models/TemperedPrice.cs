@@ -1,3 +1,5 @@
+using System.ComponentModel.DataAnnotations;
+using Microsoft.AspNetCore.Components.Forms;
 using TelriRo.Core.Models.Base;
 using TelriRo.Core.Resources.Localization;
 

@@ -1,3 +1,5 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
 using TelriRo.Core.Models.Base;
 using TelriRo.Core.Resources.Localization;
 using TelriRo.Core.Support.Enums;

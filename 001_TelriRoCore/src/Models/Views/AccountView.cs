@@ -1,3 +1,4 @@
+using System.ComponentModel.DataAnnotations;
 using TelriRo.Core.Attributes;
 using TelriRo.Core.Models.Views.Base;
 using TelriRo.Core.Resources.Localization;

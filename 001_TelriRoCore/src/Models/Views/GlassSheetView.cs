@@ -16,5 +16,11 @@ namespace TelriRo.Core.Models.Views
         /// </summary>
         [NotMapped]
         public int Search { get; set; }
+
+        /// <summary>
+        /// Display text only; Selector builds it from Type and Thickness.
+        /// </summary>
+        [NotMapped]
+        public string? Specs { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
 using TelriRo.Core.Models.Views.Base;
 using TelriRo.Core.Resources;
 using TelriRo.Core.Resources.Localization;
@@ -12,5 +13,11 @@ namespace TelriRo.Core.Models.Views
         /// </summary>
         public DateTime StartDate { get; set; }
         public DateTime EndDate { get; set; }
+
+        /// <summary>
+        /// Display text only; Selector shows the start and end dates.
+        /// </summary>
+        [NotMapped]
+        public string? Period { get; set; }
     }
 }

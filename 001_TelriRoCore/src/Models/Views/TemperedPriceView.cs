@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel.DataAnnotations.Schema;
 using TelriRo.Core.Models.Views.Base;
 
 namespace TelriRo.Core.Models.Views;
@@ -25,4 +26,10 @@ namespace TelriRo.Core.Models.Views;
 	 public float? NormalPrice3 { get; set; }
 	 
 	 public float? TemplatePrice3 { get; set; }
+
+	 /// <summary>
+	 /// Display text only; Selector builds it from Type and Thickness.
+	 /// </summary>
+	 [NotMapped]
+	 public string? Specs { get; set; }
  }

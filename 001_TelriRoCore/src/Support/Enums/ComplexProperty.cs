@@ -10,10 +10,10 @@ namespace TelriRo.Core.Support.Enums
 	public enum ComplexProperty
 	{
 		Concept = 0,
-		[Display(Name = nameof(AppStrings.ComplexProperty_Dimensions_Text), ResourceType = typeof(EnumLocalizer))] Dimensions = 1,
+		[Display(Name = nameof(EnumLocalizer.ComplexProperty_Dimensions_Text), ResourceType = typeof(EnumLocalizer))] Dimensions = 1,
 		DimensionsExtra = 2,
 		FullSpecs = 3,
-		[Display(Name = nameof(AppStrings.ComplexProperty_Specs_Text), ResourceType = typeof(EnumLocalizer))] Specs = 4,
+		[Display(Name = nameof(EnumLocalizer.ComplexProperty_Specs_Text), ResourceType = typeof(EnumLocalizer))] Specs = 4,
 		Period = 5,
 	}
 }

@@ -18,51 +18,51 @@ namespace TelriRo.Core.Support.Enums
 		Unknown = -1, /* Indicates an component that is not defined in the system. */
 
 		//Accounts
-		[Display(Description = nameof(AppStrings.Component_Account_Title), ResourceType = typeof(EnumLocalizer))] Account = 0,
-		[Display(Name = nameof(AppStrings.Component_AccountAll_Singular), GroupName = nameof(AppStrings.Component_AccountAll_Plural), Description = nameof(AppStrings.Component_AccountAll_Description), ShortName = nameof(AppStrings.Component_AccountAll_DocumentTitle), ResourceType = typeof(EnumLocalizer))] AccountAll = 1,
-		[Display(Name = nameof(AppStrings.Component_AccountTransactions_Singular), GroupName = nameof(AppStrings.Component_AccountTransactions_Plural), Description = nameof(AppStrings.Component_AccountTransactions_Description), ShortName = nameof(AppStrings.Component_AccountTransactions_DocumentTitle), ResourceType = typeof(EnumLocalizer))] AccountTransactions = 2,
+		[Display(Description = nameof(EnumLocalizer.Component_Account_Title), ResourceType = typeof(EnumLocalizer))] Account = 0,
+		[Display(Name = nameof(EnumLocalizer.Component_AccountAll_Singular), GroupName = nameof(EnumLocalizer.Component_AccountAll_Plural), Description = nameof(EnumLocalizer.Component_AccountAll_Description), ShortName = nameof(EnumLocalizer.Component_AccountAll_DocumentTitle), ResourceType = typeof(EnumLocalizer))] AccountAll = 1,
+		[Display(Name = nameof(EnumLocalizer.Component_AccountTransactions_Singular), GroupName = nameof(EnumLocalizer.Component_AccountTransactions_Plural), Description = nameof(EnumLocalizer.Component_AccountTransactions_Description), ShortName = nameof(EnumLocalizer.Component_AccountTransactions_DocumentTitle), ResourceType = typeof(EnumLocalizer))] AccountTransactions = 2,
 
 		//Directorys
-		[Display(Description = nameof(AppStrings.Component_DirectoryCustomers_Title), ResourceType = typeof(EnumLocalizer))] DirectoryCustomers = 3,
-		[Display(Description = nameof(AppStrings.Component_DirectoryCustomersAccount_Description), ResourceType = typeof(EnumLocalizer))] DirectoryCustomersAccount = 4,
-		[Display(Name = nameof(AppStrings.Component_DirectoryCustomersAll_Singular), GroupName = nameof(AppStrings.Component_DirectoryCustomersAll_Plural), Description = nameof(AppStrings.Component_DirectoryCustomersAll_Description), ShortName = nameof(AppStrings.Component_DirectoryCustomersAll_DocumentTitle), ResourceType = typeof(EnumLocalizer))] DirectoryCustomersAll = 5,
-		[Display(Description = nameof(AppStrings.Component_DirectoryCustomersFrequent_Description), ResourceType = typeof(EnumLocalizer))] DirectoryCustomersFrequent = 6,
-		[Display(Description = nameof(AppStrings.Component_DirectoryUsers_Title), ResourceType = typeof(EnumLocalizer))] DirectoryUsers = 7,
-		[Display(Name = nameof(AppStrings.Component_DirectoryUsersAll_Singular), GroupName = nameof(AppStrings.Component_DirectoryUsersAll_Plural), Description = nameof(AppStrings.Component_DirectoryUsersAll_Description), ShortName = nameof(AppStrings.Component_DirectoryUsersAll_DocumentTitle), ResourceType = typeof(EnumLocalizer))] DirectoryUsersAll = 8,
+		[Display(Description = nameof(EnumLocalizer.Component_DirectoryCustomers_Title), ResourceType = typeof(EnumLocalizer))] DirectoryCustomers = 3,
+		[Display(Description = nameof(EnumLocalizer.Component_DirectoryCustomersAccount_Description), ResourceType = typeof(EnumLocalizer))] DirectoryCustomersAccount = 4,
+		[Display(Name = nameof(EnumLocalizer.Component_DirectoryCustomersAll_Singular), GroupName = nameof(EnumLocalizer.Component_DirectoryCustomersAll_Plural), Description = nameof(EnumLocalizer.Component_DirectoryCustomersAll_Description), ShortName = nameof(EnumLocalizer.Component_DirectoryCustomersAll_DocumentTitle), ResourceType = typeof(EnumLocalizer))] DirectoryCustomersAll = 5,
+		[Display(Description = nameof(EnumLocalizer.Component_DirectoryCustomersFrequent_Description), ResourceType = typeof(EnumLocalizer))] DirectoryCustomersFrequent = 6,
+		[Display(Description = nameof(EnumLocalizer.Component_DirectoryUsers_Title), ResourceType = typeof(EnumLocalizer))] DirectoryUsers = 7,
+		[Display(Name = nameof(EnumLocalizer.Component_DirectoryUsersAll_Singular), GroupName = nameof(EnumLocalizer.Component_DirectoryUsersAll_Plural), Description = nameof(EnumLocalizer.Component_DirectoryUsersAll_Description), ShortName = nameof(EnumLocalizer.Component_DirectoryUsersAll_DocumentTitle), ResourceType = typeof(EnumLocalizer))] DirectoryUsersAll = 8,
 
 		//Sale
-		[Display(Description = nameof(AppStrings.Component_Sales_Title), ResourceType = typeof(EnumLocalizer))] Sales = 9,
+		[Display(Description = nameof(EnumLocalizer.Component_Sales_Title), ResourceType = typeof(EnumLocalizer))] Sales = 9,
 		/// <summary>
 		/// Unlike AccountAll and the directory lists, the sales lists set no ShortName, so they
 		/// have no document title from this enum.
 		/// </summary>
-		[Display(Name = nameof(AppStrings.Component_SalesAll_Singular), GroupName = nameof(AppStrings.Component_SalesAll_Plural), Description = nameof(AppStrings.Component_SalesAll_Description), ResourceType = typeof(EnumLocalizer))] SalesAll = 10,
-		[Display(Name = nameof(AppStrings.Component_SalesQuotations_Singular), GroupName = nameof(AppStrings.Component_SalesQuotations_Plural), Description = nameof(AppStrings.Component_SalesQuotations_Description), ResourceType = typeof(EnumLocalizer))] SalesQuotations = 11,
+		[Display(Name = nameof(EnumLocalizer.Component_SalesAll_Singular), GroupName = nameof(EnumLocalizer.Component_SalesAll_Plural), Description = nameof(EnumLocalizer.Component_SalesAll_Description), ResourceType = typeof(EnumLocalizer))] SalesAll = 10,
+		[Display(Name = nameof(EnumLocalizer.Component_SalesQuotations_Singular), GroupName = nameof(EnumLocalizer.Component_SalesQuotations_Plural), Description = nameof(EnumLocalizer.Component_SalesQuotations_Description), ResourceType = typeof(EnumLocalizer))] SalesQuotations = 11,
 		//SaleControl
-		[Display(Description = nameof(AppStrings.Component_SalesControl_Title), ResourceType = typeof(EnumLocalizer))] SalesControl = 12,
-		[Display(Description = nameof(AppStrings.Component_SalesControl_CutToSize_Description), ResourceType = typeof(EnumLocalizer))] SalesControlCutToSize = 13,
-		[Display(Description = nameof(AppStrings.Component_SalesControl_Measure_Description), ResourceType = typeof(EnumLocalizer))] SalesControlMeasure = 14,
-		[Display(GroupName = nameof(AppStrings.Component_SalesControl_Note_Grid), Description = nameof(AppStrings.Component_SalesControl_Note_Description), ResourceType = typeof(EnumLocalizer))] SalesControlSale = 15,
-		[Display(Description = nameof(AppStrings.Component_SalesControl_Systems_Description), ResourceType = typeof(EnumLocalizer))] SalesControlSystems = 16,
-		[Display(Description = nameof(AppStrings.Component_SalesControl_Tempered_Description), ResourceType = typeof(EnumLocalizer))] SalesControlTempered = 17,
+		[Display(Description = nameof(EnumLocalizer.Component_SalesControl_Title), ResourceType = typeof(EnumLocalizer))] SalesControl = 12,
+		[Display(Description = nameof(EnumLocalizer.Component_SalesControl_CutToSize_Description), ResourceType = typeof(EnumLocalizer))] SalesControlCutToSize = 13,
+		[Display(Description = nameof(EnumLocalizer.Component_SalesControl_Measure_Description), ResourceType = typeof(EnumLocalizer))] SalesControlMeasure = 14,
+		[Display(GroupName = nameof(EnumLocalizer.Component_SalesControl_Note_Grid), Description = nameof(EnumLocalizer.Component_SalesControl_Note_Description), ResourceType = typeof(EnumLocalizer))] SalesControlSale = 15,
+		[Display(Description = nameof(EnumLocalizer.Component_SalesControl_Systems_Description), ResourceType = typeof(EnumLocalizer))] SalesControlSystems = 16,
+		[Display(Description = nameof(EnumLocalizer.Component_SalesControl_Tempered_Description), ResourceType = typeof(EnumLocalizer))] SalesControlTempered = 17,
 		//Transactions
-		[Display(Name = nameof(AppStrings.Component_SalesTransactionApplication_Singular), ResourceType = typeof(EnumLocalizer))] SalesTransactionApplication = 18,
+		[Display(Name = nameof(EnumLocalizer.Component_SalesTransactionApplication_Singular), ResourceType = typeof(EnumLocalizer))] SalesTransactionApplication = 18,
 		/// <summary>
 		/// Its plural label reuses the StatementTransactions key, so both show the same grid
 		/// heading.
 		/// </summary>
-		[Display(Name = nameof(AppStrings.Component_SalesTransactionDetails_Singular), GroupName = nameof(AppStrings.Component_StatementTransactions_Plural), Description = nameof(AppStrings.Component_SalesTransactionDetails_Title), ResourceType = typeof(EnumLocalizer))] SalesTransactionDetails = 19,
+		[Display(Name = nameof(EnumLocalizer.Component_SalesTransactionDetails_Singular), GroupName = nameof(EnumLocalizer.Component_StatementTransactions_Plural), Description = nameof(EnumLocalizer.Component_SalesTransactionDetails_Title), ResourceType = typeof(EnumLocalizer))] SalesTransactionDetails = 19,
 
 		//Statement
-		[Display(Description = nameof(AppStrings.Component_Statement_Title), ResourceType = typeof(EnumLocalizer))] Statement = 20,
-		[Display(Description = nameof(AppStrings.Component_Statement_Summary_Description), ResourceType = typeof(EnumLocalizer))] StatementSummary = 21,
-		[Display(Name = nameof(AppStrings.Component_StatementMovements_Singular), GroupName = nameof(AppStrings.Component_StatementMovements_Plural), Description = nameof(AppStrings.Component_StatementMovements_Title), ResourceType = typeof(EnumLocalizer))] StatementMovements = 22,
-		[Display(Name = nameof(AppStrings.Component_StatementTransactions_Singular), GroupName = nameof(AppStrings.Component_StatementTransactions_Plural), Description = nameof(AppStrings.Component_StatementTransactions_Title), ResourceType = typeof(EnumLocalizer))] StatementTransactions = 23,
+		[Display(Description = nameof(EnumLocalizer.Component_Statement_Title), ResourceType = typeof(EnumLocalizer))] Statement = 20,
+		[Display(Description = nameof(EnumLocalizer.Component_Statement_Summary_Description), ResourceType = typeof(EnumLocalizer))] StatementSummary = 21,
+		[Display(Name = nameof(EnumLocalizer.Component_StatementMovements_Singular), GroupName = nameof(EnumLocalizer.Component_StatementMovements_Plural), Description = nameof(EnumLocalizer.Component_StatementMovements_Title), ResourceType = typeof(EnumLocalizer))] StatementMovements = 22,
+		[Display(Name = nameof(EnumLocalizer.Component_StatementTransactions_Singular), GroupName = nameof(EnumLocalizer.Component_StatementTransactions_Plural), Description = nameof(EnumLocalizer.Component_StatementTransactions_Title), ResourceType = typeof(EnumLocalizer))] StatementTransactions = 23,
 
-		[Display(Description = nameof(AppStrings.Component_Statement_Glasses_Description), ResourceType = typeof(EnumLocalizer))] StatementGlasses = 24,
-		[Display(Description = nameof(AppStrings.Component_Statement_GlassFittings_Description), ResourceType = typeof(EnumLocalizer))] StatementGlassFittings = 25,
+		[Display(Description = nameof(EnumLocalizer.Component_Statement_Glasses_Description), ResourceType = typeof(EnumLocalizer))] StatementGlasses = 24,
+		[Display(Description = nameof(EnumLocalizer.Component_Statement_GlassFittings_Description), ResourceType = typeof(EnumLocalizer))] StatementGlassFittings = 25,
 
-		[Display(Description = nameof(AppStrings.Component_SignIn_Description), ResourceType = typeof(EnumLocalizer))] SignIn = 26,
+		[Display(Description = nameof(EnumLocalizer.Component_SignIn_Description), ResourceType = typeof(EnumLocalizer))] SignIn = 26,
 
 		//Developer
 		ChangeReport = 27,

@@ -11,12 +11,12 @@ namespace TelriRo.Core.Support.Enums
 	/// </summary>
 	public enum Day
 	{
-		[Display(Name = nameof(AppStrings.Day_Friday_Text), ResourceType = typeof(EnumLocalizer))] Friday = 5,
-		[Display(Name = nameof(AppStrings.Day_Monday_Text), ResourceType = typeof(EnumLocalizer))] Monday = 1,
-		[Display(Name = nameof(AppStrings.Day_Saturday_Text), ResourceType = typeof(EnumLocalizer))] Saturday = 6,
-		[Display(Name = nameof(AppStrings.Day_Sunday_Text), ResourceType = typeof(EnumLocalizer))] Sunday = 0,
-		[Display(Name = nameof(AppStrings.Day_Thursday_Text), ResourceType = typeof(EnumLocalizer))] Thursday = 4,
-		[Display(Name = nameof(AppStrings.Day_Tuesday_Text), ResourceType = typeof(EnumLocalizer))] Tuesday = 2,
-		[Display(Name = nameof(AppStrings.Day_Wednesday_Text), ResourceType = typeof(EnumLocalizer))] Wednesday = 3
+		[Display(Name = nameof(EnumLocalizer.Day_Friday_Text), ResourceType = typeof(EnumLocalizer))] Friday = 5,
+		[Display(Name = nameof(EnumLocalizer.Day_Monday_Text), ResourceType = typeof(EnumLocalizer))] Monday = 1,
+		[Display(Name = nameof(EnumLocalizer.Day_Saturday_Text), ResourceType = typeof(EnumLocalizer))] Saturday = 6,
+		[Display(Name = nameof(EnumLocalizer.Day_Sunday_Text), ResourceType = typeof(EnumLocalizer))] Sunday = 0,
+		[Display(Name = nameof(EnumLocalizer.Day_Thursday_Text), ResourceType = typeof(EnumLocalizer))] Thursday = 4,
+		[Display(Name = nameof(EnumLocalizer.Day_Tuesday_Text), ResourceType = typeof(EnumLocalizer))] Tuesday = 2,
+		[Display(Name = nameof(EnumLocalizer.Day_Wednesday_Text), ResourceType = typeof(EnumLocalizer))] Wednesday = 3
 	}
 }

@@ -1,8 +1,9 @@
 using System.ComponentModel.DataAnnotations;
-using Resources = TelriRo.Core.Resources.Localization;
 using TelriRo.Core.Resources.Localization;
 
 namespace TelriRo.Core.Support.Enums;
+
+using Resources = TelriRo.Core.Resources.Localization;
 
 /// <summary>
 /// Unset is -1, so default(DownloadType) is Document.

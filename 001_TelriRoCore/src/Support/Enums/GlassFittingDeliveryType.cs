@@ -1,8 +1,9 @@
 using System.ComponentModel.DataAnnotations;
 using TelriRo.Core.Resources.Localization;
-using Resources = TelriRo.Core.Resources.Localization;
 
 namespace TelriRo.Core.Support.Enums;
+
+using Resources = TelriRo.Core.Resources.Localization;
 
 public enum GlassFittingDeliveryType
 {

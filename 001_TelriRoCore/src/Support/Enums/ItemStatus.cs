@@ -12,4 +12,8 @@ public enum ItemStatus
     Added, // "New"
     Modified, // "Updated"
     Deleted, // "Deactivated"
+    None,
+    Amended,
+    Cancelled,
+    Verified
 }

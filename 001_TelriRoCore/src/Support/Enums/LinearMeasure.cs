@@ -1,7 +1,8 @@
 using System.ComponentModel.DataAnnotations;
-using Resources = TelriRo.Core.Resources.Localization;
 
 namespace TelriRo.Core.Support.Enums;
+
+using Resources = TelriRo.Core.Resources.Localization;
 
 public enum LinearMeasure
 {

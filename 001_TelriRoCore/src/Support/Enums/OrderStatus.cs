@@ -54,6 +54,14 @@ namespace TelriRo.Core.Support.Enums
         Process = 1,
 
         [Display(ResourceType = typeof(EnumLocalizer), Name = nameof(EnumLocalizer.OrderStatus_Tempered_Text))]
-        Tempered = 4
+        Tempered = 4,
+
+        /// <summary>
+        /// Stages that option lists leave out (see ToEnumCollection).
+        /// </summary>
+        Removed = 12,
+        Backed = 13,
+        Cancelled = 14,
+        Returned = 15
     }
 }

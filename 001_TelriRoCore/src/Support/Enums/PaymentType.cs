@@ -37,6 +37,12 @@ namespace TelriRo.Core.Support.Enums
         InFavor,
 
         [Display(ResourceType = typeof(EnumLocalizer), Name = nameof(EnumLocalizer.PaymentType_Account))]
-        Account
+        Account,
+
+        /// <summary>
+        /// Left out of option lists (see ToEnumCollection).
+        /// </summary>
+        BankTransfer,
+        Deposit
     }
 }

@@ -61,6 +61,10 @@ namespace TelriRo.Core.Support.Enums
         FinishedMeasure = 12,
 
         [Display(ResourceType = typeof(EnumLocalizer), Name = nameof(EnumLocalizer.MeasurementType_Gap_Text))]
-        GapMeasure = 13
+        GapMeasure = 13,
+
+        BevelEdgeNotTempered = 15,
+        BevelEdgeTempered = 16,
+        PolishedEdgeTempered = 17
     }
 }

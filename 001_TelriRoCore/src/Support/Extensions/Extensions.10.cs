@@ -1,6 +1,7 @@
 using Microsoft.Extensions.Localization;
 
 using TelriRo.Core.Localization.DependencyInjection;
+using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
 using TelriRo.Core.Models.Views;
 using TelriRo.Core.Models.Views.Base;
@@ -32,19 +33,19 @@ public static partial class Extensions
         // below.
         var result = propertyName switch
         {
-            nameof(Item.Pieces) => value[nameof(Item.Pieces)]?.ToString(),
-            nameof(Item.ItemStatus) => string.Empty,
-            nameof(Item.Dimensions) => value.Dimensions(),
-            nameof(Item.Price) => value.Price.ToCurrency(),
-            nameof(Item.Total) => value.Total.ToCurrency(),
-            nameof(Item.Specs) => value.Specs(isPdf),
-            nameof(Item.Quantity) => value.Quantity.ToString(),
-            nameof(Item.Subtotal) => (value["Subtotal"] as float?).ToCurrency(),
-            nameof(Item.Adjustments) => (value["Adjustments"] as float?).ToCurrency(),
-            nameof(Item.MeasureType) => value["MeasureType"].GetDisplayValue(DisplayMode.Name, false),
+            nameof(SaleOrderCutToSize.Pieces) => value[nameof(SaleOrderCutToSize.Pieces)]?.ToString(),
+            nameof(SaleOrderCutToSize.ItemStatus) => string.Empty,
+            nameof(SaleOrderGlassSheet.Dimensions) => value.Dimensions(),
+            nameof(SaleOrderCutToSize.Price) => value.Price.ToCurrency(),
+            nameof(SaleOrderCutToSize.Total) => value.Total.ToCurrency(),
+            nameof(SaleOrderGlassSheet.Specs) => value.Specs(isPdf),
+            nameof(SaleOrderCutToSize.Quantity) => value.Quantity.ToString(),
+            nameof(SaleOrderCutToSize.Subtotal) => (value["Subtotal"] as float?).ToCurrency(),
+            nameof(SaleOrderCutToSize.Adjustments) => (value["Adjustments"] as float?).ToCurrency(),
+            nameof(SaleOrderMeasure.MeasureType) => value["MeasureType"].GetDisplayValue(DisplayMode.Name, false),
             nameof(SaleOrderModel.Id) => value.OrderId(),
-            nameof(SaleOrderModel.DimensionsExtra) => value.Dimensions(true),
-            nameof(SaleOrderModel.Concept) => value.Concept(isPdf),
+            "DimensionsExtra" => value.Dimensions(true),
+            nameof(SaleOrderView.Concept) => value.Concept(isPdf),
             nameof(SaleOrderModel.SaleId) => value.SaleId.ToString(),
             _ => throw new ArgumentOutOfRangeException(nameof(propertyName), propertyName, null)
         };
@@ -106,8 +107,8 @@ public static partial class Extensions
                 v.Price.ToCurrency(localizer) : value.GetPropertyValue(propertyName, localizer, type),
             GlassFittingReportView v => propertyName switch
             {
-                nameof(Item.Date) => $"{v.Date:d}",
-                nameof(Item.Price) => v.Price.ToCurrency(localizer),
+                nameof(GlassFittingReportView.Date) => $"{v.Date:d}",
+                nameof(GlassFittingReportView.Price) => v.Price.ToCurrency(localizer),
                 nameof(GlassFittingReportView.Total) => v.Total.ToCurrency(localizer),
                 _ => value.GetPropertyValue(propertyName, localizer, type)
             },
@@ -115,7 +116,7 @@ public static partial class Extensions
             {
                 nameof(SaleOrderView.Dimensions) => (v.Width, v.Height).ToDimensions(LinearMeasure.CM),
                 nameof(GlassSheetView.Specs) => $"{v.Type}{Separator}{LinearMeasure.MM.FromValue(v.Thickness)}",
-                nameof(Item.Price) => v.Price.ToCurrency(localizer),
+                nameof(GlassSheetView.Price) => v.Price.ToCurrency(localizer),
                 _ => value.GetPropertyValue(propertyName, localizer, type)
             },
             NoteView v => propertyName switch
@@ -137,7 +138,7 @@ public static partial class Extensions
             OrderCutToSizeDetailsView v => propertyName switch
             {
                 nameof(SaleOrderView.Id) => $"{v.Concept.To<SaleConcept>().ToBaseConcept(v.Id)} | {v.Selector(nameof(SaleOrderView.Concept), localizer)}",
-                nameof(SaleOrderView.PriorityDate) =>
+                nameof(OrderCutToSizeDetailsView.PriorityDate) =>
                     $"{v.PriorityDate:d}{(v.Priority.To<SaleDeliveryType>() is not SaleDeliveryType.High ? string.Empty : $" | {v.PriorityDate:HH}:{v.PriorityDate:mm}")}",
                 nameof(GlassSheetView.Specs) => v.GetSpecs(localizer),
                 nameof(SaleOrderView.Dimensions) => (v.Width, v.Height).ToDimensions(LinearMeasure.CM, localizer),
@@ -146,7 +147,7 @@ public static partial class Extensions
             OrderGlassSheetDetailsView v => propertyName switch
             {
                 nameof(SaleOrderView.Id) => $"{v.Concept.To<SaleConcept>().ToBaseConcept(v.Id)} | {v.Selector(nameof(SaleOrderView.Concept), localizer)}",
-                nameof(SaleOrderView.PriorityDate) =>
+                nameof(OrderGlassSheetDetailsView.PriorityDate) =>
                     $"{v.PriorityDate:d}{(v.Priority.To<SaleDeliveryType>() is not SaleDeliveryType.High ? string.Empty : $" | {v.PriorityDate:HH}:{v.PriorityDate:mm}")}",
                 nameof(GlassSheetView.Specs) => v.GetSpecs(localizer),
                 nameof(SaleOrderView.Dimensions) => (v.Width, v.Height).ToDimensions(LinearMeasure.CM, localizer),
@@ -156,7 +157,7 @@ public static partial class Extensions
             {
                 nameof(SaleOrderView.Id) =>
                     $"{v.Concept.To<SaleConcept>().ToBaseConcept(v.Id)} | {v.Selector(nameof(SaleOrderView.Concept), localizer)}",
-                nameof(SaleOrderView.PriorityDate) =>
+                nameof(OrderMeasureDetailsView.PriorityDate) =>
                     $"{v.PriorityDate:d}{(v.Priority.To<SaleDeliveryType>() is not SaleDeliveryType.High ? string.Empty : $" | {v.PriorityDate:HH}:{v.PriorityDate:mm}")}",
                 nameof(OrderMeasureDetailsView.MeasureType) =>
                     v.MeasureType.To<MeasureType>().ToString(localizer, true),
@@ -239,7 +240,7 @@ public static partial class Extensions
             {
                 nameof(SaleOrderView.Dimensions) => (v.Width, v.Height).ToDimensions(LinearMeasure.CM),
                 nameof(GlassSheetView.Specs) => $"{v.Type}{Separator}{LinearMeasure.MM.FromValue(v.Thickness)}",
-                nameof(Item.Price) => v.Price.ToCurrency(),
+                nameof(GlassSheetView.Price) => v.Price.ToCurrency(),
                 _ => value.GetPropertyValue(propertyName, type)
             },
             null => GetDisplayValue(Shared.NotApplicable, DisplayMode.Name, false),

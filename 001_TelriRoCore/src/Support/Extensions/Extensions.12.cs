@@ -1,4 +1,3 @@
-using TelriRo.Core.Facade;
 using TelriRo.Core.Models;
 using TelriRo.Core.Support.Enums;
 

@@ -2,12 +2,7 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Security.Claims;
-using TelriRo.Core.DomainLogic.Helpers;
-using TelriRo.Core.DomainLogic.Measure.Contracts;
-using TelriRo.Core.Support.DTOs.Identity;
-using TelriRo.Core.Support.DTOs.Measure;
 using TelriRo.Core.Support.Enums;
-using TelriRo.Core.Support.Helpers;
 using TelriRo.Core.Support.Systems;
 
 namespace TelriRo.Core.Support.Extensions

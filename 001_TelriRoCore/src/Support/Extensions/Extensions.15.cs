@@ -17,7 +17,7 @@ namespace TelriRo.Core.Support.Extensions
         /// </summary>
         /// <param name="degrees">Grados</param>
         /// <returns>Valor de radianes para los grados</returns>
-        private static float Radians(int degrees)
+        private static float Radians(this int degrees)
         {
             // Example: 90 degrees gives 1.5707964 as a float, so the result is rounded to single
             // precision.
@@ -154,6 +154,12 @@ namespace TelriRo.Core.Support.Extensions
 
             return GetValue(displayAttribute, mode, toLower, args);
         }
+
+        /// <summary>
+        /// The Name of the value's DisplayAttribute, formatted with args.
+        /// </summary>
+        public static string GetDisplayValue(this object value, params object?[]? args) =>
+            GetDisplayValue(value, DisplayMode.Name, false, args);
 
         /// <summary>
         /// Display attribute value.

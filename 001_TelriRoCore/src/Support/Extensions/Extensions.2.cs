@@ -151,7 +151,7 @@ namespace TelriRo.Core.Support.Extensions
             where TEnum : Enum =>
             new(value.GetName(), value.ToString(localizer, true));
 
-        public static IEnumerable<KeyValuePair<int, string>> ToCollection<TEnum>(ILocalizer localizer)
+        public static IEnumerable<KeyValuePair<int, string>> ToCollection<TEnum>(this ILocalizer localizer)
             where TEnum : Enum =>
             GetValues<TEnum>().Cast<object>().Select(o => ((TEnum)o).ToKeyValuePair(localizer)).ToList();
 

@@ -4,14 +4,10 @@ using FluentValidation.Results;
 using iText.Kernel.Colors;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.Extensions.Localization;
-using TelriRo.Core.Components.Base;
-using TelriRo.Core.Github;
 using TelriRo.Core.Localization.DependencyInjection;
 using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
 using TelriRo.Core.Support.Enums;
-using TelriRo.Core.Support.State;
-using TelriRo.Core.Support.Static;
 
 namespace TelriRo.Core.Support.Extensions;
 

@@ -1,3 +1,8 @@
+using Microsoft.AspNetCore.Components;
+using TelriRo.Core.Models;
+using TelriRo.Core.Models.Base;
+using TelriRo.Core.Support.Enums;
+
 namespace TelriRo.Core.Support.Extensions;
 
 public static partial class Extensions

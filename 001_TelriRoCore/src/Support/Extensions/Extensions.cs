@@ -123,15 +123,15 @@ public static partial class Extensions
         // An Identity that is missing or not authenticated is treated the same as having no role.
         if (user.Identity == null || !user.Identity.IsAuthenticated)
         {
-            return UserRole.Unset;
+            return UserRole.Unknown;
         }
 
         var roleClaim = user.FindFirst(ClaimTypes.Role);
 
         // The role claim text is parsed with To<UserRole>. Only the first role claim is read, so
         // any further roles are ignored. Anonymous users and users without a role claim both get
-        // Unset.
-        return roleClaim == null ? UserRole.Unset : To<UserRole>(roleClaim.Value);
+        // Unknown.
+        return roleClaim == null ? UserRole.Unknown : To<UserRole>(roleClaim.Value);
     }
 
     /// <summary>
@@ -323,7 +323,7 @@ public static partial class Extensions
     /// </summary>
     public static string ModalTitle(this Component value, ModalType type, ILocalizer localizer) =>
         localizer.Modal[GetName(type, false, false) + "_Title",
-            type == ModalType.New ? value.DefiniteArticle(localizer) : value.Preposition(localizer),
+            type == ModalType.Add ? value.DefiniteArticle(localizer) : value.Preposition(localizer),
             localizer.Shared["New" + (value.IsFeminine() ? "-Fem" : string.Empty)].Value.ToLower(),
             value.Singular(localizer, true)];
 

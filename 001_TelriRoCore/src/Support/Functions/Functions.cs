@@ -35,7 +35,7 @@ public static class Functions
     {
         // Item is dropped for every view type; the other exclusions apply only to their own view
         // type.
-        return propertyName == nameof(IViewModel.Item) || RemoveFromSaleTransactionView(viewType, propertyName) || RemoveFromSaleView(viewType, propertyName);
+        return propertyName == "Item" || RemoveFromSaleTransactionView(viewType, propertyName) || RemoveFromSaleView(viewType, propertyName);
     }
 
     public static IEnumerable<DisplayData> GetDisplayData<TViewModel>(bool sort = false, bool removeIsActive = false)

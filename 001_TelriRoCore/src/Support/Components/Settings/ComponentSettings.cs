@@ -58,26 +58,21 @@ public class ComponentSettings
                 break;
             case Component.Customers:
                 // Details require Administration or Accounting in Full mode. Delete has no
-                // display-mode condition, so any of the four listed roles sees it in every mode.
-                // For example, Manager in a non-Full mode gets deleteVisible true and
+                // display-mode condition, so either listed role sees it in every mode.
+                // For example, Accounting in a non-Full mode gets deleteVisible true and
                 // detailsVisible false.
                 Action = new ComponentAction(viewVisible: true, editVisible: false, detailsVisible: userRole is UserRole.Administration 
                                                                                                     or UserRole.Accounting 
                                                                                                     && displayMode is ComponentDisplayMode.Full, deleteVisible: userRole 
-                                                                                                    is UserRole.Administration 
-                                                                                                    or UserRole.Manager 
-                                                                                                    or UserRole.AssistantManager 
+                                                                                                    is UserRole.Administration
                                                                                                     or UserRole.Accounting);
-                // Grid selection and editing are Administration-only in Full mode. Grid delete
-                // also allows Manager and AssistantManager, still only in Full mode. Accounting
-                // can delete from the row action but not from the grid.
+                // Grid selection, editing and delete are Administration-only in Full mode.
+                // Accounting can delete from the row action but not from the grid.
                 Grid = new ComponentGrid(columnChooser: true, savingState: true, select: userRole is UserRole.Administration 
                                                                                           && displayMode is ComponentDisplayMode.Full, options: new GridOptions(create: false, edit: userRole 
                     is UserRole.Administration 
                     && displayMode is ComponentDisplayMode.Full, delete: userRole 
-                                                                         is UserRole.Administration 
-                                                                         or UserRole.Manager 
-                                                                         or UserRole.AssistantManager 
+                                                                         is UserRole.Administration
                                                                          && displayMode is ComponentDisplayMode.Full, copy: false));
                 break;
             case Component.CustomerReport:
@@ -137,15 +132,10 @@ public class ComponentSettings
                 break;
 
             case Component.Employees:
-                // Details and delete share one rule here: Administration, Manager or
-                // AssistantManager, and only in Full mode.
-                Action = new ComponentAction(viewVisible: true, editVisible: false, detailsVisible: userRole is UserRole.Administration 
-                                                                                                    or UserRole.Manager 
-                                                                                                    or UserRole.AssistantManager 
+                // Details and delete share one rule here: Administration, and only in Full mode.
+                Action = new ComponentAction(viewVisible: true, editVisible: false, detailsVisible: userRole is UserRole.Administration
                                                                                                     && displayMode is ComponentDisplayMode.Full, deleteVisible: userRole 
-                                                                                                    is UserRole.Administration 
-                                                                                                    or UserRole.Manager 
-                                                                                                    or UserRole.AssistantManager 
+                                                                                                    is UserRole.Administration
                                                                                                     && displayMode is ComponentDisplayMode.Full);
                 // Unlike the row delete above, grid delete is limited to Administration in Full
                 // mode.

@@ -12,11 +12,11 @@ namespace TelriRo.Core.Support.Components.Settings.Actions
 		public bool Visible { get => this.Filter || this.Display; }
 
 		public ActionOptions(
-			bool filter = true,
-			bool display = true)
+			bool operationsVisible = true,
+			bool opciones = true)
 		{
-			this.Filter = filter;
-			this.Display = display;
+			this.Filter = operationsVisible;
+			this.Display = opciones;
 		}
 	}
 }

@@ -25,24 +25,24 @@ namespace TelriRo.Core.Support.Components.Settings.Actions
 		public bool Visible { get => this.PriceType || this.Print || this.Add || this.Barcode || this.Options.Visible || this.SystemSubType; }
 
 		public ComponentAction(
-			bool search = true,
-			bool priceType = false,
-			bool print = false,
-			bool add = false,
-			bool info = false,
-			bool barcode = false,
-			bool systemSubType = false,
-			ActionOptions options = null)
+			bool viewVisible = true,
+			bool editVisible = false,
+			bool detailsVisible = false,
+			bool deleteVisible = false,
+			bool customActionsVisible = false,
+			bool processOrder = false,
+			bool disaggregatedMeasureValues = false,
+			ActionOptions el = null)
 		{
-			this.Search = search;
-			this.PriceType = priceType;
-			this.Print = print;
-			this.Add = add;
-			this.Info = info;
-			this.Barcode = barcode;
-			this.SystemSubType = systemSubType;
-			// A null options turns on both filter and display, which alone makes Visible true.
-			this.Options = options ?? new ActionOptions(true, true);
+			this.Search = viewVisible;
+			this.PriceType = editVisible;
+			this.Print = detailsVisible;
+			this.Add = deleteVisible;
+			this.Info = customActionsVisible;
+			this.Barcode = processOrder;
+			this.SystemSubType = disaggregatedMeasureValues;
+			// A null el turns on both filter and display, which alone makes Visible true.
+			this.Options = el ?? new ActionOptions(true, true);
 		}
 	}
 }

@@ -11,14 +11,14 @@ namespace TelriRo.Core.Support.Components.Settings.Grid
 		public GridOptions Options { get; }
 
 		public ComponentGrid(
-			bool id = true,
-			bool sortById = true,
-			bool status = false,
+			bool columnChooser = true,
+			bool savingState = true,
+			bool select = false,
 			GridOptions options = null)
 		{
-			this.Id = id;
-			this.SortById = sortById;
-			this.Status = status;
+			this.Id = columnChooser;
+			this.SortById = savingState;
+			this.Status = select;
 			// A null options yields no print and no restore/delete, with update and save-price on,
 			// so the row action column stays visible.
 			this.Options = options ?? new GridOptions(false, false, true, true);

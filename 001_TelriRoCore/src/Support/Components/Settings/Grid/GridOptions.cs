@@ -18,17 +18,17 @@ namespace TelriRo.Core.Support.Components.Settings.Grid
 		public bool Visible { get => this.Print || this.Restore || this.Update || this.Delete || this.SavePrice; }
 
 		public GridOptions(
-			bool print = false,
-			bool restoreDelete = false,
-			bool update = true,
-			bool savePrice = true)
+			bool create = false,
+			bool delete = false,
+			bool edit = true,
+			bool copy = true)
 		{
-			this.Print = print;
+			this.Print = create;
 
 			// One flag drives both Restore and Delete, so they can never differ.
-			this.Restore = this.Delete = restoreDelete;
-			this.Update = update;
-			this.SavePrice = savePrice;
+			this.Restore = this.Delete = delete;
+			this.Update = edit;
+			this.SavePrice = copy;
 		}
 	}
 }

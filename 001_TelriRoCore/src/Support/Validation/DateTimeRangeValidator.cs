@@ -1,7 +1,7 @@
 using Havit;
 using System.ComponentModel.DataAnnotations;
 
-namespace TelriRo.Web.Support.Validation.Attributes
+namespace TelriRo.Core.Support.Validation
 {
     /// <summary>
     /// Both dates empty counts as valid; only one set, or a start day after the end day, is an

@@ -1,0 +1,8 @@
+using TelriRo.Core.Models.Base;
+
+namespace TelriRo.Core.Models;
+
+public class GlassFittingColor : DatabaseModel
+{
+    public string? Name { get; set; }
+}

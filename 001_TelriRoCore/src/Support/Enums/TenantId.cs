@@ -1,0 +1,14 @@
+namespace TelriRo.Core.Support.Enums;
+
+/// <summary>
+/// Each branch has its own database (see ToDatabase); the value is kept as "tenant_id".
+/// </summary>
+public enum TenantId
+{
+    Aguascalientes,
+    Durango,
+    Mazatlan,
+    Torreon,
+    Chihuahua,
+    Cancun
+}
