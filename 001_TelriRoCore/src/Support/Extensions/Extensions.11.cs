@@ -540,6 +540,12 @@ namespace TelriRo.Core.Support.Extensions
             return result;
         }
 
+        /// <summary>
+        /// An extension rather than a member, so that it answers true for a line that is not there
+        /// instead of throwing.
+        /// </summary>
+        public static bool IsNull(this OrderMeasure? value) => value is null;
+
         public static OrderMeasure ToMeasureModel(this ProcessOrder value)
         {
             if (value is null)
