@@ -37,4 +37,8 @@ public interface ILocalizer
 	public IStringLocalizer<TabLocalizer> Tab { get; }
 
 	public IStringLocalizer<ExtraLocalizer> Extra { get; }
+
+	public IStringLocalizer<SidebarLocalizer> Sidebar { get; }
+
+	public IStringLocalizer<AuthLocalizer> Auth { get; }
 }

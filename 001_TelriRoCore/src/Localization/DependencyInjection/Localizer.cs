@@ -4,7 +4,7 @@ namespace TelriRo.Core.Localization.DependencyInjection;
 
 /// <summary>
 /// Gathers one IStringLocalizer per resource group so a component can take a single dependency
-/// instead of fourteen.
+/// instead of sixteen.
 /// </summary>
 public class Localizer : ILocalizer
 {
@@ -22,7 +22,9 @@ public class Localizer : ILocalizer
 		IStringLocalizer<SharedLocalizer> shared,
 		IStringLocalizer<SystemLocalizer> system,
 		IStringLocalizer<TabLocalizer> tab,
-		IStringLocalizer<ExtraLocalizer> extra
+		IStringLocalizer<ExtraLocalizer> extra,
+		IStringLocalizer<SidebarLocalizer> sidebar,
+		IStringLocalizer<AuthLocalizer> auth
 	)
 	{
 		Component = component;
@@ -41,6 +43,8 @@ public class Localizer : ILocalizer
 		System = system;
 		Tab = tab;
 		Extra = extra;
+		Sidebar = sidebar;
+		Auth = auth;
 	}
 	/// <summary>
 	/// Setters are public here although ILocalizer exposes getters only, so code holding the
@@ -73,4 +77,8 @@ public class Localizer : ILocalizer
 	public IStringLocalizer<TabLocalizer> Tab { get; set; }
 
 	public IStringLocalizer<ExtraLocalizer> Extra { get; set; }
+
+	public IStringLocalizer<SidebarLocalizer> Sidebar { get; set; }
+
+	public IStringLocalizer<AuthLocalizer> Auth { get; set; }
 }
