@@ -38,8 +38,8 @@ public static class Constants
         // ButtonType.Patron
         {ButtonType.Patron, new ButtonSettings(){Color = ThemeColor.Secondary, Icon = BootstrapIcon.PersonVcardFill, CssClass = "ms-1 mt-auto"}},
 
-        // ButtonType.Filter
-        {ButtonType.Filter, new ButtonSettings(){Color = ThemeColor.None, Icon = BootstrapIcon.Filter}},
+        // ButtonType.Filters
+        {ButtonType.Filters, new ButtonSettings(){Color = ThemeColor.None, Icon = BootstrapIcon.Filter}},
 
         // ButtonType.Info
         {ButtonType.Info, new ButtonSettings(){Color = ThemeColor.None, Icon = BootstrapIcon.QuestionLg}},
@@ -67,6 +67,53 @@ public static class Constants
         
         // ButtonType.Update
         {ButtonType.Update, new ButtonSettings(){Color = ThemeColor.Secondary, Icon = BootstrapIcon.Save}},
+
+        // The styles the screens name beyond those above.
+        {ButtonType.Accept, new ButtonSettings(){Color = ThemeColor.Primary, Icon = BootstrapIcon.Check}},
+        {ButtonType.AddExtra, new ButtonSettings(){Color = ThemeColor.Secondary, Icon = BootstrapIcon.Plus}},
+        {ButtonType.Apply, new ButtonSettings(){Color = ThemeColor.Primary}},
+        {ButtonType.Barcode, new ButtonSettings(){Color = ThemeColor.Primary, Icon = BootstrapIcon.UpcScan}},
+        {ButtonType.Cancel, new ButtonSettings(){Color = ThemeColor.Secondary}},
+        {ButtonType.Clear, new ButtonSettings(){Color = ThemeColor.Secondary, Icon = BootstrapIcon.X}},
+        {ButtonType.Clone, new ButtonSettings(){Color = ThemeColor.Secondary, Icon = BootstrapIcon.FilePlus}},
+        {ButtonType.Close, new ButtonSettings(){Color = ThemeColor.Secondary, Icon = BootstrapIcon.XLg}},
+        {ButtonType.Default, new ButtonSettings(){Color = ThemeColor.Secondary, Outline = true}},
+        {ButtonType.Expand, new ButtonSettings(){Color = ThemeColor.Secondary, Icon = BootstrapIcon.Layers}},
+        {ButtonType.FetchPrice, new ButtonSettings(){Color = ThemeColor.Secondary, Icon = BootstrapIcon.CurrencyDollar}},
+        {ButtonType.Help, new ButtonSettings(){Color = ThemeColor.None, Icon = BootstrapIcon.QuestionLg}},
+        {ButtonType.Lock, new ButtonSettings(){Color = ThemeColor.Secondary, Icon = BootstrapIcon.Lock}},
+        {ButtonType.Option, new ButtonSettings(){Color = ThemeColor.Secondary}},
+        {ButtonType.Options, new ButtonSettings(){Color = ThemeColor.None, Icon = BootstrapIcon.Gear}},
+        {ButtonType.Restore, new ButtonSettings(){Color = ThemeColor.Secondary, Icon = BootstrapIcon.ArrowCounterclockwise}},
+        {ButtonType.SaleExtras, new ButtonSettings(){Color = ThemeColor.Secondary, Icon = BootstrapIcon.PlusSlashMinus}},
+        {ButtonType.Save, new ButtonSettings(){Color = ThemeColor.Primary, Icon = BootstrapIcon.Save}},
+        {ButtonType.SavePrice, new ButtonSettings(){Color = ThemeColor.Primary, Icon = BootstrapIcon.Save}},
+        {ButtonType.Search, new ButtonSettings(){Color = ThemeColor.Primary, Icon = BootstrapIcon.Search}},
+        {ButtonType.SearchCustomer, new ButtonSettings(){Color = ThemeColor.Secondary, Icon = BootstrapIcon.PersonCircle}},
+        {ButtonType.SearchEmployee, new ButtonSettings(){Color = ThemeColor.Secondary, Icon = BootstrapIcon.Person}},
+        {ButtonType.Select, new ButtonSettings(){Color = ThemeColor.Primary}},
+        {ButtonType.ShowExtras, new ButtonSettings(){Color = ThemeColor.Info, Icon = BootstrapIcon.Eye}},
     };
+    #endregion
+
+    #region Grid
+    /// <summary>
+    /// The page sizes a grid offers; the first is the default.
+    /// </summary>
+    public static readonly int[] ItemsPerPage = [10, 25, 50, 100];
+    #endregion
+
+    #region Culture
+    /// <summary>
+    /// The cultures the app has texts for; the first is the default.
+    /// </summary>
+    public static readonly string[] SupportedCultures = ["es-MX", "en-US"];
+    #endregion
+
+    #region Attributes
+    /// <summary>
+    /// Attributes that leave a button on show but out of reach of clicks and the keyboard.
+    /// </summary>
+    public static readonly Dictionary<string, object> ReadonlyAttributes = new() { { "tabindex", "-1" }, { "style", "pointer-events: none;" } };
     #endregion
 }

@@ -104,6 +104,15 @@ namespace TelriRo.Core.Resources.Localization {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Guardar.
+        /// </summary>
+        public static string ButtonSave_Text {
+            get {
+                return ResourceManager.GetString("ButtonSave_Text", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Diario.
         /// </summary>
         public static string Daily_Text {

@@ -82,5 +82,30 @@ namespace TelriRo.Core.Support.Enums
         [Display(Name = nameof(EnumLocalizer.ButtonType_Submit_Text), ResourceType = typeof(EnumLocalizer))] Submit = 44,
         [Display(GroupName = nameof(EnumLocalizer.ButtonType_Update_Tooltip), ResourceType = typeof(EnumLocalizer))] Update = 45,
 		SavePrice = 46, /* Add a Price Button. */
+
+        // Styles of Constants.ButtonSettingsMap that the screens name; only Save has a caption here.
+        Scan = 47,
+        User = 48,
+        SuppSimpleMove = 49,
+        Patron = 50,
+        Info = 51,
+        Placeholder = 52,
+        PlusSlashMinus = 53,
+        Print2 = 54,
+        Reset = 55,
+        SaveOutliner = 56,
+        SaveContained = 57,
+        Edit = 58,
+        [Display(Name = nameof(SharedLocalizer.ButtonSave_Text), ResourceType = typeof(SharedLocalizer))] Save = 59,
+        Lock = 60,
+        Accept = 62,
+        Default = 63,
+        ShowExtras = 65,
+        Search = 66,
+        FetchPrice = 67,
+        Expand = 68,
+        AddExtra = 69,
+        Option = 70,
+        Options = 71,
     }
 }

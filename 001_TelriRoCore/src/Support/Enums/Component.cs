@@ -129,5 +129,13 @@ namespace TelriRo.Core.Support.Enums
 		FinishesPrices = 74,
 		MaquilaPrices = 75,
 		ExtraPrices = 76,
+
+		// Tabs and lists of the Tx templates (TxTabPanel, TxTabWrapper, TxComponentSettings, TxHeader).
+		Dashboard = 77,
+		Statements = 78,
+		Productions = 79,
+		Stock = 80,
+		PointOfSale = 81,
+		Reports = 82,
 	}
 }

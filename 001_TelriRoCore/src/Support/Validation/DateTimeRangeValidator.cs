@@ -22,11 +22,11 @@ namespace TelriRo.Core.Support.Validation
             }
             else if (dateRange.StartDate == null || dateRange.EndDate == null)
             {
-                return new ValidationResult(ErrorMessage, new[] { validationContext.MemberName });
+                return new ValidationResult(FormatErrorMessage(validationContext.DisplayName), new[] { validationContext.MemberName });
             }
             else if (dateRange.StartDate.Value.Date>dateRange.EndDate.Value.Date)
             {
-                return new ValidationResult(ErrorMessage, new[] { validationContext.MemberName });
+                return new ValidationResult(FormatErrorMessage(validationContext.DisplayName), new[] { validationContext.MemberName });
             }
             return ValidationResult.Success;
         }

@@ -119,7 +119,7 @@ public class GridDialog<TItem> : HxDialogBase<int>
         __builder.AddAttribute(5, "FooterTemplate", (RenderFragment)((__builder2) => {
             __builder2.OpenComponent<HxButton>(6);
             // Cancel closes the dialog as cancelled, so callers can tell it apart from acceptance.
-            __builder2.AddAttribute(7, "Settings", TelriRo.Shared.Support.Constants1.ButtonSettingsMap[ButtonType.Cancel]);
+            __builder2.AddAttribute(7, "Settings", TelriRo.Shared.Support.Constants.ButtonSettingsMap[ButtonType.Cancel]);
             __builder2.AddAttribute(8, "Text", (string)Localizer.Shared["ButtonCancel_Text"]);
             __builder2.AddAttribute(9, "OnClick", EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, async () => {
                 await base.HideAsCancelledAsync();
@@ -128,7 +128,7 @@ public class GridDialog<TItem> : HxDialogBase<int>
             __builder2.CloseComponent();
             __builder2.AddMarkupContent(10, "\n        ");
             __builder2.OpenComponent<HxButton>(11);
-            __builder2.AddAttribute(12, "Settings", TelriRo.Shared.Support.Constants1.ButtonSettingsMap[ButtonType.Accept]);
+            __builder2.AddAttribute(12, "Settings", TelriRo.Shared.Support.Constants.ButtonSettingsMap[ButtonType.Accept]);
             __builder2.AddAttribute(13, "Text", (string)Localizer.Shared["ButtonAccept_Text"]);
             __builder2.AddAttribute(14, "OnClick", EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, async () => {
                 // Accept always returns 0; the result carries no other information.

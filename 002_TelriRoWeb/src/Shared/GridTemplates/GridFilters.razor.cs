@@ -218,7 +218,7 @@ public class GridFilters : ComponentBase
         builder.OpenElement(12, "div");
         builder.AddAttribute(13, "class", "d-flex justify-content-end");
         builder.OpenComponent<HxSubmit>(14);
-        builder.AddAttribute(15, "Settings", Constants1.ButtonSettingsMap[ButtonType.Apply]);
+        builder.AddAttribute(15, "Settings", Constants.ButtonSettingsMap[ButtonType.Apply]);
         builder.AddAttribute(16, "Text", (string)Localizer.Shared["ButtonApply_Text"]);
         builder.CloseComponent();
         builder.CloseElement();

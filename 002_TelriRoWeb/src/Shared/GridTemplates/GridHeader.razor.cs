@@ -17,7 +17,7 @@ using System.Collections.Generic;
 using System.Linq;
 using TelriRo.Web.Shared.DialogTemplates;
 using Microsoft.Extensions.Localization;
-using static TelriRo.Shared.Support.Constants1;
+using static TelriRo.Shared.Support.Constants;
 
 namespace TelriRo.Web.Shared.GridTemplates
 {

@@ -51,7 +51,7 @@ public class GridOptions<TItem> : ComponentBase
         {
             case (Restore: true, Update: false, SavePrice: false, Delete: true):
                 __builder.OpenComponent<HxButton>(2);
-                __builder.AddAttribute(3, "Settings", Constants1.ButtonSettingsMap[ButtonType.Restore]);
+                __builder.AddAttribute(3, "Settings", Constants.ButtonSettingsMap[ButtonType.Restore]);
                 __builder.AddAttribute(4, "Tooltip", Tooltip(GridOption.Restore));
                 __builder.AddAttribute(5, "OnClick",
                     EventCallback.Factory.Create<MouseEventArgs>(this, async () =>
@@ -65,7 +65,7 @@ public class GridOptions<TItem> : ComponentBase
                 __builder.CloseComponent();
                 __builder.AddMarkupContent(7, "\n            ");
                 __builder.OpenComponent<HxButton>(8);
-                __builder.AddAttribute(9, "Settings", Constants1.ButtonSettingsMap[ButtonType.Delete]);
+                __builder.AddAttribute(9, "Settings", Constants.ButtonSettingsMap[ButtonType.Delete]);
                 __builder.AddAttribute(10, "Tooltip", Tooltip(GridOption.Delete));
                 __builder.AddAttribute(11, "OnClick",
                     EventCallback.Factory.Create<MouseEventArgs>(this, async () =>
@@ -81,7 +81,7 @@ public class GridOptions<TItem> : ComponentBase
 
             case (Restore: false, Update: true, SavePrice: false, Delete: true):
                 __builder.OpenComponent<HxButton>(13);
-                __builder.AddAttribute(14, "Settings", Constants1.ButtonSettingsMap[ButtonType.Save]);
+                __builder.AddAttribute(14, "Settings", Constants.ButtonSettingsMap[ButtonType.Save]);
                 __builder.AddAttribute(15, "Tooltip", Tooltip(GridOption.Update));
                 __builder.AddAttribute(16, "OnClick",
                     EventCallback.Factory.Create<MouseEventArgs>(this, async () =>
@@ -95,7 +95,7 @@ public class GridOptions<TItem> : ComponentBase
                 __builder.CloseComponent();
                 __builder.AddMarkupContent(18, "\n            ");
                 __builder.OpenComponent<HxButton>(19);
-                __builder.AddAttribute(20, "Settings", Constants1.ButtonSettingsMap[ButtonType.Delete]);
+                __builder.AddAttribute(20, "Settings", Constants.ButtonSettingsMap[ButtonType.Delete]);
                 __builder.AddAttribute(21, "Tooltip", Tooltip(GridOption.Delete));
                 __builder.AddAttribute(22, "OnClick",
                     EventCallback.Factory.Create<MouseEventArgs>(this, async () =>
@@ -112,12 +112,12 @@ public class GridOptions<TItem> : ComponentBase
             case (Restore: false, Update: false, SavePrice: false, Delete: true):
                 __builder.OpenComponent<HxButton>(24);
                 __builder.AddAttribute(25, "Settings",
-                    Constants1.ButtonSettingsMap[ButtonType.FetchPrice]);
+                    Constants.ButtonSettingsMap[ButtonType.FetchPrice]);
                 __builder.AddAttribute(26, "Enabled", false);
                 __builder.CloseComponent();
                 __builder.AddMarkupContent(27, "\n            ");
                 __builder.OpenComponent<HxButton>(28);
-                __builder.AddAttribute(29, "Settings", Constants1.ButtonSettingsMap[ButtonType.Delete]);
+                __builder.AddAttribute(29, "Settings", Constants.ButtonSettingsMap[ButtonType.Delete]);
                 __builder.AddAttribute(30, "Tooltip", Tooltip(GridOption.Delete));
                 __builder.AddAttribute(31, "OnClick",
                     EventCallback.Factory.Create<MouseEventArgs>(this, async () =>
@@ -134,7 +134,7 @@ public class GridOptions<TItem> : ComponentBase
             case (Restore: false, Update: true, SavePrice: false, Delete: false):
                 __builder.OpenComponent<HxButton>(33);
                 __builder.AddAttribute(34, "Settings",
-                    Constants1.ButtonSettingsMap[ButtonType.Save]);
+                    Constants.ButtonSettingsMap[ButtonType.Save]);
                 __builder.AddAttribute(35, "Tooltip", Tooltip(GridOption.Update));
                 __builder.AddAttribute(36, "OnClick",
                     EventCallback.Factory.Create<MouseEventArgs>(this, async () =>
@@ -149,14 +149,14 @@ public class GridOptions<TItem> : ComponentBase
                 __builder.AddMarkupContent(38, "\n            ");
                 __builder.OpenComponent<HxButton>(39);
                 __builder.AddAttribute(40, "Settings",
-                    Constants1.ButtonSettingsMap[ButtonType.FetchPrice]);
+                    Constants.ButtonSettingsMap[ButtonType.FetchPrice]);
                 __builder.AddAttribute(41, "Enabled", false);
                 __builder.CloseComponent();
                 break;
 
             case (Restore: false, Update: false, SavePrice: true, Delete: false):
                 __builder.OpenComponent<HxButton>(42);
-                __builder.AddAttribute(43, "Settings", Constants1.ButtonSettingsMap[ButtonType.SavePrice]);
+                __builder.AddAttribute(43, "Settings", Constants.ButtonSettingsMap[ButtonType.SavePrice]);
                 __builder.AddAttribute(44, "Tooltip", Tooltip(GridOption.SavePrice));
                 __builder.AddAttribute(45, "OnClick",
                     EventCallback.Factory.Create<MouseEventArgs>(this, async () =>

@@ -44,8 +44,8 @@ public class TxComponentSettings{
             // column.
             Grid = new(
                 status: true,
-                actions: new(false, userRole is UserRole.Admin && displayMode is ComponentDisplayMode.List,
-                    userRole is UserRole.Admin && displayMode is ComponentDisplayMode.List)
+                actions: new(false, userRole is UserRole.Administration && displayMode is ComponentDisplayMode.List,
+                    userRole is UserRole.Administration && displayMode is ComponentDisplayMode.List)
             );
         }
     }

@@ -1,3 +1,4 @@
+using Havit;
 using System.ComponentModel.DataAnnotations;
 using TelriRo.Core.Resources.Localization;
 using TelriRo.Core.Support.Validation;
@@ -12,7 +13,7 @@ namespace TelriRo.Shared.Templates.Dialogs
 			/// The range is checked by this validator before OnValidSubmit returns it; a failure
 			/// shows the Validation_Check message.
 			/// </summary>
-			[DateTimeRangePeriodValidator(ErrorMessageResourceType = typeof(SharedLocalizer), ErrorMessageResourceName = nameof(SharedLocalizer.Validation_Check))]
+			[DateTimeRangeValidator(ErrorMessageResourceType = typeof(SharedLocalizer), ErrorMessageResourceName = nameof(SharedLocalizer.Validation_Check))]
 			public required DateTimeRange DateTimeRange { get; set; }
 		}
 	}

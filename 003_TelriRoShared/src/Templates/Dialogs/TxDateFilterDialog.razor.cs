@@ -15,8 +15,8 @@ namespace TelriRo.Shared.Templates.Dialogs
 		[Parameter][EditorRequired] public required DateTime MaxDate { get; set; }
 
 		/// <summary>
-		/// Gives the form a fixed id, presumably so a submit button outside the form element can
-		/// target it.
+		/// Gives the form a fixed id, so the footer's submit button, which stands outside the form
+		/// element, can target it.
 		/// </summary>
 		private readonly Dictionary<string, object> _editFormAttributes = new() { { "id", "EnTEtermiKAdINdWInCE" } };
 		private FilterModel _model;

@@ -346,7 +346,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
             builder.AddContent(182, (string)Loc.Form["Header_ExtraSpecs"]);
             builder.CloseElement();
             builder.OpenComponent<HxButton>(183);
-            builder.AddAttribute(184, "Settings", Constants1.ButtonSettingsMap[TelriRo.Core.Support.Enums.ButtonType.Open]);
+            builder.AddAttribute(184, "Settings", Constants.ButtonSettingsMap[TelriRo.Core.Support.Enums.ButtonType.Open]);
             builder.AddAttribute(185, "Tooltip", (string)Loc.Shared["ButtonExtras_Tooltip"]);
             builder.AddAttribute(186, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => _showExtraSpecs = true));
             builder.CloseComponent();
@@ -365,7 +365,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
                 header.AddContent(193, (string)Loc.Form["Header_ExtraSpecs"]);
                 header.CloseElement();
                 header.OpenComponent<HxButton>(194);
-                header.AddAttribute(195, "Settings", Constants1.ButtonSettingsMap[TelriRo.Core.Support.Enums.ButtonType.Open]);
+                header.AddAttribute(195, "Settings", Constants.ButtonSettingsMap[TelriRo.Core.Support.Enums.ButtonType.Open]);
                 header.AddAttribute(196, "Tooltip", (string)Loc.Shared["ButtonExtrasHide_Tooltip"]);
                 header.AddAttribute(197, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => _showExtraSpecs = false));
                 header.CloseComponent();

@@ -20,7 +20,7 @@ using TelriRo.Web.Components.Directory;
 using TelriRo.Web.Components.Inventory;
 using TelriRo.Web.Support.Validation;
 using TelriRo.Web.Support.Styles;
-using static TelriRo.Shared.Support.Constants1;
+using static TelriRo.Shared.Support.Constants;
 
 namespace TelriRo.Web.Components.Sales.Control.Tabs;
 
@@ -138,7 +138,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             __builder2.CloseElement();
             __builder2.AddMarkupContent(67, "\n        ");
             __builder2.OpenComponent<HxButton>(68);
-            __builder2.AddAttribute(69, "Settings", ButtonSettingsMap[ButtonType.Customers]);
+            __builder2.AddAttribute(69, "Settings", ButtonSettingsMap[ButtonType.SearchCustomer]);
             __builder2.AddAttribute(70, "Tooltip", (string)Loc.Shared["ButtonCustomers_Tooltip"]);
             // The customer can only be set through the directory modal, because both customer
             // inputs are disabled.
@@ -182,7 +182,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             __builder2.CloseElement();
             __builder2.AddMarkupContent(97, "\n        ");
             __builder2.OpenComponent<HxButton>(98);
-            __builder2.AddAttribute(99, "Settings", ButtonSettingsMap[ButtonType.Employees]);
+            __builder2.AddAttribute(99, "Settings", ButtonSettingsMap[ButtonType.SearchEmployee]);
             __builder2.AddAttribute(100, "Tooltip", (string)Loc.Shared["ButtonEmployees_Tooltip"]);
             __builder2.AddAttribute(101, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, async () =>
             {
@@ -197,7 +197,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             // hidden below md, covers wider screens. Change both together.
             __builder2.AddAttribute(104, "class", "d-md-none d-flex gap-2 justify-content-end");
             __builder2.OpenComponent<HxButton>(105);
-            __builder2.AddAttribute(106, "Settings", ButtonSettingsMap[ButtonType.Extras]);
+            __builder2.AddAttribute(106, "Settings", ButtonSettingsMap[ButtonType.SaleExtras]);
             __builder2.AddAttribute(107, "Tooltip", (string)Loc.Shared["ButtonExtras_Tooltip"]);
             __builder2.AddAttribute(108, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, async () =>
             {
@@ -377,7 +377,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             // Side-column copy of the Extras and Sale Options buttons, shown from md upward.
             __builder2.AddAttribute(216, "class", "d-none d-md-flex justify-content-end gap-2");
             __builder2.OpenComponent<HxButton>(217);
-            __builder2.AddAttribute(218, "Settings", ButtonSettingsMap[ButtonType.Extras]);
+            __builder2.AddAttribute(218, "Settings", ButtonSettingsMap[ButtonType.SaleExtras]);
             __builder2.AddAttribute(219, "Tooltip", (string)Loc.Shared["ButtonExtras_Tooltip"]);
             __builder2.AddAttribute(220, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, async () =>
             {

@@ -81,7 +81,7 @@ public class Tempered : ComponentBase
                 __builder2.CloseComponent();
                 __builder2.AddMarkupContent(13, "\n                    ");
                 __builder2.OpenComponent<HxButton>(14);
-                __builder2.AddAttribute(15, "Settings", (object)(Constants1.ButtonSettingsMap[ButtonType.Select]));
+                __builder2.AddAttribute(15, "Settings", (object)(Constants.ButtonSettingsMap[ButtonType.Select]));
                 __builder2.AddAttribute(16, "Text", (object)((string)Localizer.Shared["ButtonSelect_Text"]));
                 __builder2.AddAttribute(17, "CssClass", (object)("w-100 mt-2"));
                 // The lambda captures the loop card, so each button reports its own tab and system

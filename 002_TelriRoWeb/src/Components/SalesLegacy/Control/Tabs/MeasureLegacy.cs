@@ -1327,7 +1327,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
             builder.CloseElement();
             builder.AddMarkupContent(sequence + 3, "\n            ");
             builder.OpenComponent<HxButton>(sequence + 4);
-            builder.AddAttribute(sequence + 5, "Settings", Constants1.ButtonSettingsMap[ButtonType.Expand]);
+            builder.AddAttribute(sequence + 5, "Settings", Constants.ButtonSettingsMap[ButtonType.Expand]);
             builder.AddAttribute(sequence + 6, "Tooltip", tooltip);
             builder.AddAttribute(sequence + 7, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => { _showExtraSpecs = showExtraSpecs; }));
             builder.CloseComponent();

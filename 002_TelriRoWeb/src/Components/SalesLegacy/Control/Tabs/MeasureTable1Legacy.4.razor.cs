@@ -13,7 +13,7 @@ using TelriRo.Shared.Support;
 using TelriRo.Shared.Templates.Grid;
 using static TelriRo.Core.Support.Extensions.Extensions;
 using static TelriRo.Core.Support.Constants;
-using static TelriRo.Shared.Support.Constants1;
+using static TelriRo.Shared.Support.Constants;
 
 namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
 {

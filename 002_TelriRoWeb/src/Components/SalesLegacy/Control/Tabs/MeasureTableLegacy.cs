@@ -389,7 +389,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                     builder.CloseElement();
                     builder.AddMarkupContent(192, "\n");
                     builder.OpenComponent<HxButton>(193);
-                    builder.AddAttribute(194, "Settings", Constants1.ButtonSettingsMap[ButtonType.Search]);
+                    builder.AddAttribute(194, "Settings", Constants.ButtonSettingsMap[ButtonType.Search]);
                     builder.AddAttribute(195, "Tooltip", (string)Loc.Shared["ButtonExtras_Tooltip"]);
                     builder.AddAttribute(196, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => { _showExtraSpecs = true; }));
                     builder.CloseComponent();
@@ -409,7 +409,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                         header.CloseElement();
                         header.AddMarkupContent(204, "\n");
                         header.OpenComponent<HxButton>(205);
-                        header.AddAttribute(206, "Settings", Constants1.ButtonSettingsMap[ButtonType.Search]);
+                        header.AddAttribute(206, "Settings", Constants.ButtonSettingsMap[ButtonType.Search]);
                         header.AddAttribute(207, "Tooltip", (string)Loc.Shared["ButtonExtrasHide_Tooltip"]);
                         header.AddAttribute(208, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => { _showExtraSpecs = false; }));
                         header.CloseComponent();

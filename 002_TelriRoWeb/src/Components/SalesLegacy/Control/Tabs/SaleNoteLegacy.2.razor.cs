@@ -85,7 +85,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
       body.OpenElement(sequence, "div");
       body.AddAttribute(sequence + 1, "class", "row");
       body.OpenComponent<HxButton>(sequence + 2);
-      body.AddAttribute(sequence + 3, "Settings", Constants1.ButtonSettingsMap[ButtonType.Option]);
+      body.AddAttribute(sequence + 3, "Settings", Constants.ButtonSettingsMap[ButtonType.Option]);
       body.AddAttribute(sequence + 4, "Text", Loc.Shared[textKey].Value);
       // The option number is captured per button. Each button passes its own fixed value to
       // OnSaleOptionChanged, not a shared loop variable.
@@ -193,7 +193,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
       form.CloseComponent();
       form.CloseElement();
       form.OpenComponent<HxButton>(68);
-      form.AddAttribute(69, "Settings", Constants1.ButtonSettingsMap[ButtonType.Customers]);
+      form.AddAttribute(69, "Settings", Constants.ButtonSettingsMap[ButtonType.SearchCustomer]);
       form.AddAttribute(70, "Tooltip", Loc.Shared["ButtonCustomers_Tooltip"].Value);
       // Opens the Customers picker modal. The selection comes back through OnCustomerChanged, not
       // through these inputs.
@@ -234,7 +234,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
       form.CloseComponent();
       form.CloseElement();
       form.OpenComponent<HxButton>(98);
-      form.AddAttribute(99, "Settings", Constants1.ButtonSettingsMap[ButtonType.Employees]);
+      form.AddAttribute(99, "Settings", Constants.ButtonSettingsMap[ButtonType.SearchEmployee]);
       form.AddAttribute(100, "Tooltip", Loc.Shared["ButtonEmployees_Tooltip"].Value);
       // The seller changes only through the Employees modal and OnEmployeeChanged.
       form.AddAttribute(101, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => OpenModal(ModalComponentType.Employees)));
@@ -249,7 +249,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
       form.OpenElement(103, "div");
       form.AddAttribute(104, "class", "d-md-none d-flex gap-2 justify-content-end");
       form.OpenComponent<HxButton>(105);
-      form.AddAttribute(106, "Settings", Constants1.ButtonSettingsMap[ButtonType.Extras]);
+      form.AddAttribute(106, "Settings", Constants.ButtonSettingsMap[ButtonType.SaleExtras]);
       form.AddAttribute(107, "Tooltip", Loc.Shared["ButtonExtras_Tooltip"].Value);
       form.AddAttribute(108, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => OpenExtrasModal()));
       form.CloseComponent();
@@ -328,7 +328,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
       form.OpenElement(215, "div");
       form.AddAttribute(216, "class", "d-none d-md-flex justify-content-between gap-2");
       form.OpenComponent<HxButton>(217);
-      form.AddAttribute(218, "Settings", Constants1.ButtonSettingsMap[ButtonType.Extras]);
+      form.AddAttribute(218, "Settings", Constants.ButtonSettingsMap[ButtonType.SaleExtras]);
       form.AddAttribute(219, "Tooltip", Loc.Shared["ButtonExtras_Tooltip"].Value);
       form.AddAttribute(220, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => OpenExtrasModal()));
       form.CloseComponent();
@@ -484,7 +484,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
       if (Settings.DisplayMode == ComponentDisplayMode.Normal)
       {
         form.OpenComponent<HxButton>(328);
-        form.AddAttribute(329, "Settings", Constants1.ButtonSettingsMap[ButtonType.Clear]);
+        form.AddAttribute(329, "Settings", Constants.ButtonSettingsMap[ButtonType.Clear]);
         form.AddAttribute(330, "Tooltip", Loc.Shared["ButtonClearNote_Tooltip"].Value);
         form.AddAttribute(331, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => ClearNote()));
         form.CloseComponent();
@@ -494,7 +494,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
       if (Settings.DisplayMode == ComponentDisplayMode.Modal)
       {
         form.OpenComponent<HxButton>(332);
-        form.AddAttribute(333, "Settings", Constants1.ButtonSettingsMap[ButtonType.Print]);
+        form.AddAttribute(333, "Settings", Constants.ButtonSettingsMap[ButtonType.Print]);
         form.AddAttribute(334, "Tooltip", Loc.Shared["ButtonPrint_Tooltip"].Value);
         form.AddAttribute(335, "Enabled", ShouldCall);
         form.AddAttribute(336, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => PrintPdf()));

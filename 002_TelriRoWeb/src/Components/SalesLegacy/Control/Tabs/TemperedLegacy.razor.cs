@@ -65,7 +65,7 @@ public class TemperedLegacy : ComponentBase
 
                 body.OpenComponent<HxButton>(14);
                 // Indexing the map throws if it holds no entry for the Select button type.
-                body.AddAttribute(15, "Settings", Constants1.ButtonSettingsMap[ButtonType.Select]);
+                body.AddAttribute(15, "Settings", Constants.ButtonSettingsMap[ButtonType.Select]);
                 body.AddAttribute(16, "Text", (string)Localizer.Shared["ButtonSelect_Text"]);
                 body.AddAttribute(17, "CssClass", "w-100 mt-2");
                 body.AddAttribute(18, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this,
