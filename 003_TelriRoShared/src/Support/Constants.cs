@@ -100,7 +100,7 @@ public static class Constants
     /// <summary>
     /// The page sizes a grid offers; the first is the default.
     /// </summary>
-    public static readonly int[] ItemsPerPage = [10, 25, 50, 100];
+    public static readonly int[] ItemsPerPage = [10, 20, 50];
     #endregion
 
     #region Culture
