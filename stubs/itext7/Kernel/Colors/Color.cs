@@ -14,4 +14,7 @@ public class Color
     public int Red { get; }
     public int Green { get; }
     public int Blue { get; }
+
+    /// <summary>The same colour for iTextSharp, which draws the PDF.</summary>
+    internal iTextSharp.text.BaseColor ToBaseColor() => new(Red, Green, Blue);
 }

@@ -1,0 +1,8 @@
+// Stand-in for Blazor.Extensions.Canvas (not served here): the text baseline values the callers set.
+namespace Blazor.Extensions.Canvas.Canvas2D;
+
+/// <summary>Values of the canvas <c>textBaseline</c> property; each is sent as its lower-case name.</summary>
+public enum TextBaseline
+{
+    Middle,
+}
