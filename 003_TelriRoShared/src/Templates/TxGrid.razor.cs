@@ -279,7 +279,7 @@ public partial class TxGrid<TViewModel> where TViewModel : IViewModel
     /// </summary>
     private async Task ItemClicked(TViewModel model, DisplayData displayData)
     {
-        if (Nullable.GetUnderlyingType(displayData.Type) == typeof(DateTime) || displayData.Type == typeof(DateTime))
+        if ((Nullable.GetUnderlyingType(displayData.Type) ?? displayData.Type) == typeof(DateTime))
         {
             await FilterDialogClicked.InvokeAsync((FilterDialogType.Date, displayData.Key, model[displayData.Key]!));
         }

@@ -218,10 +218,20 @@ public class HxInputDate<TValue> : HxInputBase<TValue>
     [Parameter] public bool? ShowPredefinedDates { get; set; }
 
     private Task ChangedAsync(string? text)
-        => SetValueAsync(DateTime.TryParseExact(text, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime date) ? (TValue)(object)date : default!);
+        => SetValueAsync(InputDates.Parse(text) is DateTime date ? (TValue)(object)date : default!);
 
     protected override void RenderInput(RenderTreeBuilder builder)
-        => RenderTextInput(builder, "input", "date", (Value as DateTime?)?.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), ChangedAsync);
+        => RenderTextInput(builder, "input", "date", InputDates.Format(Value as DateTime?), ChangedAsync);
+}
+
+/// <summary>
+/// The yyyy-MM-dd text of a date input's value.
+/// </summary>
+internal static class InputDates
+{
+    public static string? Format(DateTime? date) => date?.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+
+    public static DateTime? Parse(string? text) => DateTime.TryParseExact(text, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime date) ? date : null;
 }
 
 public delegate CalendarDateCustomizationResult CalendarDateCustomizationProviderDelegate(CalendarDateCustomizationRequest request);
@@ -259,7 +269,7 @@ public class HxInputDateRange : HxInputBase<DateTimeRange>
 
     private async Task ChangedAsync(string? text, bool start)
     {
-        DateTime? date = DateTime.TryParseExact(text, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime parsed) ? parsed : null;
+        DateTime? date = InputDates.Parse(text);
         if (date != null && (date > MaxDate || CalendarDateCustomizationProvider?.Invoke(new CalendarDateCustomizationRequest { Date = date.Value }).Enabled == false))
         {
             StateHasChanged();
@@ -275,8 +285,8 @@ public class HxInputDateRange : HxInputBase<DateTimeRange>
         builder.AddMultipleAttributes(1, AdditionalAttributes);
         builder.AddAttribute(2, "type", "date");
         builder.AddAttribute(3, "class", InputClass("form-control"));
-        builder.AddAttribute(4, "max", MaxDate?.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
-        builder.AddAttribute(5, "value", date?.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+        builder.AddAttribute(4, "max", InputDates.Format(MaxDate));
+        builder.AddAttribute(5, "value", InputDates.Format(date));
         builder.AddAttribute(6, "disabled", !IsEnabled);
         builder.AddAttribute(7, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, args => ChangedAsync(args.Value as string, start)));
         builder.CloseElement();
@@ -327,6 +337,20 @@ public class HxInputFile : ComponentBase
 }
 
 /// <summary>
+/// The items of a select: shown by the text selector (else ToString), standing for the value selector's
+/// value (else themselves), sorted by their text when AutoSort holds.
+/// </summary>
+internal static class SelectItems
+{
+    public static string Text<TItem>(Func<TItem, string>? textSelector, TItem item) => textSelector?.Invoke(item) ?? item?.ToString() ?? string.Empty;
+
+    public static TValue Value<TValue, TItem>(Func<TItem, TValue>? valueSelector, TItem item) => valueSelector != null ? valueSelector(item) : (TValue)(object)item!;
+
+    public static List<TItem> List<TItem>(IEnumerable<TItem>? data, Func<TItem, string>? textSelector, bool autoSort)
+        => autoSort ? (data ?? []).OrderBy(i => Text(textSelector, i)).ToList() : data?.ToList() ?? [];
+}
+
+/// <summary>
 /// A drop-down of Data, each item shown by TextSelector and standing for ValueSelector's value;
 /// with Nullable an empty choice stands for null.
 /// </summary>
@@ -342,18 +366,14 @@ public class HxSelect<TValue, TItem> : HxInputBase<TValue>
 
     private List<TItem> _items = [];
 
-    private string Text(TItem item) => TextSelector?.Invoke(item) ?? item?.ToString() ?? string.Empty;
+    private string Text(TItem item) => SelectItems.Text(TextSelector, item);
 
-    private TValue ValueOf(TItem item) => ValueSelector != null ? ValueSelector(item) : (TValue)(object)item!;
+    private TValue ValueOf(TItem item) => SelectItems.Value(ValueSelector, item);
 
     protected override void OnParametersSet()
     {
         base.OnParametersSet();
-        _items = Data?.ToList() ?? [];
-        if (AutoSort)
-        {
-            _items = _items.OrderBy(Text).ToList();
-        }
+        _items = SelectItems.List(Data, TextSelector, AutoSort);
     }
 
     private Task ChangedAsync(ChangeEventArgs args)
@@ -415,7 +435,9 @@ public class HxMultiSelect<TValue, TItem> : HxInputBase<List<TValue>>
 
     protected override List<TValue> EmptyValue => [];
 
-    private string Text(TItem item) => TextSelector?.Invoke(item) ?? item?.ToString() ?? string.Empty;
+    private string Text(TItem item) => SelectItems.Text(TextSelector, item);
+
+    private TValue ValueOf(TItem item) => SelectItems.Value(ValueSelector, item);
 
     private Task ToggleAsync(TValue value, bool check)
     {
@@ -429,11 +451,7 @@ public class HxMultiSelect<TValue, TItem> : HxInputBase<List<TValue>>
 
     protected override void RenderInput(RenderTreeBuilder builder)
     {
-        List<TItem> items = Data?.ToList() ?? [];
-        if (AutoSort)
-        {
-            items = items.OrderBy(Text).ToList();
-        }
+        List<TItem> items = SelectItems.List(Data, TextSelector, AutoSort);
 
         builder.OpenElement(0, "div");
         builder.AddAttribute(1, "id", InputId);
@@ -463,8 +481,6 @@ public class HxMultiSelect<TValue, TItem> : HxInputBase<List<TValue>>
         }
         builder.CloseElement();
     }
-
-    private TValue ValueOf(TItem item) => ValueSelector != null ? ValueSelector(item) : (TValue)(object)item!;
 }
 
 public class HxCheckbox : HxInputBase<bool>
