@@ -3,9 +3,9 @@ using Microsoft.AspNetCore.Components;
 namespace TelriRo.Web;
 
 /// <summary>
-/// Holds nothing; it only exists as a component type.
+/// Holds nothing; its other part is generated from _Imports.razor.
 /// </summary>
-public class _Imports : ComponentBase
+public partial class _Imports
 {
     
 }

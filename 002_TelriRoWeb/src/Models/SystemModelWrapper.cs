@@ -11,7 +11,7 @@ public class SystemModelWrapper
 {
     public OrderMeasure MeasureModel { get; set; }
 
-    public SystemModelC SystemModel { get; set; }
+    public SystemModel SystemModel { get; set; }
 
     public List<KeyValuePair<int, float?>> LabelSystemsMeasure { get; set; }
 

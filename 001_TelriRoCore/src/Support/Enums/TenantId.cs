@@ -10,5 +10,8 @@ public enum TenantId
     Mazatlan,
     Torreon,
     Chihuahua,
-    Cancun
+    Cancun,
+    Henenlui,
+    Acuario,
+    TallUnit
 }

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Newtonsoft.Json;
 using TelriRo.Core.Localization.DependencyInjection;
 using TelriRo.Core.Models.Base;
@@ -231,7 +232,36 @@ namespace TelriRo.Core.Support.Extensions
                 TenantId.Torreon => "tg_torreon",
                 TenantId.Chihuahua => "tg_chihuahua",
                 TenantId.Cancun => "tg_cancun",
+                TenantId.Henenlui => "tg_henenlui",
+                TenantId.Acuario => "tg_acuario",
+                TenantId.TallUnit => "tg_tallunit",
                 _ => throw new ArgumentOutOfRangeException(nameof(value), value, null)
+            };
+
+        /// <summary>
+        /// The address of a place: the routes the pages already have, else "/{first word}/{other
+        /// words joined by '-'}" in lower case, e.g. DirectoryCustomers gives /directory/customers.
+        /// </summary>
+        public static string ToUrl(this NavigationPath value) =>
+            value switch
+            {
+                NavigationPath.Root => "/",
+                NavigationPath.SalesAll => "/sale/all",
+                NavigationPath.SalesControl => "/sale/control",
+                NavigationPath.Statement => "/statement",
+                NavigationPath.Payroll => "/Payrolls",
+                _ => Regex.Matches(value.ToString(), "[A-Z][a-z]*").Select(i => i.Value.ToLowerInvariant()).ToList() is var words
+                    ? $"/{words[0]}{(words.Count > 1 ? "/" + string.Join("-", words.Skip(1)) : string.Empty)}"
+                    : string.Empty
+            };
+
+        public static NotificationMessage ToNotificationMessage(this ServiceType value) =>
+            value switch
+            {
+                ServiceType.Add => NotificationMessage.Add,
+                ServiceType.Update => NotificationMessage.Update,
+                ServiceType.Delete => NotificationMessage.Delete,
+                _ => NotificationMessage.Get
             };
 
         #endregion Enum

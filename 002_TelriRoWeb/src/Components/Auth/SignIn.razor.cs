@@ -11,7 +11,6 @@ using TelriRo.Core.Support;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Web.Support.Components.Base;
-using TelriRo.Core.Models.Params;
 using TelriRo.Core.Models;
 
 namespace TelriRo.Web.Components.Auth;
@@ -34,7 +33,7 @@ public class SignIn : BaseComponent<User, User>
         _databaseId = LocalStorage.Get("tenant_id", UtilityService.GetBranchOffice(false).ToInt());
         // The database must be set here, before OnInitializedAsync or any Post call runs, so that
         // the sign-in request goes to the selected office.
-        DataService.SetDatabase(_databaseId.To<BranchOffice>().ToDatabase());
+        DataService.SetDatabase(_databaseId.To<TenantId>().ToDatabase());
     }
     
     protected override async Task OnInitializedAsync()
@@ -61,7 +60,7 @@ public class SignIn : BaseComponent<User, User>
         if (LocalStorage.Get("tenant_id", _databaseId) != _databaseId)
         {
             LocalStorage.Set("tenant_id", _databaseId);
-            DataService.SetDatabase(_databaseId.To<BranchOffice>().ToDatabase());
+            DataService.SetDatabase(_databaseId.To<TenantId>().ToDatabase());
         }
     }
     
@@ -179,9 +178,9 @@ public class SignIn : BaseComponent<User, User>
         builder.AddAttribute(20, "class", "row");
         builder.OpenComponent<HxSelect<int, KeyValuePair<int, string>>>(21);
         builder.AddAttribute(22, "Label", (string)Loc.Form["Label_BranchOfficeSIgnIn"]);
-        // Option keys are BranchOffice values as ints. They must match the integers stored under
-        // "tenant_id" and converted back with To<BranchOffice>().
-        builder.AddAttribute(23, "Data", Extensions.ToCollection<BranchOffice>(Loc));
+        // Option keys are TenantId values as ints. They must match the integers stored under
+        // "tenant_id" and converted back with To<TenantId>().
+        builder.AddAttribute(23, "Data", Extensions.ToCollection<TenantId>(Loc));
         builder.AddAttribute(24, "Value", _databaseId);
         builder.AddAttribute(25, "ValueExpression", (Expression<Func<int>>)(() => _databaseId));
         builder.AddAttribute(26, "ValueChanged", EventCallback.Factory.Create<int>(this, ChangeDatabase));

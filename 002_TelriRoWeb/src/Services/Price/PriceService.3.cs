@@ -1,9 +1,8 @@
 using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
-using TelriRo.Core.Support.Constants;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
-using GlassSystem = TelriRo.Core.Support.Enums.System;
+using GlassSystem = TelriRo.Core.Support.Enums.GlassSystem;
 
 namespace TelriRo.Web.Services.Price;
 
@@ -41,7 +40,7 @@ public partial class PriceService : IPriceService
         _logger.LogInformation("GetPrice|Base price: {basePrice}", basePrice);
 
         // The Acuario branch gets a larger thickness surcharge than every other branch.
-        var isAcuario = _utilityService.GetBranchOffice(true) == BranchOffice.Acuario;
+        var isAcuario = _utilityService.GetBranchOffice(true) == TenantId.Acuario;
         // The surcharge is a fraction of the base price that depends on the price type and the
         // thickness value. For example, with a TemperedPrice base of 500 and thickness 10, Acuario
         // adds 0.2 × 500 = 100 and other branches add 75. Thicknesses not listed, or a missing

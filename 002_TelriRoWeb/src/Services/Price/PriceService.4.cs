@@ -1,6 +1,5 @@
 using Microsoft.Extensions.Logging;
 using TelriRo.Core.Models.Base;
-using TelriRo.Core.Models.Ecms;
 using TelriRo.Core.Models;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Core.Support.Enums;
@@ -50,7 +49,7 @@ public partial class PriceService : IPriceService
         _logger.LogInformation("GetPrice|Base price: {basePrice}", basePrice);
         
         // Tall-unit branches get the higher percentage in each thickness case below.
-        var isTallUnit = _utilityService.GetBranchOffice(true) == BranchOffice.TallUnit;
+        var isTallUnit = _utilityService.GetBranchOffice(true) == TenantId.TallUnit;
         // Percentage surcharge on the base price by thickness and price type. Thicknesses other
         // than 6, 10 and 12 get nothing, and the dual amount only applies to 10.
         var priceAdjustmentValue = model.Concept!.To<SaleConcept>() switch

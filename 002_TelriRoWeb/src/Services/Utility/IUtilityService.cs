@@ -9,7 +9,7 @@ namespace TelriRo.Web.Services.Utility
         /// <summary>
         /// cached returns the stored office rather than reading it again.
         /// </summary>
-        BranchOffice GetBranchOffice(bool cached = false);
+        TenantId GetBranchOffice(bool cached = false);
         /// <summary>
         /// Maps an office id to its display name.
         /// </summary>

@@ -32,23 +32,23 @@ namespace TelriRo.Web.Services.Utility
             return Enum.GetValues<ColorMode>().Where(i => i != ColorMode.None);
         }
 
-        public BranchOffice GetBranchOffice(bool cached = false)
+        public TenantId GetBranchOffice(bool cached = false)
         {
             // Uncached calls always return the fixed default office, so the stored value is read
             // only when cached is true.
             if(!cached)
-                return BranchOffice.Henenlui;
+                return TenantId.Henenlui;
 
             // Falls back to the default office's number when "tenant_id" has no stored value, then
             // converts the stored number back to the enum.
-            return _localStorage.Get("tenant_id", GetBranchOffice().ToInt()).To<BranchOffice>();
+            return _localStorage.Get("tenant_id", GetBranchOffice().ToInt()).To<TenantId>();
         }
 
         public string GetBranchOffice(int id)
         {
             // An id with no matching entry makes FirstOrDefault yield a default pair, so the
             // result is null instead of an exception.
-            return _localizer.ToCollection<BranchOffice>().FirstOrDefault(i => i.Key == id).Value;
+            return _localizer.ToCollection<TenantId>().FirstOrDefault(i => i.Key == id).Value;
         }
 
         public IEnumerable<KeyValuePair<int, string>> GetDateMonths()

@@ -16,7 +16,6 @@ using TelriRo.Core.Models.Base;
 using TelriRo.Core.Models.ViewModels;
 using TelriRo.Core.Models.Views;
 using TelriRo.Core.Models.Views.Base;
-using TelriRo.Core.Properties;
 using TelriRo.Core.Support;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;

@@ -1,3 +1,13 @@
+using System.Globalization;
+using Havit.Blazor.Components.Web.Bootstrap;
+using Microsoft.AspNetCore.Components;
+using TelriRo.Core.Models.ViewModels;
+using TelriRo.Core.Support;
+using TelriRo.Core.Support.Enums;
+using TelriRo.Core.Support.Extensions;
+using TelriRo.Shared.Support;
+using TelriRo.Web.Support.Components.Base;
+
 namespace TelriRo.Web.Shared.HeaderTemplates
 {
     public partial class DefaultHeader : BaseComponent<int, int>
@@ -24,7 +34,7 @@ namespace TelriRo.Web.Shared.HeaderTemplates
             
             _culture = CultureInfo.CurrentCulture;
             _databaseId = UtilityService.GetBranchOffice(true).ToInt();
-            DataService.SetDatabase(_databaseId.To<BranchOffice>().ToDatabase());
+            DataService.SetDatabase(_databaseId.To<TenantId>().ToDatabase());
             _processOrder = LocalStorage.Get<int>("process", _processOrder);
             _highlighterColor = LocalStorage.Get<int>("highlighter_color", _highlighterColor);
             _theme = ThemeService.CurrentTheme();

@@ -47,7 +47,7 @@ namespace TelriRo.Web.Shared.Measure
         public OrderMeasure CloneMeasureModel { get; set; } = new();
 
         [Parameter]
-        public SystemModelC SystemModel { get; set; } = default!;
+        public SystemModel SystemModel { get; set; } = default!;
 
         [Parameter]
         public SaleConcept SaleConcept { get; set; } = default!;

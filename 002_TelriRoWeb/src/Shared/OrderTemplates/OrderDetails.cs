@@ -92,7 +92,7 @@ namespace TelriRo.Web.Shared.OrderTemplates
 
                     // A missing numeric field goes to the converters as -1. The converters decide
                     // what -1 maps to. If the model has no components, Components stays null.
-                    var systemComponentsC = systemModel.Components?.Select(j => new SystemComponentC
+                    var systemComponentsC = systemModel.Components?.Select(j => new SystemComponent
                     {
                         Type = (j.Type ?? -1).ToSystemComponentType(),
                         Base = (j.Base ?? -1).ToSystemComponentBase(),
@@ -118,7 +118,7 @@ namespace TelriRo.Web.Shared.OrderTemplates
                         Quantity = orderMeasureDetailsView.Quantity
                     };
 
-                    _wrapper.SystemModel = new SystemModelC
+                    _wrapper.SystemModel = new SystemModel
                     {
                         Id = systemModel.Id,
                         Type = (systemModel.Type ?? -1).ToSystemType(),

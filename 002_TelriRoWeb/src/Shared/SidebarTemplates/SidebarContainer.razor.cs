@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components.Rendering;
 using Havit.Blazor.Components.Web.Bootstrap;
 using Microsoft.AspNetCore.Components.Authorization;
-using TelriRo.Web.Support.Extensions;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Core.Support.Functions;
 using TelriRo.Web.Support.Functions;

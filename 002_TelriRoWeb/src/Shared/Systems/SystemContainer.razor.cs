@@ -33,7 +33,7 @@ public class SystemContainer : ComponentBase
     public ILocalizer Localizer { get; set; } = null!;
     
     [Parameter, EditorRequired]
-    public SystemModelC Model { get; set; } = null!;
+    public SystemModel Model { get; set; } = null!;
     
     [Parameter, EditorRequired]
     public List<BECanvasComponent> Canvas { get; set; } = null!;
@@ -72,10 +72,10 @@ public class SystemContainer : ComponentBase
     public EventCallback<bool> RenderCompleted { get; set; } = default!;
     
     [Parameter]
-    public EventCallback<SystemModelC> ModelSelected1 { get; set; } = default!;
+    public EventCallback<SystemModel> ModelSelected1 { get; set; } = default!;
     
     [Parameter]
-    public EventCallback<(SaleConcept saleConcept, SystemModelC model)> ModelSelected { get; set; } = default!;
+    public EventCallback<(SaleConcept saleConcept, SystemModel model)> ModelSelected { get; set; } = default!;
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
@@ -864,7 +864,7 @@ public class SystemContainer : ComponentBase
     /// Each component is drawn in its own transform, which is reset to identity at the end so that
     /// mirroring does not leak into the next component.
     /// </summary>
-    private async Task DrawComponent(SystemType systemType, SystemSubType systemSubType, SystemComponentC component)
+    private async Task DrawComponent(SystemType systemType, SystemSubType systemSubType, SystemComponent component)
     {
         var (x, y) = CalculateCoords(component, systemSubType);
 
@@ -906,7 +906,7 @@ public class SystemContainer : ComponentBase
         await _containerContext.SetTransformAsync(1, 0, 0, 1, 0, 0);
     }
 
-    private (double x, double y) CalculateCoords(SystemComponentC component, SystemSubType systemSubType)
+    private (double x, double y) CalculateCoords(SystemComponent component, SystemSubType systemSubType)
     {
         // A component whose base is not in the subtype coordinates is placed from the origin with
         // a Down base.

@@ -735,10 +735,10 @@ _canvas[53] = (__value as global::Blazor.Extensions.BECanvasComponent);
                     // compares.
                     __builder.AddAttribute( 384, "RenderCompleted", (object)(EventCallback.Factory.Create<System.Boolean>(this, OnRenderCompleted)));
                     // The lambda parameter i hides the loop variable i. It is the (SaleConcept,
-                    // SystemModelC) tuple coming from the container, and it is forwarded to the
+                    // SystemModel) tuple coming from the container, and it is forwarded to the
                     // parent unchanged.
-                    __builder.AddAttribute( 385, "ModelSelected", (object)(EventCallback.Factory.Create<(SaleConcept, SystemModelC)>(this, async (i) => await ModelSelected.InvokeAsync(i))));
-                    __builder.AddAttribute( 386, "ModelSelected1", (object)(EventCallback.Factory.Create<SystemModelC>(this, async (i) => await ModelSelected1.InvokeAsync(i))));
+                    __builder.AddAttribute( 385, "ModelSelected", (object)(EventCallback.Factory.Create<(SaleConcept, SystemModel)>(this, async (i) => await ModelSelected.InvokeAsync(i))));
+                    __builder.AddAttribute( 386, "ModelSelected1", (object)(EventCallback.Factory.Create<SystemModel>(this, async (i) => await ModelSelected1.InvokeAsync(i))));
                     // The cards are enabled only when the number of finished renders equals the
                     // number of models, so none can be picked while some are still drawing. If
                     // _renderCompleted goes past the count, this stays false.

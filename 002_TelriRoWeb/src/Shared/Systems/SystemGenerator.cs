@@ -7,12 +7,12 @@ public partial class SystemGenerator
 {
 	private readonly List<Canvas2DContext> _ctx = new ();
 	
-	private List<SystemModelC> _systemModels = new ();
+	private List<SystemModel> _systemModels = new ();
 
-	private bool IsOfSystemType(SystemModelC i)
+	private bool IsOfSystemType(SystemModel i)
 		=> i.Type == SystemType;
 
 
-	private bool HasSystemModelId(SystemModelC i) 
+	private bool HasSystemModelId(SystemModel i) 
 		=> i.Id == SystemModelId;
 }

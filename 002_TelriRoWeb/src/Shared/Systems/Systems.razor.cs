@@ -46,7 +46,7 @@ public partial class SystemGenerator
 	}
 
 	[Parameter]
-	public SystemModelC SystemModel
+	public SystemModel SystemModel
 	{
 		get;
 		set;
@@ -70,28 +70,28 @@ public partial class SystemGenerator
 	}
 
 	[Parameter]
-	public List<SystemModelC> SystemModels
+	public List<SystemModel> SystemModels
 	{
 		get;
 		set;
 	}
 
 	[Parameter]
-	public EventCallback<List<SystemModelC>> SystemModelsChanged
+	public EventCallback<List<SystemModel>> SystemModelsChanged
 	{
 		get;
 		set;
 	}
 
 	[Parameter]
-	public EventCallback<SystemModelC> ModelSelected1
+	public EventCallback<SystemModel> ModelSelected1
 	{
 		get;
 		set;
 	}
 
 	[Parameter]
-	public EventCallback<(SaleConcept, SystemModelC)> ModelSelected
+	public EventCallback<(SaleConcept, SystemModel)> ModelSelected
 	{
 		get;
 		set;
@@ -205,16 +205,16 @@ public partial class SystemGenerator
 				{
 					throw new InvalidOperationException();
 				}
-				// Every loaded model is rebuilt as a new SystemModelC whose components are wrapped
-				// in SystemComponentC, one for each SystemComponent of the source model.
+				// Every loaded model is rebuilt as a new SystemModel whose components are wrapped
+				// in SystemComponent, one for each SystemComponent of the source model.
 				SystemModels = ListService.SystemModels.Select(x => new
 				{
 					x,
 					Components = x.SystemComponents
 						.Select(y => y.Component)
-						.Select(y => new SystemComponentC(y))
+						.Select(y => new SystemComponent(y))
 						.ToList()
-				}).Select(x => new SystemModelC
+				}).Select(x => new SystemModel
 				{
 					Components = x.Components
 				}).ToList();
@@ -242,7 +242,7 @@ public partial class SystemGenerator
 			}
 			else
 			{
-				_systemModels = new List<SystemModelC> { SystemModel };
+				_systemModels = new List<SystemModel> { SystemModel };
 			}
 
 			// Needed because the model list changed after the first render, and OnAfterRenderAsync
@@ -262,10 +262,10 @@ public partial class SystemGenerator
 
 		// Clears the list and then sets it again, each time with a StateHasChanged call; a null
 		// SystemModels becomes an empty list.
-		_systemModels = new List<SystemModelC>();
+		_systemModels = new List<SystemModel>();
 		StateHasChanged();
 
-		_systemModels = SystemModels ?? new List<SystemModelC>();
+		_systemModels = SystemModels ?? new List<SystemModel>();
 		StateHasChanged();
 	}
 

@@ -25,7 +25,7 @@ namespace TelriRo.Web.Support.Components.Base
         
         protected SaleConcept SaleConcept;
         protected OrderMeasure? OrderMeasure;
-        protected SystemModelC SystemModel;
+        protected SystemModel SystemModel;
         protected SystemType? SystemType;
 
         /// <summary>
@@ -91,14 +91,14 @@ namespace TelriRo.Web.Support.Components.Base
         /// <summary>
         /// This overload always forces SaleConcept.UntilQuote, whatever the caller's context was.
         /// </summary>
-        protected void OnTabChanged1((TabType TabType, SystemModelC SystemModel) tuple)
+        protected void OnTabChanged1((TabType TabType, SystemModel SystemModel) tuple)
         {
             SaleConcept = SaleConcept.UntilQuote;
             SystemModel = tuple.SystemModel;
             OnTabChanged(tuple.TabType);
         }
 
-        protected void OnTabChanged((TabType TabType, SaleConcept SaleConcept, SystemModelC SystemModel) tuple)
+        protected void OnTabChanged((TabType TabType, SaleConcept SaleConcept, SystemModel SystemModel) tuple)
         {
             SaleConcept = tuple.SaleConcept;
             SystemModel = tuple.SystemModel;

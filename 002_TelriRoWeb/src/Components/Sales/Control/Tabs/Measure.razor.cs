@@ -169,7 +169,7 @@ public partial class Measure
     public OrderMeasure OrderMeasure { get; set; } = default!;
 
     [Parameter]
-    public SystemModelC SystemModel { get; set; } = default!;
+    public SystemModel SystemModel { get; set; } = default!;
 
     [Parameter]
     public SaleConcept SaleConcept { get; set; }

@@ -20,7 +20,7 @@ namespace TelriRo.Web.Components.Sales.Control.Tabs;
 
 public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
 {
-    [Parameter] public SystemModelC SystemModel { get; set; }
+    [Parameter] public SystemModel SystemModel { get; set; }
     [Parameter] public List<OrderMeasure> MeasureModels { get; set; }
     [Parameter] public int Index { get; set; }
     [Parameter] public EventCallback<TabType> TabTypeChanged { get; set; }

@@ -85,7 +85,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         var model = ListService.SystemModels?.FirstOrDefault(i => i.Id == measureModel.SystemModelId) ?? throw new InvalidOperationException();
 
         // Missing component values become -1 before conversion to their system enums.
-        var list = model.Components?.Select(j => new SystemComponentC
+        var list = model.Components?.Select(j => new SystemComponent
         {
             Type = (j.Type ?? -1).ToSystemComponentType(),
             Base = (j.Base ?? -1).ToSystemComponentBase(),
@@ -96,7 +96,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         // The measure model is set before the labels below, which read from it.
         _wrapper.MeasureModel = measureModel;
 
-        _wrapper.SystemModel = new SystemModelC
+        _wrapper.SystemModel = new SystemModel
         {
             Id = model.Id,
             Type = (model.Type ?? -1).ToSystemType(),

@@ -421,7 +421,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             __builder2.AddAttribute(244, "class", "row mb-3");
             __builder2.OpenComponent<HxSelect<int?, KeyValuePair<int, string>>>(245);
             __builder2.AddAttribute(246, "Label", (string)Loc.Form["Label_BranchOffice"]);
-            __builder2.AddAttribute(247, "Data", Loc.ToCollection<BranchOffice>());
+            __builder2.AddAttribute(247, "Data", Loc.ToCollection<TenantId>());
             __builder2.AddAttribute(248, "TextSelector", (Func<KeyValuePair<int, string>, string>)((i) => i.Value));
             __builder2.AddAttribute(249, "ValueSelector", (Func<KeyValuePair<int, string>, int?>)((i) => i.Key));
             __builder2.AddAttribute(250, "Nullable", (bool?)false);

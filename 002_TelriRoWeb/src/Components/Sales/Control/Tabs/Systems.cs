@@ -64,22 +64,22 @@ public class Systems : BaseComponent<SystemModel, SystemModel>
     /// <summary>
     /// SystemModel Selected.
     /// </summary>
-    private async Task OnModelSelected(SystemModelC value) => await TabTypeChanged1.InvokeAsync((TabType.Measure, value));
+    private async Task OnModelSelected(SystemModel value) => await TabTypeChanged1.InvokeAsync((TabType.Measure, value));
     /// <summary>
     /// Overload for selections that carry a sale concept; it moves to the useful-life tab, while
     /// the single-model overload moves to the measure tab.
     /// </summary>
-    private async Task OnModelSelected((SaleConcept SaleConcept, SystemModelC value) tuple) => await TabTypeChanged.InvokeAsync((TabType.UsefulLife, tuple.SaleConcept, tuple.value));
+    private async Task OnModelSelected((SaleConcept SaleConcept, SystemModel value) tuple) => await TabTypeChanged.InvokeAsync((TabType.UsefulLife, tuple.SaleConcept, tuple.value));
 
     /// <summary>
     /// Tab type changed.
     /// </summary>
-    [Parameter] public EventCallback<(TabType TabType, SystemModelC)> TabTypeChanged1 { get; set; }
+    [Parameter] public EventCallback<(TabType TabType, SystemModel)> TabTypeChanged1 { get; set; }
 
     /// <summary>
     /// Tab type changed.
     /// </summary>
-    [Parameter] public EventCallback<(TabType TabType, SaleConcept SaleConcept, SystemModelC)> TabTypeChanged { get; set; }
+    [Parameter] public EventCallback<(TabType TabType, SaleConcept SaleConcept, SystemModel)> TabTypeChanged { get; set; }
 
     /// <summary>
     /// Systems loaded.
@@ -95,7 +95,7 @@ public class Systems : BaseComponent<SystemModel, SystemModel>
     /// The generator's list fills both the shown list and the full list, so both hold the same
     /// instance.
     /// </summary>
-    private void OnSystemModelChanged(List<SystemModelC> list)
+    private void OnSystemModelChanged(List<SystemModel> list)
     {
         _systemModels = list;
         _allSystemModels = list;
@@ -111,9 +111,9 @@ public class Systems : BaseComponent<SystemModel, SystemModel>
 
     private GridHeader _gridHeader;
 
-    private List<SystemModelC> _systemModels = new();
+    private List<SystemModel> _systemModels = new();
 
-    private List<SystemModelC> _allSystemModels = new();
+    private List<SystemModel> _allSystemModels = new();
 
    protected override void BuildRenderTree(RenderTreeBuilder __builder)
    {
@@ -130,10 +130,10 @@ public class Systems : BaseComponent<SystemModel, SystemModel>
        __builder.OpenComponent<SystemGenerator>(6);
        __builder.AddAttribute(7, "SystemType", (object)(SystemType));
        __builder.AddAttribute(8, "SystemModels", (object)(_systemModels));
-       __builder.AddAttribute(9, "SystemModelsChanged", EventCallback.Factory.Create<List<SystemModelC>>(this, OnSystemModelChanged));
+       __builder.AddAttribute(9, "SystemModelsChanged", EventCallback.Factory.Create<List<SystemModel>>(this, OnSystemModelChanged));
        // The cast lambdas pick between the two overloads by argument type.
-       __builder.AddAttribute(10, "ModelSelected", EventCallback.Factory.Create<(SaleConcept SaleConcept, SystemModelC value)>(this, async (i) => await OnModelSelected(i)));
-       __builder.AddAttribute(11, "ModelSelected1", EventCallback.Factory.Create<SystemModelC>(this, async (i) => await OnModelSelected(i)));
+       __builder.AddAttribute(10, "ModelSelected", EventCallback.Factory.Create<(SaleConcept SaleConcept, SystemModel value)>(this, async (i) => await OnModelSelected(i)));
+       __builder.AddAttribute(11, "ModelSelected1", EventCallback.Factory.Create<SystemModel>(this, async (i) => await OnModelSelected(i)));
        __builder.AddAttribute(12, "RenderCompleted", EventCallback.Factory.Create<bool>(this, OnRenderCompleted));
        __builder.CloseComponent();
    }
