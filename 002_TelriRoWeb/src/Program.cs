@@ -13,6 +13,7 @@ using TelriRo.Core.Localization.DependencyInjection;
 using TelriRo.Core.Models;
 using TelriRo.Core.Support;
 using TelriRo.Core.Support.Validation;
+using TelriRo.Shared.Support;
 using TelriRo.Shared.Themes.Base;
 using TelriRo.Shared.Themes.Christmas;
 using TelriRo.Web;

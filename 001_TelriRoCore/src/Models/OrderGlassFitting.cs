@@ -37,6 +37,11 @@ public class OrderGlassFitting : OrderModel
     [NotMapped]
     public GlassFittingBrand? GlassFittingBrand { get; set; }
     /// <summary>
+    /// A fitting line's SaleConcept is always GlassFitting.
+    /// </summary>
+    [NotMapped]
+    public int Concept => (int)SaleConcept.GlassFitting;
+    /// <summary>
     /// Nothing sets this yet, so it stays false unless a caller sets it.
     /// </summary>
     [NotMapped]

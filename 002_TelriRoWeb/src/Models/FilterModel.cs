@@ -94,7 +94,7 @@ public class FilterModel
 
         #region GlassFitting
 
-        if (component.HasFilter(FilterType.GlassFittingPriceType))
+        if (component.HasFilter(FilterType.PriceType))
         {
             var value = String.Join("_", GlassFittingPriceType.Select(i => i.Key));
             if (!string.IsNullOrEmpty(value))

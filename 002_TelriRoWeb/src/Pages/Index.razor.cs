@@ -35,19 +35,18 @@ public class Index : ComponentBase
     }
     
     /// <summary>
-    /// Managers share the administration area; roles not listed here, and a null role, go to the
-    /// index path.
+    /// Administration, Sales and Warehouse start at the notes, Accounting at the income statement;
+    /// roles not listed here, and a null role, go to the index path.
     /// </summary>
     private static string? Path(UserRole? role = null) =>
         role is null
-            ? NavigationPath.Index.ToUrl()
+            ? NavigationPath.Root.ToUrl()
             : role switch
             {
-                UserRole.Administration => NavigationPath.Admin.ToUrl(),
-                UserRole.Sales => NavigationPath.Sales.ToUrl(),
-                UserRole.Manager => NavigationPath.Admin.ToUrl(),
-                UserRole.Accounting => NavigationPath.Accounting.ToUrl(),
-                UserRole.Warehouse => NavigationPath.Warehouse.ToUrl(),
-                _ => NavigationPath.Index.ToUrl()
+                UserRole.Administration => NavigationPath.SalesAll.ToUrl(),
+                UserRole.Sales => NavigationPath.SalesAll.ToUrl(),
+                UserRole.Accounting => NavigationPath.Statement.ToUrl(),
+                UserRole.Warehouse => NavigationPath.SalesAll.ToUrl(),
+                _ => NavigationPath.Root.ToUrl()
             };
 }

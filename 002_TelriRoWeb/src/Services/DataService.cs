@@ -20,6 +20,7 @@ using TelriRo.Core.Support.Extensions;
 using TelriRo.Web.Services.Notification;
 using TelriRo.Web.Support.Storage;
 using HttpClient = TelriRo.Web.Services.Http.HttpClient;
+using HttpStatusCode = System.Net.HttpStatusCode;
 
 namespace TelriRo.Web.Services
 {
@@ -32,7 +33,7 @@ namespace TelriRo.Web.Services
         private readonly ILogger<DataService> _logger;
 
         private DateTime? _globalDateTime;
-        private const string Logo = "https://logo-host.example/v/img/logo.png";
+        private const string Logo = "img/logo.png";
 
         public DataService(
             HttpClient httpClient,
@@ -114,7 +115,7 @@ namespace TelriRo.Web.Services
             switch (responseMessage.StatusCode)
             {
                 case HttpStatusCode.Unauthorized:
-                    _navigationManager.NavigateTo(NavigationPath.Login.ToUrl());
+                    _navigationManager.NavigateTo(NavigationPath.AuthSignIn.ToUrl());
                     return default!;
                 case HttpStatusCode.NotFound:
                     _notificationService.Show(serviceType.ToNotificationMessage());
@@ -262,7 +263,7 @@ namespace TelriRo.Web.Services
             {
                 // The logo is downloaded on every call. A value stored under "logo" in local
                 // storage takes precedence, and the download is used only as the fallback.
-                byte[] array = await new System.Net.Http.HttpClient().GetByteArrayAsync(Logo);
+                byte[] array = await new System.Net.Http.HttpClient().GetByteArrayAsync(_navigationManager.ToAbsoluteUri(Logo));
                 byte[] defaultValue = array;
                 return new Image(ImageDataFactory.CreatePng(_localStorage.Get("logo", defaultValue)));
             }

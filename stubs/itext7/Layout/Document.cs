@@ -75,6 +75,7 @@ public class Document
         _document = new SharpDocument(new SharpRectangle(size.Width, size.Height), _left, _right, _top, _bottom);
         _writer = SharpWriter.GetInstance(_document, writer.Stream);
         _writer.CloseStream = writer.CloseStream;
+        _pdfDocument.Output = _writer;
         _document.Open();
 
         return _document;

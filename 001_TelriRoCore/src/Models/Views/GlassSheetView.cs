@@ -22,5 +22,11 @@ namespace TelriRo.Core.Models.Views
         /// </summary>
         [NotMapped]
         public string? Specs { get; set; }
+
+        /// <summary>
+        /// Display text only; Selector builds it from Width and Height.
+        /// </summary>
+        [NotMapped]
+        public string? Dimensions { get; set; }
     }
 }

@@ -118,7 +118,7 @@ namespace TelriRo.Core.Support.Enums
 
 
 		/// <summary>
-		/// Numbers run without gaps up to 76, so the next new member takes 77.
+		/// Numbers run without gaps up to 100, so the next new member takes 101.
 		/// </summary>
 		DisaggregatedMeasureValues = 71,
 
@@ -137,5 +137,43 @@ namespace TelriRo.Core.Support.Enums
 		Stock = 80,
 		PointOfSale = 81,
 		Reports = 82,
+
+		// Names the grid templates (GridComponent, GridWrapper, GridHeader, GridOptions, GridEmpty) compare
+		// with or fall back on. No screen class bears them, so they need no ComponentSettings case; the
+		// first five have their texts in the component resources.
+		Orders = 83,
+		Product = 84,
+		GlassFitting = 85,
+		GlassFittingPrice = 86,
+		OrderGlassFitting = 87,
+		Groups = 88,
+		GlassGroups = 89,
+		GlassSheetOrders = 90,
+		GlassSheetPrices = 91,
+		GlassSheetSupplier = 92,
+		GlassSpecs = 93,
+		SaleOrder = 94,
+		Export = 95,
+		Delivery = 96,
+		Order = 97,
+		Extra = 98,
+		Expenses = 99,
+		Inventory = 100,
+
+		// Names the base components (BaseComponent, TabComponent) and ListService compare with; no
+		// screen class bears them either.
+		FactoryDetail = 101,
+		OrderProcessing = 102,
+		ProcessingCost = 103,
+		GlassType = 104,
+		Quotation = 105,
+		OrderGlassFittingDetails = 106,
+		OrderSpecialItems = 107,
+		OrderOutsourcing = 108,
+		OrderQuotation = 109,
+		OrderGlassPlate = 110,
+		SpecialItem = 111,
+		COTIZADOR_TELRIRO = 112,
+		PRODUCCION_TELRIRO = 113,
 	}
 }

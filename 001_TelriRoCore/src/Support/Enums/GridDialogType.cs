@@ -12,5 +12,6 @@ public enum GridDialogType
     SaleClear,
     SaleUpdate,
     Unknown,
-    SignOut
+    SignOut,
+    None
 }

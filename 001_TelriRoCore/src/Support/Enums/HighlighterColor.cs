@@ -31,5 +31,11 @@ public enum HighlighterColor
     LightOrange = 9, // Orange
     LightPurple = 10, // Purple
     LightRed = 11, // Red
-    LightYellow = 12 // Yellow
+    LightYellow = 12, // Yellow
+
+    // 3. Settings default:
+    MediumGray = 13,
+
+    // 4. Glass design:
+    Pink = 14
 }

@@ -13,5 +13,13 @@ public enum MaquilaProcessType
     Shape, // "Forma"
 
     [Display(ResourceType = typeof(Resources.EnumLocalizer), Name = nameof(Resources.EnumLocalizer.MaquilaProcessType_Straight_Text))]
-    Straight // "Recto"
+    Straight, // "Recto"
+
+    /// <summary>
+    /// The price tabs that list the maquila processes.
+    /// </summary>
+    Maquila,
+    Templado,
+    Esmerilado,
+    Transporte
 }

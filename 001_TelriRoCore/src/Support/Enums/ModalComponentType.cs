@@ -12,5 +12,8 @@ public enum ModalComponentType
     Extras,
     Statements,
     GlassFittingQuickView,
-    GlassSheetQuickView
+    GlassSheetQuickView,
+    ExtrasVat,
+    ExtrasNoVat,
+    GlassSheetExtra
 }

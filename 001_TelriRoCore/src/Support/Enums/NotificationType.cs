@@ -7,6 +7,11 @@ namespace TelriRo.Core.Support.Enums
     {
         Danger,
         Success,
-        Warning
+        Warning,
+        Caution,
+        Error,
+        Info,
+        Successful,
+        Warn
     }
 }

@@ -62,6 +62,17 @@ namespace TelriRo.Core.Support.Enums
         Removed = 12,
         Backed = 13,
         Cancelled = 14,
-        Returned = 15
+        Returned = 15,
+
+        /// <summary>
+        /// Marks the sale screens and a process device set on a line or a device.
+        /// </summary>
+        SeamedEdge = 16,
+        Added = 17,
+        Supplied = 18,
+        Pending = 19,
+        WithMeasuring = 20,
+        WithoutMeasuring = 21,
+        Byphysical = 22
     }
 }

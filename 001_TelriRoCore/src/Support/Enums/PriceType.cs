@@ -6,6 +6,7 @@ namespace TelriRo.Core.Support.Enums
     public enum PriceType
     {
         Glazier,
-        Public
+        Public,
+        PriceDouble
     }
 }

@@ -7,6 +7,9 @@ namespace TelriRo.Core.Support.Enums
     {
         Component,
         SalesControl,
-        SaleViewer
+        SaleViewer,
+        Quote,
+        Work,
+        Notes
     }
 }

@@ -1,7 +1,7 @@
 namespace TelriRo.Core.Support.Enums
 {
     /// <summary>
-    /// Implicit values from Grid at 0 to Update at 7.
+    /// Implicit values from Grid at 0 to Update at 7; the options added after Update follow from 8.
     /// </summary>
     public enum PrintOption
     {
@@ -12,6 +12,12 @@ namespace TelriRo.Core.Support.Enums
         Order,
         Label,
         Help,
-        Update
+        Update,
+        None,
+        QuoteExtended,
+        QuoteAndNote,
+        NoteExtended,
+        WorkOfSale,
+        WorkOfSaleExtended
     }
 }

@@ -65,6 +65,18 @@ namespace TelriRo.Core.Support.Enums
 
         BevelEdgeNotTempered = 15,
         BevelEdgeTempered = 16,
-        PolishedEdgeTempered = 17
+        PolishedEdgeTempered = 17,
+        Mirror = 18,
+        OnlyEdges = 19,
+        OnlyDrilling = 20,
+        OnlyPerforation = 21,
+        GlassLamination = 22,
+        AluminumService = 23,
+        NoServices = 24,
+        COMPONENTES = 25,
+        ALUMINIO_TELRIRO = 26,
+        ALUMINIO_THERMOLIT = 27,
+        Inventory = 28,
+        UntilQuote = 29
     }
 }

@@ -240,20 +240,22 @@ namespace TelriRo.Core.Support.Extensions
 
         /// <summary>
         /// The address of a place: the routes the pages already have, else "/{first word}/{other
-        /// words joined by '-'}" in lower case, e.g. DirectoryCustomers gives /directory/customers.
+        /// words joined by '-'}" in lower case, e.g. DirectoryCustomers gives /directory/customers. A
+        /// redirect address goes along as the "redirect" query parameter.
         /// </summary>
-        public static string ToUrl(this NavigationPath value) =>
-            value switch
+        public static string ToUrl(this NavigationPath value, string? redirect = null) =>
+            (value switch
             {
                 NavigationPath.Root => "/",
                 NavigationPath.SalesAll => "/sale/all",
                 NavigationPath.SalesControl => "/sale/control",
+                NavigationPath.SalesControlEditing => "/sale/viewer",
                 NavigationPath.Statement => "/statement",
                 NavigationPath.Payroll => "/Payrolls",
                 _ => Regex.Matches(value.ToString(), "[A-Z][a-z]*").Select(i => i.Value.ToLowerInvariant()).ToList() is var words
                     ? $"/{words[0]}{(words.Count > 1 ? "/" + string.Join("-", words.Skip(1)) : string.Empty)}"
                     : string.Empty
-            };
+            }) + (redirect is null ? string.Empty : $"?redirect={Uri.EscapeDataString(redirect)}");
 
         public static NotificationMessage ToNotificationMessage(this ServiceType value) =>
             value switch
@@ -327,6 +329,12 @@ namespace TelriRo.Core.Support.Extensions
                 _
                     => throw new ArgumentOutOfRangeException(nameof(value), value, null)
             };
+
+        /// <summary>
+        /// Hands the value to block and gives back what block returns, so that a value reached
+        /// with ?. can be worked on in the same expression.
+        /// </summary>
+        public static TResult Let<T, TResult>(this T value, Func<T, TResult> block) => block(value);
 
         #endregion Object
 

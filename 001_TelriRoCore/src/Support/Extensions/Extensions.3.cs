@@ -34,6 +34,8 @@ public static partial class Extensions
             HighlighterColor.LightPurple => (251, 136, 255),
             HighlighterColor.LightRed => (255, 128, 157),
             HighlighterColor.LightYellow => (252, 244, 133),
+            HighlighterColor.MediumGray => (160, 160, 160),
+            HighlighterColor.Pink => (255, 105, 180),
             _ => throw new ArgumentOutOfRangeException(nameof(value), value, null)
         };
 
@@ -165,6 +167,18 @@ public static partial class Extensions
             _ => GetPropertyValue(value, propertyName, type)
         };
     }
+
+    /// <summary>
+    /// The same text as the overload above, but a note's Priority shows its localized PriorityType
+    /// name rather than the stored number, and a missing model the localized not-applicable text.
+    /// </summary>
+    public static string Selector(this IDatabaseModel value, string propertyName, ILocalizer localizer) =>
+        value switch
+        {
+            Note { Priority: not null } note when propertyName == nameof(Note.Priority) => note.Priority.To<PriorityType>().ToString(localizer),
+            null => localizer.Shared["Not_Applicable"],
+            _ => value.Selector(propertyName)
+        };
 
     private static string SeamedEdge(this IOrderModel value, ILocalizer localizer, LineBreak lineBreak,
         bool onHtml = true)

@@ -122,6 +122,14 @@ public static partial class Extensions
         };
 
     /// <summary>
+    /// IOrderModel's Specs and Dimensions: the texts above untagged and as cut. Neither text uses
+    /// the localizer, so none is needed.
+    /// </summary>
+    internal static string Specs(this IOrderModel value) => Specs(value, null!, false);
+
+    internal static string Dimensions(this IOrderModel value) => Dimensions(value, null!, false);
+
+    /// <summary>
     /// This public overload lowercases the label. A fitting gets an empty suffix here, so its key
     /// and name never appear.
     /// </summary>

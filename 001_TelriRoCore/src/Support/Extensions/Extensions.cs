@@ -135,6 +135,12 @@ public static partial class Extensions
     }
 
     /// <summary>
+    /// The signed-in user as the header shows them: the name, and the role in parentheses.
+    /// </summary>
+    public static string DisplayInfo(this ClaimsPrincipal user) =>
+        $"{user.Identity?.Name} ({user.GetUserRole().GetName()})";
+
+    /// <summary>
     /// Colors are keyed by a 1-based number, with 12 for glass types and 6 for the rest. The two
     /// lists are separate, so the same number gives different colors depending on isGlassType.
     /// </summary>
@@ -509,6 +515,37 @@ public static partial class Extensions
 
         // Dates are formatted with the current culture's short date pattern and joined with "_".
         return value.StartDate?.ToShortDateString() + "_" + value.EndDate?.ToShortDateString();
+    }
+
+    /// <summary>
+    ///     Returns the text of a filter chip: the filter's header and the texts of the chosen options,
+    ///     e.g. "Priority: High, Urgent".
+    /// </summary>
+    public static string ChipSelector(List<KeyValuePair<int, string>> value, ILocalizer localizer, FilterType filterType) =>
+        ChipSelector(value, localizer, filterType.GetName());
+
+    /// <summary>
+    ///     Returns the text of a filter chip. The filter is named as in FilterType or in snake case
+    ///     ("glass_fitting_price_type"); a name with no "Header_" text in the filter resources gives
+    ///     the chosen texts alone.
+    /// </summary>
+    public static string ChipSelector(List<KeyValuePair<int, string>> value, ILocalizer localizer, string filterName) =>
+        ChipText(localizer, filterName, string.Join(", ", value.Select(i => i.Value)));
+
+    /// <summary>
+    ///     Returns the text of a period filter chip, its dates in the current culture's short date
+    ///     pattern.
+    /// </summary>
+    public static string ChipSelector(DateTimeRange value, ILocalizer localizer, string filterName) =>
+        ChipText(localizer, filterName, $"{value.StartDate?.ToShortDateString()} - {value.EndDate?.ToShortDateString()}");
+
+    private static string ChipText(ILocalizer localizer, string filterName, string text)
+    {
+        var name = string.Concat(filterName.Split('_', StringSplitOptions.RemoveEmptyEntries)
+            .Select(i => char.ToUpperInvariant(i[0]) + i[1..]));
+        var header = localizer.Filter[$"Header_{name}"];
+
+        return header.ResourceNotFound ? text : $"{header.Value}: {text}";
     }
 
     /// <summary>

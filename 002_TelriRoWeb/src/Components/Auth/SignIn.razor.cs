@@ -19,9 +19,10 @@ namespace TelriRo.Web.Components.Auth;
 /// Sign-in page for a staff member. It picks the branch office database before any request, and it
 /// stores the returned bearer token under a key tied to that office.
 /// </summary>
+[Route("/auth/sign-in")]
 public class SignIn : BaseComponent<User, User>
 {
-    [Parameter] public string Redirect { get; set;}
+    [Parameter, SupplyParameterFromQuery] public string Redirect { get; set;}
     
     private readonly AuthModel _authModel = new();
     private int _databaseId;
@@ -44,7 +45,7 @@ public class SignIn : BaseComponent<User, User>
         // being shown the form. When Redirect is null the fallback URL is this sign-in path.
         if (role != UserRole.Unknown)
         {
-            NavigationManager.NavigateTo(Redirect ?? NavigationPath.SignIn.ToUrl());
+            NavigationManager.NavigateTo(Redirect ?? NavigationPath.AuthSignIn.ToUrl());
             return;
         }     
         
@@ -77,7 +78,7 @@ public class SignIn : BaseComponent<User, User>
             Username = _authModel.Username,
             Password = _authModel.Password,
             ConfirmPassword = _authModel.Password,
-            Role = "null"
+            Role = UserRole.Unknown
         });
 
         // Only Code 0 counts as success. A null result fails this test and leaves the user on the
@@ -94,7 +95,7 @@ public class SignIn : BaseComponent<User, User>
             // The forced reload (second argument true) restarts the app so the new token is read
             // from storage. The third argument replaces the history entry, so Back does not return
             // to the sign-in page.
-            NavigationManager.NavigateTo(Redirect ?? NavigationPath.SignIn.ToUrl(), true, true);
+            NavigationManager.NavigateTo(Redirect ?? NavigationPath.AuthSignIn.ToUrl(), true, true);
         }
                 
         ShouldCall = true;

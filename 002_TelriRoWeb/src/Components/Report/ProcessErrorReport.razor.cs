@@ -300,7 +300,7 @@ namespace TelriRo.Web.Components.Report
                             __builder3.AddAttribute(162, "Label", (string)Loc.Form["Label_Process"]);
                             // Steps are built from the ProcessOrder enum with localized names. The
                             // None member is filtered out, so it can never be picked as a step.
-                            __builder3.AddAttribute(163, "Data", Loc.ToCollection<ProcessOrder>().Where(i => i.Key != ProcessOrder.None.ToInt()));
+                            __builder3.AddAttribute(163, "Data", Loc.ToCollection<OrderStatus>().Where(i => i.Key != OrderStatus.NotApplicable.ToInt()));
                             __builder3.AddAttribute(164, "TextSelector", (Func<KeyValuePair<int, string>, string>)(i => i.Value));
                             __builder3.AddAttribute(165, "ValueSelector", (Func<KeyValuePair<int, string>, int?>)(i => i.Key));
                             // Not nullable, so there is no empty entry. A step must be picked from

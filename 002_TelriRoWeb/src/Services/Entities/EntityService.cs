@@ -441,7 +441,7 @@ public class EntityService : IEntityService
     {
         Id = value?.Id ?? 0,
         Username = value?.Username ?? string.Empty,
-        Role = value?.Role,
+        Role = value?.Role ?? UserRole.Unknown,
         Password = string.Empty,
         ConfirmPassword = string.Empty,
         IsActive = value?.IsActive ?? true

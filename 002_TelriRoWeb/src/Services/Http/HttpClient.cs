@@ -18,11 +18,12 @@ namespace TelriRo.Web.Services.Http
         public Polly.Retry.AsyncRetryPolicy<System.Net.Http.HttpResponseMessage> AsyncRetryPolicy { get; }
 
 
-        public HttpClient(System.Net.Http.HttpClient httpClient, Microsoft.Extensions.Logging.ILogger<HttpClient> logger)
+        public HttpClient(System.Net.Http.HttpClient httpClient, Microsoft.Extensions.Logging.ILogger<HttpClient> logger, Microsoft.Extensions.Configuration.IConfiguration configuration)
         {
             Client = httpClient;
-            ZplClient = new System.Net.Http.HttpClient { BaseAddress = new Uri("https://zpl-service.example/api/") };
-            Client.BaseAddress = new Uri("https://backend-service.example/api/");
+            // Both addresses come from wwwroot/appsettings.json; a missing key throws here.
+            ZplClient = new System.Net.Http.HttpClient { BaseAddress = new Uri(configuration["LabelPrinter:BaseAddress"]!) };
+            Client.BaseAddress = new Uri(configuration["Backend:BaseAddress"]!);
 
             // Retries only on 408, 500 or a thrown HttpRequestException, at most three times,
             // waiting 1, 2 then 3 seconds, so a call can take six extra seconds before failing.

@@ -20,7 +20,7 @@ namespace TelriRo.Web.Services.Notification
         /// titleParameters and contentParameters format placeholders in the message title and
         /// content; either may be null.
         /// </summary>
-        void Show(NotificationMessage message, NotificationType type, object[] titleParameters = null, object[] contentParameters = null);
+        void Show(NotificationMessage message, NotificationType type = NotificationType.Error, object[] titleParameters = null, params object[] contentParameters);
 
         /// <summary>
         /// Removes a single notification, which should raise NotificationChanged.

@@ -82,8 +82,8 @@ public class NotificationService : INotificationService, IDisposable
     /// A type outside Error, Success and Warning throws in Icon before anything is added. Missing
     /// parameters become empty arrays.
     /// </summary>
-    public void Show(NotificationMessage message, NotificationType type, object[]? titleParameters = null,
-        object[]? contentParameters = null)
+    public void Show(NotificationMessage message, NotificationType type = NotificationType.Error, object[]? titleParameters = null,
+        params object[]? contentParameters)
     {
         _notifications.Add(NotificationModel.Create(Icon(type), $"text-bg-{type.GetName(false, true)}",
             _localizer.Notification[$"{message.GetName(false, false)}Title-{type.GetName(false, false)}", titleParameters ?? Array.Empty<object>()],

@@ -1,6 +1,5 @@
 using System.Text.RegularExpressions;
 using BlazorDownloadFile;
-using iText.IO.Font.Constants;
 using iText.IO.Image;
 using iText.Kernel.Colors;
 using iText.Kernel.Geom;
@@ -19,6 +18,7 @@ using Microsoft.Extensions.Logging;
 using TelriRo.Core.Localization.DependencyInjection;
 using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
+using TelriRo.Core.Models.Views;
 using TelriRo.Core.Models.Views.Base;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
@@ -550,12 +550,12 @@ public partial class PdfService : IPdfService
             {
                 nameof(TemperedPriceView.Type) => nameof(TemperedPriceView.Specs),
                 nameof(TemperedPriceView.Thickness) => nameof(TemperedPriceView.Specs),
-                nameof(TemperedPriceView.NormalPrice1) => nameof(TemperedPriceView.NormalFactoryPrice),
-                nameof(TemperedPriceView.TemplatePrice1) => nameof(TemperedPriceView.TemplateFactoryPrice),
-                nameof(TemperedPriceView.NormalPrice2) => nameof(TemperedPriceView.NormalPublicPrice),
-                nameof(TemperedPriceView.TemplatePrice2) => nameof(TemperedPriceView.TemplatePublicPrice),
-                nameof(TemperedPriceView.NormalPrice3) => nameof(TemperedPriceView.NormalForeignPrice),
-                nameof(TemperedPriceView.TemplatePrice3) => nameof(TemperedPriceView.TemplateForeignPrice),
+                nameof(TemperedPriceView.NormalPrice1) => "NormalFactoryPrice",
+                nameof(TemperedPriceView.TemplatePrice1) => "TemplateFactoryPrice",
+                nameof(TemperedPriceView.NormalPrice2) => "NormalPublicPrice",
+                nameof(TemperedPriceView.TemplatePrice2) => "TemplatePublicPrice",
+                nameof(TemperedPriceView.NormalPrice3) => "NormalForeignPrice",
+                nameof(TemperedPriceView.TemplatePrice3) => "TemplateForeignPrice",
                 _ => propertyName
             },
 

@@ -17,10 +17,10 @@ namespace TelriRo.Web.Services.Price
             var frostedGlassPrice = list.FirstOrDefault(i => i.Id == model.FrostedGlassType)?.Price.Decimal() ?? 0;
             // A missing Concept or SystemModel Uid, including a null SystemModel, throws
             // ArgumentOutOfRangeException, so a new system model must be added to both the
-            // glass-door and normal-door switches before it can be priced.
+            // gap-measure and finished-measure switches before it can be priced.
             var finalPrice = model.Concept.To<SaleConcept>() switch
             {
-                SaleConcept.GlassDoor => model.SystemModel?.Uid switch
+                SaleConcept.GapMeasure => model.SystemModel?.Uid switch
                 {
                     6 or 7 or 8 or 21 or 22 or 23 or 32 or 38 or 39 or 54 or 57 or 59 or 60 or 61 or 65 or
                         66 or 69 => model.FixedWidth > model.DoorWidth && model.FixedHeight > model.DoorHeight
@@ -53,8 +53,8 @@ namespace TelriRo.Web.Services.Price
                               2,
                     _ => throw new ArgumentOutOfRangeException(nameof(model.SystemModel.Uid), model.SystemModel?.Uid,
                         null)
-                }, // Glass Door
-                SaleConcept.NormalDoor => model.SystemModel?.Uid switch
+                }, // Gap Measure
+                SaleConcept.FinishedMeasure => model.SystemModel?.Uid switch
                 {
                     6 or 7 or 8 or 21 or 22 or 23 or 32 or 38 or 39 or 54 or 57 or 59 or 60 or 61 or 65 or
                         67 or 69 => model.FixedWidth > model.DoorWidth && model.FixedHeight > model.DoorHeight
@@ -83,7 +83,7 @@ namespace TelriRo.Web.Services.Price
 
                     _ => throw new ArgumentOutOfRangeException(nameof(model.SystemModel.Uid), model.SystemModel?.Uid,
                         null)
-                }, // Normal Door
+                }, // Finished Measure
                 _ => throw new ArgumentOutOfRangeException(nameof(model.Concept), model.Concept, null)
             };
             // The per-unit glass price is logged next to the final amount so a zero unit price
@@ -125,7 +125,7 @@ namespace TelriRo.Web.Services.Price
         #region Drilling
 
         /// <summary>
-        /// Drilling and DrillingNumber price as the list's unit price for this drilling type times
+        /// Clip and Hinge price as the list's unit price for this drilling type times
         /// DrillingNumber. For example, 5 x 4 holes gives 20. Every other type keeps the amount
         /// already entered on the order.
         /// </summary>
@@ -133,7 +133,7 @@ namespace TelriRo.Web.Services.Price
         {
             var drilling = model.DrillingType.To<DrillingType>() switch
             {
-                DrillingType.Drilling or DrillingType.DrillingNumber =>
+                DrillingType.Clip or DrillingType.Hinge =>
                     list.FirstOrDefault(i => i.DrillingType == model.DrillingType)?.DrillingPrice *
                     model.DrillingNumber,
                 _ => model.DrillingPrice

@@ -26,13 +26,13 @@ public partial class PriceService : IPriceService
         // pricing at zero.
         var basePrice = (model.PriceType.To<PriceTypeNoProcess>() switch
         {
-            PriceTypeNoProcess.TemperedPrice => temperedPrices
+            PriceTypeNoProcess.Factory => temperedPrices
                 .FirstOrDefault(i => i.GlassSpecsId == model.GlassSpecsId && i.Type == (int)TemperedPriceType.Restricted)
                 ?.NormalPrice1 ?? throw new InvalidOperationException(),
-            PriceTypeNoProcess.IvaTemperedPrice => temperedPrices
+            PriceTypeNoProcess.Public => temperedPrices
                     .FirstOrDefault(i => i.GlassSpecsId == model.GlassSpecsId && i.Type == (int)TemperedPriceType.Restricted)
                     ?.NormalPrice3 ?? throw new InvalidOperationException(),
-            PriceTypeNoProcess.TemperedPriceNoIVA => temperedPrices
+            PriceTypeNoProcess.Foreign => temperedPrices
                     .FirstOrDefault(i => i.GlassSpecsId == model.GlassSpecsId && i.Type == (int)TemperedPriceType.Restricted)
                     ?.NormalPrice2 ?? throw new InvalidOperationException(),
             _ => throw new ArgumentOutOfRangeException(nameof(model.PriceType), model.PriceType, null)
@@ -42,23 +42,23 @@ public partial class PriceService : IPriceService
         // The Acuario branch gets a larger thickness surcharge than every other branch.
         var isAcuario = _utilityService.GetBranchOffice(true) == TenantId.Acuario;
         // The surcharge is a fraction of the base price that depends on the price type and the
-        // thickness value. For example, with a TemperedPrice base of 500 and thickness 10, Acuario
+        // thickness value. For example, with a Factory base of 500 and thickness 10, Acuario
         // adds 0.2 × 500 = 100 and other branches add 75. Thicknesses not listed, or a missing
         // thickness, add nothing.
         var priceAdjustment = model.PriceType.To<PriceTypeNoProcess>() switch
         {
-            PriceTypeNoProcess.TemperedPrice => model.GlassSpecs?.Thickness?.Value switch
+            PriceTypeNoProcess.Factory => model.GlassSpecs?.Thickness?.Value switch
             {
                 6 or 12 => basePrice * (isAcuario ? 0.15m : 0.1m),
                 10 => basePrice * (isAcuario ? 0.2m : 0.15m),
                 _ => decimal.Zero
             },
-            PriceTypeNoProcess.IvaTemperedPrice => model.GlassSpecs?.Thickness?.Value switch
+            PriceTypeNoProcess.Public => model.GlassSpecs?.Thickness?.Value switch
             {
                 10 => basePrice * (isAcuario ? 0.1m : 0.05m),
                 _ => decimal.Zero
             },
-            PriceTypeNoProcess.TemperedPriceNoIVA => model.GlassSpecs?.Thickness?.Value switch
+            PriceTypeNoProcess.Foreign => model.GlassSpecs?.Thickness?.Value switch
             {
                 6 or 10 or 12 => basePrice * (isAcuario ? 0.15m : 0.1m),
                 _ => decimal.Zero
@@ -186,7 +186,7 @@ public partial class PriceService : IPriceService
                     // set. Otherwise this switch changes nothing and the area price stands.
                     case SystemType.RioBravo when _rioBravoKits.Any(i => i == model.GlassFitting.Key):
                         float? a = null, b = null, toSum1, toSum2;
-                        if (model.Concept == (int)SaleConcept.Medical)
+                        if (model.Concept == (int)SaleConcept.GapMeasure)
                         {
                             // A kit row covers widths from Width1 to Width2. Glass1 is the price
                             // up to Height1. Glass2 covers heights above Height1 up to Height2. So
@@ -207,7 +207,7 @@ public partial class PriceService : IPriceService
                         }
                         else
                         {
-                            // For non-medical measures, the two widths are added together and
+                            // For finished measures, the two widths are added together and
                             // matched against the taller of the two heights.
                             var maxHeightFixed = model.FixedHeight > model.DoorHeight ? model.FixedHeight : model.DoorHeight;
                             // The second pane likewise uses the taller of Height and ExtraHeight.
@@ -238,15 +238,15 @@ public partial class PriceService : IPriceService
                         break;
                     // The Acuario kits also require incoloro glass, not just the glass types
                     // allowed above.
-                    case SystemType.VentanaAcuario when _acuarioKits.Any(i => i == model.GlassFitting.Key) && model.GlassType?.Id == (int)GlassTypeId.Incoloro:
+                    case SystemType.Acuario when _acuarioKits.Any(i => i == model.GlassFitting.Key) && model.GlassType?.Id == (int)GlassTypeId.Incoloro:
                         // If the system matches no case here, the area price stands.
                         switch (model.SystemModel.Uid)
                         {
-                            // This medical case has to stay above the unguarded Escuadra case.
+                            // This gap-measure case has to stay above the unguarded Escuadra case.
                             // Otherwise every Escuadra measure would use the finished-measure
                             // tables. The same rule applies to the Torino and Diamante pair and to
                             // Abatible.
-                            case (int)GlassSystem.Escuadra when model.Concept == (int)SaleConcept.Medical:
+                            case (int)GlassSystem.Escuadra when model.Concept == (int)SaleConcept.GapMeasure:
                                 var maxHeightFixed = model.FixedHeight > model.DoorHeight ? model.FixedHeight : model.DoorHeight;
                                 // TorinoType 5 selects the Escuadra rows within SystemType 2.
                                 var kitH1_2A = kits.FirstOrDefault(i => i?.SystemType == 2 && i.TorinoType == 5 && i.Width1 is { } x && x <= (model.FixedWidth + model.DoorWidth) &&
@@ -272,13 +272,13 @@ public partial class PriceService : IPriceService
                                 price = (horizontalHeight1 is not null && horizontalHeightUpTo2 is not null ? 0 : horizontalHeight1 ?? horizontalHeightUpTo2).Decimal();
                                 _logger.LogInformation("GetPrice|Price (after applying Acuario|Escuadra-FinishedMeasure): {price}", price);
                                 break;
-                            case (int)GlassSystem.Torino or (int)GlassSystem.Diamante when model.Concept == (int)SaleConcept.Medical:
-                                // Torino and Diamante match any TorinoType from Corredizo through
-                                // Abierto.
-                                var horG = kits.FirstOrDefault(i => i?.SystemType == 2 && i.TorinoType is >= (int)TorinoType.Corredizo and <= (int)TorinoType.Abierto &&
+                            case (int)GlassSystem.Torino or (int)GlassSystem.Diamante when model.Concept == (int)SaleConcept.GapMeasure:
+                                // Torino and Diamante match any TorinoType from AcuarioTorino
+                                // through AcuarioDiamante.
+                                var horG = kits.FirstOrDefault(i => i?.SystemType == 2 && i.TorinoType is >= (int)TorinoType.AcuarioTorino and <= (int)TorinoType.AcuarioDiamante &&
                                                                     i.Width1 is { } x && x <= model.FixedWidth && i.Width2 is { } y && y >= model.FixedWidth &&
                                                                     i.Height1 is { } z && z >= model.FixedHeight)?.Glass1;
-                                var horH = kits.FirstOrDefault(i => i?.SystemType == 2 && i.TorinoType is >= (int)TorinoType.Corredizo and <= (int)TorinoType.Abierto &&
+                                var horH = kits.FirstOrDefault(i => i?.SystemType == 2 && i.TorinoType is >= (int)TorinoType.AcuarioTorino and <= (int)TorinoType.AcuarioDiamante &&
                                                                     i.Width1 is { } x && x <= model.FixedWidth && i.Width2 is { } y && y >= model.FixedWidth &&
                                                                     i.Height2 is { } z && z >= model.FixedHeight && i.Height1 is { } w && w < model.FixedHeight)?.Glass2;
                                 price = (horG ?? horH).Decimal();
@@ -286,11 +286,11 @@ public partial class PriceService : IPriceService
                                 break;
                             case (int)GlassSystem.Torino or (int)GlassSystem.Diamante:
                                 maxHeightFixed = model.FixedHeight > model.DoorHeight ? model.FixedHeight : model.DoorHeight;
-                                var horizontal1 = kits.FirstOrDefault(i => i?.SystemType == 2 && i.TorinoType is >= (int)TorinoType.Corredizo and <= (int)TorinoType.Abierto &&
+                                var horizontal1 = kits.FirstOrDefault(i => i?.SystemType == 2 && i.TorinoType is >= (int)TorinoType.AcuarioTorino and <= (int)TorinoType.AcuarioDiamante &&
                                                                             i.Width1 is { } x && x <= (model.FixedWidth + model.DoorWidth) &&
                                                                             i.Width2 is { } y && y >= (model.FixedWidth + model.DoorWidth)
                                                                             && i.Height1 is { } z && z >= maxHeightFixed)?.Glass1;
-                                var horUpTo2 = kits.FirstOrDefault(i => i?.SystemType == 2 && i.TorinoType is >= (int)TorinoType.Corredizo and <= (int)TorinoType.Abierto &&
+                                var horUpTo2 = kits.FirstOrDefault(i => i?.SystemType == 2 && i.TorinoType is >= (int)TorinoType.AcuarioTorino and <= (int)TorinoType.AcuarioDiamante &&
                                                                         i.Width1 is { } x && x <= (model.FixedWidth + model.DoorWidth) &&
                                                                         i.Width2 is { } y && y >= (model.FixedWidth + model.DoorWidth) && i.Height2 is { } z && z >= maxHeightFixed &&
                                                                         i.Height1 is { } w && w < maxHeightFixed)?.Glass2;
@@ -311,10 +311,10 @@ public partial class PriceService : IPriceService
                 if (_libraKits.Any(i => i == model.GlassFitting.Key))
                     switch (model.SystemModel?.Uid)
                     {
-                        // Medical measures match the fixed pane alone. Other measures match the
+                        // Gap measures match the fixed pane alone. Other measures match the
                         // combined width against the taller height.
                         case (int)GlassSystem.VentanaVertical or (int)GlassSystem.VentanaDinamica:
-                            if (model.Concept == (int)SaleConcept.Medical)
+                            if (model.Concept == (int)SaleConcept.GapMeasure)
                             {
                                 var horTH1 = kits.FirstOrDefault(i => i?.SystemType == 1 && i.TorinoType == 2 &&
                                                                       i.Width1 is { } x && x <= model.FixedWidth && i.Width2 is { } y && y >= model.FixedWidth &&
@@ -344,7 +344,7 @@ public partial class PriceService : IPriceService
                             }
 
                             break;
-                        case (int)GlassSystem.Abatible when model.Concept == (int)SaleConcept.Medical:
+                        case (int)GlassSystem.Abatible when model.Concept == (int)SaleConcept.GapMeasure:
                         {
                             var maxHeightFixed1 = model.FixedHeight > model.DoorHeight ? model.FixedHeight : model.DoorHeight;
                             var extraHeight1 = kits.FirstOrDefault(i => i?.SystemType == 1 && i.TorinoType == 2 &&

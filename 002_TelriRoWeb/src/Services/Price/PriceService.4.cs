@@ -36,11 +36,11 @@ public partial class PriceService : IPriceService
         var basePrice = (model.Concept!.To<SaleConcept>() switch
         {
             //Glass
-            SaleConcept.Glass or SaleConcept.Mirror or SaleConcept.OnlyEdges or SaleConcept.OnlyDrilling or SaleConcept.OnlyPerforation => model.GlassSpecs?.Price ?? throw new InvalidOperationException(),
+            SaleConcept.CutToSize or SaleConcept.Mirror or SaleConcept.OnlyEdges or SaleConcept.OnlyDrilling or SaleConcept.OnlyPerforation => model.GlassSpecs?.Price ?? throw new InvalidOperationException(),
             //Tempered 2mm carro by tinting or no tinting
-            SaleConcept.Tempered or SaleConcept.TemperedLamination or SaleConcept.GlassLamination => (await GetTempered(model)).GetPrice(model.PriceTypeNoProcess!.To<PriceTypeNoProcess>()),
-            //Tempered 2mm carro polarized
-            SaleConcept.GlassPolarized => (await GetTempered(model)).GetPrice(model.PriceTypeNoProcess!.To<PriceTypeNoProcess>(), true),
+            SaleConcept.FlatEdgeTempered or SaleConcept.SeamedEdgeTempered or SaleConcept.ProcessTempered or SaleConcept.LaminateTempered or SaleConcept.GlassLamination => (await GetTempered(model)).GetPrice(model.PriceTypeNoProcess!.To<PriceTypeNoProcess>()),
+            //Tempered templates
+            SaleConcept.TemplateTempered => (await GetTempered(model)).GetPrice(model.PriceTypeNoProcess!.To<PriceTypeNoProcess>(), true),
             //Aluminium service and No services
             SaleConcept.AluminumService or SaleConcept.NoServices => 0F,
             _ => throw new ArgumentOutOfRangeException(nameof(SaleConcept), model.Concept!.To<SaleConcept>(), null)
@@ -51,49 +51,49 @@ public partial class PriceService : IPriceService
         // Tall-unit branches get the higher percentage in each thickness case below.
         var isTallUnit = _utilityService.GetBranchOffice(true) == TenantId.TallUnit;
         // Percentage surcharge on the base price by thickness and price type. Thicknesses other
-        // than 6, 10 and 12 get nothing, and the dual amount only applies to 10.
+        // than 6, 10 and 12 get nothing, and Public only applies to 10.
         var priceAdjustmentValue = model.Concept!.To<SaleConcept>() switch
         {
             //Glass
-            SaleConcept.Glass or SaleConcept.Mirror or SaleConcept.OnlyEdges or SaleConcept.OnlyDrilling or SaleConcept.OnlyPerforation => 0M,
+            SaleConcept.CutToSize or SaleConcept.Mirror or SaleConcept.OnlyEdges or SaleConcept.OnlyDrilling or SaleConcept.OnlyPerforation => 0M,
             //Tempered 2mm carro by tinting or no tinting
-            SaleConcept.Tempered or SaleConcept.TemperedLamination or SaleConcept.GlassLamination => model.PriceTypeNoProcess!.To<PriceTypeNoProcess>() switch
+            SaleConcept.FlatEdgeTempered or SaleConcept.SeamedEdgeTempered or SaleConcept.ProcessTempered or SaleConcept.LaminateTempered or SaleConcept.GlassLamination => model.PriceTypeNoProcess!.To<PriceTypeNoProcess>() switch
             {
-                PriceTypeNoProcess.PerMeter => model.GlassSpecs?.Thickness?.Value switch
+                PriceTypeNoProcess.Factory => model.GlassSpecs?.Thickness?.Value switch
                 {
                     6 => basePrice * (isTallUnit ? 0.15M : 0.1M),
                     10 => basePrice * (isTallUnit ? 0.2M : 0.15M),
                     12 => basePrice * (isTallUnit ? 0.15M : 0.1M),
                     _ => 0M
                 },
-                PriceTypeNoProcess.ByPiece => model.GlassSpecs?.Thickness?.Value switch
+                PriceTypeNoProcess.Foreign => model.GlassSpecs?.Thickness?.Value switch
                 {
                     6 => basePrice * (isTallUnit ? 0.15M : 0.1M),
                     10 => basePrice * (isTallUnit ? 0.15M : 0.1M),
                     12 => basePrice * (isTallUnit ? 0.15M : 0.1M),
                     _ => 0M
                 },
-                PriceTypeNoProcess.DualAmount => model.GlassSpecs?.Thickness?.Value == 10 ? basePrice * (isTallUnit ? 0.1M : 0.05M) : 0M,
+                PriceTypeNoProcess.Public => model.GlassSpecs?.Thickness?.Value == 10 ? basePrice * (isTallUnit ? 0.1M : 0.05M) : 0M,
                 _ => throw new ArgumentOutOfRangeException(nameof(PriceTypeNoProcess), model.PriceTypeNoProcess, null)
             },
-            //Tempered 2mm carro polarized
-            SaleConcept.GlassPolarized => model.PriceTypeNoProcess!.To<PriceTypeNoProcess>() switch
+            //Tempered templates
+            SaleConcept.TemplateTempered => model.PriceTypeNoProcess!.To<PriceTypeNoProcess>() switch
             {
-                PriceTypeNoProcess.PerMeter => model.GlassSpecs?.Thickness?.Value switch
+                PriceTypeNoProcess.Factory => model.GlassSpecs?.Thickness?.Value switch
                 {
                     6 => basePrice * (isTallUnit ? 0.15M : 0.1M),
                     10 => basePrice * (isTallUnit ? 0.2M : 0.15M),
                     12 => basePrice * (isTallUnit ? 0.15M : 0.1M),
                     _ => 0M
                 },
-                PriceTypeNoProcess.ByPiece => model.GlassSpecs?.Thickness?.Value switch
+                PriceTypeNoProcess.Foreign => model.GlassSpecs?.Thickness?.Value switch
                 {
                     6 => basePrice * (isTallUnit ? 0.15M : 0.1M),
                     10 => basePrice * (isTallUnit ? 0.15M : 0.1M),
                     12 => basePrice * (isTallUnit ? 0.15M : 0.1M),
                     _ => 0M
                 },
-                PriceTypeNoProcess.DualAmount => model.GlassSpecs?.Thickness?.Value == 10 ? basePrice * (isTallUnit ? 0.1M : 0.05M) : 0M,
+                PriceTypeNoProcess.Public => model.GlassSpecs?.Thickness?.Value == 10 ? basePrice * (isTallUnit ? 0.1M : 0.05M) : 0M,
                 _ => throw new ArgumentOutOfRangeException(nameof(PriceTypeNoProcess), model.PriceTypeNoProcess, null)
             },
             //Aluminium service and No services
@@ -136,16 +136,16 @@ public partial class PriceService : IPriceService
             _logger.LogInformation("GetPrice|Price (after applying PriceType): {price}", price);
         }
 
-        // The polarized concept is kept out of the seamed-edge charge even where the concept would
+        // The template concept is kept out of the seamed-edge charge even where the concept would
         // otherwise allow it; the same holds for the flat edge below.
-        if (model.SeamedEdge && model.Concept!.To<SaleConcept>().SeamedEdgeIsApplicable() && model.Concept!.To<SaleConcept>() != SaleConcept.GlassPolarized)
+        if (model.SeamedEdge && model.Concept!.To<SaleConcept>().SeamedEdgeIsApplicable() && model.Concept!.To<SaleConcept>() != SaleConcept.TemplateTempered)
         {
             price += SeamedEdge(model, materialProcesses);
             
             _logger.LogInformation("GetPrice|Price (after applying SeamedEdge): {price}", price);
         }
 
-        if (model.FlatEdge && model.Concept!.To<SaleConcept>().FlatEdgeIsApplicable() && model.Concept!.To<SaleConcept>() != SaleConcept.GlassPolarized)
+        if (model.FlatEdge && model.Concept!.To<SaleConcept>().FlatEdgeIsApplicable() && model.Concept!.To<SaleConcept>() != SaleConcept.TemplateTempered)
         {
             price += FlatEdge(model, materialProcesses);
             

@@ -72,9 +72,9 @@ namespace TelriRo.Web.Services.Price
         {
             decimal width = model.LinearMeasure.To<LinearMeasure>() switch
             {
-                LinearMeasure.Millimeter => model.Width.Decimal().NewSize() * 0.001m,
-                LinearMeasure.Centimeter => model.Width.Decimal().NewSize() * 0.01m,
-                LinearMeasure.Meter => model.Width.Decimal().NewSize(),
+                LinearMeasure.MM => model.Width.Decimal().NewSize() * 0.001m,
+                LinearMeasure.CM => model.Width.Decimal().NewSize() * 0.01m,
+                LinearMeasure.M => model.Width.Decimal().NewSize(),
                 _ => throw new ArgumentOutOfRangeException(nameof(LinearMeasure), model.LinearMeasure, null)
             };
 
@@ -93,9 +93,9 @@ namespace TelriRo.Web.Services.Price
         {
             decimal height = model.LinearMeasure.To<LinearMeasure>() switch
             {
-                LinearMeasure.Millimeter => model.Height.Decimal().NewSize() * 0.001m,
-                LinearMeasure.Centimeter => model.Height.Decimal().NewSize() * 0.01m,
-                LinearMeasure.Meter => model.Height.Decimal().NewSize(),
+                LinearMeasure.MM => model.Height.Decimal().NewSize() * 0.001m,
+                LinearMeasure.CM => model.Height.Decimal().NewSize() * 0.01m,
+                LinearMeasure.M => model.Height.Decimal().NewSize(),
                 _ => throw new ArgumentOutOfRangeException(nameof(LinearMeasure), model.LinearMeasure, null)
             };
 
@@ -190,8 +190,8 @@ namespace TelriRo.Web.Services.Price
         #region Bevel Edge
 
         /// <summary>
-        /// One catalogue row, with thickness 0 and the Bevel process, holds all three bevel prices.
-        /// The bevel type only picks which of its price columns applies.
+        /// One catalogue row, with thickness 0 and process 0 (the first bevel type), holds all three
+        /// bevel prices. The bevel type only picks which of its price columns applies.
         /// </summary>
         private decimal BevelEdge(OrderCutToSize model, IEnumerable<MaquilaProcess> list)
         {
@@ -199,15 +199,15 @@ namespace TelriRo.Web.Services.Price
             var bevelEdge = list.FirstOrDefault
             (i =>
                 i is { Thickness: 0 }
-                && i.Process == (int)BevelType.Bevel);
+                && i.Process == (int)BevelType.OneInch);
 
             // Subtotal one
             // Price base
             var basePrice = model.BevelEdgeType.To<BevelType>() switch
             {
-                BevelType.Bevel => bevelEdge?.PriceOne,
-                BevelType.Rhombus => bevelEdge?.PriceTwo,
-                BevelType.Miter => bevelEdge?.PriceThree,
+                BevelType.OneInch => bevelEdge?.PriceOne,
+                BevelType.OneInchOneQuarter => bevelEdge?.PriceTwo,
+                BevelType.OneInchOneHalf => bevelEdge?.PriceThree,
                 _ => 0.0f
             };
 
@@ -422,9 +422,9 @@ namespace TelriRo.Web.Services.Price
             // Determine type based on concept
             int type = convert switch
             {
-                SaleConcept.SeamedEdge => 0,
-                SaleConcept.FlatEdge => 1,
-                SaleConcept.Mirror => 2,
+                SaleConcept.SeamedEdgeTempered => 0,
+                SaleConcept.FlatEdgeTempered => 1,
+                SaleConcept.ProcessTempered => 2,
                 _ => model.SeamedEdge ? 0 : model.FlatEdge ? 1 : model.Processed ? 2 : -1
             };
 
@@ -466,9 +466,9 @@ namespace TelriRo.Web.Services.Price
             
             decimal width = model.LinearMeasure.To<LinearMeasure>() switch
             {
-                LinearMeasure.Millimeter => model.FixedWidth.Decimal().NewSize() * 0.001m,
-                LinearMeasure.Centimeter => model.FixedWidth.Decimal().NewSize() * 0.01m,
-                LinearMeasure.Meter => model.FixedWidth.Decimal().NewSize(),
+                LinearMeasure.MM => model.FixedWidth.Decimal().NewSize() * 0.001m,
+                LinearMeasure.CM => model.FixedWidth.Decimal().NewSize() * 0.01m,
+                LinearMeasure.M => model.FixedWidth.Decimal().NewSize(),
                 _ => throw new ArgumentOutOfRangeException(nameof(LinearMeasure), model.LinearMeasure, null)
             };
 
@@ -513,9 +513,9 @@ namespace TelriRo.Web.Services.Price
         {
             decimal height = model.LinearMeasure.To<LinearMeasure>() switch
             {
-                LinearMeasure.Millimeter => model.FixedHeight.Decimal().NewSize() * 0.001m,
-                LinearMeasure.Centimeter => model.FixedHeight.Decimal().NewSize() * 0.01m,
-                LinearMeasure.Meter => model.FixedHeight.Decimal().NewSize(),
+                LinearMeasure.MM => model.FixedHeight.Decimal().NewSize() * 0.001m,
+                LinearMeasure.CM => model.FixedHeight.Decimal().NewSize() * 0.01m,
+                LinearMeasure.M => model.FixedHeight.Decimal().NewSize(),
                 _ => throw new ArgumentOutOfRangeException(nameof(LinearMeasure), model.LinearMeasure, null)
             };
 
@@ -537,9 +537,9 @@ namespace TelriRo.Web.Services.Price
         {
             decimal width = model.LinearMeasure.To<LinearMeasure>() switch
             {
-                LinearMeasure.Millimeter => model.DoorWidth.Decimal().NewSize() * 0.001m,
-                LinearMeasure.Centimeter => model.DoorWidth.Decimal().NewSize() * 0.01m,
-                LinearMeasure.Meter => model.DoorWidth.Decimal().NewSize(),
+                LinearMeasure.MM => model.DoorWidth.Decimal().NewSize() * 0.001m,
+                LinearMeasure.CM => model.DoorWidth.Decimal().NewSize() * 0.01m,
+                LinearMeasure.M => model.DoorWidth.Decimal().NewSize(),
                 _ => throw new ArgumentOutOfRangeException(nameof(LinearMeasure), model.LinearMeasure, null)
             };
 
@@ -554,9 +554,9 @@ namespace TelriRo.Web.Services.Price
         {
             decimal height = model.LinearMeasure.To<LinearMeasure>() switch
             {
-                LinearMeasure.Millimeter => model.DoorHeight.Decimal().NewSize() * 0.001m,
-                LinearMeasure.Centimeter => model.DoorHeight.Decimal().NewSize() * 0.01m,
-                LinearMeasure.Meter => model.DoorHeight.Decimal().NewSize(),
+                LinearMeasure.MM => model.DoorHeight.Decimal().NewSize() * 0.001m,
+                LinearMeasure.CM => model.DoorHeight.Decimal().NewSize() * 0.01m,
+                LinearMeasure.M => model.DoorHeight.Decimal().NewSize(),
                 _ => throw new ArgumentOutOfRangeException(nameof(LinearMeasure), model.LinearMeasure, null)
             };
 
@@ -579,9 +579,9 @@ namespace TelriRo.Web.Services.Price
         {
             decimal width = model.LinearMeasure.To<LinearMeasure>() switch
             {
-                LinearMeasure.Millimeter => model.Width.Decimal().NewSize() * 0.001m,
-                LinearMeasure.Centimeter => model.Width.Decimal().NewSize() * 0.01m,
-                LinearMeasure.Meter => model.Width.Decimal().NewSize(),
+                LinearMeasure.MM => model.Width.Decimal().NewSize() * 0.001m,
+                LinearMeasure.CM => model.Width.Decimal().NewSize() * 0.01m,
+                LinearMeasure.M => model.Width.Decimal().NewSize(),
                 _ => throw new ArgumentOutOfRangeException(nameof(LinearMeasure), model.LinearMeasure, null)
             };
 
@@ -596,9 +596,9 @@ namespace TelriRo.Web.Services.Price
         {
             decimal height = model.LinearMeasure.To<LinearMeasure>() switch
             {
-                LinearMeasure.Millimeter => model.Height.Decimal().NewSize() * 0.001m,
-                LinearMeasure.Centimeter => model.Height.Decimal().NewSize() * 0.01m,
-                LinearMeasure.Meter => model.Height.Decimal().NewSize(),
+                LinearMeasure.MM => model.Height.Decimal().NewSize() * 0.001m,
+                LinearMeasure.CM => model.Height.Decimal().NewSize() * 0.01m,
+                LinearMeasure.M => model.Height.Decimal().NewSize(),
                 _ => throw new ArgumentOutOfRangeException(nameof(LinearMeasure), model.LinearMeasure, null)
             };
 
@@ -617,9 +617,9 @@ namespace TelriRo.Web.Services.Price
         {
             decimal width = model.LinearMeasure.To<LinearMeasure>() switch
             {
-                LinearMeasure.Millimeter => model.ExtraWidth.Decimal().NewSize() * 0.001m,
-                LinearMeasure.Centimeter => model.ExtraWidth.Decimal().NewSize() * 0.01m,
-                LinearMeasure.Meter => model.ExtraWidth.Decimal().NewSize(),
+                LinearMeasure.MM => model.ExtraWidth.Decimal().NewSize() * 0.001m,
+                LinearMeasure.CM => model.ExtraWidth.Decimal().NewSize() * 0.01m,
+                LinearMeasure.M => model.ExtraWidth.Decimal().NewSize(),
                 _ => throw new ArgumentOutOfRangeException(nameof(LinearMeasure), model.LinearMeasure, null)
             };
 
@@ -634,9 +634,9 @@ namespace TelriRo.Web.Services.Price
         {
             decimal height = model.LinearMeasure.To<LinearMeasure>() switch
             {
-                LinearMeasure.Millimeter => model.ExtraHeight.Decimal().NewSize() * 0.001m,
-                LinearMeasure.Centimeter => model.ExtraHeight.Decimal().NewSize() * 0.01m,
-                LinearMeasure.Meter => model.ExtraHeight.Decimal().NewSize(),
+                LinearMeasure.MM => model.ExtraHeight.Decimal().NewSize() * 0.001m,
+                LinearMeasure.CM => model.ExtraHeight.Decimal().NewSize() * 0.01m,
+                LinearMeasure.M => model.ExtraHeight.Decimal().NewSize(),
                 _ => throw new ArgumentOutOfRangeException(nameof(LinearMeasure), model.LinearMeasure, null)
             };
 

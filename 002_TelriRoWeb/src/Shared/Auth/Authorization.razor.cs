@@ -83,7 +83,7 @@ namespace TelriRo.Web.Shared.Auth
                     {
                         // The current Uri is passed to the login URL, presumably so sign-in can
                         // return to this page.
-                        NavigationManager.NavigateTo(NavigationPath.Login.ToUrl(NavigationManager.Uri));
+                        NavigationManager.NavigateTo(NavigationPath.AuthSignIn.ToUrl(NavigationManager.Uri));
                     })))));
                     __builder2.CloseComponent();
                     __builder2.CloseElement();

@@ -30,7 +30,7 @@ public partial class BarcodeDialog : HxDialogBase<(char type, char extra, int id
 
     private DotNetObjectReference<BarcodeDialog> _dotNetHelper = null!;
 
-    private ScanStatus _scanStatus = ScanStatus.None;
+    private ScanStatus _scanStatus = ScanStatus.Idle;
 
     private (char type, int id)? _current;
 
@@ -81,10 +81,10 @@ public partial class BarcodeDialog : HxDialogBase<(char type, char extra, int id
         }
 
         // The first scan starts a countdown of 50 steps of 60 ms, about three seconds; scans
-        // arriving during the awaits land in the Scanned branch below.
-        if (_scanStatus == ScanStatus.None)
+        // arriving during the awaits land in the First branch below.
+        if (_scanStatus == ScanStatus.Idle)
         {
-            _scanStatus = ScanStatus.Scanned;
+            _scanStatus = ScanStatus.First;
             _current = (type, id);
 
             Console.WriteLine($"First|Deatils -> Type: {type}, Id: {id}");
@@ -104,15 +104,15 @@ public partial class BarcodeDialog : HxDialogBase<(char type, char extra, int id
             // countdown, otherwise the scanned type.
             char extra = _scanStatus switch
             {
-                ScanStatus.Scanned => type,
-                ScanStatus.ProcessError => 'X',
+                ScanStatus.First => type,
+                ScanStatus.Second => 'X',
                 ScanStatus.Timeout => 'Y',
                 _ => ' '
             };
             char remind = _scanStatus switch
             {
-                ScanStatus.Scanned => type,
-                ScanStatus.ProcessError => type,
+                ScanStatus.First => type,
+                ScanStatus.Second => type,
                 ScanStatus.Timeout => 'Y',
                 _ => ' '
             };
@@ -120,9 +120,9 @@ public partial class BarcodeDialog : HxDialogBase<(char type, char extra, int id
             // is reopened.
             await HideAsync((extra, remind, id));
             _current = null;
-            _scanStatus = ScanStatus.None;
+            _scanStatus = ScanStatus.Idle;
         }
-        else if (_scanStatus == ScanStatus.Scanned)
+        else if (_scanStatus == ScanStatus.First)
         {
             if (_current == null)
             {
@@ -134,7 +134,7 @@ public partial class BarcodeDialog : HxDialogBase<(char type, char extra, int id
             if (_current.Value.type == type && _current.Value.id == id)
             {
                 Console.WriteLine($"Second|Process error -> Type: {type}, Id: {id}");
-                _scanStatus = ScanStatus.ProcessError;
+                _scanStatus = ScanStatus.Second;
             }
             else
             {
@@ -172,10 +172,10 @@ public partial class BarcodeDialog : HxDialogBase<(char type, char extra, int id
             __builder2.AddAttribute(9, "CssClass", "mt-5");
             __builder2.AddAttribute(10, "ChildContent", (RenderFragment)((__builder3) => {
                 __builder3.OpenComponent<HxListGroupItem>(11);
-                __builder3.AddAttribute(12, "Color", (ThemeColor?)(_scanStatus == ScanStatus.Scanned ? ThemeColor.Primary : ThemeColor.None));
+                __builder3.AddAttribute(12, "Color", (ThemeColor?)(_scanStatus == ScanStatus.First ? ThemeColor.Primary : ThemeColor.None));
                 __builder3.AddAttribute(13, "ChildContent", (RenderFragment)((__builder4) => {
                     __builder4.OpenElement(14, "i");
-                    __builder4.AddAttribute(15, "class", "bi bi-" + (_scanStatus == ScanStatus.Scanned ? "check-" : string.Empty) + "square me-3");
+                    __builder4.AddAttribute(15, "class", "bi bi-" + (_scanStatus == ScanStatus.First ? "check-" : string.Empty) + "square me-3");
                     __builder4.CloseElement();
                     __builder4.AddMarkupContent(16, "\n                Escanee ");
                     __builder4.AddMarkupContent(17, "<b>UNA</b> vez para ir a los detalles de la orden\n            ");
@@ -184,10 +184,10 @@ public partial class BarcodeDialog : HxDialogBase<(char type, char extra, int id
                 __builder3.CloseComponent();
                 __builder3.AddMarkupContent(18, "\n            ");
                 __builder3.OpenComponent<HxListGroupItem>(19);
-                __builder3.AddAttribute(20, "Color", (ThemeColor?)(_scanStatus == ScanStatus.ProcessError ? ThemeColor.Primary : ThemeColor.None));
+                __builder3.AddAttribute(20, "Color", (ThemeColor?)(_scanStatus == ScanStatus.Second ? ThemeColor.Primary : ThemeColor.None));
                 __builder3.AddAttribute(21, "ChildContent", (RenderFragment)((__builder4) => {
                     __builder4.OpenElement(22, "i");
-                    __builder4.AddAttribute(23, "class", "bi bi-" + (_scanStatus == ScanStatus.ProcessError ? "check-" : string.Empty) + "square me-3");
+                    __builder4.AddAttribute(23, "class", "bi bi-" + (_scanStatus == ScanStatus.Second ? "check-" : string.Empty) + "square me-3");
                     __builder4.CloseElement();
                     __builder4.AddMarkupContent(24, "\n                Escanee ");
                     __builder4.AddMarkupContent(25, "<b>DOS</b> veces para reportar un error de proceso\n            ");

@@ -37,9 +37,9 @@ public class GridDialog<TItem> : HxDialogBase<int>
         get
         {
             string extra = string.Empty;
-            // The Forever suffix picks a separate resource key when cancelling an item that is
+            // The Forever suffix picks a separate resource key when deleting an item that is
             // already inactive.
-            if (Type == GridDialogType.Cancel && Item.IsActive() == false)
+            if (Type == GridDialogType.Delete && Item.IsActive() == false)
             {
                 extra = "Forever";
             }

@@ -51,7 +51,8 @@ public class PrintDialog : HxDialogBase<PrintOption>
                 // the default switch below.
                 return PrintMode switch
                 {
-                    PrintMode.Quote => i.Key.To<PrintOption>() is PrintOption.QuoteExtended or PrintOption.Quote,
+                    PrintMode.Component => i.Key.To<PrintOption>() is PrintOption.Grid or PrintOption.Page,
+                    PrintMode.Quote => i.Key.To<PrintOption>() is PrintOption.QuoteExtended or PrintOption.Quotation,
                     PrintMode.Work => i.Key.To<PrintOption>() is PrintOption.WorkOfSale or PrintOption.Note,
                     PrintMode.Notes => (NoteSaved, BtnType) switch
                     {
@@ -68,7 +69,8 @@ public class PrintDialog : HxDialogBase<PrintOption>
         // Note is preselected out of Note, NoteExtended and WorkOfSaleExtended.
         _printModel.Value = PrintMode switch
         {
-            PrintMode.Quote => PrintOption.Quote.ToInt(),
+            PrintMode.Component => PrintOption.Grid.ToInt(),
+            PrintMode.Quote => PrintOption.Quotation.ToInt(),
             PrintMode.Work => PrintOption.WorkOfSale.ToInt(),
             PrintMode.Notes => (NoteSaved, BtnType) switch
             {

@@ -123,23 +123,23 @@ public class GridFilters : ComponentBase
         builder.OpenElement(1, "div");
         builder.AddAttribute(2, "class", "d-flex flex-column gap-4 mb-2");
 
-        if (Extensions.HasFilter(Settings.Component, FilterType.DeliveryStatus, ComponentDisplayMode.Default))
+        if (Extensions.HasFilter(Settings.Component, FilterType.DeliveryStatus, ComponentDisplayMode.Full))
         {
             BuildMultiSelect(builder, 3, Localizer.Filter["Header_DeliveryStatus"],
-                Extensions.ToCollection<DeliveryStatus>(Localizer), false,
+                Extensions.ToCollection<GlassFittingDeliveryStatus>(Localizer), false,
                 context.DeliveryStatus, value => context.DeliveryStatus = value, () => context.DeliveryStatus,
                 chip => chip.AddContent(0, Extensions.ChipSelector(context.DeliveryStatus, Localizer, FilterType.DeliveryStatus)));
         }
 
-        if (Extensions.HasFilter(Settings.Component, FilterType.DeliveryType, ComponentDisplayMode.Default))
+        if (Extensions.HasFilter(Settings.Component, FilterType.DeliveryType, ComponentDisplayMode.Full))
         {
             BuildMultiSelect(builder, 4, Localizer.Filter["Header_DeliveryStatus"],
-                Extensions.ToCollection<DeliveryType>(Localizer), false,
+                Extensions.ToCollection<GlassFittingDeliveryType>(Localizer), false,
                 context.DeliveryType, value => context.DeliveryType = value, () => context.DeliveryType,
                 chip => chip.AddContent(0, Extensions.ChipSelector(context.DeliveryType, Localizer, FilterType.DeliveryType)));
         }
 
-        if (Extensions.HasFilter(Settings.Component, FilterType.Book, ComponentDisplayMode.Default))
+        if (Extensions.HasFilter(Settings.Component, FilterType.Book, ComponentDisplayMode.Full))
         {
             BuildMultiSelect(builder, 5, Localizer.Filter["Header_Book"],
                 Extensions.ToCollection<Book>(Localizer), false,
@@ -147,7 +147,7 @@ public class GridFilters : ComponentBase
                 chip => chip.AddContent(0, Extensions.ChipSelector(context.Book, Localizer, FilterType.Book)));
         }
 
-        if (Extensions.HasFilter(Settings.Component, FilterType.Period, ComponentDisplayMode.Default))
+        if (Extensions.HasFilter(Settings.Component, FilterType.Period, ComponentDisplayMode.Full))
         {
             // The region gives the date range its own sequence numbers from 0. This keeps them
             // apart from the fixed numbers 3 to 11 used by the other filters, and those numbers
@@ -169,7 +169,7 @@ public class GridFilters : ComponentBase
             builder.CloseRegion();
         }
 
-        if (Extensions.HasFilter(Settings.Component, FilterType.GlassFittingPriceType, ComponentDisplayMode.Default))
+        if (Extensions.HasFilter(Settings.Component, FilterType.PriceType, ComponentDisplayMode.Full))
         {
             BuildMultiSelect(builder, 7, Localizer.Filter["Header_PriceType"],
                 Extensions.ToCollection<GlassFittingPriceType>(Localizer), false,
@@ -177,7 +177,7 @@ public class GridFilters : ComponentBase
                 chip => chip.AddContent(0, Extensions.ChipSelector(context.GlassFittingPriceType, Localizer, "glass_fitting_price_type")));
         }
 
-        if (Extensions.HasFilter(Settings.Component, FilterType.PriorityType, ComponentDisplayMode.Default))
+        if (Extensions.HasFilter(Settings.Component, FilterType.PriorityType, ComponentDisplayMode.Full))
         {
             BuildMultiSelect(builder, 8, Localizer.Filter["Header_PriorityType"],
                 Extensions.ToCollection<PriorityType>(Localizer), false,
@@ -185,7 +185,7 @@ public class GridFilters : ComponentBase
                 chip => chip.AddContent(0, Extensions.ChipSelector(context.PriorityType, Localizer, FilterType.PriorityType)));
         }
 
-        if (Extensions.HasFilter(Settings.Component, FilterType.SaleConcept, ComponentDisplayMode.Default))
+        if (Extensions.HasFilter(Settings.Component, FilterType.SaleConcept, ComponentDisplayMode.Full))
         {
             BuildMultiSelect(builder, 9, Localizer.Filter["Header_SaleConcept"],
                 Extensions.ToCollection<SaleConcept>(Localizer).Where(i => Extensions.ToInt(Extensions.To<SaleConcept>(i.Key)) is < 5 or > 10), null,
@@ -195,10 +195,10 @@ public class GridFilters : ComponentBase
 
         // The process filter is shown only to admins. Other filters depend only on the component
         // settings.
-        if (Settings.UserRole == UserRole.Admin && Extensions.HasFilter(Settings.Component, FilterType.Process, ComponentDisplayMode.Default))
+        if (Settings.UserRole == UserRole.Administration && Extensions.HasFilter(Settings.Component, FilterType.Process, ComponentDisplayMode.Full))
         {
             BuildMultiSelect(builder, 10, Localizer.Filter["Header_Process"],
-                Extensions.ToCollection<ProcessOrder>(Localizer).Where(i => i.Key != Extensions.ToInt(ProcessOrder.None)), false,
+                Extensions.ToCollection<OrderStatus>(Localizer).Where(i => i.Key != Extensions.ToInt(OrderStatus.NotApplicable)), false,
                 context.Process, value => context.Process = value, () => context.Process,
                 chip => chip.AddContent(0, Extensions.ChipSelector(context.Process, Localizer, FilterType.Process)));
         }

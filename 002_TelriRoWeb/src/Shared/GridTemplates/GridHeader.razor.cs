@@ -17,6 +17,7 @@ using System.Collections.Generic;
 using System.Linq;
 using TelriRo.Web.Shared.DialogTemplates;
 using Microsoft.Extensions.Localization;
+using TelriRo.Shared.Support;
 using static TelriRo.Shared.Support.Constants;
 
 namespace TelriRo.Web.Shared.GridTemplates
@@ -72,11 +73,11 @@ namespace TelriRo.Web.Shared.GridTemplates
             // duovent or laminated button on the next render.
             _duovent = SaleConcept switch
             {
-                SaleConcept.HermeticDoubleGlazingMasivePackagedManufacturing or
-                SaleConcept.ResidentialHermeticDoubleGlazing or
-                SaleConcept.ResidentialHermeticMobileGlazing or
-                SaleConcept.HermeticMobileGlazingInsulatedPackagedManufacturing or
-                SaleConcept.HermeticMobileGlazingInsulated
+                SaleConcept.LaminateTempered or
+                SaleConcept.LaminateNotTempered or
+                SaleConcept.LaminateArmored or
+                SaleConcept.DuoventTempered or
+                SaleConcept.DuoventNotTempered
                     => true,
                 _ => false,
             };
@@ -92,11 +93,11 @@ namespace TelriRo.Web.Shared.GridTemplates
                 // changes.
                 return SaleConcept switch
                 {
-                    SaleConcept.AllyCrgJknBudget or
-                    SaleConcept.Standard or
-                    SaleConcept.ResidentialHermeticDoubleGlazing or
-                    SaleConcept.ResidentialHermeticMobileGlazing or
-                    SaleConcept.HermeticMobileGlazingInsulated
+                    SaleConcept.TemplateNotTempered or
+                    SaleConcept.CutToSize or
+                    SaleConcept.LaminateNotTempered or
+                    SaleConcept.LaminateArmored or
+                    SaleConcept.DuoventNotTempered
                         => Localizer.ToCollection<PriceType>(),
 
                     _ => Localizer.ToCollection<PriceTypeNoProcess>()
@@ -216,10 +217,10 @@ namespace TelriRo.Web.Shared.GridTemplates
                     builder.OpenComponent<HxButton>(22);
                     builder.AddAttribute(23, "Color", ThemeColor.Secondary);
                     builder.AddAttribute(24, "Outline", true);
-                    // HermeticMobileGlazingInsulatedPackagedManufacturing gets the duovent label
+                    // DuoventTempered gets the duovent label
                     // and every other double-glazing concept gets the laminated label. The
                     // resolved text is then looked up again as a key in Localizer.Header.
-                    builder.AddAttribute(25, "Text", Localizer.Header[SaleConcept != SaleConcept.HermeticMobileGlazingInsulatedPackagedManufacturing ? Localizer.Header["ButtonLaminated_Text"].Value : Localizer.Header["ButtonDuovent_Text"].Value].Value);
+                    builder.AddAttribute(25, "Text", Localizer.Header[SaleConcept != SaleConcept.DuoventTempered ? Localizer.Header["ButtonLaminated_Text"].Value : Localizer.Header["ButtonDuovent_Text"].Value].Value);
                     builder.AddAttribute(26, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, async () => await DuoventButtonClicked.InvokeAsync()));
                     builder.AddAttribute(27, "Enabled", ShouldCall);
                     builder.CloseComponent();

@@ -36,7 +36,7 @@ public class GridItem<TItem> : ComponentBase
             .GetCss(model.IsActive),
         
         // Order type VModels
-        IViewModel model => (model.IsActive ? ItemStatus.Planned : ItemStatus.Finished).GetCss(model.IsActive),
+        IViewModel model => (model.IsActive ? ItemStatus.Unchanged : ItemStatus.Deleted).GetCss(model.IsActive),
         
         _ => string.Empty,
     };

@@ -109,10 +109,10 @@ public class GridItemOrder : ComponentBase
 
     private ThemeColor ThemeColor => Model.ItemStatus.To<ItemStatus>() switch
     {
-        ItemStatus.Planned => ThemeColor.Secondary,
-        ItemStatus.Pending => ThemeColor.Success,
-        ItemStatus.Running => ThemeColor.Info,
-        ItemStatus.Finished => ThemeColor.Danger,
+        ItemStatus.Unchanged => ThemeColor.Secondary,
+        ItemStatus.Added => ThemeColor.Success,
+        ItemStatus.Modified => ThemeColor.Info,
+        ItemStatus.Deleted => ThemeColor.Danger,
 
         _ => throw new ArgumentOutOfRangeException(nameof(Model.ItemStatus), Model.ItemStatus, null),
     };

@@ -19,6 +19,7 @@ using TelriRo.Core.Models.Views.Base;
 using TelriRo.Core.Support;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
+using TelriRo.Shared.Support;
 using TelriRo.Web.Models;
 using TelriRo.Web.Services.Pdf;
 using TelriRo.Web.Support.Components.Base;
@@ -138,7 +139,7 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
     {
         DialogResult<PrintOption> result = await PrintDialog.ShowAsync();
 
-        if(!result.Successful || result.Value == PrintOption.Cancel)
+        if(!result.Successful || result.Value == PrintOption.None)
         {
             return;
         }
@@ -149,7 +150,7 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
 
         List<TViewModel> models = result.Value switch
         {
-            PrintOption.All => (await DataService.Get<TViewModel>(_gridDataProviderRequest ?? throw new InvalidOperationException(), _pagedResult?.TotalItems ?? ItemsPerPage, Query)).Items,
+            PrintOption.Grid => (await DataService.Get<TViewModel>(_gridDataProviderRequest ?? throw new InvalidOperationException(), _pagedResult?.TotalItems ?? ItemsPerPage, Query)).Items,
             PrintOption.Page => _pagedResult?.Items,
             _ => throw new ArgumentOutOfRangeException(nameof(result.Value), result.Value, null),
         };
@@ -186,32 +187,32 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
             Query = new ValueTuple<string, string>(string.Empty, LocalStorage.Get(Settings.Component.GridFilters(Settings.UserRole), new FilterModel()).FilterString(Settings.Component, DisplayMode));
         }
 
-        // In Delivery editor mode a role filter is added to the filter part of the query on every
+        // In Delivery modal mode a role filter is added to the filter part of the query on every
         // request. Values are joined by underscores and appended straight onto Query.Item2; e.g. a
         // cashier with an empty filter gets "Role:1_2". Any role not listed throws.
-        if(Settings.Component == Component.Delivery && Settings.DisplayMode == ComponentDisplayMode.Editor)
+        if(Settings.Component == Component.Delivery && Settings.DisplayMode == ComponentDisplayMode.Modal)
         {
             string filterRole = string.Empty;
 
             switch(Settings.UserRole)
             {
-                case UserRole.Administrator:
-                    filterRole = $"{Query.Item2}{nameof(OrderGlassFittingView.Role)}:0_1_2_3_4";
+                case UserRole.Administration:
+                    filterRole = $"{Query.Item2}{nameof(EmployeeView.Role)}:0_1_2_3_4";
 
                     break;
                 case UserRole.Production:
-                    filterRole = $"{Query.Item2}{nameof(OrderGlassFittingView.Role)}:1";
+                    filterRole = $"{Query.Item2}{nameof(EmployeeView.Role)}:1";
 
                     break;
                 case UserRole.Cashier:
-                    filterRole = $"{Query.Item2}{nameof(OrderGlassFittingView.Role)}:1_2";
+                    filterRole = $"{Query.Item2}{nameof(EmployeeView.Role)}:1_2";
 
                     break;
-                case UserRole.Seller:
-                    filterRole = $"{Query.Item2}{nameof(OrderGlassFittingView.Role)}:3";
+                case UserRole.Sales:
+                    filterRole = $"{Query.Item2}{nameof(EmployeeView.Role)}:3";
 
                     break;
-                case UserRole.None:
+                case UserRole.Unknown:
                 default:
                     throw new ArgumentOutOfRangeException(nameof(Settings.UserRole), Settings.UserRole, null);
             }
@@ -227,7 +228,7 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
 
         switch(Settings.Component)
         {
-            case Component.CustomersReport:
+            case Component.CustomerReport:
             {
                 // The report total comes from the "/total" endpoint using the same query as the
                 // grid, so it matches the filtered rows. An empty result shows 0.
@@ -240,7 +241,7 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
 
                 break;
             }
-            case Component.GlassFittingsForCustomersReport:
+            case Component.GlassFittingReport:
             {
                 PagedResult<TotalView> total = await DataService.Get<TotalView, GlassFittingReportView>("Id;DESC", 10, 1, Query, "/total");
 
@@ -271,7 +272,7 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
         // Note rows come from the note passed in ExternalItemSelected rather than from the data
         // service. Inactive orders are removed from that note's own list, which changes the
         // caller's object. A missing note or order list throws.
-        if(Settings.Component == Component.Note && typeof(TViewModel) == typeof(Note))
+        if(Settings.Component == Component.GlassFittingOrdersDetails && typeof(TViewModel) == typeof(Note))
         {
             Note note = (Note)ExternalItemSelected;
 
@@ -288,7 +289,7 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
             return await Task.FromResult(request.ApplyTo(data));
         }
 
-        if(Settings.Component == Component.MaquilaProcess && typeof(TDatabaseModel) == typeof(MaquilaProcess))
+        if(Settings.Component == Component.MaquilaPrices && typeof(TDatabaseModel) == typeof(MaquilaProcess))
         {
             data = (await DataService.Get<List<TDatabaseModel>>()) ?? new List<TDatabaseModel>();
 
@@ -314,13 +315,13 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
                     break;
             }
         }
-        else if(Settings.Component == Component.ExtraPrice && typeof(TDatabaseModel) == typeof(ExtraPrice))
+        else if(Settings.Component == Component.ExtraPrices && typeof(TDatabaseModel) == typeof(ExtraPrice))
         {
             data = (await DataService.Get<List<TDatabaseModel>>()) ?? new List<TDatabaseModel>();
             // Only extra prices with Id 1 or 2 are listed.
             data = data.Cast<ExtraPrice>().Where(i => i.Id is 1 or 2).Cast<TDatabaseModel>().ToList();
         }
-        else if(Settings.Component == Component.Disaggregated && typeof(TDatabaseModel) == typeof(Disaggregated))
+        else if(Settings.Component == Component.DisaggregatedMeasureValues && typeof(TDatabaseModel) == typeof(Disaggregated))
         {
             data = (await DataService.Get<List<TDatabaseModel>>()) ?? new List<TDatabaseModel>();
 
@@ -440,7 +441,7 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
 
         ViewItem = item;
 
-        DialogResult<bool> result = await GridDialog.ShowAsync();
+        DialogResult<int> result = await GridDialog.ShowAsync();
 
         if(result.Successful)
         {
@@ -485,7 +486,7 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
             }
         }
 
-        GridDialogType = GridDialogType.Info;
+        GridDialogType = GridDialogType.None;
         ShouldCall = true;
 
         StateHasChanged();
@@ -558,7 +559,7 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
 
         ViewItem = item;
 
-        DialogResult<bool> result = await GridDialog.ShowAsync();
+        DialogResult<int> result = await GridDialog.ShowAsync();
 
         if(result.Successful)
         {
@@ -576,7 +577,7 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
             }
         }
 
-        GridDialogType = GridDialogType.Info;
+        GridDialogType = GridDialogType.None;
         ShouldCall = true;
 
         StateHasChanged();
@@ -610,9 +611,9 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
         switch(item)
         {
             case GlassFittingView glassFittingView:
-                // In editor mode the selected fitting is passed to the parent instead of opening
+                // In modal mode the selected fitting is passed to the parent instead of opening
                 // the preview.
-                if(Settings.DisplayMode == ComponentDisplayMode.Editor)
+                if(Settings.DisplayMode == ComponentDisplayMode.Modal)
                 {
                     await ItemSelected.InvokeAsync(item);
 
@@ -634,7 +635,7 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
                 break;
             case NoteView noteView:
                 // Notes open the sales record page with the note id in the query string.
-                NavigationManager.NavigateTo($"{NavigationPath.SalesRecord.ToUrl()}?id={noteView.Id}");
+                NavigationManager.NavigateTo($"{NavigationPath.SalesControlEditing.ToUrl()}?id={noteView.Id}");
 
                 break;
             case OrderGlassFittingView:
@@ -675,7 +676,7 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
 
         ModalType = modalType;
 
-        if(modalType == ModalType.Save)
+        if(modalType == ModalType.Add)
         {
             // New items start from server defaults. For a payroll, ExternalItemSelected must be a
             // PayrollPeriod, and its id is set on the new record.
@@ -744,7 +745,7 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
                 await ListService.GetThicknesses(true);
 
                 break;
-            case Component.TemperedPrice:
+            case Component.TemperedPrices:
                 await ListService.GetGlassTypes(true);
 
                 TemperedPrice temperedPrice = (TemperedPrice)Convert.ChangeType(ModelItem, typeof(TemperedPrice));
@@ -753,7 +754,7 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
                 await ListService.GetThicknesses(true, temperedPrice.GlassSpecs.GlassTypeId);
 
                 break;
-            case Component.Payroll:
+            case Component.PayrollDetails:
                 await ListService.GetEmployees(true);
 
                 break;
@@ -780,19 +781,19 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
     {
         switch(modalComponentType)
         {
-            case ModalComponentType.Customer:
+            case ModalComponentType.Customers:
                 await ModalCustomers.ShowAsync();
 
                 break;
-            case ModalComponentType.Employee:
+            case ModalComponentType.Employees:
                 await ModalEmployees.ShowAsync();
 
                 break;
-            case ModalComponentType.GlassFitting:
+            case ModalComponentType.GlassFittings:
                 await ModalGlassFittings.ShowAsync();
 
                 break;
-            case ModalComponentType.Glass:
+            case ModalComponentType.GlassSheets:
                 await ModalGlassSheets.ShowAsync();
 
                 break;
@@ -800,7 +801,7 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
                 await ModalExtras.ShowAsync();
 
                 break;
-            case ModalComponentType.Extra:
+            case ModalComponentType.Extras:
                 await ModalExtras.ShowAsync();
 
                 break;
@@ -832,7 +833,7 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
         bool success = false;
         bool warning = false;
 
-        if(ModalType == ModalType.Save)
+        if(ModalType == ModalType.Add)
         {
             //DataService.Post Tempered
             if(typeof(TDatabaseModel) != typeof(TemperedPrice))
@@ -884,7 +885,7 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
 
         if(success)
         {
-            NotificationService.Show(ModalType == ModalType.Save ? NotificationMessage.ItemCreated : NotificationMessage.ItemUpdated, warning ? NotificationType.Warning : NotificationType.Info, null, Settings.Component.Preposition(Loc),
+            NotificationService.Show(ModalType == ModalType.Add ? NotificationMessage.ItemCreated : NotificationMessage.ItemUpdated, warning ? NotificationType.Warning : NotificationType.Info, null, Settings.Component.Preposition(Loc),
                 Settings.Component.Singular(Loc));
 
             await RefreshGrid();

@@ -1,7 +1,6 @@
 using System.Globalization;
 using Havit.Blazor.Components.Web.Bootstrap;
 using Microsoft.AspNetCore.Components;
-using TelriRo.Core.Models.ViewModels;
 using TelriRo.Core.Support;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
@@ -22,7 +21,7 @@ namespace TelriRo.Web.Shared.HeaderTemplates
         private int _databaseId;
         private CultureInfo? _culture;
         private ColorMode _theme;
-        private int _processOrder = ProcessOrder.Byphysical.ToInt();
+        private int _processOrder = OrderStatus.Byphysical.ToInt();
         private int _highlighterColor = HighlighterColor.MediumGray.ToInt();
 
         protected override async Task OnInitializedAsync()
@@ -43,7 +42,7 @@ namespace TelriRo.Web.Shared.HeaderTemplates
         
         private async Task SignOut()
         {
-            GridDialogType = GridDialogType.Confirm;
+            GridDialogType = GridDialogType.SignOut;
             var result = await GridDialog!.ShowAsync();
             if (result.Successful)
             {
@@ -53,10 +52,10 @@ namespace TelriRo.Web.Shared.HeaderTemplates
                 LocalStorage.Set(token, string.Empty);
                 // Forced load, replacing the history entry so Back does not return to the
                 // signed-in page.
-                NavigationManager.NavigateTo(NavigationPath.Login.ToUrl(), true, true);
+                NavigationManager.NavigateTo(NavigationPath.AuthSignIn.ToUrl(), true, true);
             }
             // Restores the dialog type, since the same dialog is reused for other messages.
-            GridDialogType = GridDialogType.Saved;
+            GridDialogType = GridDialogType.Unknown;
         }
         
         /// <summary>

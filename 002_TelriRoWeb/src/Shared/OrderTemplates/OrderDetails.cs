@@ -255,19 +255,19 @@ namespace TelriRo.Web.Shared.OrderTemplates
                         // depends on this.
                         return (spec switch
                         {
-                            "SeamedEdge" => orderCutToSizeDetailsView.SeamedEdge ? Wrapper(Localizer.Grid["Header_SeamedEdge"], Localizer.Shared["Seamed_Edge"], ProcessValidator(ProcessOrder.SeamedEdge)) : null,
-                            "FlatEdge" => orderCutToSizeDetailsView.FlatEdge ? Wrapper(Localizer.Grid["Header_FlatEdge"], Localizer.Shared["Flat_Edge"], ProcessValidator(ProcessOrder.FlatEdge)) : null,
-                            "Processed" => orderCutToSizeDetailsView.Processed ? Wrapper(Localizer.Grid["Header_Process"], Localizer.Shared["Applicable"], ProcessValidator(ProcessOrder.SeamedEdge)) : null,
+                            "SeamedEdge" => orderCutToSizeDetailsView.SeamedEdge ? Wrapper(Localizer.Grid["Header_SeamedEdge"], Localizer.Shared["Seamed_Edge"], ProcessValidator(OrderStatus.SeamedEdge)) : null,
+                            "FlatEdge" => orderCutToSizeDetailsView.FlatEdge ? Wrapper(Localizer.Grid["Header_FlatEdge"], Localizer.Shared["Flat_Edge"], ProcessValidator(OrderStatus.FlatEdge)) : null,
+                            "Processed" => orderCutToSizeDetailsView.Processed ? Wrapper(Localizer.Grid["Header_Process"], Localizer.Shared["Applicable"], ProcessValidator(OrderStatus.SeamedEdge)) : null,
                             "BevelEdgeType" => orderCutToSizeDetailsView.BevelEdgeType != null ? Wrapper(Localizer.Grid["Header_BevelEdge"],
                                 orderCutToSizeDetailsView.BevelEdgeProcess.To<MaquilaProcessType>().ToString(Localizer) + " — " + orderCutToSizeDetailsView.BevelEdgeType.To<BevelType>().ToString(Localizer),
-                                ProcessValidator(ProcessOrder.BevelEdge)) : null,
+                                ProcessValidator(OrderStatus.BevelEdge)) : null,
                             "FrostedGlassType" => orderCutToSizeDetailsView.FrostedGlassType != null ? Wrapper(Localizer.Grid["Header_FrostedGlass"],
                                 ListService.FrostedGlasses?.FirstOrDefault(i => i.Id == orderCutToSizeDetailsView.FrostedGlassType)?.Name + " — " + orderCutToSizeDetailsView.FrostedGlassSide.To<FrostedGlassSide>().ToString(Localizer),
-                                ProcessValidator(ProcessOrder.FrostedGlass)) : null,
-                            "Design" => orderCutToSizeDetailsView.Design ? Wrapper(Localizer.Modal["GlassDesign_Title"], Localizer.Shared["Applicable"], ProcessValidator(ProcessOrder.FrostedGlass)) : null,
-                            "CornerType" => orderCutToSizeDetailsView.CornerType != null ? Wrapper(Localizer.Modal["RoundedCorners_Title"], ListService.RoundedCorners?.FirstOrDefault(i => i.Id == orderCutToSizeDetailsView.CornerType)?.Name + " — " + orderCutToSizeDetailsView.CornerNumber, ProcessValidator(ProcessOrder.SeamedEdge)) : null,
-                            "DrillingType" => orderCutToSizeDetailsView.DrillingType != null ? Wrapper(Localizer.Modal["Drilling_Title"], $"{orderCutToSizeDetailsView.DrillingType.To<DrillingType>().ToString(Localizer)} — {orderCutToSizeDetailsView.DrillingNumber}", ProcessValidator(ProcessOrder.SeamedEdge)) : null,
-                            "PerforationNumber" => orderCutToSizeDetailsView.PerforationNumber != null ? Wrapper(Localizer.Modal["Perforation_Title"], $"{(orderCutToSizeDetailsView.PerforationType ?? Localizer.Shared["Not_Applicable"])} — {orderCutToSizeDetailsView.PerforationNumber}", ProcessValidator(ProcessOrder.SeamedEdge)) : null,
+                                ProcessValidator(OrderStatus.FrostedGlass)) : null,
+                            "Design" => orderCutToSizeDetailsView.Design ? Wrapper(Localizer.Modal["GlassDesign_Title"], Localizer.Shared["Applicable"], ProcessValidator(OrderStatus.FrostedGlass)) : null,
+                            "CornerType" => orderCutToSizeDetailsView.CornerType != null ? Wrapper(Localizer.Modal["RoundedCorners_Title"], ListService.RoundedCorners?.FirstOrDefault(i => i.Id == orderCutToSizeDetailsView.CornerType)?.Name + " — " + orderCutToSizeDetailsView.CornerNumber, ProcessValidator(OrderStatus.SeamedEdge)) : null,
+                            "DrillingType" => orderCutToSizeDetailsView.DrillingType != null ? Wrapper(Localizer.Modal["Drilling_Title"], $"{orderCutToSizeDetailsView.DrillingType.To<DrillingType>().ToString(Localizer)} — {orderCutToSizeDetailsView.DrillingNumber}", ProcessValidator(OrderStatus.SeamedEdge)) : null,
+                            "PerforationNumber" => orderCutToSizeDetailsView.PerforationNumber != null ? Wrapper(Localizer.Modal["Perforation_Title"], $"{(orderCutToSizeDetailsView.PerforationType ?? Localizer.Shared["Not_Applicable"])} — {orderCutToSizeDetailsView.PerforationNumber}", ProcessValidator(OrderStatus.SeamedEdge)) : null,
                             null => null,
                             _ => throw new ArgumentOutOfRangeException(nameof(value), value, null)
                         }) ?? string.Empty;
@@ -278,10 +278,10 @@ namespace TelriRo.Web.Shared.OrderTemplates
                         {
                             "FrostedGlassType" => orderMeasureDetailsView.FrostedGlassType != null ? Wrapper(Localizer.Grid["Header_FrostedGlass"],
                                 ListService.FrostedGlasses?.FirstOrDefault(i => i.Id == orderMeasureDetailsView.FrostedGlassType)?.Name + " — " + orderMeasureDetailsView.FrostedGlassSide.To<FrostedGlassSide>().ToString(Localizer),
-                                ProcessValidator(ProcessOrder.FrostedGlass)) : null,
-                            "Design" => orderMeasureDetailsView.Design ? Wrapper(Localizer.Modal["GlassDesign_Title"], Localizer.Shared["Applicable"], ProcessValidator(ProcessOrder.FrostedGlass)) : null,
-                            "DrillingType" => orderMeasureDetailsView.DrillingType != null ? Wrapper(Localizer.Modal["Drilling_Title"], $"{orderMeasureDetailsView.DrillingType.To<DrillingType>().ToString(Localizer)} — {orderMeasureDetailsView.DrillingNumber}", ProcessValidator(ProcessOrder.SeamedEdge)) : null,
-                            "PerforationNumber" => orderMeasureDetailsView.PerforationNumber != null ? Wrapper(Localizer.Modal["Perforation_Title"], $"{(orderMeasureDetailsView.PerforationType ?? Localizer.Shared["Not_Applicable"])} — {orderMeasureDetailsView.PerforationNumber}", ProcessValidator(ProcessOrder.SeamedEdge)) : null,
+                                ProcessValidator(OrderStatus.FrostedGlass)) : null,
+                            "Design" => orderMeasureDetailsView.Design ? Wrapper(Localizer.Modal["GlassDesign_Title"], Localizer.Shared["Applicable"], ProcessValidator(OrderStatus.FrostedGlass)) : null,
+                            "DrillingType" => orderMeasureDetailsView.DrillingType != null ? Wrapper(Localizer.Modal["Drilling_Title"], $"{orderMeasureDetailsView.DrillingType.To<DrillingType>().ToString(Localizer)} — {orderMeasureDetailsView.DrillingNumber}", ProcessValidator(OrderStatus.SeamedEdge)) : null,
+                            "PerforationNumber" => orderMeasureDetailsView.PerforationNumber != null ? Wrapper(Localizer.Modal["Perforation_Title"], $"{(orderMeasureDetailsView.PerforationType ?? Localizer.Shared["Not_Applicable"])} — {orderMeasureDetailsView.PerforationNumber}", ProcessValidator(OrderStatus.SeamedEdge)) : null,
                             null => null,
                             _ => throw new ArgumentOutOfRangeException(nameof(value), value, null)
                         }) ?? string.Empty;

@@ -1,6 +1,7 @@
 using Microsoft.AspNetCore.Components;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components.Rendering;
+using Havit.Blazor.Components.Web;
 using Havit.Blazor.Components.Web.Bootstrap;
 using Microsoft.AspNetCore.Components.Authorization;
 using TelriRo.Core.Support.Extensions;
@@ -92,7 +93,7 @@ public class SidebarContainer : ComponentBase
                 // The meaning of the leading true argument lies in Functions.UserRole.ToList. Keep
                 // it identical wherever the same visibility is intended, as in the Inventory and
                 // Price groups.
-                __builder3.AddAttribute(11, "Roles", Functions.UserRole.ToList(true, Core.Support.Enums.UserRole.Administrator));
+                __builder3.AddAttribute(11, "Roles", Functions.UserRole.ToList(true, Core.Support.Enums.UserRole.Production));
                 __builder3.AddAttribute(12, "Authorized", (RenderFragment<AuthenticationState>)((ctx) => (__builder4) => {
                    #region <SidebarItem>
 
@@ -105,14 +106,14 @@ public class SidebarContainer : ComponentBase
                         // This view is nested inside the group's view. The link shows only when
                         // the user satisfies both role lists.
                         __builder5.OpenComponent<AuthorizeView>(17);
-                        __builder5.AddAttribute(18, "Roles", Functions.UserRole.ToList(true, Core.Support.Enums.UserRole.Administrator));
+                        __builder5.AddAttribute(18, "Roles", Functions.UserRole.ToList(true, Core.Support.Enums.UserRole.Production));
                         __builder5.AddAttribute(19, "Authorized", (RenderFragment<AuthenticationState>)((cxt) => (__builder6) => {
                             #region <SidebarItem>
 
                             __builder6.OpenComponent<SidebarItem>(20);
                             __builder6.AddAttribute(21, "Text", (Localizer.Sidebar["Sale_All"]));
                             __builder6.AddAttribute(22, "Icon", (BootstrapIcon.GraphUp));
-                            __builder6.AddAttribute(23, "Href", Extensions.ToUrl(Core.Support.Enums.NavigationPath.SaleAll));
+                            __builder6.AddAttribute(23, "Href", Extensions.ToUrl(Core.Support.Enums.NavigationPath.SalesAll));
                             // Passing this as the receiver makes the component re-render after the
                             // callback completes. The click then awaits the sidebar close.
                             __builder6.AddAttribute(24, "Clicked", EventCallback.Factory.Create(this, async () =>
@@ -137,7 +138,7 @@ public class SidebarContainer : ComponentBase
                         __builder5.OpenComponent<SidebarItem>(26);
                         __builder5.AddAttribute(27, "Text", (Localizer.Sidebar["Sale_Control"]));
                         __builder5.AddAttribute(28, "Icon", (BootstrapIcon.Map));
-                        __builder5.AddAttribute(29, "Href", Extensions.ToUrl(Core.Support.Enums.NavigationPath.SaleControl));
+                        __builder5.AddAttribute(29, "Href", Extensions.ToUrl(Core.Support.Enums.NavigationPath.SalesControl));
                         __builder5.AddAttribute(30, "Clicked", EventCallback.Factory.Create(this, async () =>
                         {
                             await CloseSidebar();
@@ -159,14 +160,14 @@ public class SidebarContainer : ComponentBase
 
                 __builder3.OpenComponent<AuthorizeView>(32);
                 // A standalone link with no children. Only the listed roles see it.
-                __builder3.AddAttribute(33, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Master, Core.Support.Enums.UserRole.Manager));
+                __builder3.AddAttribute(33, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Administration, Core.Support.Enums.UserRole.Accounting));
                 __builder3.AddAttribute(34, "Authorized", (RenderFragment<AuthenticationState>)((ctx) => (__builder4) => {
                     #region <SidebarItem>
 
                     __builder4.OpenComponent<SidebarItem>(35);
                     __builder4.AddAttribute(36, "Text", (Localizer.Sidebar["Statement_IncomeStatement"]));
                     __builder4.AddAttribute(37, "Icon", (BootstrapIcon.GraphUpArrow));
-                    __builder4.AddAttribute(38, "Href", Extensions.ToUrl(Core.Support.Enums.NavigationPath.IncomeStatement));
+                    __builder4.AddAttribute(38, "Href", Extensions.ToUrl(Core.Support.Enums.NavigationPath.Statement));
                     __builder4.AddAttribute(39, "Clicked", EventCallback.Factory.Create(this, async () =>
                     {
                         await CloseSidebar();
@@ -185,7 +186,7 @@ public class SidebarContainer : ComponentBase
                 __builder3.OpenComponent<AuthorizeView>(41);
                 // The group is visible to three roles, but its only child is limited to two. A
                 // user with only the third role sees an empty Order group.
-                __builder3.AddAttribute(42, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Master, Core.Support.Enums.UserRole.Administrator, Core.Support.Enums.UserRole.Branch));
+                __builder3.AddAttribute(42, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Administration, Core.Support.Enums.UserRole.Production, Core.Support.Enums.UserRole.Warehouse));
                 __builder3.AddAttribute(43, "Authorized", (RenderFragment<AuthenticationState>)((ctx) => (__builder4) => {
                     #region <SidebarItem>
 
@@ -198,14 +199,14 @@ public class SidebarContainer : ComponentBase
                         __builder5.OpenComponent<AuthorizeView>(48);
                         // Narrower than the enclosing list. Administrator is absent here, so that
                         // role sees the Order header without this link.
-                        __builder5.AddAttribute(49, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Master, Core.Support.Enums.UserRole.Branch));
+                        __builder5.AddAttribute(49, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Administration, Core.Support.Enums.UserRole.Warehouse));
                         __builder5.AddAttribute(50, "Authorized", (RenderFragment<AuthenticationState>)((cxt) => (__builder6) => {
                             #region <SidebarItem>
 
                             __builder6.OpenComponent<SidebarItem>(51);
                             __builder6.AddAttribute(52, "Text", (Localizer.Sidebar["Order_GlassFitting"]));
                             __builder6.AddAttribute(53, "Icon", (BootstrapIcon.Calendar2Week));
-                            __builder6.AddAttribute(54, "Href", Extensions.ToUrl(Core.Support.Enums.NavigationPath.OrderGlassFitting));
+                            __builder6.AddAttribute(54, "Href", Extensions.ToUrl(Core.Support.Enums.NavigationPath.OrderGlassFittings));
                             __builder6.AddAttribute(55, "Clicked", EventCallback.Factory.Create(this, async () =>
                             {
                                 await CloseSidebar();
@@ -230,7 +231,7 @@ public class SidebarContainer : ComponentBase
                 #region <AuthorizeView>
 
                 __builder3.OpenComponent<AuthorizeView>(57);
-                __builder3.AddAttribute(58, "Roles", Functions.UserRole.ToList(true, Core.Support.Enums.UserRole.Administrator));
+                __builder3.AddAttribute(58, "Roles", Functions.UserRole.ToList(true, Core.Support.Enums.UserRole.Production));
                 __builder3.AddAttribute(59, "Authorized", (RenderFragment<AuthenticationState>)((ctx) => (__builder4) => {
                    #region <SidebarItem>
 
@@ -299,7 +300,7 @@ public class SidebarContainer : ComponentBase
                 #region <AuthorizeView>
 
                 __builder3.OpenComponent<AuthorizeView>(82);
-                __builder3.AddAttribute(83, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Master));
+                __builder3.AddAttribute(83, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Administration));
                 __builder3.AddAttribute(84, "Authorized", (RenderFragment<AuthenticationState>)((ctx) => (__builder4) => {
                     #region <SidebarItem>
 
@@ -325,7 +326,7 @@ public class SidebarContainer : ComponentBase
                 __builder3.OpenComponent<AuthorizeView>(91);
                 // Customers and Suppliers follow the group's visibility. Employees and Users add
                 // their own narrower checks.
-                __builder3.AddAttribute(92, "Roles", Functions.UserRole.ToList(true, Core.Support.Enums.UserRole.Branch, Core.Support.Enums.UserRole.Administrator));
+                __builder3.AddAttribute(92, "Roles", Functions.UserRole.ToList(true, Core.Support.Enums.UserRole.Warehouse, Core.Support.Enums.UserRole.Production));
                 __builder3.AddAttribute(93, "Authorized", (RenderFragment<AuthenticationState>)((ctx) => (__builder4) => {
                     #region <SidebarItem>
 
@@ -353,7 +354,7 @@ public class SidebarContainer : ComponentBase
                         __builder5.OpenComponent<AuthorizeView>(104);
                         // The user must match both this list and the Directory group's list to see
                         // this link.
-                        __builder5.AddAttribute(105, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Master, Core.Support.Enums.UserRole.Manager));
+                        __builder5.AddAttribute(105, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Administration, Core.Support.Enums.UserRole.Accounting));
                         __builder5.AddAttribute(106, "Authorized", (RenderFragment<AuthenticationState>)((cxt) => (__builder6) => {
                             #region <SidebarItem>
 
@@ -394,7 +395,7 @@ public class SidebarContainer : ComponentBase
                         __builder5.OpenComponent<AuthorizeView>(119);
                         // Only the Master role passes here, and only if it also satisfies the
                         // outer Directory list.
-                        __builder5.AddAttribute(120, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Master));
+                        __builder5.AddAttribute(120, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Administration));
                         __builder5.AddAttribute(121, "Authorized", (RenderFragment<AuthenticationState>)((cxt) => (__builder6) => {
                             #region <SidebarItem>
 
@@ -426,7 +427,7 @@ public class SidebarContainer : ComponentBase
                 #region <AuthorizeView>
 
                 __builder3.OpenComponent<AuthorizeView>(128);
-                __builder3.AddAttribute(129, "Roles", Functions.UserRole.ToList(true, Core.Support.Enums.UserRole.Administrator));
+                __builder3.AddAttribute(129, "Roles", Functions.UserRole.ToList(true, Core.Support.Enums.UserRole.Production));
                 __builder3.AddAttribute(130, "Authorized", (RenderFragment<AuthenticationState>)((ctx) => (__builder4) => {
                    #region <SidebarItem>
 
@@ -439,7 +440,7 @@ public class SidebarContainer : ComponentBase
                        __builder5.OpenComponent<AuthorizeView>(135);
                        // All five price and cost links share this single inner check. They appear
                        // or disappear together for a given user.
-                       __builder5.AddAttribute(136, "Roles", Functions.UserRole.ToList(true, Core.Support.Enums.UserRole.Branch));
+                       __builder5.AddAttribute(136, "Roles", Functions.UserRole.ToList(true, Core.Support.Enums.UserRole.Warehouse));
                        __builder5.AddAttribute(137, "Authorized", (RenderFragment<AuthenticationState>)((cxt) => (__builder6) => {
                            #region <SidebarItem>
 
@@ -482,7 +483,7 @@ public class SidebarContainer : ComponentBase
                            }));
                            // The label key says finishes, while the route is PriceGlassOperations.
                            // Keep both in step when changing either one.
-                           __builder6.AddAttribute(154, "Href", Extensions.ToUrl(Core.Support.Enums.NavigationPath.PriceGlassOperations));
+                           __builder6.AddAttribute(154, "Href", Extensions.ToUrl(Core.Support.Enums.NavigationPath.PriceFinishes));
                            __builder6.CloseComponent();
 
                            #endregion
@@ -499,7 +500,7 @@ public class SidebarContainer : ComponentBase
                            {
                                await CloseSidebar();
                            }));
-                           __builder6.AddAttribute(160, "Href", Extensions.ToUrl(Core.Support.Enums.NavigationPath.CostGlassFittings));
+                           __builder6.AddAttribute(160, "Href", Extensions.ToUrl(Core.Support.Enums.NavigationPath.PriceGlassFittings));
                            __builder6.CloseComponent();
 
                            #endregion
@@ -536,7 +537,7 @@ public class SidebarContainer : ComponentBase
 
                 __builder3.OpenComponent<AuthorizeView>(168);
                 // Visible to Master only, and it has a single child link.
-                __builder3.AddAttribute(169, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Master));
+                __builder3.AddAttribute(169, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Administration));
                 __builder3.AddAttribute(170, "Authorized", (RenderFragment<AuthenticationState>)((ctx) => (__builder4) => {
                     #region <SidebarItem>
 
@@ -551,7 +552,7 @@ public class SidebarContainer : ComponentBase
                         __builder5.AddAttribute(177, "Icon", (BootstrapIcon.ListColumns));
                         // The label key says disaggregated, while the route is
                         // MeasureGlassFittings. Change them together.
-                        __builder5.AddAttribute(178, "Href", Extensions.ToUrl(Core.Support.Enums.NavigationPath.MeasureGlassFittings));
+                        __builder5.AddAttribute(178, "Href", Extensions.ToUrl(Core.Support.Enums.NavigationPath.MeasureDisaggregated));
                         __builder5.AddAttribute(179, "Clicked", EventCallback.Factory.Create(this, async () =>
                         {
                             await CloseSidebar();
@@ -574,7 +575,7 @@ public class SidebarContainer : ComponentBase
                 __builder3.OpenComponent<AuthorizeView>(181);
                 // The group admits three roles, but each child narrows that set. A Branch user
                 // sees only GlassFittings, and an Administrator sees only ProcessErrors.
-                __builder3.AddAttribute(182, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Master, Core.Support.Enums.UserRole.Branch, Core.Support.Enums.UserRole.Administrator));
+                __builder3.AddAttribute(182, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Administration, Core.Support.Enums.UserRole.Warehouse, Core.Support.Enums.UserRole.Production));
                 __builder3.AddAttribute(183, "Authorized", (RenderFragment<AuthenticationState>)((ctx) => (__builder4) => {
                     #region <SidebarItem>
 
@@ -585,7 +586,7 @@ public class SidebarContainer : ComponentBase
                         #region <AuthorizeView>
 
                         __builder5.OpenComponent<AuthorizeView>(188);
-                        __builder5.AddAttribute(189, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Master, Core.Support.Enums.UserRole.Branch));
+                        __builder5.AddAttribute(189, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Administration, Core.Support.Enums.UserRole.Warehouse));
                         __builder5.AddAttribute(190, "Authorized", (RenderFragment<AuthenticationState>)((cxt) => (__builder6) => {
                             #region <SidebarItem>
 
@@ -610,7 +611,7 @@ public class SidebarContainer : ComponentBase
 
                         __builder5.OpenComponent<AuthorizeView>(197);
                         // Only Master sees the customer report.
-                        __builder5.AddAttribute(198, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Master));
+                        __builder5.AddAttribute(198, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Administration));
                         __builder5.AddAttribute(199, "Authorized", (RenderFragment<AuthenticationState>)((cxt) => (__builder6) => {
                             #region <SidebarItem>
 
@@ -636,7 +637,7 @@ public class SidebarContainer : ComponentBase
                         __builder5.OpenComponent<AuthorizeView>(206);
                         // Master and Administrator see the process-error report. Branch users do
                         // not, although they can open the Report group.
-                        __builder5.AddAttribute(207, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Master, Core.Support.Enums.UserRole.Administrator));
+                        __builder5.AddAttribute(207, "Roles", Functions.UserRole.ToList(Core.Support.Enums.UserRole.Administration, Core.Support.Enums.UserRole.Production));
                         __builder5.AddAttribute(208, "Authorized", (RenderFragment<AuthenticationState>)((cxt) => (__builder6) => {
                             #region <SidebarItem>
 

@@ -100,10 +100,10 @@ namespace TelriRo.Web.Support.Functions
                     // Get all possible roles except the ones that need to be omitted
                     roles = new List<TelriRo.Core.Support.Enums.UserRole>
                     {
-                        TelriRo.Core.Support.Enums.UserRole.Administrator,
-                        TelriRo.Core.Support.Enums.UserRole.Vendor,
-                        TelriRo.Core.Support.Enums.UserRole.OfficeManager,
-                        TelriRo.Core.Support.Enums.UserRole.OfficeEmployee,
+                        TelriRo.Core.Support.Enums.UserRole.Administration,
+                        TelriRo.Core.Support.Enums.UserRole.Sales,
+                        TelriRo.Core.Support.Enums.UserRole.Accounting,
+                        TelriRo.Core.Support.Enums.UserRole.Warehouse,
                         TelriRo.Core.Support.Enums.UserRole.Production
                     }
                     .ExceptBy(roles.Select(i => i), i => i)

@@ -78,4 +78,17 @@ public class Table : IBlockElement
         FooterCells.Add(cell);
         return this;
     }
+
+    /// <summary>A run of the table's body rows, first to last, counted from 0: what a renderer stands for.</summary>
+    public class RowRange
+    {
+        internal RowRange(int startRow, int finishRow)
+        {
+            StartRow = startRow;
+            FinishRow = finishRow;
+        }
+
+        internal int StartRow { get; }
+        internal int FinishRow { get; }
+    }
 }

@@ -39,7 +39,7 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
     {
         return $"d-flex justify-content-between {value.Priority.To<PriorityType>() switch
         {
-            PriorityType.Standard => value.Status.To<ProcessOrder>().GetName(),
+            PriorityType.Standard => value.Status.To<OrderStatus>().GetName(),
             PriorityType.High => PriorityType.High.GetName(),
             _ => throw new ArgumentOutOfRangeException(nameof(value.Priority), value.Priority, null)
         }}-process";
@@ -92,7 +92,7 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
 
         _itemsPerPage = LocalStorage.Get(Settings.Component.ItemsPerPage(Settings.UserRole),
             Constants.ItemsPerPage[0]);
-        _process = LocalStorage.Get("process", ProcessOrder.Cut.ToInt());
+        _process = LocalStorage.Get("process", OrderStatus.Cut.ToInt());
 
         await DataProvider();
     }
@@ -365,7 +365,7 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
         builder.AddAttribute(12, "Label", "Process");
         builder.AddAttribute(13, "Nullable", false);
         builder.AddAttribute(14, "AutoSort", false);
-        builder.AddAttribute(15, "Data", Loc.ToCollection<ProcessOrder>());
+        builder.AddAttribute(15, "Data", Loc.ToCollection<OrderStatus>());
         builder.AddAttribute(16, "Value", _process);
         builder.AddAttribute(17, "ValueExpression", (Expression<Func<int>>)(() => _process));
         // Changing the stage saves it and reloads. The page index is kept as it is.
@@ -566,7 +566,7 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
         {
             body.OpenComponent<OrderDetails>(119);
             body.AddAttribute(120, "Model", _model);
-            body.AddAttribute(121, "Process", _model?.Status.To<ProcessOrder>());
+            body.AddAttribute(121, "Process", _model?.Status.To<OrderStatus>());
             body.CloseComponent();
         }));
         builder.AddComponentReferenceCapture(122, value => _modalDetails = (HxModal)value);
@@ -691,7 +691,7 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
                 form.AddAttribute(203, "Label", Loc.Form["Label_Process"].Value);
                 // The default stage value is excluded, so a report cannot be filed against it.
                 form.AddAttribute(204, "Data",
-                    Loc.ToCollection<ProcessOrder>().Where(i => i.Key != default(ProcessOrder).ToInt()));
+                    Loc.ToCollection<OrderStatus>().Where(i => i.Key != default(OrderStatus).ToInt()));
                 form.AddAttribute(205, "TextSelector", (Func<KeyValuePair<int, string>, string>)(i => i.Value));
                 form.AddAttribute(206, "ValueSelector", (Func<KeyValuePair<int, string>, int?>)(i => i.Key));
                 form.AddAttribute(207, "Nullable", false);

@@ -302,7 +302,7 @@ public partial class SalesControl : TabComponent<Note, Note>
             Quantity = 1,
             Concept = SaleConcept.ToInt(),
             Adjustments = 0,
-            Status = ProcessOrder.Pending.ToInt(),
+            Status = OrderStatus.Pending.ToInt(),
             SystemModelId = SystemModel?.Id,
             SystemModel = SystemModel,
             Guid = Guid.NewGuid(),

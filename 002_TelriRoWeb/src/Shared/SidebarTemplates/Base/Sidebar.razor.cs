@@ -62,6 +62,13 @@ namespace TelriRo.Web.Shared.SidebarTemplates.Base
         protected internal string NavContentElementId => $"{Id}-nav-content";
 
         /// <summary>
+        /// Raised when one of its SidebarItem groups opens, so the others can close.
+        /// </summary>
+        internal event Action<SidebarItem>? ItemExpanded;
+
+        internal void OnItemExpanded(SidebarItem item) => ItemExpanded?.Invoke(item);
+
+        /// <summary>
         /// Close the sidebar.
         /// </summary>
         public async Task CloseSidebar() => await _offcanvas.HideAsync();

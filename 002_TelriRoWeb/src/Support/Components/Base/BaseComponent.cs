@@ -133,7 +133,7 @@ namespace TelriRo.Web.Support.Components.Base
 		/// Variable que describe que tipo de grid dialog se debe mostrar
 		/// </summary>
 
-		protected GridDialogType GridDialogType = GridDialogType.Grid;
+		protected GridDialogType GridDialogType = GridDialogType.Unknown;
 		#endregion
 	}
 }

@@ -13,6 +13,7 @@ using TelriRo.Core.Models.Views.Base;
 using TelriRo.Core.Support;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
+using TelriRo.Shared.Support;
 using TelriRo.Web.Models;
 using TelriRo.Web.Services.Pdf;
 using TelriRo.Web.Shared.GridTemplates;
@@ -85,20 +86,17 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
             var role = string.Empty;
             switch (Settings.UserRole)
             {
-                case UserRole.None:
+                case UserRole.Unknown:
                     role = $"{Query.filterString}Role:0_1_2_3_4";
                     break;
-                case UserRole.Admin:
+                case UserRole.Administration:
                     role = $"{Query.filterString}Role:1";
                     break;
-                case UserRole.FactoryAdmin:
-                    role = $"{Query.filterString}Role:1_2";
-                    break;
-                case UserRole.Washing:
+                case UserRole.Production:
                     role = $"{Query.filterString}Role:3";
                     break;
                 default:
-                    // Any user role other than the four handled here makes the employee picker
+                    // Any user role other than the three handled here makes the employee picker
                     // fail on its first data request.
                     throw new ArgumentOutOfRangeException();
             }
@@ -119,9 +117,9 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
                 var customerTotals = await DataService.Get<TotalView, CustomerReportView>(
                     orderBy: "Id;DESC",
                     pageSize: 10,
-                    pageNumber: 1,
+                    page: 1,
                     query: (string.Empty, Query.filterString),
-                    appendAction: "/total");
+                    extraQuery: "/total");
                 // A missing total response, an empty item list or a null total all show as zero.
                 TotalReport = customerTotals?.Items?.FirstOrDefault()?.Total ?? default;
                 StateHasChanged();
@@ -131,9 +129,9 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
                 var glassFittingTotals = await DataService.Get<TotalView, GlassFittingReportView>(
                 orderBy: "Id;DESC",
                 pageSize: 10,
-                pageNumber: 1,
+                page: 1,
                 query: (string.Empty, Query.filterString),
-                appendAction: "/total");
+                extraQuery: "/total");
                 TotalReport = glassFittingTotals?.Items?.FirstOrDefault()?.Total ?? default;
                 StateHasChanged();
                 break;
@@ -152,19 +150,19 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
     protected async Task<GridDataProviderResult<TModel>> ModelDataProvider(GridDataProviderRequest<TModel> request)
     {
         List<TModel> items;
-        if (Settings.Component == Component.SaleQuote &&
+        if (Settings.Component == Component.GlassFittingOrdersDetails &&
             typeof(TView) == typeof(Note))
         {
             var note = (Note?)ExternalItemSelected;
             var glassFittings = note?.GlassFittingOrders;
-            // A SaleQuote grid over Note rows cannot show anything without a selected note that
+            // A GlassFittingOrdersDetails grid over Note rows cannot show anything without a selected note that
             // carries orders, so a missing note or list is an error rather than an empty grid.
             if (glassFittings == null) throw new InvalidOperationException();
             // Active rows are removed from the note's own list in place, so the Note passed in as
             // ExternalItemSelected loses its inactive orders as well, not just this grid's copy.
             glassFittings.RemoveAll(i => !i.IsActive);
             items = glassFittings.Cast<TModel>().ToList();
-        } else if (Settings.Component == Component.MaquilaProcess && typeof(TModel) == typeof(MaquilaProcess))
+        } else if (Settings.Component == Component.MaquilaPrices && typeof(TModel) == typeof(MaquilaProcess))
         {
             // ExternalItemSelected is matched against boxed int constants; any other value,
             // including null, leaves the full unfiltered list.
@@ -188,7 +186,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
         {
             items = await DataService.Get<List<TModel>>() ?? new List<TModel>();
             items = items.Cast<ExtraPrice>().Where(i=> i.Id == (int)ExtraPriceType.ProdCostPerm || i.Id == (int)ExtraPriceType.ProdCostIva).Cast<TModel>().ToList();
-        } else if (Settings.Component == Component.Disaggregated && typeof(TModel) == typeof(Disaggregated))
+        } else if (Settings.Component == Component.DisaggregatedMeasureValues && typeof(TModel) == typeof(Disaggregated))
         {
             items = await DataService.Get<List<TModel>>() ?? new List<TModel>();
             // Each filter keeps rows whose VAT or no-VAT date for that price group falls in the
@@ -354,7 +352,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
         // in the modal count as changes.
         ModelItem = ModelItem.InactiveForeignKey();
         _sourceItem = ModelItem.CloneItem();
-        await OpenModal(ModalType.Edit);
+        await OpenModal(ModalType.Update);
         ShouldCall = true;
         StateHasChanged();
     }
@@ -436,9 +434,9 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
             var pdfService = PdfService;
             var entities = result.Value switch
             {
-                PrintOption.All => (await DataService.Get<TView>(_gridDataProviderRequest ?? throw new InvalidOperationException(), _pagedResult?.TotalItems ?? ItemsPerPage, Query))
+                PrintOption.Grid => (await DataService.Get<TView>(_gridDataProviderRequest ?? throw new InvalidOperationException(), _pagedResult?.TotalItems ?? ItemsPerPage, Query))
                     .Items,
-                PrintOption.CurrentPage => _pagedResult?.Items,
+                PrintOption.Page => _pagedResult?.Items,
                 _ => throw new ArgumentOutOfRangeException(nameof(result.Value), result.Value, null)
             };
             // Rows that are not IViewModel make the cast throw while the PDF is built, and the
@@ -486,7 +484,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
 
             case NoteView note:
                 NavigationManager.NavigateTo(
-                    $"{NavigationPath.PrivateOrderGlassFittings.ToUrl()}?id={note.Id}");
+                    $"{NavigationPath.SalesControlEditing.ToUrl()}?id={note.Id}");
                 break;
 
             case OrderGlassFittingView:
@@ -514,7 +512,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
     {
         Layout.InProgress = true;
         ModalType = modalType;
-        if (modalType == ModalType.Create)
+        if (modalType == ModalType.Add)
         {
             ModelItem = await EntityService.GetDefaults<TModel>(default);
             // A new payroll gets the selected period's id and a list limited to employees not yet
@@ -581,7 +579,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
                 await ListService.GetThicknesses(true, temperedPrice.GlassSpecs.GlassTypeId);
                 break;
             }
-            case Component.Payroll:
+            case Component.PayrollDetails:
                 await ListService.GetEmployees(true);
                 break;
             case Component.Statement:
@@ -602,7 +600,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
     {
         switch (modalComponentType)
         {
-            case ModalComponentType.Customer:
+            case ModalComponentType.Customers:
                 await ModalCustomers!.ShowAsync();
                 break;
 
@@ -646,7 +644,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
         ShouldCall = false;
         var success = false;
         var warning = false;
-        if (ModalType == ModalType.Create)
+        if (ModalType == ModalType.Add)
         {
             // Tempered prices are never created through this path; Create does nothing for them
             // and success stays false.
@@ -701,7 +699,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
         if (success)
         {
             NotificationService.Show(
-                ModalType == ModalType.Create ? NotificationMessage.Created : NotificationMessage.Updated,
+                ModalType == ModalType.Add ? NotificationMessage.Created : NotificationMessage.Updated,
                 warning ? NotificationType.Warn : NotificationType.Success,
                 null,
                 Settings.Component.Preposition(Loc), Settings.Component.Singular(Loc));
@@ -716,7 +714,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
     {
         // With no snapshot, for example in create mode, nothing counts as changed.
         if (source == null || dest == null) return false;
-        var comparer = new Comparer<TModel>();
+        var comparer = new ObjectsComparer.Comparer<TModel>();
         return !comparer.Compare(source, dest);
     }
 

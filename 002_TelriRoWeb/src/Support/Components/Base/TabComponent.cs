@@ -117,7 +117,7 @@ namespace TelriRo.Web.Support.Components.Base
                 case Core.Models.Views.OrderGlassFittingView view:
                     // A missing note throws here, so HideProgress is skipped and the progress
                     // indicator stays visible.
-                    var note = await DataService.Get<Note>(id: view.Id, subUrl: "/glass-fitting-details") ?? throw new InvalidOperationException();
+                    var note = await DataService.Get<Note>(id: view.Id, query: "/glass-fitting-details") ?? throw new InvalidOperationException();
                     // ChangeType only succeeds when TModel is Note or something Note converts to.
                     // Otherwise it throws.
                     ModelItem = (TModel)Convert.ChangeType(note, typeof(TModel));

@@ -146,7 +146,7 @@ public partial class CutToSize : GridComponent<OrderCutToSize, OrderCutToSize>
             Concept = SaleConcept.ToInt(),
             PriceType = SaleConcept == SaleConcept.Clasic ? _priceType : null,
             PriceTypeNoProcess = SaleConcept != SaleConcept.Clasic ? _priceType : null,
-            Status = ProcessOrder.None.ToInt(),
+            Status = OrderStatus.NotApplicable.ToInt(),
 
             SeamedEdge = SaleConcept is SaleConcept.Bathroom or SaleConcept.Shower,
             FlatEdge = SaleConcept == SaleConcept.Mirror,

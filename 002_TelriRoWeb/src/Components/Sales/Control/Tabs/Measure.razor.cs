@@ -974,7 +974,7 @@ public partial class Measure
                                  Price = t?.PriceWithoutGlass ?? 0,
                                  Quantity = 1,
                                  Total = t?.PriceWithoutGlass ?? 0,
-                                 Status = (int)ProcessOrder.Pending,
+                                 Status = (int)OrderStatus.Pending,
                                  GlassFittingId = t?.Id ?? -1,
                                  GlassFitting = t,
                                  NoteId = 0,

@@ -522,7 +522,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
             Price = gf?.PriceWithoutGlass ?? 0,
             Quantity = 1,
             Total = gf?.PriceWithoutGlass ?? 0,
-            Status = ProcessOrder.WithoutMeasuring.ToInt(),
+            Status = OrderStatus.WithoutMeasuring.ToInt(),
             GlassFittingId = gf?.Id ?? -1,
             GlassFitting = gf,
             NoteId = 0,
@@ -574,7 +574,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
             Quantity = 1,
             Concept = SaleConcept.Doors.ToInt(),
             Adjustments = 0,
-            Status = ProcessOrder.WithMeasuring.ToInt()
+            Status = OrderStatus.WithMeasuring.ToInt()
         };
 
         // SystemModel may be null, which leaves the new row without a system.

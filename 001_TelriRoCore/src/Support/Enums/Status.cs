@@ -1,0 +1,10 @@
+namespace TelriRo.Core.Support.Enums;
+
+/// <summary>
+/// Whether a record is active; the Status filter sends these numbers.
+/// </summary>
+public enum Status
+{
+    Active,
+    Inactive
+}
