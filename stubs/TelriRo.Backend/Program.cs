@@ -40,7 +40,7 @@ api.MapPost("/user/signin", async (HttpContext http, Tenants tenants) =>
 
 // Everything else under /api/ wants a token issued for the request's tenant.
 var data = api.MapGroup(string.Empty).AddEndpointFilter(async (context, next) =>
-    Tokens.Read(context.HttpContext.Request.Headers.Authorization, Tenants.Of(context.HttpContext)) is null
+    Tokens.Read(context.HttpContext.Request.Headers.Authorization, context.HttpContext.Request.Headers["tenantId"].FirstOrDefault()) is null
         ? Results.Unauthorized()
         : await next(context));
 

@@ -47,9 +47,10 @@ public static class Tokens
 
     /// <summary>
     /// The payload of an "Authorization: Bearer …" value that is signed here, not expired and issued for
-    /// this tenant; null otherwise.
+    /// this tenant (any tenant when the request names none: the app checks its stored token before it
+    /// sets the header); null otherwise.
     /// </summary>
-    public static JsonElement? Read(string? authorization, string tenant)
+    public static JsonElement? Read(string? authorization, string? tenant)
     {
         if (authorization is null || !authorization.StartsWith("Bearer ", StringComparison.Ordinal))
         {
@@ -63,7 +64,7 @@ public static class Tokens
         }
         var payload = JsonDocument.Parse(Base64Url.DecodeFromChars(parts[1])).RootElement;
         return payload.GetProperty("exp").GetInt64() > DateTimeOffset.UtcNow.ToUnixTimeSeconds() &&
-               payload.GetProperty("tenantId").GetString() == tenant ? payload : null;
+               (tenant is null || payload.GetProperty("tenantId").GetString() == tenant) ? payload : null;
     }
 
     private static string Hash(string password, byte[] salt) =>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
 using System.Linq.Expressions;
 using Havit.Blazor.Components.Web;
 using Havit.Blazor.Components.Web.Bootstrap;
@@ -12,6 +13,7 @@ using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Web.Support.Components.Base;
 using TelriRo.Core.Models;
+using TelriRo.Core.Resources.Localization;
 
 namespace TelriRo.Web.Components.Auth;
 
@@ -212,8 +214,10 @@ public class SignIn : BaseComponent<User, User>
     
     internal class AuthModel
     {
+        [Required(ErrorMessageResourceType = typeof(SharedLocalizer), ErrorMessageResourceName = nameof(SharedLocalizer.Validation_Required))]
         public string Username { get; set; }
         
+        [Required(ErrorMessageResourceType = typeof(SharedLocalizer), ErrorMessageResourceName = nameof(SharedLocalizer.Validation_Required))]
         public string Password { get; set; }
     }
 }

@@ -1,0 +1,129 @@
+extern alias backend;
+using System.Globalization;
+using System.Net.Http.Json;
+using System.Text.Json;
+using Blazored.FluentValidation;
+using BlazorDownloadFile;
+using Bunit;
+using FluentValidation;
+using Havit.Blazor.Components.Web;
+using Microsoft.AspNetCore.Components.Authorization;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.DependencyInjection.Extensions;
+using TelriRo.Core.Localization.DependencyInjection;
+using TelriRo.Core.Models;
+using TelriRo.Core.Models.Auth;
+using TelriRo.Core.Support.Enums;
+using TelriRo.Core.Support.Extensions;
+using TelriRo.Core.Support.Validation;
+using TelriRo.Shared.Themes.Base;
+using TelriRo.Shared.Themes.Christmas;
+using TelriRo.Web.Services;
+using TelriRo.Web.Services.Entities;
+using TelriRo.Web.Services.Firebase;
+using TelriRo.Web.Services.List;
+using TelriRo.Web.Services.Notification;
+using TelriRo.Web.Services.Pdf;
+using TelriRo.Web.Services.Price;
+using TelriRo.Web.Services.Theme;
+using TelriRo.Web.Services.Utility;
+using TelriRo.Web.Services.Zpl;
+using TelriRo.Web.Support.Storage;
+
+namespace TelriRo.Tests.Web;
+
+/// <summary>
+/// The app's services registered as Program.cs registers them, its typed HttpClient handed the
+/// in-process backend stand-in, and the browser's local storage kept in memory.
+/// </summary>
+public abstract class AppContext : BunitContext
+{
+    private readonly CultureInfo _uiCulture = CultureInfo.CurrentUICulture;
+
+    protected WebApplicationFactory<backend::Program> Backend { get; } = new();
+
+    protected MemoryLocalStorage Storage { get; } = new();
+
+    protected AppContext()
+    {
+        CultureInfo.CurrentUICulture = new CultureInfo("es-MX");
+        JSInterop.Mode = JSRuntimeMode.Loose;
+        Services.AddSingleton<IConfiguration>(new ConfigurationBuilder()
+            .AddJsonFile(Path.Combine(System.AppContext.BaseDirectory, "web.appsettings.json")).Build());
+        // bUnit registers stand-ins that refuse to authorize; the app's own registrations replace them.
+        Services.RemoveAll<Microsoft.AspNetCore.Authorization.IAuthorizationService>();
+        Services.RemoveAll<Microsoft.AspNetCore.Authorization.IAuthorizationPolicyProvider>();
+        Services.RemoveAll<AuthenticationStateProvider>();
+        Services.AddAuthorizationCore();
+        Services.AddScoped<AuthenticationStateProvider, TelriRo.Web.Providers.AuthenticationStateProvider>();
+        Services.AddHttpClient<TelriRo.Web.Services.Http.HttpClient>().ConfigurePrimaryHttpMessageHandler(() => Backend.Server.CreateHandler());
+        Services.AddTransient<IValidator<PayrollPeriod>, PayrollPeriodValidator>();
+        Services.AddTransient<IValidator<Payroll>, PayrollValidator>();
+        Services.AddSingleton<ILocalStorage>(Storage);
+        Services.AddScoped<IDataService, DataService>();
+        Services.AddSingleton<IListService, ListService>();
+        Services.AddScoped<IEntityService, EntityService>();
+        Services.AddScoped<IPriceService, PriceService>();
+        Services.AddScoped<IUtilityService, UtilityService>();
+        Services.AddScoped<IZplService, ZplService>();
+        Services.AddScoped<IPdfService, PdfService>();
+        Services.AddBlazorDownloadFile();
+        Services.AddScoped<IFirebaseService, FirebaseService>();
+        Services.AddScoped<INotificationService, NotificationService>();
+        Services.AddScoped<IThemeService, ThemeService>();
+        Services.AddLocalization(options => options.ResourcesPath = "Resources");
+        Services.AddHxServices();
+        Services.AddSingleton<ILocalizer, Localizer>();
+        Services.AddSingleton<ITheme, ChristmasTheme>();
+    }
+
+    /// <summary>
+    /// Signs in against the backend as the app does and keeps the token where the app keeps it.
+    /// </summary>
+    protected async Task SignedInAs(string username, string password, int tenant = 2)
+    {
+        var client = Backend.CreateClient();
+        client.DefaultRequestHeaders.Add("tenantId", tenant.To<TenantId>().ToDatabase());
+        var result = await (await client.PostAsJsonAsync("api/user/signin", new { Username = username, Password = password })).Content.ReadFromJsonAsync<SignInResult>();
+        Storage.Set("tenant_id", tenant);
+        Storage.Set($"jwt_{tenant}", result!.Bearer);
+    }
+
+    /// <summary>
+    /// Creates a user of the given role through the backend, signed in as the seeded administrator.
+    /// </summary>
+    protected async Task AddUser(string username, string password, UserRole role)
+    {
+        var client = Backend.CreateClient();
+        client.DefaultRequestHeaders.Add("tenantId", "tg_mazatlan");
+        var result = await (await client.PostAsJsonAsync("api/user/signin", new { Username = "administrator", Password = "Vidrio-2026" })).Content.ReadFromJsonAsync<SignInResult>();
+        client.DefaultRequestHeaders.Authorization = new("Bearer", result!.Bearer);
+        (await client.PostAsJsonAsync("api/user", new { Username = username, Password = password, Role = role, IsActive = true })).EnsureSuccessStatusCode();
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        CultureInfo.CurrentUICulture = _uiCulture;
+        Backend.Dispose();
+        base.Dispose(disposing);
+    }
+}
+
+/// <summary>
+/// The browser's local storage in memory: values kept as JSON, read back with the stored default
+/// when a key is missing, as the app's LocalStorage does.
+/// </summary>
+public class MemoryLocalStorage : ILocalStorage
+{
+    private readonly Dictionary<string, string> _items = new();
+
+    public TItem Get<TItem>(string key, TItem defaultValue)
+    {
+        if (!_items.ContainsKey(key)) Set(key, defaultValue);
+        return JsonSerializer.Deserialize<TItem>(_items[key]) ?? defaultValue;
+    }
+
+    public void Set<TItem>(string key, TItem value) => _items[key] = JsonSerializer.Serialize(value);
+}
