@@ -84,11 +84,9 @@ public abstract class AppContext : BunitContext
     /// </summary>
     protected async Task SignedInAs(string username, string password, int tenant = 2)
     {
-        var client = Backend.CreateClient();
-        client.DefaultRequestHeaders.Add("tenantId", tenant.To<TenantId>().ToDatabase());
-        var result = await (await client.PostAsJsonAsync("api/user/signin", new { Username = username, Password = password })).Content.ReadFromJsonAsync<SignInResult>();
+        var (_, bearer) = await SignIn(username, password, tenant);
         Storage.Set("tenant_id", tenant);
-        Storage.Set($"jwt_{tenant}", result!.Bearer);
+        Storage.Set($"jwt_{tenant}", bearer);
     }
 
     /// <summary>
@@ -96,11 +94,20 @@ public abstract class AppContext : BunitContext
     /// </summary>
     protected async Task AddUser(string username, string password, UserRole role)
     {
-        var client = Backend.CreateClient();
-        client.DefaultRequestHeaders.Add("tenantId", "tg_mazatlan");
-        var result = await (await client.PostAsJsonAsync("api/user/signin", new { Username = "administrator", Password = "Vidrio-2026" })).Content.ReadFromJsonAsync<SignInResult>();
-        client.DefaultRequestHeaders.Authorization = new("Bearer", result!.Bearer);
+        var (client, bearer) = await SignIn("administrator", "Vidrio-2026", 2);
+        client.DefaultRequestHeaders.Authorization = new("Bearer", bearer);
         (await client.PostAsJsonAsync("api/user", new { Username = username, Password = password, Role = role, IsActive = true })).EnsureSuccessStatusCode();
+    }
+
+    /// <summary>
+    /// A client of the backend for the office and the token it answers for the user.
+    /// </summary>
+    private async Task<(HttpClient Client, string? Bearer)> SignIn(string username, string password, int tenant)
+    {
+        var client = Backend.CreateClient();
+        client.DefaultRequestHeaders.Add("tenantId", tenant.To<TenantId>().ToDatabase());
+        var result = await (await client.PostAsJsonAsync("api/user/signin", new { Username = username, Password = password })).Content.ReadFromJsonAsync<SignInResult>();
+        return (client, result!.Bearer);
     }
 
     protected override void Dispose(bool disposing)

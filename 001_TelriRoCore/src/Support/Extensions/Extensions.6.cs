@@ -14,12 +14,6 @@ namespace TelriRo.Core.Support.Extensions {
         public static string Selector(this IOrderModel value, string propertyName, ILocalizer localizer) => Selector(value, propertyName, localizer, false, false);
 
         /// <summary>
-        /// Gives text without strike-through; with isPlain it is the text a PDF prints (Specs tagged
-        /// for colouring, a fitting's concept with its name).
-        /// </summary>
-        public static string Selector(this IOrderModel value, string propertyName, ILocalizer localizer, bool isPlain) => Selector(value, propertyName, localizer, false, isPlain);
-
-        /// <summary>
         /// Maps a column name to display text for one order line. Names outside the list throw
         /// ArgumentOutOfRangeException, so a new column needs an arm here.
         /// </summary>

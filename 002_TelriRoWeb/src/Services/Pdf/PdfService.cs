@@ -737,7 +737,7 @@ public partial class PdfService : IPdfService
                 true => !asOrders
                     ? (object)model.Specifications(_localizer, _listService.FrostedGlasses, _listService.RoundedCorners)
                     : model.SpecificationsList(_localizer, _listService.FrostedGlasses, _listService.RoundedCorners),
-                _ => model.Selector(propertyName, localizer: _localizer, isPlain: true)
+                _ => model.Selector(propertyName, _localizer, lineThrough: false, isPdf: true)
             },
             IViewModel model => model.Selector(propertyName, localizer: _localizer),
             _ => throw new ArgumentOutOfRangeException(nameof(item), item, null)
