@@ -9,6 +9,7 @@ namespace TelriRo.Core.Models
     public class User : DatabaseModel
     {
         [Display(ResourceType = typeof(ModelLocalizer), Name = nameof(ModelLocalizer.Username_Label))]
+        [Required(ErrorMessageResourceType = typeof(SharedLocalizer), ErrorMessageResourceName = "Validation_Required")]
         public required string Username { get; set; }
 
         [Display(ResourceType = typeof(ModelLocalizer), Name = nameof(ModelLocalizer.Role_Label))]
@@ -23,6 +24,7 @@ namespace TelriRo.Core.Models
         /// </summary>
         [Display(ResourceType = typeof(ModelLocalizer), Name = nameof(ModelLocalizer.ConfirmPassword_Label))]
         [NotMapped]
+        [Compare(nameof(Password), ErrorMessageResourceType = typeof(SharedLocalizer), ErrorMessageResourceName = "Validation_Check")]
         public string? ConfirmPassword { get; set; }
 
         /// <summary>

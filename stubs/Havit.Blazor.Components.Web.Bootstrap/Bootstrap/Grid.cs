@@ -92,6 +92,7 @@ public static class HxGrid
     public static GridSettings Defaults { get; } = new();
 }
 
+[CascadingTypeParameter(nameof(TItem))]
 public class HxGrid<TItem> : ComponentBase
 {
     [Parameter] public GridDataProviderDelegate<TItem>? DataProvider { get; set; }

@@ -13,5 +13,6 @@ public enum GridDialogType
     SaleUpdate,
     Unknown,
     SignOut,
-    None
+    // What a screen sets once its dialog is answered: no dialog, the same as Unknown.
+    None = Unknown
 }

@@ -78,7 +78,7 @@ public class Employees : GridComponent<EmployeeView, Employee>
         __builder.AddAttribute(18, "CurrentUserStateChanged", RuntimeHelpers.TypeCheck<EventCallback<Havit.Blazor.Components.Web.Bootstrap.GridUserState>>(EventCallback.Factory.Create<Havit.Blazor.Components.Web.Bootstrap.GridUserState>((object)this, OnGridStateChanged)));
         // Rows can be selected only when the component is shown as a dialog. In the other display
         // modes, ItemSelected is never raised by a click.
-        __builder.AddAttribute(19, "SelectionEnabled", RuntimeHelpers.TypeCheck<bool>(Settings.DisplayMode == TelriRo.Core.Support.Enums.ComponentDisplayMode.Dialog));
+        __builder.AddAttribute(19, "SelectionEnabled", RuntimeHelpers.TypeCheck<bool>(Settings.DisplayMode == TelriRo.Core.Support.Enums.ComponentDisplayMode.Modal));
         __builder.AddAttribute(20, "Columns", (RenderFragment)(__builder2 =>
         {
             __builder2.OpenComponent<Havit.Blazor.Components.Web.Bootstrap.HxGridColumn<EmployeeView>>(21);
@@ -251,7 +251,13 @@ public class Employees : GridComponent<EmployeeView, Employee>
                 __builder3.AddAttribute(107, "class", "col-12 col-sm-3 mb-3");
                 // The Id input binds to the int ModelItem.Id. Clearing it or typing non-numeric
                 // text cannot store a null.
-                __Blazor.TelriRo.Web.Components.Directory.Employees.TypeInference.CreateHxInputNumber_0(__builder3, 108, 109, (string)Loc.Form["Label_Id"], 110, new bool?(false), 111, ModelItem.Id, 112, EventCallback.Factory.Create(this, RuntimeHelpers.CreateInferredEventCallback((Employees)this, (System.Action<int>)(__value => ModelItem.Id = __value), ModelItem.Id)), 113, (Expression<System.Func<int>>)(() => ModelItem.Id));
+                __builder3.OpenComponent<HxInputNumber<int>>(108);
+                __builder3.AddAttribute(109, "Label", (string)Loc.Form["Label_Id"]);
+                __builder3.AddAttribute(110, "Required", new bool?(false));
+                __builder3.AddAttribute(111, "Value", ModelItem.Id);
+                __builder3.AddAttribute(112, "ValueChanged", EventCallback.Factory.Create(this, RuntimeHelpers.CreateInferredEventCallback((Employees)this, (System.Action<int>)(__value => ModelItem.Id = __value), ModelItem.Id)));
+                __builder3.AddAttribute(113, "ValueExpression", (Expression<System.Func<int>>)(() => ModelItem.Id));
+                __builder3.CloseComponent();
                 __builder3.CloseElement();
                 __builder3.AddMarkupContent(114, "\n                ");
                 __builder3.OpenElement(115, "div");
@@ -341,7 +347,12 @@ public class Employees : GridComponent<EmployeeView, Employee>
                 __builder3.OpenElement(176, "div");
                 __builder3.AddAttribute(177, "class", "col-4 col-sm-3 mb-3");
                 // The postal code binds as an int?. An empty field stores null in PostalCode.Code.
-                __Blazor.TelriRo.Web.Components.Directory.Employees.TypeInference.CreateHxInputNumber_1<int?>(__builder3, 178, 179, (string)Loc.Form["Label_PostalCode"], 180, ModelItem.Address.PostalCode.Code, 181, EventCallback.Factory.Create(this, RuntimeHelpers.CreateInferredEventCallback((Employees)this, (System.Action<int?>)(__value => ModelItem.Address.PostalCode.Code = __value), ModelItem.Address.PostalCode.Code)), 182, (Expression<System.Func<int?>>)(() => ModelItem.Address.PostalCode.Code));
+                __builder3.OpenComponent<HxInputNumber<int?>>(178);
+                __builder3.AddAttribute(179, "Label", (string)Loc.Form["Label_PostalCode"]);
+                __builder3.AddAttribute(180, "Value", ModelItem.Address.PostalCode.Code);
+                __builder3.AddAttribute(181, "ValueChanged", EventCallback.Factory.Create(this, RuntimeHelpers.CreateInferredEventCallback((Employees)this, (System.Action<int?>)(__value => ModelItem.Address.PostalCode.Code = __value), ModelItem.Address.PostalCode.Code)));
+                __builder3.AddAttribute(182, "ValueExpression", (Expression<System.Func<int?>>)(() => ModelItem.Address.PostalCode.Code));
+                __builder3.CloseComponent();
                 __builder3.CloseElement();
                 __builder3.AddMarkupContent(183, "\n                ");
                 __builder3.OpenElement(184, "div");

@@ -6,26 +6,16 @@ using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.Extensions.Localization;
 using System.Collections;
 using System.Collections.Generic;
-using TelriRo.Core.Contracts;
-using TelriRo.Core.Extensions;
 using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
-using TelriRo.Core.Models.Filters;
 using TelriRo.Core.Models.Views;
-using TelriRo.Core.Support.Attributes;
-using TelriRo.Core.Support.Components.Query;
 using TelriRo.Core.Support.Components.Settings;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
-using TelriRo.Core.Support.Helpers;
-using TelriRo.Core.Support.Queries;
 using TelriRo.Web.Shared.DialogTemplates;
-using TelriRo.Web.Shared.ErrorTemplates;
 using TelriRo.Web.Shared.GridTemplates;
 using TelriRo.Web.Shared.ModalTemplates;
-using TelriRo.Web.Support.Attributes;
 using TelriRo.Web.Support.Components.Base;
-using TelriRo.Web.Support.Extensions;
 
 namespace TelriRo.Web.Components.Directory;
 
@@ -59,7 +49,7 @@ public class Suppliers : GridComponent<SupplierView, Supplier>
             // through ModalTitle.
             __builder2.AddAttribute(8, "AddClicked", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::Microsoft.AspNetCore.Components.EventCallback>(global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this,
             async () => {
-                await OpenModal(ModalType.Create);
+                await OpenModal(ModalType.Add);
                 return;
             }
             )));
@@ -318,7 +308,13 @@ public class Suppliers : GridComponent<SupplierView, Supplier>
                 __builder3.AddAttribute(125, "class", "col-12 col-sm-3 mb-3");
                 // The Id is bound both ways as a plain int. A new supplier shows whatever Id
                 // ModelItem was created with, typically 0.
-                __Blazor.TelriRo.Web.Components.Directory.Suppliers.TypeInference.CreateHxInputNumber_0(__builder3, 126, 127, Loc.Form["Label_Id"], 128, false, 129, ModelItem.Id, 130, global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<System.Int32>(this, global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => ModelItem.Id = __value, ModelItem.Id)), 131, () => ModelItem.Id);
+                __builder3.OpenComponent<HxInputNumber<int>>(126);
+                __builder3.AddAttribute(127, "Label", (string)Loc.Form["Label_Id"]);
+                __builder3.AddAttribute(128, "Required", false);
+                __builder3.AddAttribute(129, "Value", ModelItem.Id);
+                __builder3.AddAttribute(130, "ValueChanged", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<System.Int32>(this, global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => ModelItem.Id = __value, ModelItem.Id)));
+                __builder3.AddAttribute(131, "ValueExpression", (System.Linq.Expressions.Expression<Func<int>>)(() => ModelItem.Id));
+                __builder3.CloseComponent();
                 __builder3.CloseElement();
                 __builder3.AddMarkupContent(132, "\n                ");
                 __builder3.OpenElement(133, "div");
@@ -426,7 +422,12 @@ public class Suppliers : GridComponent<SupplierView, Supplier>
                 __builder3.AddAttribute(210, "class", "col-5 col-sm-4 mb-3");
                 // The postal code is a nullable int. An empty box yields null, and leading zeros
                 // typed by the user are not kept.
-                __Blazor.TelriRo.Web.Components.Directory.Suppliers.TypeInference.CreateHxInputNumber_1(__builder3, 211, 212, Loc.Form["Label_PostalCode"], 213, ModelItem.Address.PostalCode.Code, 214, global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::System.Nullable<System.Int32>>(this, global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => ModelItem.Address.PostalCode.Code = __value, ModelItem.Address.PostalCode.Code)), 215, () => ModelItem.Address.PostalCode.Code);
+                __builder3.OpenComponent<HxInputNumber<int?>>(211);
+                __builder3.AddAttribute(212, "Label", (string)Loc.Form["Label_PostalCode"]);
+                __builder3.AddAttribute(213, "Value", ModelItem.Address.PostalCode.Code);
+                __builder3.AddAttribute(214, "ValueChanged", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::System.Nullable<System.Int32>>(this, global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => ModelItem.Address.PostalCode.Code = __value, ModelItem.Address.PostalCode.Code)));
+                __builder3.AddAttribute(215, "ValueExpression", (System.Linq.Expressions.Expression<Func<int?>>)(() => ModelItem.Address.PostalCode.Code));
+                __builder3.CloseComponent();
                 __builder3.CloseElement();
                 __builder3.AddMarkupContent(216, "\n                ");
                 __builder3.OpenElement(217, "div");

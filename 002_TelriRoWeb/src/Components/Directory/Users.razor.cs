@@ -3,7 +3,6 @@ using TelriRo.Core.Localization.DependencyInjection;
 using TelriRo.Core.Models.Views;
 using TelriRo.Core.Support.Components.Settings;
 using TelriRo.Core.Support.Enums;
-using TelriRo.Web.Components.Directory.Base;
 using TelriRo.Web.Shared.DialogTemplates;
 using TelriRo.Web.Shared.GridTemplates;
 using TelriRo.Web.Shared.ModalTemplates;
@@ -234,12 +233,12 @@ public class Users : GridComponent<UserView, User>
 
         builder.OpenElement(105, "div");
         builder.AddAttribute(106, "class", "col-12 col-sm-6 mb-3");
-        builder.OpenComponent<HxSelect<string, KeyValuePair<string, string>>>(107);
+        builder.OpenComponent<HxSelect<UserRole, KeyValuePair<string, string>>>(107);
         builder.AddAttribute(108, "Label", Loc.Form["Label_RoleType"].Value);
-        // Lists every role except None, matched by its enum name. None can never be chosen here.
-        builder.AddAttribute(109, "Data", Extensions.ToStringCollection<UserRole>(Loc).Where(i => i.Key != Extensions.GetName(UserRole.None, false, false)));
+        // Lists every role except Unknown, matched by its enum name. Unknown can never be chosen here.
+        builder.AddAttribute(109, "Data", Extensions.ToStringCollection<UserRole>(Loc).Where(i => i.Key != Extensions.GetName(UserRole.Unknown, false, false)));
         builder.AddAttribute(110, "TextSelector", (Func<KeyValuePair<string, string>, string>)(i => i.Value));
-        builder.AddAttribute(111, "ValueSelector", (Func<KeyValuePair<string, string>, string>)(i => i.Key));
+        builder.AddAttribute(111, "ValueSelector", (Func<KeyValuePair<string, string>, UserRole>)(i => Enum.Parse<UserRole>(i.Key)));
         // Nullable shows NullText until a role is picked, so a new user starts with no role rather
         // than the first one in the list.
         builder.AddAttribute(112, "Nullable", true);
@@ -247,8 +246,8 @@ public class Users : GridComponent<UserView, User>
         // Shown when the role list is empty.
         builder.AddAttribute(114, "NullDataText", Loc.Form["Select_NullData"].Value);
         builder.AddAttribute(115, "Value", ModelItem.Role);
-        builder.AddAttribute(116, "ValueChanged", EventCallback.Factory.Create<string>(this, value => ModelItem.Role = value));
-        builder.AddAttribute(117, "ValueExpression", (Expression<Func<string>>)(() => ModelItem.Role));
+        builder.AddAttribute(116, "ValueChanged", EventCallback.Factory.Create<UserRole>(this, value => ModelItem.Role = value));
+        builder.AddAttribute(117, "ValueExpression", (Expression<Func<UserRole>>)(() => ModelItem.Role));
         builder.CloseComponent();
         builder.CloseElement();
 

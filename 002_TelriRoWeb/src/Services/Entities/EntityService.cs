@@ -340,8 +340,8 @@ public class EntityService : IEntityService
     {
         var tenantId = _localStorage.Get("tenant_id", _utilityService.GetBranchOffice(false).ToInt());
 
-        // Only tenant ids 0 to 5 are mapped; any other stored id throws, which aborts every
-        // default that embeds an address.
+        // Only tenant ids 0 to 5 have a known postal area; the other offices (the default one
+        // among them) start with an empty postal area for the user to fill in.
         var values = tenantId switch
         {
             0 => (Code: 20000, State: "Aguascalientes", Municipality: "Aguascalientes", Country: "México"),
@@ -350,7 +350,7 @@ public class EntityService : IEntityService
             3 => (Code: 27000, State: "Coahuila", Municipality: "Torreón", Country: "México"),
             4 => (Code: 31000, State: "Chihuahua", Municipality: "Chihuahua", Country: "México"),
             5 => (Code: 77500, State: "Quintana Roo", Municipality: "Cancún", Country: "México"),
-            _ => throw new ArgumentOutOfRangeException(nameof(tenantId), tenantId, null)
+            _ => (Code: (int?)null, State: string.Empty, Municipality: string.Empty, Country: string.Empty)
         };
 
         return new PostalCode

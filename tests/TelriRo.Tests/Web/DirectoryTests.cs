@@ -1,0 +1,126 @@
+using System.Text;
+using Bunit;
+using Microsoft.AspNetCore.Components;
+using Microsoft.Extensions.DependencyInjection;
+using TelriRo.Core.Support.Enums;
+using TelriRo.Web;
+
+namespace TelriRo.Tests.Web;
+
+/// <summary>
+/// The directory screens through their routes: the form adds to the list, refuses bad input, a
+/// deleted row comes back, a new user signs in with their role, and the list prints.
+/// </summary>
+public class DirectoryTests : AppContext
+{
+    private async Task<IRenderedComponent<App>> Open(string url)
+    {
+        await SignedInAs("administrator", "Vidrio-2026");
+        Services.GetRequiredService<NavigationManager>().NavigateTo(url);
+        var app = Render<App>();
+        app.WaitForElement("table thead");
+        return app;
+    }
+
+    private static void Click(IRenderedComponent<App> app, string selector, string text) =>
+        app.WaitForAssertion(() => app.FindAll(selector).First(i => i.TextContent.Contains(text) || i.GetAttribute("title")?.StartsWith(text) == true).Click());
+
+    /// <summary>
+    /// Opens the add form and types "Label=value" pairs into the fields of those labels (a list by
+    /// the text of its choice).
+    /// </summary>
+    private static void AddWith(IRenderedComponent<App> app, string fields)
+    {
+        Click(app, "button", "Agregar");
+        app.WaitForElement(".modal form");
+        foreach (var (label, value) in fields.Split(';').Select(i => i.Split('=')).Select(i => (i[0], i[1])))
+        {
+            var field = app.Find($"#{app.FindAll(".modal label").First(i => i.TextContent == label).GetAttribute("for")}");
+            field.Change(field.TagName == "SELECT" ? field.QuerySelectorAll("option").First(i => i.TextContent == value).GetAttribute("value") : value);
+        }
+        app.Find(".modal form").Submit();
+    }
+
+    private static string Rows(IRenderedComponent<App> app) => string.Join("\n", app.FindAll("table tbody tr").Select(i => i.TextContent));
+
+    [Theory]
+    [InlineData("/directory/customers", "Razón social=Vidrios del Puerto", "Vidrios del Puerto")]
+    [InlineData("/directory/employees", "Nombre=Juan Pérez;Rol=Ventas", "Juan Pérez")]
+    [InlineData("/directory/suppliers", "Razón social=Cristales del Pacífico", "Cristales del Pacífico")]
+    [InlineData("/directory/users", "Usuario=vendedor;Rol=Ventas;Contraseña=Venta-2026;Confirmar contraseña=Venta-2026", "vendedor")]
+    public async Task An_item_added_in_the_form_shows_in_the_list(string url, string fields, string shown)
+    {
+        var app = await Open(url);
+        AddWith(app, fields);
+
+        app.WaitForAssertion(() => Assert.Contains(shown, Rows(app)), TimeSpan.FromSeconds(5));
+    }
+
+    [Fact]
+    public async Task The_form_refuses_a_bad_entry_and_says_why()
+    {
+        var app = await Open("/directory/customers");
+        AddWith(app, "Razón social=;Correo electrónico=no-es-correo");
+        app.WaitForAssertion(() => Assert.Equal(["Este campo es requerido", "Selecciona al menos uno"],
+            app.FindAll(".modal .invalid-feedback").Select(i => i.TextContent)));
+
+        await DisposeComponentsAsync();
+        app = await Open("/directory/users");
+        AddWith(app, "Usuario=vendedor;Rol=Ventas;Contraseña=Venta-2026;Confirmar contraseña=Otra-2026");
+        app.WaitForAssertion(() => Assert.Equal("Selecciona al menos uno", app.Find(".modal .invalid-feedback").TextContent));
+        await Task.Delay(500);
+        Assert.DoesNotContain("vendedor", Rows(app));
+    }
+
+    [Fact]
+    public async Task A_deleted_item_is_kept_inactive_and_can_be_restored()
+    {
+        var app = await Open("/directory/suppliers");
+        AddWith(app, "Razón social=Cristales del Pacífico");
+        app.WaitForAssertion(() => Assert.Contains("Activo", Rows(app)), TimeSpan.FromSeconds(5));
+
+        Click(app, "tbody button", "Eliminar");
+        Click(app, ".modal button", "Aceptar");
+        app.WaitForAssertion(() => Assert.Contains("Inactivo", Rows(app)), TimeSpan.FromSeconds(5));
+
+        Click(app, "tbody button", "Restaurar");
+        Click(app, ".modal button", "Aceptar");
+        app.WaitForAssertion(() => Assert.DoesNotContain("Inactivo", Rows(app)), TimeSpan.FromSeconds(5));
+    }
+
+    [Fact]
+    public async Task A_user_added_here_signs_in_with_the_role_given_and_sees_what_it_may()
+    {
+        var app = await Open("/directory/users");
+        AddWith(app, "Usuario=vendedor;Rol=Ventas;Contraseña=Venta-2026;Confirmar contraseña=Venta-2026");
+        app.WaitForAssertion(() => Assert.Contains("vendedor", Rows(app)), TimeSpan.FromSeconds(5));
+        await DisposeComponentsAsync();
+
+        await SignedInAs("vendedor", "Venta-2026");
+        Services.GetRequiredService<NavigationManager>().NavigateTo("/directory/users");
+        app = Render<App>();
+        app.WaitForAssertion(() => Assert.Contains("401", app.Markup), TimeSpan.FromSeconds(5));
+
+        Services.GetRequiredService<NavigationManager>().NavigateTo("/directory/customers");
+        app.WaitForAssertion(() => Assert.Contains("vendedor (Sales)", app.Markup), TimeSpan.FromSeconds(5));
+        app.WaitForElement("table thead");
+    }
+
+    [Fact]
+    public async Task Printing_the_list_hands_a_pdf_to_the_download()
+    {
+        var download = JSInterop.SetupModule("./_content/BlazorDownloadFile/download.js");
+        download.Mode = JSRuntimeMode.Loose;
+        var app = await Open("/directory/customers");
+        AddWith(app, "Razón social=Vidrios del Puerto");
+        app.WaitForAssertion(() => Assert.Contains("Vidrios del Puerto", Rows(app)), TimeSpan.FromSeconds(5));
+
+        Click(app, "button", "Imprimir");
+        Click(app, ".modal button", "Aceptar");
+
+        app.WaitForAssertion(() => Assert.Contains(download.Invocations, i => i.Identifier == "save"), TimeSpan.FromSeconds(10));
+        var bytes = download.Invocations["appendChunk"].SelectMany(i => (byte[])i.Arguments[1]!).ToArray();
+        Assert.StartsWith("%PDF", Encoding.ASCII.GetString(bytes, 0, 4));
+        Assert.EndsWith(".pdf", (string)download.Invocations["save"].Single().Arguments[1]!);
+    }
+}
