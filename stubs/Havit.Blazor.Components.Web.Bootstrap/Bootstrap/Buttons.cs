@@ -56,6 +56,8 @@ public class HxButton : ComponentBase
         builder.AddAttribute(4, "title", Tooltip);
         builder.AddAttribute(5, "disabled", !(Enabled ?? true));
         builder.AddAttribute(6, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ClickedAsync));
+        // As Havit's button does by default, a click stays with the button (a grid row around it is not clicked).
+        builder.AddEventStopPropagationAttribute(12, "onclick", true);
         AddButtonAttributes(builder);
         RenderSpinner(builder);
         if (icon != null)

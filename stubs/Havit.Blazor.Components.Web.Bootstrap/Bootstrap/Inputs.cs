@@ -138,6 +138,8 @@ public abstract class HxInputBase<TValue> : ComponentBase, IChipSource, IDisposa
         builder.AddAttribute(6, "disabled", !IsEnabled);
         builder.AddAttribute(7, "placeholder", placeholder);
         builder.AddAttribute(8, "onchange", EventCallback.Factory.CreateBinder<string?>(this, async value => await changed(value), text));
+        // A number field takes decimals too (sizes, prices); the parse keeps what the type holds.
+        builder.AddAttribute(9, "step", type == "number" ? "any" : null);
         builder.CloseElement();
     }
 

@@ -28,6 +28,14 @@ public class HxModal : ComponentBase
     private bool _opened;
 
     /// <summary>
+    /// As with Havit's modal, a closed modal's content stays in the page, hidden and as it was, while
+    /// the hide transition runs (a form's file input can still be read by the code that closed it).
+    /// </summary>
+    private bool _closing;
+
+    protected override bool ShouldRender() => !_closing;
+
+    /// <summary>
     /// Raised after every close, before OnClosed; the dialog base completes its result with it.
     /// </summary>
     internal Func<Task>? Closed { get; set; }
@@ -35,6 +43,7 @@ public class HxModal : ComponentBase
     public Task ShowAsync()
     {
         _opened = true;
+        _closing = false;
         StateHasChanged();
         return Task.CompletedTask;
     }
@@ -48,18 +57,27 @@ public class HxModal : ComponentBase
 
         _opened = false;
         StateHasChanged();
+        _closing = true;
         if (Closed != null)
         {
             await Closed();
         }
         await OnClosed.InvokeAsync();
+        _ = EndTransitionAsync();
+    }
+
+    private async Task EndTransitionAsync()
+    {
+        await Task.Delay(300);
+        _closing = false;
+        await InvokeAsync(StateHasChanged);
     }
 
     private Task OnKeyDownAsync(KeyboardEventArgs args) => args.Key == "Escape" && Settings?.Backdrop != ModalBackdrop.Static ? HideAsync() : Task.CompletedTask;
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        if (!_opened)
+        if (!_opened && !_closing)
         {
             return;
         }
@@ -74,7 +92,7 @@ public class HxModal : ComponentBase
         string? fullscreen = Fullscreen != null ? "modal-fullscreen-xl-down" : null;
 
         builder.OpenElement(0, "div");
-        builder.AddAttribute(1, "class", Css.Join("modal d-block show", CssClass));
+        builder.AddAttribute(1, "class", Css.Join(_opened ? "modal d-block show" : "modal d-none", CssClass));
         builder.AddAttribute(2, "tabindex", "-1");
         builder.AddAttribute(3, "role", "dialog");
         builder.AddAttribute(4, "onkeydown", EventCallback.Factory.Create<KeyboardEventArgs>(this, OnKeyDownAsync));
@@ -125,7 +143,7 @@ public class HxModal : ComponentBase
         builder.CloseElement();
 
         builder.OpenElement(28, "div");
-        builder.AddAttribute(29, "class", "modal-backdrop show");
+        builder.AddAttribute(29, "class", _opened ? "modal-backdrop show" : "d-none");
         builder.CloseElement();
     }
 }

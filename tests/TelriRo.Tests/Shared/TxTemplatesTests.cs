@@ -93,6 +93,6 @@ public class TxTemplatesTests : BunitContext
         DialogResult<DateTimeRange> result = await shown;
         Assert.True(result.Successful);
         Assert.Equal((new DateTime(2026, 12, 10), new DateTime(2026, 12, 12)), (result.Value.StartDate, result.Value.EndDate));
-        Assert.Empty(cut.FindAll("form"));
+        cut.WaitForAssertion(() => Assert.Empty(cut.FindAll("form")));
     }
 }

@@ -7,6 +7,7 @@ using BlazorDownloadFile;
 using Bunit;
 using FluentValidation;
 using Havit.Blazor.Components.Web;
+using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Authorization;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.Configuration;
@@ -20,6 +21,7 @@ using TelriRo.Core.Support.Extensions;
 using TelriRo.Core.Support.Validation;
 using TelriRo.Shared.Themes.Base;
 using TelriRo.Shared.Themes.Christmas;
+using TelriRo.Web;
 using TelriRo.Web.Services;
 using TelriRo.Web.Services.Entities;
 using TelriRo.Web.Services.Firebase;
@@ -109,6 +111,39 @@ public abstract class AppContext : BunitContext
         var result = await (await client.PostAsJsonAsync("api/user/signin", new { Username = username, Password = password })).Content.ReadFromJsonAsync<SignInResult>();
         return (client, result!.Bearer);
     }
+
+    /// <summary>
+    /// The app at a screen's route, signed in as the seeded administrator, once its grid shows.
+    /// </summary>
+    protected async Task<IRenderedComponent<App>> OpenAsAdministrator(string url)
+    {
+        await SignedInAs("administrator", "Vidrio-2026");
+        Services.GetRequiredService<NavigationManager>().NavigateTo(url);
+        var app = Render<App>();
+        app.WaitForElement("table thead");
+        return app;
+    }
+
+    protected static void Click(IRenderedComponent<App> app, string selector, string text) =>
+        app.WaitForAssertion(() => app.FindAll(selector).First(i => i.TextContent.Contains(text) || i.GetAttribute("title")?.StartsWith(text) == true).Click());
+
+    /// <summary>
+    /// Opens the add form and types "Label=value" pairs into the fields of those labels (a list by
+    /// the text of its choice).
+    /// </summary>
+    protected static void AddWith(IRenderedComponent<App> app, string fields)
+    {
+        Click(app, "button", "Agregar");
+        app.WaitForElement(".modal form");
+        foreach (var (label, value) in fields.Split(';').Select(i => i.Split('=')).Select(i => (i[0], i[1])))
+        {
+            var field = app.Find($"#{app.FindAll(".modal label").First(i => i.TextContent == label).GetAttribute("for")}");
+            field.Change(field.TagName == "SELECT" ? field.QuerySelectorAll("option").First(i => i.TextContent == value).GetAttribute("value") : value);
+        }
+        app.Find(".modal form").Submit();
+    }
+
+    protected static string Rows(IRenderedComponent<App> app) => string.Join("\n", app.FindAll("table tbody tr").Select(i => i.TextContent));
 
     protected override void Dispose(bool disposing)
     {

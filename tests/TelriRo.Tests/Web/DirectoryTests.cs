@@ -2,7 +2,6 @@ using System.Text;
 using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
-using TelriRo.Core.Support.Enums;
 using TelriRo.Web;
 
 namespace TelriRo.Tests.Web;
@@ -13,36 +12,6 @@ namespace TelriRo.Tests.Web;
 /// </summary>
 public class DirectoryTests : AppContext
 {
-    private async Task<IRenderedComponent<App>> Open(string url)
-    {
-        await SignedInAs("administrator", "Vidrio-2026");
-        Services.GetRequiredService<NavigationManager>().NavigateTo(url);
-        var app = Render<App>();
-        app.WaitForElement("table thead");
-        return app;
-    }
-
-    private static void Click(IRenderedComponent<App> app, string selector, string text) =>
-        app.WaitForAssertion(() => app.FindAll(selector).First(i => i.TextContent.Contains(text) || i.GetAttribute("title")?.StartsWith(text) == true).Click());
-
-    /// <summary>
-    /// Opens the add form and types "Label=value" pairs into the fields of those labels (a list by
-    /// the text of its choice).
-    /// </summary>
-    private static void AddWith(IRenderedComponent<App> app, string fields)
-    {
-        Click(app, "button", "Agregar");
-        app.WaitForElement(".modal form");
-        foreach (var (label, value) in fields.Split(';').Select(i => i.Split('=')).Select(i => (i[0], i[1])))
-        {
-            var field = app.Find($"#{app.FindAll(".modal label").First(i => i.TextContent == label).GetAttribute("for")}");
-            field.Change(field.TagName == "SELECT" ? field.QuerySelectorAll("option").First(i => i.TextContent == value).GetAttribute("value") : value);
-        }
-        app.Find(".modal form").Submit();
-    }
-
-    private static string Rows(IRenderedComponent<App> app) => string.Join("\n", app.FindAll("table tbody tr").Select(i => i.TextContent));
-
     [Theory]
     [InlineData("/directory/customers", "Razón social=Vidrios del Puerto", "Vidrios del Puerto")]
     [InlineData("/directory/employees", "Nombre=Juan Pérez;Rol=Ventas", "Juan Pérez")]
@@ -50,7 +19,7 @@ public class DirectoryTests : AppContext
     [InlineData("/directory/users", "Usuario=vendedor;Rol=Ventas;Contraseña=Venta-2026;Confirmar contraseña=Venta-2026", "vendedor")]
     public async Task An_item_added_in_the_form_shows_in_the_list(string url, string fields, string shown)
     {
-        var app = await Open(url);
+        var app = await OpenAsAdministrator(url);
         AddWith(app, fields);
 
         app.WaitForAssertion(() => Assert.Contains(shown, Rows(app)), TimeSpan.FromSeconds(5));
@@ -59,13 +28,13 @@ public class DirectoryTests : AppContext
     [Fact]
     public async Task The_form_refuses_a_bad_entry_and_says_why()
     {
-        var app = await Open("/directory/customers");
+        var app = await OpenAsAdministrator("/directory/customers");
         AddWith(app, "Razón social=;Correo electrónico=no-es-correo");
         app.WaitForAssertion(() => Assert.Equal(["Este campo es requerido", "Selecciona al menos uno"],
             app.FindAll(".modal .invalid-feedback").Select(i => i.TextContent)));
 
         await DisposeComponentsAsync();
-        app = await Open("/directory/users");
+        app = await OpenAsAdministrator("/directory/users");
         AddWith(app, "Usuario=vendedor;Rol=Ventas;Contraseña=Venta-2026;Confirmar contraseña=Otra-2026");
         app.WaitForAssertion(() => Assert.Equal("Selecciona al menos uno", app.Find(".modal .invalid-feedback").TextContent));
         await Task.Delay(500);
@@ -75,7 +44,7 @@ public class DirectoryTests : AppContext
     [Fact]
     public async Task A_deleted_item_is_kept_inactive_and_can_be_restored()
     {
-        var app = await Open("/directory/suppliers");
+        var app = await OpenAsAdministrator("/directory/suppliers");
         AddWith(app, "Razón social=Cristales del Pacífico");
         app.WaitForAssertion(() => Assert.Contains("Activo", Rows(app)), TimeSpan.FromSeconds(5));
 
@@ -91,7 +60,7 @@ public class DirectoryTests : AppContext
     [Fact]
     public async Task A_user_added_here_signs_in_with_the_role_given_and_sees_what_it_may()
     {
-        var app = await Open("/directory/users");
+        var app = await OpenAsAdministrator("/directory/users");
         AddWith(app, "Usuario=vendedor;Rol=Ventas;Contraseña=Venta-2026;Confirmar contraseña=Venta-2026");
         app.WaitForAssertion(() => Assert.Contains("vendedor", Rows(app)), TimeSpan.FromSeconds(5));
         await DisposeComponentsAsync();
@@ -111,7 +80,7 @@ public class DirectoryTests : AppContext
     {
         var download = JSInterop.SetupModule("./_content/BlazorDownloadFile/download.js");
         download.Mode = JSRuntimeMode.Loose;
-        var app = await Open("/directory/customers");
+        var app = await OpenAsAdministrator("/directory/customers");
         AddWith(app, "Razón social=Vidrios del Puerto");
         app.WaitForAssertion(() => Assert.Contains("Vidrios del Puerto", Rows(app)), TimeSpan.FromSeconds(5));
 

@@ -7,18 +7,13 @@ using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Models.Base;
 using TelriRo.Core.Models.Views;
 using TelriRo.Core.Support.Extensions;
-using TelriRo.Core.Support.PDF.Html;
-using TelriRo.Core.Support.PDF.Tables;
-using TelriRo.Shared.Models.Request;
 using Microsoft.AspNetCore.Components.Forms;
 using TelriRo.Web.Shared.DialogTemplates;
 using TelriRo.Web.Shared.GridTemplates;
 using TelriRo.Web.Shared.ModalTemplates;
 using TelriRo.Web.Support.Validation;
-using TelriRo.Shared.Models.Response.Errors;
 using TelriRo.Web.Support.Components.Base;
 using Microsoft.AspNetCore.Components.Rendering;
-using TelriRo.Core.Support.Components.Utils;
 using System.Diagnostics.CodeAnalysis;
 using TelriRo.Core.Support.Components.Settings;
 using Microsoft.Extensions.Localization;
@@ -47,7 +42,7 @@ namespace TelriRo.Web.Components.Inventory
             __builder.AddAttribute(4, "Query", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<System.ValueTuple<System.String, System.String>>(this, OnQueryChanged));
             __builder.AddAttribute(5, "ItemsPerPage", ItemsPerPage);
             __builder.AddAttribute(6, "ItemsPerPageChanged", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<System.Int32>(this, OnItemsPerPageChanged));
-            __builder.AddAttribute(7, "AddClicked", Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, async () => { await OpenModal(ModalType.AddItem); }));
+            __builder.AddAttribute(7, "AddClicked", Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, async () => { await OpenModal(ModalType.Add); }));
             __builder.AddAttribute(8, "PrintClicked", Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, async () => { await PrintPdf(); }));
             // GridHeader is assigned only once the component has rendered, so it is null before
             // the first render completes.
@@ -214,10 +209,9 @@ namespace TelriRo.Web.Components.Inventory
                 __builder2.AddAttribute(119, "HeaderText", (string)Loc.Grid["Header_Minimum"]);
                 __builder2.AddAttribute(120, "SortString", "Minimum");
                 __builder2.AddAttribute(121, "SortKeySelector", ((System.Linq.Expressions.Expression<System.Func<TelriRo.Core.Models.Views.GlassFittingView, System.IComparable>>)((TelriRo.Core.Models.Views.GlassFittingView i) => (System.IComparable)TelriRo.Core.Support.Extensions.Extensions.Selector(i, "Minimum", this.Loc))));
-                // The minimum column is shown only to SuperAdmin and Admin roles. Other users
-                // still see the stock badge, which is computed from Minimum regardless of this
-                // setting.
-                __builder2.AddAttribute(122, "Visible", Settings.UserRole == UserRole.SuperAdmin || Settings.UserRole == UserRole.Admin);
+                // The minimum column is shown only to Administration. Other users still see the
+                // stock badge, which is computed from Minimum regardless of this setting.
+                __builder2.AddAttribute(122, "Visible", Settings.UserRole == UserRole.Administration);
                 __builder2.AddAttribute(123, "ItemTemplate", (RenderFragment<TelriRo.Core.Models.Views.GlassFittingView>)((TelriRo.Core.Models.Views.GlassFittingView i) => (__builder3) => {
                     __builder3.OpenComponent<GridItem<TelriRo.Core.Models.Views.GlassFittingView>>(124);
                     __builder3.AddAttribute(125, "Item", i);

@@ -184,12 +184,12 @@ GridHeader = (global::TelriRo.Web.Shared.GridTemplates.GridHeader)__value;
 #nullable disable
         )));
 
-        // Rows can only be selected in Select display mode. In every other mode, ItemSelected is
-        // never raised.
+        // Rows can only be selected in Modal (picker) display mode. In every other mode,
+        // ItemSelected is never raised.
         __builder.AddAttribute(17, "SelectionEnabled", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Boolean>(
 #nullable restore
 #line 18 "Telriro-webapp.wasm/InventoryGrids/Implentations/GlassSheets.razor"
-                         Settings.DisplayMode == ComponentDisplayMode.Select
+                         Settings.DisplayMode == ComponentDisplayMode.Modal
 
 #line default
 #line hidden
@@ -990,7 +990,7 @@ Grid = (global::Havit.Blazor.Components.Web.Bootstrap.HxGrid<global::TelriRo.Cor
                 __builder3.AddAttribute(142, "TextSelector", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Func<global::TelriRo.Core.Models.Thickness, System.String>>(
 #nullable restore
 #line 156 "Telriro-webapp.wasm/InventoryGrids/Implentations/GlassSheets.razor"
-                        i => LinearMeasure.Mm.FromValue(Loc, i.Value)
+                        i => LinearMeasure.MM.FromValue(Loc, i.Value)
 
 #line default
 #line hidden

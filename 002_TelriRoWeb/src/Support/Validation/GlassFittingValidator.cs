@@ -15,9 +15,10 @@ namespace TelriRo.Web.Support.Validation
         /// </summary>
         public GlassFittingValidator(ILocalizer localizer, Core.Support.Enums.Component component)
         {
-            // Rules are registered only for Rolety; for any other component the validator has no
-            // rules and accepts every record.
-            if (component == Core.Support.Enums.Component.Rolety)
+            // Rules are registered for the glass-fitting prices (cost) and the glass fittings
+            // (prices, stock and minimum); for any other component the validator has no rules and
+            // accepts every record.
+            if (component is Core.Support.Enums.Component.GlassFittingPrices or Core.Support.Enums.Component.GlassFittings)
             {
                 GlassFittingPrices(localizer, component);
             }
@@ -30,27 +31,27 @@ namespace TelriRo.Web.Support.Validation
             RuleFor(i => i.Cost)
                 .NotEmpty()
                     .WithMessage(localizer.Shared["Validation_Required"])
-                    .When(i => component == Core.Support.Enums.Component.Rolety);
+                    .When(i => component == Core.Support.Enums.Component.GlassFittingPrices);
 
             RuleFor(i => i.PriceWithGlass)
                 .NotEmpty()
                     .WithMessage(localizer.Shared["Validation_Required"])
-                    .When(i => component == Core.Support.Enums.Component.SztukowyProdukt);
+                    .When(i => component == Core.Support.Enums.Component.GlassFittings);
 
             RuleFor(i => i.PriceWithoutGlass)
                 .NotEmpty()
                     .WithMessage(localizer.Shared["Validation_Required"])
-                    .When(i => component == Core.Support.Enums.Component.SztukowyProdukt);
+                    .When(i => component == Core.Support.Enums.Component.GlassFittings);
 
             RuleFor(i => i.Stock)
                 .NotEmpty()
                     .WithMessage(localizer.Shared["Validation_Required"])
-                    .When(i => component == Core.Support.Enums.Component.SztukowyProdukt);
+                    .When(i => component == Core.Support.Enums.Component.GlassFittings);
 
             RuleFor(i => i.Minimum)
                 .NotEmpty()
                     .WithMessage(localizer.Shared["Validation_Required"])
-                    .When(i => component == Core.Support.Enums.Component.SztukowyProdukt);
+                    .When(i => component == Core.Support.Enums.Component.GlassFittings);
         }
     }
 }

@@ -434,7 +434,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
             var pdfService = PdfService;
             var entities = result.Value switch
             {
-                PrintOption.Grid => (await DataService.Get<TView>(_gridDataProviderRequest ?? throw new InvalidOperationException(), _pagedResult?.TotalItems ?? ItemsPerPage, Query))
+                PrintOption.Grid => (await DataService.Get<TView>(_gridDataProviderRequest ?? throw new InvalidOperationException(), _pagedResult?.TotalItems > 0 ? _pagedResult.TotalItems : ItemsPerPage, Query))
                     .Items,
                 PrintOption.Page => _pagedResult?.Items,
                 _ => throw new ArgumentOutOfRangeException(nameof(result.Value), result.Value, null)
@@ -549,13 +549,13 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
 
         switch (Settings.Component)
         {
-            case Component.GlassFittings:
+            case Component.GlassFittingPrice:
                 await ListService.GetGlassTypes(true);
                 await ListService.GetThicknesses(true);
                 await ListService.GetPriceWithKit(true);
                 await ListService.GetGlassFittingColor(true);
                 break;
-            case Component.Customers:
+            case Component.GlassFittings:
                 await ListService.GetGlassFittingBrands(true);
                 await ListService.GetGlassFittingColor(true);
                 break;
@@ -566,7 +566,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
                 await ListService.GetGlassFittingBrands(true);
                 await ListService.GetGlassFittingColor(true);
                 break;
-            case Component.GlassSheetSupplier:
+            case Component.GlassSheets:
                 await ListService.GetGlassTypes(true);
                 await ListService.GetThicknesses(true);
                 break;
