@@ -118,7 +118,7 @@ namespace TelriRo.Core.Support.Enums
 
 
 		/// <summary>
-		/// Numbers run without gaps up to 100, so the next new member takes 101.
+		/// Numbers run up to 100 (92 is free), so the next new member takes 101.
 		/// </summary>
 		DisaggregatedMeasureValues = 71,
 
@@ -150,7 +150,6 @@ namespace TelriRo.Core.Support.Enums
 		GlassGroups = 89,
 		GlassSheetOrders = 90,
 		GlassSheetPrices = 91,
-		GlassSheetSupplier = 92,
 		GlassSpecs = 93,
 		SaleOrder = 94,
 		Export = 95,
