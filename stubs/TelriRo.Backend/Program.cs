@@ -79,6 +79,10 @@ data.MapPost("/{collection}", async (string collection, HttpContext http, Tenant
     return item is null ? Results.BadRequest() : WithCollection(http, tenants, collection, (database, _) =>
     {
         item.Id = 0;
+        if (!Derive(database, item))
+        {
+            return Results.BadRequest();
+        }
         if (item is User user)
         {
             if (database.All<User>().Any(i => i.Username.Equals(user.Username, StringComparison.OrdinalIgnoreCase)))
@@ -98,6 +102,10 @@ data.MapPut("/{collection}/{id:int}", async (string collection, int id, HttpCont
     return item is null ? Results.BadRequest() : WithCollection(http, tenants, collection, (database, _) =>
     {
         item.Id = id;
+        if (!Derive(database, item))
+        {
+            return Results.BadRequest();
+        }
         if (item is User user)
         {
             if (database.All<User>().Any(i => i.Id != id && i.Username.Equals(user.Username, StringComparison.OrdinalIgnoreCase)))
@@ -184,6 +192,27 @@ static async Task<DatabaseModel?> Body(HttpContext http, string collection)
 }
 
 // Users never leave with their password hash and salt.
+// What the server sets from what a form sends: a tempered price's specs by the glass type and thickness
+// chosen (false when no such specs exist), a discount's id lists from the items picked.
+static bool Derive(Database database, DatabaseModel item)
+{
+    switch (item)
+    {
+        case TemperedPrice { GlassSpecs: { } specs } price:
+            price.GlassSpecsId = database.All<GlassSpecs>()
+                .FirstOrDefault(i => i.GlassTypeId == specs.GlassTypeId && i.ThicknessId == specs.ThicknessId)?.Id;
+            return price.GlassSpecsId is not null;
+        case Discount discount:
+            discount.GlassTypeId = string.Join(",", discount.GlassTypeList.Select(i => i.Id));
+            discount.ThicknessId = string.Join(",", discount.Thicknesses.Select(i => i.Id));
+            discount.PriceWithKitId = string.Join(",", discount.PriceWithKits.Select(i => i.Id));
+            discount.GlassFittingColorId = string.Join(",", discount.GlassFittingColors.Select(i => i.Id));
+            return true;
+        default:
+            return true;
+    }
+}
+
 static object Shown(DatabaseModel item)
 {
     if (item is User user)

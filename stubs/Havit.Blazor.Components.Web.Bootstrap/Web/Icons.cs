@@ -32,10 +32,15 @@ public class HxIcon : ComponentBase
     }
 }
 
+/// <summary>
+/// Number and Check are the kinds the app's own form fields take beside the text inputs' two.
+/// </summary>
 public enum InputType
 {
     Text,
-    Password
+    Password,
+    Number,
+    Check
 }
 
 public static class ServiceCollectionExtensions

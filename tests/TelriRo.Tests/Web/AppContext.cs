@@ -33,6 +33,7 @@ using TelriRo.Web.Services.Theme;
 using TelriRo.Web.Services.Utility;
 using TelriRo.Web.Services.Zpl;
 using TelriRo.Web.Support.Storage;
+using TelriRo.Web.Support.Validation;
 
 namespace TelriRo.Tests.Web;
 
@@ -63,6 +64,8 @@ public abstract class AppContext : BunitContext
         Services.AddHttpClient<TelriRo.Web.Services.Http.HttpClient>().ConfigurePrimaryHttpMessageHandler(() => Backend.Server.CreateHandler());
         Services.AddTransient<IValidator<PayrollPeriod>, PayrollPeriodValidator>();
         Services.AddTransient<IValidator<Payroll>, PayrollValidator>();
+        Services.AddTransient<IValidator<Discount>, DiscountValidator>();
+        Services.AddScoped<DiscountService>();
         Services.AddSingleton<ILocalStorage>(Storage);
         Services.AddScoped<IDataService, DataService>();
         Services.AddSingleton<IListService, ListService>();

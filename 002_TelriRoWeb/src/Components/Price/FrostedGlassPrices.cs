@@ -26,7 +26,7 @@ namespace TelriRo.Web.Components.Price
             __builder.AddAttribute(3, "Query", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<System.ValueTuple<string, string>>(this, new System.Func<System.ValueTuple<string, string>, System.Threading.Tasks.Task>(OnQueryChanged)));
             __builder.AddAttribute(4, "ItemsPerPage", ItemsPerPage);
             __builder.AddAttribute(5, "ItemsPerPageChanged", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<int>(this, new System.Action<int>(OnItemsPerPageChanged)));
-            __builder.AddAttribute(6, "AddClicked", Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, async () => await OpenModal(ModalType.AddNew)));
+            __builder.AddAttribute(6, "AddClicked", Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, async () => await OpenModal(ModalType.Add)));
             // Keeps a reference to the header so the base component can reach it after render; the
             // reference is only set once the first render has completed.
             __builder.AddComponentReferenceCapture(7, __value => { GridHeader = (TelriRo.Web.Shared.GridTemplates.GridHeader)__value; });

@@ -1,6 +1,5 @@
 using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
-using TelriRo.Shared.DTOs.Grids;
 using TelriRo.Web.Support.Components.Base;
 using TelriRo.Core.Support.Extensions;
 using Microsoft.AspNetCore.Components;
@@ -9,12 +8,7 @@ using Microsoft.AspNetCore.Components.Web;
 using Havit.Blazor.Components.Web.Bootstrap;
 using System.Linq.Expressions;
 using TelriRo.Web.Shared.GridTemplates;
-using TelriRo.Core.UseCases.Tables.Entry.Interfaces;
-using TelriRo.Core.Commons.MessageLogs;
 using Havit.Collections;
-using TelriRo.Core.Commons;
-using TelriRo.Core.Services.ErrorService;
-using static TelriRo.Core.Commons.Constants.Errors;
 using FluentValidation;
 
 namespace TelriRo.Web.Components.Price.Tabs

@@ -550,12 +550,14 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
         switch (Settings.Component)
         {
             case Component.GlassFittingPrice:
+            case Component.Discounts:
                 await ListService.GetGlassTypes(true);
                 await ListService.GetThicknesses(true);
                 await ListService.GetPriceWithKit(true);
                 await ListService.GetGlassFittingColor(true);
                 break;
             case Component.GlassFittings:
+            case Component.GlassFittingPrices:
                 await ListService.GetGlassFittingBrands(true);
                 await ListService.GetGlassFittingColor(true);
                 break;

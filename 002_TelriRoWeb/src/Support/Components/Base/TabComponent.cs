@@ -50,6 +50,7 @@ namespace TelriRo.Web.Support.Components.Base
                 Core.Support.Enums.Component.OrderQuotation => TabType.Productions.GetName(),
                 Core.Support.Enums.Component.OrderGlassPlate => TabType.Inputs.GetName(),
                 Core.Support.Enums.Component.SpecialItem => TabType.Inputs.GetName(),
+                Core.Support.Enums.Component.FinishesPrices => TabType.MaquilaPrices.GetName(),
                 _ => throw new ArgumentOutOfRangeException(nameof(Core.Support.Enums.Component), Settings.Component, null)
             };
         }
