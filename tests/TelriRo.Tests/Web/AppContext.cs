@@ -116,14 +116,15 @@ public abstract class AppContext : BunitContext
     }
 
     /// <summary>
-    /// The app at a screen's route, signed in as the seeded administrator, once its grid shows.
+    /// The app at a screen's route, signed in as the seeded administrator, once its grid (or what
+    /// <paramref name="shown"/> names) shows.
     /// </summary>
-    protected async Task<IRenderedComponent<App>> OpenAsAdministrator(string url)
+    protected async Task<IRenderedComponent<App>> OpenAsAdministrator(string url, string shown = "table thead")
     {
         await SignedInAs("administrator", "Vidrio-2026");
         Services.GetRequiredService<NavigationManager>().NavigateTo(url);
         var app = Render<App>();
-        app.WaitForElement("table thead");
+        app.WaitForElement(shown);
         return app;
     }
 
@@ -131,20 +132,28 @@ public abstract class AppContext : BunitContext
         app.WaitForAssertion(() => app.FindAll(selector).First(i => i.TextContent.Contains(text) || i.GetAttribute("title")?.StartsWith(text) == true).Click());
 
     /// <summary>
-    /// Opens the add form and types "Label=value" pairs into the fields of those labels (a list by
-    /// the text of its choice).
+    /// Opens the add form (or the one the button <paramref name="opener"/> names) and types
+    /// "Label=value" pairs into the fields of those labels (a list by the text of its choice).
     /// </summary>
-    protected static void AddWith(IRenderedComponent<App> app, string fields)
+    protected static void AddWith(IRenderedComponent<App> app, string fields, string opener = "Agregar")
     {
-        Click(app, "button", "Agregar");
+        Click(app, "button", opener);
         app.WaitForElement(".modal form");
-        foreach (var (label, value) in fields.Split(';').Select(i => i.Split('=')).Select(i => (i[0], i[1])))
-        {
-            var field = app.Find($"#{app.FindAll(".modal label").First(i => i.TextContent == label).GetAttribute("for")}");
-            field.Change(field.TagName == "SELECT" ? field.QuerySelectorAll("option").First(i => i.TextContent == value).GetAttribute("value") : value);
-        }
+        Fill(app, fields);
         app.Find(".modal form").Submit();
     }
+
+    protected static void Fill(IRenderedComponent<App> app, string fields)
+    {
+        foreach (var (label, value) in fields.Split(';').Select(i => i.Split('=')).Select(i => (i[0], i[1])))
+        {
+            var field = Field(app, label);
+            field.Change(field.TagName == "SELECT" ? field.QuerySelectorAll("option").First(i => i.TextContent == value).GetAttribute("value") : value);
+        }
+    }
+
+    protected static AngleSharp.Dom.IElement Field(IRenderedComponent<App> app, string label) =>
+        app.Find($"#{app.FindAll(".modal label").First(i => i.TextContent == label).GetAttribute("for")}");
 
     protected static string Rows(IRenderedComponent<App> app) => string.Join("\n", app.FindAll("table tbody tr").Select(i => i.TextContent));
 
