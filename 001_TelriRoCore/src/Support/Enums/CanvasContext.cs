@@ -2,7 +2,7 @@ namespace TelriRo.Core.Support.Enums
 {
 	/// <summary>
 	/// Values are grouped by meaning, not by number, so new members must take an unused number.
-	/// Numbers 0 to 53 are each used once, so the next free value is 54. If these values are stored
+	/// Numbers 0 to 63 are each used once, so the next free value is 64. If these values are stored
 	/// or sent elsewhere, renumbering changes what existing data means.
 	/// </summary>
 	public enum CanvasContext
@@ -91,6 +91,22 @@ namespace TelriRo.Core.Support.Enums
 		TrolleyHuatulco1 = 34, /* Low Pin. */
 		TrolleyHuatulco2 = 35, /* High Pin. */
 
-		HandleButterfly = 36 /* Butterfly style. */
+		HandleButterfly = 36, /* Butterfly style. */
+
+		/* Container placement cases. */
+		/// <summary>
+		/// Only SystemContainer's placement switch names these. No canvas is created for them
+		/// (the canvases are 0 to 53), so they must never be used as an index into _ctx or Canvas.
+		/// </summary>
+		S15_1_4_2_Routped_Wall_Height_80 = 54,
+		S15_1_5_2_Routped_Wall_Height_120 = 55,
+		S13_1_19_2_Mobile_Arch_Height_120 = 56,
+		S28_1_23_1_Wall_DoorA_Height_80 = 57,
+		S29_1_24_1_Wall_DoorC_Height_80 = 58,
+		S31_1_27_1_Greek_Border_Height_80 = 59,
+		S32_1_28_1_Wall_Height_120 = 60,
+		S33_1_34_2_Initial_Half_Mobile_Arch = 61,
+		S34_1_30_2_Greek_Border_Height_80 = 62,
+		S35_1_29_2_Wall_DoorB_Height_80 = 63
 	}
 }

@@ -174,5 +174,13 @@ namespace TelriRo.Core.Support.Enums
 		SpecialItem = 111,
 		COTIZADOR_TELRIRO = 112,
 		PRODUCCION_TELRIRO = 113,
+		OrderGlassSheet = 114,
+		GlassFittingOrder = 115,
+		GlassSheetOrder = 116,
+		SaleNote = 117,
+		Tempered = 118,
+		CutToSize = 119,
+		Systems = 120,
+		MeasureTable = 121,
 	}
 }

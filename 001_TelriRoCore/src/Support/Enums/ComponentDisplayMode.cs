@@ -12,5 +12,6 @@ namespace TelriRo.Core.Support.Enums
 		Modal = 4, /* Displays a component inside a modal, where picking a row hands it to the parent. */
 		Label = 5, /* Displays a grid cell as a coloured label of its item status. */
 		StandAlone = 6, /* Displays a component as a page of its own, which sets the page title. */
+		View = 7, /* Displays a saved record to look at, without tracking changes. */
 	}
 }

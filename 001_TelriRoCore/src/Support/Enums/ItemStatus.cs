@@ -15,5 +15,6 @@ public enum ItemStatus
     None,
     Amended,
     Cancelled,
-    Verified
+    Verified,
+    Selected
 }

@@ -13,5 +13,7 @@ public enum MeasureType
     Free, // "Libres"
 
     [Display(ResourceType = typeof(EnumLocalizer), Name = nameof(EnumLocalizer.MeasureType_Ceiling_Text))]
-    Ceiling // "Cielo"
+    Ceiling, // "Cielo"
+
+    Unit
 }

@@ -77,6 +77,10 @@ namespace TelriRo.Core.Support.Enums
         ALUMINIO_TELRIRO = 26,
         ALUMINIO_THERMOLIT = 27,
         Inventory = 28,
-        UntilQuote = 29
+        UntilQuote = 29,
+        Doors = 30,
+        Systems = 31,
+        MANUAL_MEASUREMENT = 32,
+        MOTORY = 33
     }
 }

@@ -95,5 +95,6 @@ public enum TabType
     Threads,
     ToughenedTemperedLaminated,
     TypologyAccessory,
-    UsefulLife
+    UsefulLife,
+    Note
 }

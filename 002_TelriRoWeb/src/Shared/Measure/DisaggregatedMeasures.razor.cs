@@ -8,7 +8,6 @@ using Microsoft.Extensions.Localization;
 using TelriRo.Core.Localization.DependencyInjection;
 using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
-using TelriRo.Core.Support.Compare;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Core.Support.Systems;
@@ -110,7 +109,7 @@ namespace TelriRo.Web.Shared.Measure
         #region methods
 
         /// <summary>
-        /// The overlap type is written first because the non-HopSale lookup in Disaggregate reads
+        /// The overlap type is written first because the non-Doors lookup in Disaggregate reads
         /// it. The parent is notified only after the breakdown list on the model has been rebuilt.
         /// </summary>
         private async Task OnOverlapTypeChanged(int? i)
@@ -147,7 +146,7 @@ namespace TelriRo.Web.Shared.Measure
             float extra3;
             float extra4;
 
-            if (SaleConcept == SaleConcept.HopSale)
+            if (SaleConcept == SaleConcept.Doors)
             {
                 // For these systems the door width was already halved while remapping, so only the
                 // allowance is added here.
@@ -175,9 +174,9 @@ namespace TelriRo.Web.Shared.Measure
             }
             else
             {
-                // This branch only runs when the concept is not HopSale, so the value here is
+                // This branch only runs when the concept is not Doors, so the value here is
                 // always 1.
-                var measureType = SaleConcept != SaleConcept.HopSale ? 1 : 0;
+                var measureType = SaleConcept != SaleConcept.Doors ? 1 : 0;
                 // Any non-zero MeasureType is treated as height type 1.
                 var heightType = MeasureModel.MeasureType != 0 ? 1 : 0;
                 // Only an explicit 1 selects overlap 1. Null and every other value select 2.
@@ -278,10 +277,10 @@ namespace TelriRo.Web.Shared.Measure
 
             #region q1
 
-            // `&&` binds tighter than `||`. The second clause applies only to Main sales of
+            // `&&` binds tighter than `||`. The second clause applies only to Systems sales of
             // systems 41/43/46/49 where no door size was entered.
-            if (SaleConcept == SaleConcept.Main && SystemModel.Uid is 28 or 33 or 40 or 63 ||
-                MeasureModel.DoorWidth == null && MeasureModel.DoorHeight == null && SaleConcept == SaleConcept.Main && SystemModel.Uid is 41 or 43 or 46 or 49)
+            if (SaleConcept == SaleConcept.Systems && SystemModel.Uid is 28 or 33 or 40 or 63 ||
+                MeasureModel.DoorWidth == null && MeasureModel.DoorHeight == null && SaleConcept == SaleConcept.Systems && SystemModel.Uid is 41 or 43 or 46 or 49)
             {
                 // A null quantity gives -1. For these systems, row one is one piece per unit.
                 _quantity1 = MeasureModel.Quantity ?? -1;
@@ -297,10 +296,10 @@ namespace TelriRo.Web.Shared.Measure
 
             #region q2
 
-            // Mirrors row one's rule, but for HopSale systems 27/32/36 and the same door-less Main
+            // Mirrors row one's rule, but for Doors systems 27/32/36 and the same door-less Systems
             // case.
-            if (SaleConcept == SaleConcept.HopSale && SystemModel.Uid is 27 or 32 or 36 ||
-                MeasureModel.DoorWidth == null && MeasureModel.DoorHeight == null && SaleConcept == SaleConcept.Main && SystemModel.Uid is 41 or 43 or 46 or 49)
+            if (SaleConcept == SaleConcept.Doors && SystemModel.Uid is 27 or 32 or 36 ||
+                MeasureModel.DoorWidth == null && MeasureModel.DoorHeight == null && SaleConcept == SaleConcept.Systems && SystemModel.Uid is 41 or 43 or 46 or 49)
             {
                 _quantity2 = MeasureModel.Quantity ?? -1;
             }
@@ -348,23 +347,23 @@ namespace TelriRo.Web.Shared.Measure
             // The list service must be set up before the disaggregated data is requested in
             // OnParametersSetAsync.
             ListService.Setup(DataService, Component.Measure);
-            _validatorMeasures = new MeasureValidator(Localizer, MeasureValidatorType.Measure);
+            _validatorMeasures = new MeasureValidator(Localizer, MeasureValidatorType.GlassMeasures);
         }
 
         protected override async Task OnParametersSetAsync()
         {
-            // Loaded before any breakdown runs, because the non-HopSale path searches this list.
+            // Loaded before any breakdown runs, because the non-Doors path searches this list.
             await ListService.GetDisaggregated(true, false);
 
             // A fresh clone on every parameter set means the remapping below always starts from
             // the user's entered values. Every case reads from MeasureModel and writes only to the
             // clone, so the order of assignments inside a case does not matter.
             CloneMeasureModel = MeasureModel.CloneItem();
-            // The overlap selector applies only to Main sales of these systems, because only they
+            // The overlap selector applies only to Systems sales of these systems, because only they
             // use the overlap-keyed lookup in a meaningful way.
-            _isOverlapVisible = SaleConcept == SaleConcept.Main && SystemModel.Uid is 54 or 57 or 59 or 60 or 61;
+            _isOverlapVisible = SaleConcept == SaleConcept.Systems && SystemModel.Uid is 54 or 57 or 59 or 60 or 61;
 
-            if (SystemModel != null && SaleConcept == SaleConcept.Main)
+            if (SystemModel != null && SaleConcept == SaleConcept.Systems)
             {
                 switch (SystemModel.Uid)
                 {
@@ -517,7 +516,7 @@ namespace TelriRo.Web.Shared.Measure
                         break;
                 }
             }
-            else if (SystemModel != null && SaleConcept == SaleConcept.HopSale)
+            else if (SystemModel != null && SaleConcept == SaleConcept.Doors)
             {
                 switch (SystemModel.Uid)
                 {
@@ -534,7 +533,7 @@ namespace TelriRo.Web.Shared.Measure
                             : MeasureModel.DoorHeight ?? MeasureModel.FixedHeight;
                         break;
 
-                    // For HopSale the entered fields are stored the other way round, so door and
+                    // For Doors the entered fields are stored the other way round, so door and
                     // fixed values are swapped back.
                     case 12 or 13 or 14 or 15 or 16 or 17 or 26 or 27 or 35 or 48 or 55 or 56:
                         CloneMeasureModel.DoorWidth = MeasureModel.FixedWidth;
@@ -560,7 +559,7 @@ namespace TelriRo.Web.Shared.Measure
 
                     case 29:
                         // Width/Height and the Extra pair are swapped to match the row layout used
-                        // for HopSale.
+                        // for Doors.
                         CloneMeasureModel.Width = MeasureModel.ExtraWidth;
                         CloneMeasureModel.Height = MeasureModel.ExtraHeight;
                         CloneMeasureModel.ExtraWidth = MeasureModel.Width;
@@ -623,7 +622,7 @@ namespace TelriRo.Web.Shared.Measure
 
             // Labels are recomputed on every parameter set but never cleared. A label assigned for
             // an earlier system stays until it is overwritten.
-            if (SaleConcept == SaleConcept.HopSale)
+            if (SaleConcept == SaleConcept.Doors)
             {
                 // Systems 34/70 list the fixed part first, so rows one and two swap their labels.
                 _titleValidatorA1 = SystemModel.Uid is 34 or 70

@@ -1,3 +1,4 @@
+using TelriRo.Core.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -254,7 +255,7 @@ public class SystemContainer : ComponentBase
         // this.
         var offset = (ContainerDimension() - 1280) / 2d;
         
-        await _containerContext.SetFillStyleAsync(CanvasStyle.Background.Value());
+        await _containerContext.SetFillStyleAsync(CanvasStyle.Background.Value(1));
         // Fills 8 px less than the canvas on each axis, so the right and bottom 8 px strip is
         // never painted with the background.
         await _containerContext.FillRectAsync(0, 0, ContainerDimension() - 8, ContainerDimension() - 8);
@@ -288,7 +289,7 @@ public class SystemContainer : ComponentBase
         await _containerContext.SetTextBaselineAsync(TextBaseline.Middle);
         await _containerContext.SetTextAlignAsync(TextAlign.Center);
 
-        await _containerContext.SetFillStyleAsync(CanvasStyle.Dark.Value());
+        await _containerContext.SetFillStyleAsync(CanvasStyle.Dark.Value(1));
 
         /* For fold systems it is necessary to invert positions*/
         if (Model.SubType == SystemSubType.Fold)
@@ -409,7 +410,7 @@ public class SystemContainer : ComponentBase
             
             var style = WhiteAndBlack ? CanvasStyle.Dark : CanvasStyle.Light;
             
-            await _containerContext.SetFillStyleAsync(style.Value());
+            await _containerContext.SetFillStyleAsync(style.Value(1));
             // When a label has a NullIndex, that slot is the fallback if its own slot is null.
             // Both indexes must stay below the list length.
             float? value = sm.NullIndex != null ?
@@ -853,7 +854,7 @@ public class SystemContainer : ComponentBase
         
         // Leaves the fill style set for whatever is drawn on the context next.
         var finalStyle = WhiteAndBlack ? CanvasStyle.Dark : CanvasStyle.Light;
-        await _containerContext.SetFillStyleAsync(finalStyle.Value());
+        await _containerContext.SetFillStyleAsync(finalStyle.Value(1));
 
         // A re-render does not redraw the canvas, because OnAfterRenderAsync draws only on the
         // first render.

@@ -13,7 +13,7 @@ public partial class SystemGenerator
 
         // The gray fill goes first so the black shape painted after it lies on top where the two
         // overlap.
-        await SetStyle(CanvasContext.Hinge_Rotated_Draw, CanvasStyle.Gray);
+        await SetStyle(CanvasContext.HingeRotated, CanvasStyle.Gray);
 
         await _ctx[26].BeginPathAsync();
         // The gray leaf is a slanted band 9.8 wide (72.717 to 82.517) and 75 tall. Its right edge
@@ -27,7 +27,7 @@ public partial class SystemGenerator
 
         // The black outline is itself a filled shape, not a stroke. Its line thickness is built
         // into the coordinates, for example the 8-unit band from 37.4387 to 45.4387 at x 82.5171.
-        await SetStyle(CanvasContext.Hinge_Rotated_Draw, CanvasStyle.Black);
+        await SetStyle(CanvasContext.HingeRotated, CanvasStyle.Black);
 
         // This is one closed contour that traces the knuckles and both arms. Changing a single
         // point distorts the shape next to it, because the curve endpoints must meet exactly.
@@ -78,7 +78,7 @@ public partial class SystemGenerator
         // 7.553 up to y 4.0, the reverse of the other drawing.
         await _ctx[27].BeginBatchAsync();
 
-        await SetStyle(CanvasContext.Hinge_Rotated_Inverse, CanvasStyle.Gray);
+        await SetStyle(CanvasContext.HingeRotatedInverse, CanvasStyle.Gray);
 
         await _ctx[27].BeginPathAsync();
         // Each y value is the vertical mirror of the matching point in DrawHingeRotated, shifted
@@ -90,7 +90,7 @@ public partial class SystemGenerator
         await _ctx[27].LineToAsync(72.717, 7.553);
         await _ctx[27].FillAsync();
 
-        await SetStyle(CanvasContext.Hinge_Rotated_Inverse, CanvasStyle.Black);
+        await SetStyle(CanvasContext.HingeRotatedInverse, CanvasStyle.Black);
 
         // The outline is traced in the opposite order to DrawHingeRotated, because the vertical
         // flip reverses it. It is still one closed contour filled in black.
@@ -141,7 +141,7 @@ public partial class SystemGenerator
         // CanvasContext value, and the two must always name the same canvas.
         await _ctx[24].BeginBatchAsync();
 
-        await SetStyle(CanvasContext.Hinge_Top_Bivel, CanvasStyle.Gray);
+        await SetStyle(CanvasContext.HingeTopBivel, CanvasStyle.Gray);
 
         // Save and Restore wrap the transform so that it applies only to this rectangle. Without
         // Restore, the black border below would be drawn rotated as well.
@@ -155,7 +155,7 @@ public partial class SystemGenerator
         await _ctx[24].FillAsync();
         await _ctx[24].RestoreAsync();
 
-        await SetStyle(CanvasContext.Hinge_Top_Bivel, CanvasStyle.Black); // Border
+        await SetStyle(CanvasContext.HingeTopBivel, CanvasStyle.Black); // Border
 
         await _ctx[24].BeginPathAsync();
         // The border is a filled band of constant width: two 8-unit uprights (87 to 95 and 12 to
@@ -211,7 +211,7 @@ public partial class SystemGenerator
         // (y 0 to 8) and the uprights hang down to y 82.51.
         await _ctx[25].BeginBatchAsync();
 
-        await SetStyle(CanvasContext.Hinge_Bottom_Bivel, CanvasStyle.Gray);
+        await SetStyle(CanvasContext.HingeBottomBivel, CanvasStyle.Gray);
 
         await _ctx[25].SaveAsync();
         await _ctx[25].BeginPathAsync();
@@ -223,7 +223,7 @@ public partial class SystemGenerator
         await _ctx[25].FillAsync();
         await _ctx[25].RestoreAsync();
 
-        await SetStyle(CanvasContext.Hinge_Bottom_Bivel, CanvasStyle.Black); // Border
+        await SetStyle(CanvasContext.HingeBottomBivel, CanvasStyle.Black); // Border
 
         await _ctx[25].BeginPathAsync();
         await _ctx[25].MoveToAsync(28.2618, 8.0136);
@@ -270,7 +270,7 @@ public partial class SystemGenerator
     {
         await _ctx[28].BeginBatchAsync();
 
-        await SetStyle(CanvasContext.Hydraulic_Pivot_1_Top, CanvasStyle.Black);
+        await SetStyle(CanvasContext.HydraulicPivot1Top, CanvasStyle.Black);
 
         // The two subpaths are a circle of radius 7.5 around (7.5, 57.5) and a circle of radius 4
         // around the same centre. With the default nonzero fill the inner circle is cut out only
@@ -295,7 +295,7 @@ public partial class SystemGenerator
         await _ctx[28].BezierCurveToAsync(9.578282, 61.078573, 8.560866, 61.5, 7.5, 61.5);
         await _ctx[28].FillAsync();
 
-        await SetStyle(CanvasContext.Hydraulic_Pivot_1_Top, CanvasStyle.Black);
+        await SetStyle(CanvasContext.HydraulicPivot1Top, CanvasStyle.Black);
 
         // The outer subpath is a quarter disc of radius 65 with its corner at (65,0). The inner
         // subpath is the same shape 8 units smaller and traced in the opposite direction. The
@@ -320,7 +320,7 @@ public partial class SystemGenerator
     {
         await _ctx[29].BeginBatchAsync();
 
-        await SetStyle(CanvasContext.Hydraulic_Pivot_1_Bottom, CanvasStyle.Black);
+        await SetStyle(CanvasContext.HydraulicPivot1Bottom, CanvasStyle.Black);
 
         // This is the same ring as in DrawHydraulicPivot1Top, radius 7.5 outside and 4 inside,
         // centred at (7.5, 7.5). The inner circle again winds the other way so that it stays
@@ -342,7 +342,7 @@ public partial class SystemGenerator
         await _ctx[29].BezierCurveToAsync(11.078573, 5.421718, 11.5, 6.439134, 11.5, 7.5);
         await _ctx[29].FillAsync();
 
-        await SetStyle(CanvasContext.Hydraulic_Pivot_1_Bottom, CanvasStyle.Black);
+        await SetStyle(CanvasContext.HydraulicPivot1Bottom, CanvasStyle.Black);
 
         // This is the top piece flipped vertically, with the arc opening toward the top-left. The
         // 8-unit wall comes from the inner square corner at (57,57).
@@ -364,7 +364,7 @@ public partial class SystemGenerator
     {
         await _ctx[30].BeginBatchAsync();
 
-        await SetStyle(CanvasContext.Hydraulic_Pivot_1_Extra, CanvasStyle.Black);
+        await SetStyle(CanvasContext.HydraulicPivot1Extra, CanvasStyle.Black);
 
         // These are two nested rectangles, 100 by 206 outside and 84 by 190 inside, traced in
         // opposite directions. They leave an 8-unit frame. The outer subpath is never explicitly
@@ -380,7 +380,7 @@ public partial class SystemGenerator
         await _ctx[30].LineToAsync(92.0, 8.0);
         await _ctx[30].FillAsync();
 
-        await SetStyle(CanvasContext.Hydraulic_Pivot_1_Extra, CanvasStyle.Black);
+        await SetStyle(CanvasContext.HydraulicPivot1Extra, CanvasStyle.Black);
 
         // This is a ring of radius 7.5 outside and 4 inside around (50, 160.5), near the bottom of
         // the frame.
@@ -401,7 +401,7 @@ public partial class SystemGenerator
         await _ctx[30].BezierCurveToAsync(52.078282, 164.078573, 51.060866, 164.5, 50.0, 164.5);
         await _ctx[30].FillAsync();
 
-        await SetStyle(CanvasContext.Hydraulic_Pivot_1_Extra, CanvasStyle.Black);
+        await SetStyle(CanvasContext.HydraulicPivot1Extra, CanvasStyle.Black);
 
         // This is the matching ring around (50, 45.5), near the top. It is traced in the opposite
         // order to the lower ring, but it still pairs a reversed inner circle with its outer one,

@@ -1,8 +1,7 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.Localization;
 using Blazor.Extensions;
-using TelriRo.Core.Repository.Bars;
-using TelriRo.Core.Repository.Systems;
+using TelriRo.Core.Models;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Systems;
 

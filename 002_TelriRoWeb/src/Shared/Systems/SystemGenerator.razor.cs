@@ -2,21 +2,12 @@ using Blazor.Extensions.Canvas.Canvas2D;
 using Microsoft.AspNetCore.Components;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using TelriRo.Core.Core.Extensions;
-using TelriRo.Core.Core.Models.Systems;
 using TelriRo.Core.Support.Enums;
 
 namespace TelriRo.Web.Shared.Systems
 {
     public partial class SystemGenerator
     {
-        /// <summary>
-        /// One drawing context per layer, looked up by casting a CanvasContext value to int. The
-        /// list order must therefore match the enum's numeric values. A missing entry throws
-        /// ArgumentOutOfRangeException, and a misordered one paints onto the wrong layer.
-        /// </summary>
-        private readonly List<Canvas2DContext> _ctx;
-
         /// <summary>
         /// Draws the rotated clip. The dark red body is an untransformed parallelogram. The pink
         /// outline is built in a translated coordinate space.

@@ -1,3 +1,4 @@
+using TelriRo.Core.Models;
 using Blazor.Extensions;
 using Blazor.Extensions.Canvas;
 using Blazor.Extensions.Canvas.Canvas2D;
@@ -210,12 +211,26 @@ public partial class SystemGenerator
 				SystemModels = ListService.SystemModels.Select(x => new
 				{
 					x,
-					Components = x.SystemComponents
-						.Select(y => y.Component)
-						.Select(y => new SystemComponent(y))
+					Components = x.Components?
+						.Select(y => new SystemComponent
+						{
+							Id = y.Id,
+							IsActive = y.IsActive,
+							Type = y.Type,
+							Base = y.Base,
+							Position = y.Position,
+							Percent = y.Percent,
+							SystemModelId = y.SystemModelId
+						})
 						.ToList()
 				}).Select(x => new SystemModel
 				{
+					Id = x.x.Id,
+					IsActive = x.x.IsActive,
+					Type = x.x.Type,
+					SubType = x.x.SubType,
+					Remark = x.x.Remark,
+					Uid = x.x.Uid,
 					Components = x.Components
 				}).ToList();
 
@@ -223,7 +238,7 @@ public partial class SystemGenerator
 				// that category.
 				if (SystemType is not SystemType.NotSpecified)
 				{
-					SystemModels = SystemModels.Where(x => x.Category == SystemType).ToList();
+					SystemModels = SystemModels.Where(x => x.Type == SystemType).ToList();
 				}
 
 				// SystemModelId 0 is treated as no filter; any other id narrows the list to
@@ -285,8 +300,8 @@ public partial class SystemGenerator
 			? CanvasStyle.Black
 			: style;
 
-		await _ctx[ctx].SetFillStyleAsync(style1.Value());
-		await _ctx[ctx].SetStrokeStyleAsync(style1.Value());
+		await _ctx[ctx].SetFillStyleAsync(style1.Value(1));
+		await _ctx[ctx].SetStrokeStyleAsync(style1.Value(1));
 	}
 
 	/// <summary>
@@ -416,24 +431,24 @@ public partial class SystemGenerator
 	/// </summary>
 	private async Task DrawBaseRegular()
 	{
-		await SetStyle(CanvasContext.ComponentBaseRegular, CanvasStyle.Complete);
-		await _ctx[(int)CanvasContext.ComponentBaseRegular].BeginPathAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseRegular].MoveToAsync(0, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegular].LineToAsync(0, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseRegular].LineToAsync(0, 1008);
-		await _ctx[(int)CanvasContext.ComponentBaseRegular].LineToAsync(0, 1016);
-		await _ctx[(int)CanvasContext.ComponentBaseRegular].LineToAsync(516, 1016);
-		await _ctx[(int)CanvasContext.ComponentBaseRegular].LineToAsync(516, 1008);
-		await _ctx[(int)CanvasContext.ComponentBaseRegular].LineToAsync(516, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseRegular].LineToAsync(516, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegular].LineToAsync(0, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegular].MoveToAsync(508, 1008);
-		await _ctx[(int)CanvasContext.ComponentBaseRegular].LineToAsync(8, 1008);
-		await _ctx[(int)CanvasContext.ComponentBaseRegular].LineToAsync(8, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseRegular].LineToAsync(508, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseRegular].LineToAsync(508, 1008);
-		await _ctx[(int)CanvasContext.ComponentBaseRegular].FillAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseRegular].EndBatchAsync();
+		await SetStyle(CanvasContext.BaseRegular, CanvasStyle.Complete);
+		await _ctx[(int)CanvasContext.BaseRegular].BeginPathAsync();
+		await _ctx[(int)CanvasContext.BaseRegular].MoveToAsync(0, 0);
+		await _ctx[(int)CanvasContext.BaseRegular].LineToAsync(0, 8);
+		await _ctx[(int)CanvasContext.BaseRegular].LineToAsync(0, 1008);
+		await _ctx[(int)CanvasContext.BaseRegular].LineToAsync(0, 1016);
+		await _ctx[(int)CanvasContext.BaseRegular].LineToAsync(516, 1016);
+		await _ctx[(int)CanvasContext.BaseRegular].LineToAsync(516, 1008);
+		await _ctx[(int)CanvasContext.BaseRegular].LineToAsync(516, 8);
+		await _ctx[(int)CanvasContext.BaseRegular].LineToAsync(516, 0);
+		await _ctx[(int)CanvasContext.BaseRegular].LineToAsync(0, 0);
+		await _ctx[(int)CanvasContext.BaseRegular].MoveToAsync(508, 1008);
+		await _ctx[(int)CanvasContext.BaseRegular].LineToAsync(8, 1008);
+		await _ctx[(int)CanvasContext.BaseRegular].LineToAsync(8, 8);
+		await _ctx[(int)CanvasContext.BaseRegular].LineToAsync(508, 8);
+		await _ctx[(int)CanvasContext.BaseRegular].LineToAsync(508, 1008);
+		await _ctx[(int)CanvasContext.BaseRegular].FillAsync();
+		await _ctx[(int)CanvasContext.BaseRegular].EndBatchAsync();
 	}
 
 
@@ -444,19 +459,19 @@ public partial class SystemGenerator
 	/// </summary>
 	private async Task DrawBaseSmall()
 	{
-		await SetStyle(CanvasContext.ComponentBaseSmall, CanvasStyle.Complete);
-		await _ctx[(int)CanvasContext.ComponentBaseSmall].BeginPathAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseSmall].MoveToAsync(296, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseSmall].LineToAsync(0, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseSmall].LineToAsync(0, 814.8342);
-		await _ctx[(int)CanvasContext.ComponentBaseSmall].LineToAsync(300, 814.8342);
-		await _ctx[(int)CanvasContext.ComponentBaseSmall].LineToAsync(300, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseSmall].MoveToAsync(8, 806.8342);
-		await _ctx[(int)CanvasContext.ComponentBaseSmall].LineToAsync(8, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseSmall].LineToAsync(292, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseSmall].LineToAsync(292, 806.8342);
-		await _ctx[(int)CanvasContext.ComponentBaseSmall].FillAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseSmall].EndBatchAsync();
+		await SetStyle(CanvasContext.BaseSmall, CanvasStyle.Complete);
+		await _ctx[(int)CanvasContext.BaseSmall].BeginPathAsync();
+		await _ctx[(int)CanvasContext.BaseSmall].MoveToAsync(296, 0);
+		await _ctx[(int)CanvasContext.BaseSmall].LineToAsync(0, 0);
+		await _ctx[(int)CanvasContext.BaseSmall].LineToAsync(0, 814.8342);
+		await _ctx[(int)CanvasContext.BaseSmall].LineToAsync(300, 814.8342);
+		await _ctx[(int)CanvasContext.BaseSmall].LineToAsync(300, 0);
+		await _ctx[(int)CanvasContext.BaseSmall].MoveToAsync(8, 806.8342);
+		await _ctx[(int)CanvasContext.BaseSmall].LineToAsync(8, 8);
+		await _ctx[(int)CanvasContext.BaseSmall].LineToAsync(292, 8);
+		await _ctx[(int)CanvasContext.BaseSmall].LineToAsync(292, 806.8342);
+		await _ctx[(int)CanvasContext.BaseSmall].FillAsync();
+		await _ctx[(int)CanvasContext.BaseSmall].EndBatchAsync();
 	}
 
 	/// <summary>
@@ -466,26 +481,26 @@ public partial class SystemGenerator
 	/// </summary>
 	private async Task DrawBaseLeft()
 	{
-		await SetStyle(CanvasContext.ComponentBaseLeft, CanvasStyle.Complete);
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].BeginPathAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].MoveToAsync(0, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].LineToAsync(0, 814.8342);
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].LineToAsync(4, 816.2933);
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].LineToAsync(8, 817.7524);
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].LineToAsync(292, 921.3461);
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].LineToAsync(296, 922.8051);
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].LineToAsync(300, 924.2642);
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].LineToAsync(300, 109.43);
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].LineToAsync(296, 107.9709);
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].LineToAsync(292, 106.5118);
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].LineToAsync(8, 2.9181);
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].LineToAsync(4, 1.4591);
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].MoveToAsync(8, 809.7524);
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].LineToAsync(8, 10.9181);
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].LineToAsync(292, 114.5118);
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].LineToAsync(292, 913.3461);
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].FillAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseLeft].EndBatchAsync();
+		await SetStyle(CanvasContext.BaseLeft, CanvasStyle.Complete);
+		await _ctx[(int)CanvasContext.BaseLeft].BeginPathAsync();
+		await _ctx[(int)CanvasContext.BaseLeft].MoveToAsync(0, 0);
+		await _ctx[(int)CanvasContext.BaseLeft].LineToAsync(0, 814.8342);
+		await _ctx[(int)CanvasContext.BaseLeft].LineToAsync(4, 816.2933);
+		await _ctx[(int)CanvasContext.BaseLeft].LineToAsync(8, 817.7524);
+		await _ctx[(int)CanvasContext.BaseLeft].LineToAsync(292, 921.3461);
+		await _ctx[(int)CanvasContext.BaseLeft].LineToAsync(296, 922.8051);
+		await _ctx[(int)CanvasContext.BaseLeft].LineToAsync(300, 924.2642);
+		await _ctx[(int)CanvasContext.BaseLeft].LineToAsync(300, 109.43);
+		await _ctx[(int)CanvasContext.BaseLeft].LineToAsync(296, 107.9709);
+		await _ctx[(int)CanvasContext.BaseLeft].LineToAsync(292, 106.5118);
+		await _ctx[(int)CanvasContext.BaseLeft].LineToAsync(8, 2.9181);
+		await _ctx[(int)CanvasContext.BaseLeft].LineToAsync(4, 1.4591);
+		await _ctx[(int)CanvasContext.BaseLeft].MoveToAsync(8, 809.7524);
+		await _ctx[(int)CanvasContext.BaseLeft].LineToAsync(8, 10.9181);
+		await _ctx[(int)CanvasContext.BaseLeft].LineToAsync(292, 114.5118);
+		await _ctx[(int)CanvasContext.BaseLeft].LineToAsync(292, 913.3461);
+		await _ctx[(int)CanvasContext.BaseLeft].FillAsync();
+		await _ctx[(int)CanvasContext.BaseLeft].EndBatchAsync();
 	}
 
 	/// <summary>
@@ -494,67 +509,67 @@ public partial class SystemGenerator
 	/// </summary>
 	private async Task DrawBaseRight()
 	{
-		await SetStyle(CanvasContext.ComponentBaseRight, CanvasStyle.Complete);
-		await _ctx[(int)CanvasContext.ComponentBaseRight].BeginPathAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseRight].MoveToAsync(296, 1.4591);
-		await _ctx[(int)CanvasContext.ComponentBaseRight].LineToAsync(292, 2.9181);
-		await _ctx[(int)CanvasContext.ComponentBaseRight].LineToAsync(8, 106.5118);
-		await _ctx[(int)CanvasContext.ComponentBaseRight].LineToAsync(4, 107.9709);
-		await _ctx[(int)CanvasContext.ComponentBaseRight].LineToAsync(0, 109.43);
-		await _ctx[(int)CanvasContext.ComponentBaseRight].LineToAsync(0, 924.2642);
-		await _ctx[(int)CanvasContext.ComponentBaseRight].LineToAsync(4, 922.8051);
-		await _ctx[(int)CanvasContext.ComponentBaseRight].LineToAsync(8, 921.3461);
-		await _ctx[(int)CanvasContext.ComponentBaseRight].LineToAsync(292, 817.7524);
-		await _ctx[(int)CanvasContext.ComponentBaseRight].LineToAsync(296, 816.2933);
-		await _ctx[(int)CanvasContext.ComponentBaseRight].LineToAsync(300, 814.8342);
-		await _ctx[(int)CanvasContext.ComponentBaseRight].LineToAsync(300, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRight].MoveToAsync(8, 913.3461);
-		await _ctx[(int)CanvasContext.ComponentBaseRight].LineToAsync(8, 114.5118);
-		await _ctx[(int)CanvasContext.ComponentBaseRight].LineToAsync(292, 10.9181);
-		await _ctx[(int)CanvasContext.ComponentBaseRight].LineToAsync(292, 809.7524);
-		await _ctx[(int)CanvasContext.ComponentBaseRight].FillAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseRight].EndBatchAsync();
+		await SetStyle(CanvasContext.BaseRight, CanvasStyle.Complete);
+		await _ctx[(int)CanvasContext.BaseRight].BeginPathAsync();
+		await _ctx[(int)CanvasContext.BaseRight].MoveToAsync(296, 1.4591);
+		await _ctx[(int)CanvasContext.BaseRight].LineToAsync(292, 2.9181);
+		await _ctx[(int)CanvasContext.BaseRight].LineToAsync(8, 106.5118);
+		await _ctx[(int)CanvasContext.BaseRight].LineToAsync(4, 107.9709);
+		await _ctx[(int)CanvasContext.BaseRight].LineToAsync(0, 109.43);
+		await _ctx[(int)CanvasContext.BaseRight].LineToAsync(0, 924.2642);
+		await _ctx[(int)CanvasContext.BaseRight].LineToAsync(4, 922.8051);
+		await _ctx[(int)CanvasContext.BaseRight].LineToAsync(8, 921.3461);
+		await _ctx[(int)CanvasContext.BaseRight].LineToAsync(292, 817.7524);
+		await _ctx[(int)CanvasContext.BaseRight].LineToAsync(296, 816.2933);
+		await _ctx[(int)CanvasContext.BaseRight].LineToAsync(300, 814.8342);
+		await _ctx[(int)CanvasContext.BaseRight].LineToAsync(300, 0);
+		await _ctx[(int)CanvasContext.BaseRight].MoveToAsync(8, 913.3461);
+		await _ctx[(int)CanvasContext.BaseRight].LineToAsync(8, 114.5118);
+		await _ctx[(int)CanvasContext.BaseRight].LineToAsync(292, 10.9181);
+		await _ctx[(int)CanvasContext.BaseRight].LineToAsync(292, 809.7524);
+		await _ctx[(int)CanvasContext.BaseRight].FillAsync();
+		await _ctx[(int)CanvasContext.BaseRight].EndBatchAsync();
 	}
 
 	private async Task DrawBaseSmallShort()
 	{
-		await SetStyle(CanvasContext.ComponentBaseSmallShort, CanvasStyle.Complete);
+		await SetStyle(CanvasContext.BaseSmallShort, CanvasStyle.Complete);
 		// The transform moves the shape up by 200, so y 200 draws at y 0. The height shown is
 		// 614.8 (814.8 − 200).
-		await _ctx[(int)CanvasContext.ComponentBaseSmallShort].SaveAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseSmallShort].BeginPathAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseSmallShort].TransformAsync(1, 0, 0, 1, 0, -200);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallShort].MoveToAsync(292, 200);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallShort].LineToAsync(0, 200);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallShort].LineToAsync(0, 814.8);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallShort].LineToAsync(300, 814.8);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallShort].LineToAsync(300, 200);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallShort].MoveToAsync(292, 806.8);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallShort].LineToAsync(8, 806.8);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallShort].LineToAsync(8, 208);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallShort].LineToAsync(292, 208);
+		await _ctx[(int)CanvasContext.BaseSmallShort].SaveAsync();
+		await _ctx[(int)CanvasContext.BaseSmallShort].BeginPathAsync();
+		await _ctx[(int)CanvasContext.BaseSmallShort].TransformAsync(1, 0, 0, 1, 0, -200);
+		await _ctx[(int)CanvasContext.BaseSmallShort].MoveToAsync(292, 200);
+		await _ctx[(int)CanvasContext.BaseSmallShort].LineToAsync(0, 200);
+		await _ctx[(int)CanvasContext.BaseSmallShort].LineToAsync(0, 814.8);
+		await _ctx[(int)CanvasContext.BaseSmallShort].LineToAsync(300, 814.8);
+		await _ctx[(int)CanvasContext.BaseSmallShort].LineToAsync(300, 200);
+		await _ctx[(int)CanvasContext.BaseSmallShort].MoveToAsync(292, 806.8);
+		await _ctx[(int)CanvasContext.BaseSmallShort].LineToAsync(8, 806.8);
+		await _ctx[(int)CanvasContext.BaseSmallShort].LineToAsync(8, 208);
+		await _ctx[(int)CanvasContext.BaseSmallShort].LineToAsync(292, 208);
 		// RestoreAsync comes before FillAsync. This does not undo the path, because points are
 		// transformed as they are added and the restored fill style is the one already set.
-		await _ctx[(int)CanvasContext.ComponentBaseSmallShort].RestoreAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseSmallShort].FillAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseSmallShort].EndBatchAsync();
+		await _ctx[(int)CanvasContext.BaseSmallShort].RestoreAsync();
+		await _ctx[(int)CanvasContext.BaseSmallShort].FillAsync();
+		await _ctx[(int)CanvasContext.BaseSmallShort].EndBatchAsync();
 	}
 
 	private async Task DrawBaseSmallTopSingle()
 	{
-		await SetStyle(CanvasContext.ComponentBaseSmallTopSingle, CanvasStyle.Complete);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopSingle].BeginPathAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopSingle].MoveToAsync(292, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopSingle].LineToAsync(0, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopSingle].LineToAsync(0, 200.0851);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopSingle].LineToAsync(300, 200.0851);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopSingle].LineToAsync(300, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopSingle].MoveToAsync(292, 192.0851);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopSingle].LineToAsync(8, 192.0851);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopSingle].LineToAsync(8, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopSingle].LineToAsync(292, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopSingle].FillAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopSingle].EndBatchAsync();
+		await SetStyle(CanvasContext.BaseSmallTopSingle, CanvasStyle.Complete);
+		await _ctx[(int)CanvasContext.BaseSmallTopSingle].BeginPathAsync();
+		await _ctx[(int)CanvasContext.BaseSmallTopSingle].MoveToAsync(292, 0);
+		await _ctx[(int)CanvasContext.BaseSmallTopSingle].LineToAsync(0, 0);
+		await _ctx[(int)CanvasContext.BaseSmallTopSingle].LineToAsync(0, 200.0851);
+		await _ctx[(int)CanvasContext.BaseSmallTopSingle].LineToAsync(300, 200.0851);
+		await _ctx[(int)CanvasContext.BaseSmallTopSingle].LineToAsync(300, 0);
+		await _ctx[(int)CanvasContext.BaseSmallTopSingle].MoveToAsync(292, 192.0851);
+		await _ctx[(int)CanvasContext.BaseSmallTopSingle].LineToAsync(8, 192.0851);
+		await _ctx[(int)CanvasContext.BaseSmallTopSingle].LineToAsync(8, 8);
+		await _ctx[(int)CanvasContext.BaseSmallTopSingle].LineToAsync(292, 8);
+		await _ctx[(int)CanvasContext.BaseSmallTopSingle].FillAsync();
+		await _ctx[(int)CanvasContext.BaseSmallTopSingle].EndBatchAsync();
 	}
 
 	/// <summary>
@@ -563,19 +578,19 @@ public partial class SystemGenerator
 	/// </summary>
 	private async Task DrawBaseSmallTopDouble()
 	{
-		await SetStyle(CanvasContext.ComponentBaseSmallTopDouble, CanvasStyle.Complete);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopDouble].BeginPathAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopDouble].MoveToAsync(592, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopDouble].LineToAsync(0, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopDouble].LineToAsync(0, 200.0851);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopDouble].LineToAsync(600, 200.0851);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopDouble].LineToAsync(600, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopDouble].MoveToAsync(592, 192.0851);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopDouble].LineToAsync(8, 192.0851);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopDouble].LineToAsync(8, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopDouble].LineToAsync(592, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopDouble].FillAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseSmallTopDouble].EndBatchAsync();
+		await SetStyle(CanvasContext.BaseSmallTopDouble, CanvasStyle.Complete);
+		await _ctx[(int)CanvasContext.BaseSmallTopDouble].BeginPathAsync();
+		await _ctx[(int)CanvasContext.BaseSmallTopDouble].MoveToAsync(592, 0);
+		await _ctx[(int)CanvasContext.BaseSmallTopDouble].LineToAsync(0, 0);
+		await _ctx[(int)CanvasContext.BaseSmallTopDouble].LineToAsync(0, 200.0851);
+		await _ctx[(int)CanvasContext.BaseSmallTopDouble].LineToAsync(600, 200.0851);
+		await _ctx[(int)CanvasContext.BaseSmallTopDouble].LineToAsync(600, 0);
+		await _ctx[(int)CanvasContext.BaseSmallTopDouble].MoveToAsync(592, 192.0851);
+		await _ctx[(int)CanvasContext.BaseSmallTopDouble].LineToAsync(8, 192.0851);
+		await _ctx[(int)CanvasContext.BaseSmallTopDouble].LineToAsync(8, 8);
+		await _ctx[(int)CanvasContext.BaseSmallTopDouble].LineToAsync(592, 8);
+		await _ctx[(int)CanvasContext.BaseSmallTopDouble].FillAsync();
+		await _ctx[(int)CanvasContext.BaseSmallTopDouble].EndBatchAsync();
 	}
 
 	/// <summary>
@@ -584,45 +599,45 @@ public partial class SystemGenerator
 	/// </summary>
 	private async Task DrawBaseRegularShort()
 	{
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].BeginBatchAsync();
-		await SetStyle(CanvasContext.ComponentBaseRegularShort, CanvasStyle.Complete);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].BeginPathAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].MoveToAsync(0, -200);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(0, -192);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(0, 808);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(0, 816);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(516, 816);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(516, 808);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(516, -192);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(516, -200);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(0, -200);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].MoveToAsync(508, 808);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(8, 808);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(8, -192);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(508, -192);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(508, 808);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].FillAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].BeginPathAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].MoveToAsync(508, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(8, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(0, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(0, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(0, 808);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(0, 816);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(8, 816);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(508, 816);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(516, 816);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(516, 808);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(516, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(516, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(508, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].MoveToAsync(508, 808);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(8, 808);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(8, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(508, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].LineToAsync(508, 808);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].FillAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseRegularShort].EndBatchAsync();
+		await _ctx[(int)CanvasContext.BaseRegularShort].BeginBatchAsync();
+		await SetStyle(CanvasContext.BaseRegularShort, CanvasStyle.Complete);
+		await _ctx[(int)CanvasContext.BaseRegularShort].BeginPathAsync();
+		await _ctx[(int)CanvasContext.BaseRegularShort].MoveToAsync(0, -200);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(0, -192);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(0, 808);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(0, 816);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(516, 816);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(516, 808);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(516, -192);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(516, -200);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(0, -200);
+		await _ctx[(int)CanvasContext.BaseRegularShort].MoveToAsync(508, 808);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(8, 808);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(8, -192);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(508, -192);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(508, 808);
+		await _ctx[(int)CanvasContext.BaseRegularShort].FillAsync();
+		await _ctx[(int)CanvasContext.BaseRegularShort].BeginPathAsync();
+		await _ctx[(int)CanvasContext.BaseRegularShort].MoveToAsync(508, 0);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(8, 0);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(0, 0);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(0, 8);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(0, 808);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(0, 816);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(8, 816);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(508, 816);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(516, 816);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(516, 808);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(516, 8);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(516, 0);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(508, 0);
+		await _ctx[(int)CanvasContext.BaseRegularShort].MoveToAsync(508, 808);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(8, 808);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(8, 8);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(508, 8);
+		await _ctx[(int)CanvasContext.BaseRegularShort].LineToAsync(508, 808);
+		await _ctx[(int)CanvasContext.BaseRegularShort].FillAsync();
+		await _ctx[(int)CanvasContext.BaseRegularShort].EndBatchAsync();
 	}
 
 	/// <summary>
@@ -631,18 +646,18 @@ public partial class SystemGenerator
 	/// </summary>
 	private async Task DrawBaseRegularTopSingle()
 	{
-		await SetStyle(CanvasContext.ComponentBaseRegularTopSingle, CanvasStyle.Complete);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopSingle].BeginPathAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopSingle].MoveToAsync(508, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopSingle].LineToAsync(0, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopSingle].LineToAsync(0, 200);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopSingle].LineToAsync(516, 200);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopSingle].LineToAsync(516, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopSingle].MoveToAsync(508, 192);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopSingle].LineToAsync(8, 192);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopSingle].LineToAsync(8, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopSingle].LineToAsync(508, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopSingle].FillAsync();
+		await SetStyle(CanvasContext.BaseRegularTopSingle, CanvasStyle.Complete);
+		await _ctx[(int)CanvasContext.BaseRegularTopSingle].BeginPathAsync();
+		await _ctx[(int)CanvasContext.BaseRegularTopSingle].MoveToAsync(508, 0);
+		await _ctx[(int)CanvasContext.BaseRegularTopSingle].LineToAsync(0, 0);
+		await _ctx[(int)CanvasContext.BaseRegularTopSingle].LineToAsync(0, 200);
+		await _ctx[(int)CanvasContext.BaseRegularTopSingle].LineToAsync(516, 200);
+		await _ctx[(int)CanvasContext.BaseRegularTopSingle].LineToAsync(516, 0);
+		await _ctx[(int)CanvasContext.BaseRegularTopSingle].MoveToAsync(508, 192);
+		await _ctx[(int)CanvasContext.BaseRegularTopSingle].LineToAsync(8, 192);
+		await _ctx[(int)CanvasContext.BaseRegularTopSingle].LineToAsync(8, 8);
+		await _ctx[(int)CanvasContext.BaseRegularTopSingle].LineToAsync(508, 8);
+		await _ctx[(int)CanvasContext.BaseRegularTopSingle].FillAsync();
 	}
 
 	/// <summary>
@@ -650,18 +665,18 @@ public partial class SystemGenerator
 	/// </summary>
 	private async Task DrawBaseRegularTopDouble()
 	{
-		await SetStyle(CanvasContext.ComponentBaseRegularTopDouble, CanvasStyle.Complete);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopDouble].BeginPathAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopDouble].MoveToAsync(1024, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopDouble].LineToAsync(0, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopDouble].LineToAsync(0, 200);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopDouble].LineToAsync(1032, 200);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopDouble].LineToAsync(1032, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopDouble].MoveToAsync(1024, 192);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopDouble].LineToAsync(8, 192);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopDouble].LineToAsync(8, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopDouble].LineToAsync(1024, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularTopDouble].FillAsync();
+		await SetStyle(CanvasContext.BaseRegularTopDouble, CanvasStyle.Complete);
+		await _ctx[(int)CanvasContext.BaseRegularTopDouble].BeginPathAsync();
+		await _ctx[(int)CanvasContext.BaseRegularTopDouble].MoveToAsync(1024, 0);
+		await _ctx[(int)CanvasContext.BaseRegularTopDouble].LineToAsync(0, 0);
+		await _ctx[(int)CanvasContext.BaseRegularTopDouble].LineToAsync(0, 200);
+		await _ctx[(int)CanvasContext.BaseRegularTopDouble].LineToAsync(1032, 200);
+		await _ctx[(int)CanvasContext.BaseRegularTopDouble].LineToAsync(1032, 0);
+		await _ctx[(int)CanvasContext.BaseRegularTopDouble].MoveToAsync(1024, 192);
+		await _ctx[(int)CanvasContext.BaseRegularTopDouble].LineToAsync(8, 192);
+		await _ctx[(int)CanvasContext.BaseRegularTopDouble].LineToAsync(8, 8);
+		await _ctx[(int)CanvasContext.BaseRegularTopDouble].LineToAsync(1024, 8);
+		await _ctx[(int)CanvasContext.BaseRegularTopDouble].FillAsync();
 	}
 
 	/// <summary>
@@ -670,33 +685,33 @@ public partial class SystemGenerator
 	/// </summary>
 	private async Task DrawBaseRegularRotated()
 	{
-		await SetStyle(CanvasContext.ComponentBaseRegularRotated, CanvasStyle.Complete);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularRotated].BeginPathAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseRegularRotated].MoveToAsync(0, 516);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularRotated].LineToAsync(1016, 516);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularRotated].LineToAsync(1016, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularRotated].LineToAsync(0, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularRotated].MoveToAsync(1008, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularRotated].LineToAsync(1008, 508);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularRotated].LineToAsync(8, 508);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularRotated].LineToAsync(8, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularRotated].FillAsync();
+		await SetStyle(CanvasContext.BaseRegularRotated, CanvasStyle.Complete);
+		await _ctx[(int)CanvasContext.BaseRegularRotated].BeginPathAsync();
+		await _ctx[(int)CanvasContext.BaseRegularRotated].MoveToAsync(0, 516);
+		await _ctx[(int)CanvasContext.BaseRegularRotated].LineToAsync(1016, 516);
+		await _ctx[(int)CanvasContext.BaseRegularRotated].LineToAsync(1016, 0);
+		await _ctx[(int)CanvasContext.BaseRegularRotated].LineToAsync(0, 0);
+		await _ctx[(int)CanvasContext.BaseRegularRotated].MoveToAsync(1008, 8);
+		await _ctx[(int)CanvasContext.BaseRegularRotated].LineToAsync(1008, 508);
+		await _ctx[(int)CanvasContext.BaseRegularRotated].LineToAsync(8, 508);
+		await _ctx[(int)CanvasContext.BaseRegularRotated].LineToAsync(8, 8);
+		await _ctx[(int)CanvasContext.BaseRegularRotated].FillAsync();
 	}
 
 	private async Task DrawBaseRegularSquare()
 	{
-		await SetStyle(CanvasContext.ComponentBaseRegularSquare, CanvasStyle.Complete);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularSquare].BeginPathAsync();
-		await _ctx[(int)CanvasContext.ComponentBaseRegularSquare].MoveToAsync(508, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularSquare].LineToAsync(0, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularSquare].LineToAsync(0, 516);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularSquare].LineToAsync(516, 516);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularSquare].LineToAsync(516, 0);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularSquare].MoveToAsync(508, 508);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularSquare].LineToAsync(8, 508);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularSquare].LineToAsync(8, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularSquare].LineToAsync(508, 8);
-		await _ctx[(int)CanvasContext.ComponentBaseRegularSquare].FillAsync();
+		await SetStyle(CanvasContext.BaseRegularSquare, CanvasStyle.Complete);
+		await _ctx[(int)CanvasContext.BaseRegularSquare].BeginPathAsync();
+		await _ctx[(int)CanvasContext.BaseRegularSquare].MoveToAsync(508, 0);
+		await _ctx[(int)CanvasContext.BaseRegularSquare].LineToAsync(0, 0);
+		await _ctx[(int)CanvasContext.BaseRegularSquare].LineToAsync(0, 516);
+		await _ctx[(int)CanvasContext.BaseRegularSquare].LineToAsync(516, 516);
+		await _ctx[(int)CanvasContext.BaseRegularSquare].LineToAsync(516, 0);
+		await _ctx[(int)CanvasContext.BaseRegularSquare].MoveToAsync(508, 508);
+		await _ctx[(int)CanvasContext.BaseRegularSquare].LineToAsync(8, 508);
+		await _ctx[(int)CanvasContext.BaseRegularSquare].LineToAsync(8, 8);
+		await _ctx[(int)CanvasContext.BaseRegularSquare].LineToAsync(508, 8);
+		await _ctx[(int)CanvasContext.BaseRegularSquare].FillAsync();
 	}
 
 	#endregion
@@ -708,44 +723,44 @@ public partial class SystemGenerator
 	{
 		// Two layers on one canvas: first a Partial-style strip, then the Complete-style clip
 		// outline drawn over it. Swapping the two would let the strip cover the outline.
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BeginBatchAsync();
-		await SetStyle(CanvasContext.ComponentClipRegular, CanvasStyle.Partial);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BeginPathAsync();
+		await _ctx[(int)CanvasContext.Clip].BeginBatchAsync();
+		await SetStyle(CanvasContext.Clip, CanvasStyle.Partial);
+		await _ctx[(int)CanvasContext.Clip].BeginPathAsync();
 		// Strip from x 51.5195 to 60 and y 6 to 46, lying inside the clip's right end.
-		await _ctx[(int)CanvasContext.ComponentClipRegular].RectAsync(51.5195, 6, 8.4805, 40);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].FillAsync();
-		await SetStyle(CanvasContext.ComponentClipRegular, CanvasStyle.Complete);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BeginPathAsync();
-		await _ctx[(int)CanvasContext.ComponentClipRegular].MoveToAsync(60, 9.1384);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].LineToAsync(59.5687, 9.266);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].LineToAsync(59.5687, 9.2607);
+		await _ctx[(int)CanvasContext.Clip].RectAsync(51.5195, 6, 8.4805, 40);
+		await _ctx[(int)CanvasContext.Clip].FillAsync();
+		await SetStyle(CanvasContext.Clip, CanvasStyle.Complete);
+		await _ctx[(int)CanvasContext.Clip].BeginPathAsync();
+		await _ctx[(int)CanvasContext.Clip].MoveToAsync(60, 9.1384);
+		await _ctx[(int)CanvasContext.Clip].LineToAsync(59.5687, 9.266);
+		await _ctx[(int)CanvasContext.Clip].LineToAsync(59.5687, 9.2607);
 		// Inner contour, symmetric about y 26: each control point below the middle mirrors one
 		// above it as 52 − y, for example 13.9407 ↔ 38.0593.
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BezierCurveToAsync(53.7387, 10.9475, 48.3359, 13.1565, 42.7343, 13.9407);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BezierCurveToAsync(37.06968, 14.746293, 31.318121, 14.725409, 25.6595, 13.8787);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BezierCurveToAsync(18.8944, 12.8249, 13.5563, 13.8687, 10.5313, 18.5056);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BezierCurveToAsync(9.098148, 20.748646, 8.302004, 23.339226, 8.2281, 26);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BezierCurveToAsync(8.302004, 28.660774, 9.098148, 31.251354, 10.5313, 33.4944);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BezierCurveToAsync(13.5563, 38.131, 18.8944, 39.1751, 25.6595, 38.1213);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BezierCurveToAsync(31.318121, 37.274591, 37.06968, 37.253707, 42.7343, 38.0593);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BezierCurveToAsync(48.3359, 38.8435, 53.7389, 41.0525, 59.5687, 42.7393);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].LineToAsync(59.5687, 42.734);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].LineToAsync(60, 42.8616);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].LineToAsync(60, 52);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].LineToAsync(51.9954, 52);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BezierCurveToAsync(51.8604, 49.756, 51.0565, 48.54, 48.2639, 47.7286);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BezierCurveToAsync(40.5072, 45.4749, 33.049, 43.95, 24.845, 46.1586);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BezierCurveToAsync(16.8757, 48.3035, 9.56, 45.8834, 4.51, 38.9779);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BezierCurveToAsync(1.655579, 35.246576, 0.074653, 30.697332, 0, 26);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BezierCurveToAsync(0.074653, 21.302668, 1.655579, 16.753424, 4.51, 13.0221);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BezierCurveToAsync(9.56, 6.1166, 16.8757, 3.6965, 24.845, 5.8414);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BezierCurveToAsync(33.049, 8.05, 40.5072, 6.5251, 48.2639, 4.2714);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].BezierCurveToAsync(51.0565, 3.46, 51.86, 2.244, 51.9954, 0);
+		await _ctx[(int)CanvasContext.Clip].BezierCurveToAsync(53.7387, 10.9475, 48.3359, 13.1565, 42.7343, 13.9407);
+		await _ctx[(int)CanvasContext.Clip].BezierCurveToAsync(37.06968, 14.746293, 31.318121, 14.725409, 25.6595, 13.8787);
+		await _ctx[(int)CanvasContext.Clip].BezierCurveToAsync(18.8944, 12.8249, 13.5563, 13.8687, 10.5313, 18.5056);
+		await _ctx[(int)CanvasContext.Clip].BezierCurveToAsync(9.098148, 20.748646, 8.302004, 23.339226, 8.2281, 26);
+		await _ctx[(int)CanvasContext.Clip].BezierCurveToAsync(8.302004, 28.660774, 9.098148, 31.251354, 10.5313, 33.4944);
+		await _ctx[(int)CanvasContext.Clip].BezierCurveToAsync(13.5563, 38.131, 18.8944, 39.1751, 25.6595, 38.1213);
+		await _ctx[(int)CanvasContext.Clip].BezierCurveToAsync(31.318121, 37.274591, 37.06968, 37.253707, 42.7343, 38.0593);
+		await _ctx[(int)CanvasContext.Clip].BezierCurveToAsync(48.3359, 38.8435, 53.7389, 41.0525, 59.5687, 42.7393);
+		await _ctx[(int)CanvasContext.Clip].LineToAsync(59.5687, 42.734);
+		await _ctx[(int)CanvasContext.Clip].LineToAsync(60, 42.8616);
+		await _ctx[(int)CanvasContext.Clip].LineToAsync(60, 52);
+		await _ctx[(int)CanvasContext.Clip].LineToAsync(51.9954, 52);
+		await _ctx[(int)CanvasContext.Clip].BezierCurveToAsync(51.8604, 49.756, 51.0565, 48.54, 48.2639, 47.7286);
+		await _ctx[(int)CanvasContext.Clip].BezierCurveToAsync(40.5072, 45.4749, 33.049, 43.95, 24.845, 46.1586);
+		await _ctx[(int)CanvasContext.Clip].BezierCurveToAsync(16.8757, 48.3035, 9.56, 45.8834, 4.51, 38.9779);
+		await _ctx[(int)CanvasContext.Clip].BezierCurveToAsync(1.655579, 35.246576, 0.074653, 30.697332, 0, 26);
+		await _ctx[(int)CanvasContext.Clip].BezierCurveToAsync(0.074653, 21.302668, 1.655579, 16.753424, 4.51, 13.0221);
+		await _ctx[(int)CanvasContext.Clip].BezierCurveToAsync(9.56, 6.1166, 16.8757, 3.6965, 24.845, 5.8414);
+		await _ctx[(int)CanvasContext.Clip].BezierCurveToAsync(33.049, 8.05, 40.5072, 6.5251, 48.2639, 4.2714);
+		await _ctx[(int)CanvasContext.Clip].BezierCurveToAsync(51.0565, 3.46, 51.86, 2.244, 51.9954, 0);
 		// Ends at (60, 0) with no explicit close. The fill closes the path back to (60, 9.1384)
 		// along the right edge.
-		await _ctx[(int)CanvasContext.ComponentClipRegular].LineToAsync(60, 0);
-		await _ctx[(int)CanvasContext.ComponentClipRegular].FillAsync();
-		await _ctx[(int)CanvasContext.ComponentClipRegular].EndBatchAsync();
+		await _ctx[(int)CanvasContext.Clip].LineToAsync(60, 0);
+		await _ctx[(int)CanvasContext.Clip].FillAsync();
+		await _ctx[(int)CanvasContext.Clip].EndBatchAsync();
 	}
 
 	#endregion

@@ -16,7 +16,7 @@ namespace TelriRo.Web.Support.Validation
         {
             switch (validatorType)
             {
-                case CutToSizeValidatorType.ALL:
+                case CutToSizeValidatorType.All:
                     GlassTypeThickness(localizer);
                     GlassMeasures(localizer);
                     Quantity(localizer);
@@ -25,25 +25,25 @@ namespace TelriRo.Web.Support.Validation
                     FrostedGlass(localizer);
                     Extras(localizer);
                     break;
-                case CutToSizeValidatorType.GLASS_TYPE_THICKNESS:
+                case CutToSizeValidatorType.GlassTypeThickness:
                     GlassTypeThickness(localizer);
                     break;
-                case CutToSizeValidatorType.GLASS_MEASURES:
+                case CutToSizeValidatorType.GlassMeasures:
                     GlassMeasures(localizer);
                     break;
-                case CutToSizeValidatorType.QUANTITY:
+                case CutToSizeValidatorType.Quantity:
                     Quantity(localizer);
                     break;
-                case CutToSizeValidatorType.ADJUSTMENTS:
+                case CutToSizeValidatorType.Adjustments:
                     Adjustments(localizer);
                     break;
-                case CutToSizeValidatorType.BEVEL_EDGE:
+                case CutToSizeValidatorType.BevelEdge:
                     BevelEdge(localizer);
                     break;
-                case CutToSizeValidatorType.FROSTED_GLASS:
+                case CutToSizeValidatorType.FrostedGlass:
                     FrostedGlass(localizer);
                     break;
-                case CutToSizeValidatorType.EXTRA:
+                case CutToSizeValidatorType.Extras:
                     Extras(localizer);
                     break;
                 default:

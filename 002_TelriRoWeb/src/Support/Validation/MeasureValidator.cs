@@ -19,7 +19,7 @@ public class MeasureValidator : AbstractValidator<OrderMeasure>
     {
         switch (validationType)
         {
-            case MeasureValidatorType.CreateFull:
+            case MeasureValidatorType.All:
                 GlassTypeThickness(localizer);
                 GlassMeasures(localizer);
                 // Only the full check includes the measure-type rule; no single-step mode covers
@@ -31,25 +31,25 @@ public class MeasureValidator : AbstractValidator<OrderMeasure>
                 Perforation(localizer);
                 Price(localizer);
                 break;
-            case MeasureValidatorType.CreateTypeThickness:
+            case MeasureValidatorType.GlassTypeThickness:
                 GlassTypeThickness(localizer);
                 break;
-            case MeasureValidatorType.CreateMeasures:
+            case MeasureValidatorType.GlassMeasures:
                 GlassMeasures(localizer);
                 break;
-            case MeasureValidatorType.CreateFrosted:
+            case MeasureValidatorType.FrostedGlass:
                 FrostedGlass(localizer);
                 break;
-            case MeasureValidatorType.CreateDesign:
+            case MeasureValidatorType.GlassDesign:
                 GlassDesign(localizer);
                 break;
-            case MeasureValidatorType.CreateDrilling:
+            case MeasureValidatorType.Drilling:
                 Drilling(localizer);
                 break;
-            case MeasureValidatorType.CreatePerforation:
+            case MeasureValidatorType.Perforation:
                 Perforation(localizer);
                 break;
-            case MeasureValidatorType.CreatePrice:
+            case MeasureValidatorType.Price:
                 Price(localizer);
                 break;
             default:

@@ -7,7 +7,7 @@ namespace TelriRo.Web.Support.Validation
 {
     /// <summary>
     /// Rules depend on the chosen NoteValidatorType: All adds the form rules and the delivery
-    /// rules, DeliveryOnly adds only the delivery rules.
+    /// rules, Priority adds only the delivery rules.
     /// </summary>
     public class NoteValidator : AbstractValidator<Note>
     {
@@ -22,7 +22,7 @@ namespace TelriRo.Web.Support.Validation
                     // se agrega las propiedades del modo de entrega
                     PriorityValidator(localizer);
                     break;
-                case NoteValidatorType.DeliveryOnly:
+                case NoteValidatorType.Priority:
                     // se agrega las propiedades del modo de entrega
                     PriorityValidator(localizer);
                     break;
@@ -117,11 +117,11 @@ namespace TelriRo.Web.Support.Validation
                 .NotEmpty()
                 .WithMessage(localizer.Shared["Validation_Required"])
                 .GreaterThan(0f).WithMessage(localizer.Shared["Validation_Check"])
-                .When(i => i.Priority == (int)Priority.Express);
+                .When(i => i.Priority == (int)PriorityType.Special);
 
             RuleFor(i => i.PriorityDate)
                 .NotEmpty().WithMessage(localizer.Shared["Validation_Required"])
-                .When(i => i.Priority == (int)Priority.Express);
+                .When(i => i.Priority == (int)PriorityType.Special);
             
             // Accepts 24-hour times with an optional leading zero on the hour: "9:05", "09:05" and
             // "23:59" pass, "24:00" and "9:5" fail. A bad format shows the Required message, not
@@ -129,7 +129,7 @@ namespace TelriRo.Web.Support.Validation
             RuleFor(i => i.PriorityHour)
                 .NotEmpty().WithMessage(localizer.Shared["Validation_Required"])
                 .Matches(@"^([01]?[0-9]|2[0-3]):[0-5][0-9]$").WithMessage(localizer.Shared["Validation_Required"])
-                .When(i => i.Priority == (int)Priority.Express);
+                .When(i => i.Priority == (int)PriorityType.Special);
             
             // These two rules run for every priority, express or not; a null Freight or annotation
             // is not checked.

@@ -6,7 +6,6 @@ using TelriRo.Web.Shared;
 using TelriRo.Web.Shared.DialogTemplates;
 using TelriRo.Web.Shared.TabTemplates;
 using TelriRo.Web.Support.Components.Base;
-using TelriRo.Web.Support.Components.Themes;
 
 namespace TelriRo.Web.Components.Sales.Control
 {
@@ -40,7 +39,7 @@ namespace TelriRo.Web.Components.Sales.Control
                 __builder2.OpenComponent<Havit.Blazor.Components.Web.Bootstrap.HxTab>(7);
                 // The same GetName call is repeated in the arrow check further down. Both must
                 // stay identical or the arrow logic will stop matching this tab.
-                __builder2.AddAttribute(8, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)5, false, false)));
+                __builder2.AddAttribute(8, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.Note, false, false)));
                 __builder2.AddAttribute(9, "TitleCssClass", (object)"d-flex gap-2 p-0");
                 // Only the first tab can be disabled. The other tabs are controlled through
                 // Visible instead.
@@ -50,10 +49,10 @@ namespace TelriRo.Web.Components.Sales.Control
                 __builder2.AddAttribute(11, "OnTabActivated", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Microsoft.AspNetCore.Components.EventCallback>(Microsoft.AspNetCore.Components.EventCallback.Factory.Create((object)this, new System.Action(ValidateModels))));
                 __builder2.AddAttribute(12, "TitleTemplate", (System.MulticastDelegate)new Microsoft.AspNetCore.Components.RenderFragment((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) => {
                     __builder3.OpenComponent<TelriRo.Web.Shared.TabTemplates.ArrowTitle>(13);
-                    __builder3.AddAttribute(14, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)5, Loc, false, System.Array.Empty<object>())));
+                    __builder3.AddAttribute(14, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.Note, Loc, false, System.Array.Empty<object>())));
                     // The arrow is drawn only while this tab is not the active one. It compares
                     // ActiveTab against the tab's own Id string.
-                    __builder3.AddAttribute(15, "UseArrow", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(ActiveTab != TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)5, false, false)));
+                    __builder3.AddAttribute(15, "UseArrow", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(ActiveTab != TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.Note, false, false)));
                     __builder3.CloseComponent();
                     return;
                 } ));
@@ -95,11 +94,11 @@ namespace TelriRo.Web.Components.Sales.Control
                 __builder2.CloseComponent();
                 __builder2.AddMarkupContent(29, "\n    ");
                 __builder2.OpenComponent<Havit.Blazor.Components.Web.Bootstrap.HxTab>(30);
-                __builder2.AddAttribute(31, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)7, false, false)));
-                __builder2.AddAttribute(32, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)7, Loc, false, System.Array.Empty<object>())));
+                __builder2.AddAttribute(31, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.Tempered, false, false)));
+                __builder2.AddAttribute(32, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.Tempered, Loc, false, System.Array.Empty<object>())));
                 // Visibility is decided per tab type, so a hidden tab is still rendered under the
                 // all-tabs mode. It is simply not shown.
-                __builder2.AddAttribute(33, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility((TelriRo.Core.Support.Enums.TabType)7)));
+                __builder2.AddAttribute(33, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility(TelriRo.Core.Support.Enums.TabType.Tempered)));
                 __builder2.AddAttribute(34, "Content", (System.MulticastDelegate)new Microsoft.AspNetCore.Components.RenderFragment((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) => {
                     __builder3.AddContent(35, Theme.TabTemplate());
                     __builder3.AddMarkupContent(36, "\n            ");
@@ -114,12 +113,12 @@ namespace TelriRo.Web.Components.Sales.Control
                 __builder2.CloseComponent();
                 __builder2.AddMarkupContent(39, "\n    ");
                 __builder2.OpenComponent<Havit.Blazor.Components.Web.Bootstrap.HxTab>(40);
-                __builder2.AddAttribute(41, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)28, false, false)));
+                __builder2.AddAttribute(41, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.Systems, false, false)));
                 // The title comes from the _systemType string field rather than a localized enum
                 // name. It shows whatever text was last stored there, and it is empty or null
                 // until that field is set.
                 __builder2.AddAttribute(42, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(_systemType));
-                __builder2.AddAttribute(43, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility((TelriRo.Core.Support.Enums.TabType)28)));
+                __builder2.AddAttribute(43, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility(TelriRo.Core.Support.Enums.TabType.Systems)));
                 __builder2.AddAttribute(44, "Content", (System.MulticastDelegate)new Microsoft.AspNetCore.Components.RenderFragment((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) => {
                     __builder3.AddContent(45, Theme.TabTemplate());
                     __builder3.AddMarkupContent(46, "\n            ");
@@ -146,9 +145,9 @@ namespace TelriRo.Web.Components.Sales.Control
                 __builder2.CloseComponent();
                 __builder2.AddMarkupContent(52, "\n    ");
                 __builder2.OpenComponent<Havit.Blazor.Components.Web.Bootstrap.HxTab>(53);
-                __builder2.AddAttribute(54, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)6, false, false)));
-                __builder2.AddAttribute(55, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)6, Loc, false, System.Array.Empty<object>())));
-                __builder2.AddAttribute(56, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility((TelriRo.Core.Support.Enums.TabType)6)));
+                __builder2.AddAttribute(54, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.CutToSize, false, false)));
+                __builder2.AddAttribute(55, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.CutToSize, Loc, false, System.Array.Empty<object>())));
+                __builder2.AddAttribute(56, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility(TelriRo.Core.Support.Enums.TabType.CutToSize)));
                 __builder2.AddAttribute(57, "Content", (System.MulticastDelegate)new Microsoft.AspNetCore.Components.RenderFragment((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) => {
                     __builder3.AddContent(58, Theme.TabTemplate());
                     // Guard: without a note there is no CutToSizeOrders list to bind, so the tab
@@ -179,9 +178,9 @@ namespace TelriRo.Web.Components.Sales.Control
                 __builder2.CloseComponent();
                 __builder2.AddMarkupContent(67, "\n    ");
                 __builder2.OpenComponent<Havit.Blazor.Components.Web.Bootstrap.HxTab>(68);
-                __builder2.AddAttribute(69, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)8, false, false)));
-                __builder2.AddAttribute(70, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)8, Loc, false, System.Array.Empty<object>())));
-                __builder2.AddAttribute(71, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility((TelriRo.Core.Support.Enums.TabType)8)));
+                __builder2.AddAttribute(69, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.FlatEdge, false, false)));
+                __builder2.AddAttribute(70, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.FlatEdge, Loc, false, System.Array.Empty<object>())));
+                __builder2.AddAttribute(71, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility(TelriRo.Core.Support.Enums.TabType.FlatEdge)));
                 __builder2.AddAttribute(72, "Content", (System.MulticastDelegate)new Microsoft.AspNetCore.Components.RenderFragment((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) => {
                     __builder3.AddContent(73, Theme.TabTemplate());
                     if ((object)ViewItem != null) {
@@ -204,9 +203,9 @@ namespace TelriRo.Web.Components.Sales.Control
                 __builder2.CloseComponent();
                 __builder2.AddMarkupContent(82, "\n    ");
                 __builder2.OpenComponent<Havit.Blazor.Components.Web.Bootstrap.HxTab>(83);
-                __builder2.AddAttribute(84, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)9, false, false)));
-                __builder2.AddAttribute(85, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)9, Loc, false, System.Array.Empty<object>())));
-                __builder2.AddAttribute(86, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility((TelriRo.Core.Support.Enums.TabType)9)));
+                __builder2.AddAttribute(84, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.SeamedEdge, false, false)));
+                __builder2.AddAttribute(85, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.SeamedEdge, Loc, false, System.Array.Empty<object>())));
+                __builder2.AddAttribute(86, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility(TelriRo.Core.Support.Enums.TabType.SeamedEdge)));
                 __builder2.AddAttribute(87, "Content", (System.MulticastDelegate)new Microsoft.AspNetCore.Components.RenderFragment((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) => {
                     __builder3.AddContent(88, Theme.TabTemplate());
                     if ((object)ViewItem != null) {
@@ -229,9 +228,9 @@ namespace TelriRo.Web.Components.Sales.Control
                 __builder2.CloseComponent();
                 __builder2.AddMarkupContent(97, "\n    ");
                 __builder2.OpenComponent<Havit.Blazor.Components.Web.Bootstrap.HxTab>(98);
-                __builder2.AddAttribute(99, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)10, false, false)));
-                __builder2.AddAttribute(100, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)10, Loc, false, System.Array.Empty<object>())));
-                __builder2.AddAttribute(101, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility((TelriRo.Core.Support.Enums.TabType)10)));
+                __builder2.AddAttribute(99, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.TemperedTemplates, false, false)));
+                __builder2.AddAttribute(100, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.TemperedTemplates, Loc, false, System.Array.Empty<object>())));
+                __builder2.AddAttribute(101, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility(TelriRo.Core.Support.Enums.TabType.TemperedTemplates)));
                 __builder2.AddAttribute(102, "Content", (System.MulticastDelegate)new Microsoft.AspNetCore.Components.RenderFragment((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) => {
                     __builder3.AddContent(103, Theme.TabTemplate());
                     if ((object)ViewItem != null) {
@@ -254,9 +253,9 @@ namespace TelriRo.Web.Components.Sales.Control
                 __builder2.CloseComponent();
                 __builder2.AddMarkupContent(112, "\n    ");
                 __builder2.OpenComponent<Havit.Blazor.Components.Web.Bootstrap.HxTab>(113);
-                __builder2.AddAttribute(114, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)41, false, false)));
-                __builder2.AddAttribute(115, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)41, Loc, false, System.Array.Empty<object>())));
-                __builder2.AddAttribute(116, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility((TelriRo.Core.Support.Enums.TabType)41)));
+                __builder2.AddAttribute(114, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.ProcessTempered, false, false)));
+                __builder2.AddAttribute(115, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.ProcessTempered, Loc, false, System.Array.Empty<object>())));
+                __builder2.AddAttribute(116, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility(TelriRo.Core.Support.Enums.TabType.ProcessTempered)));
                 __builder2.AddAttribute(117, "Content", (System.MulticastDelegate)new Microsoft.AspNetCore.Components.RenderFragment((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) => {
                     __builder3.AddContent(118, Theme.TabTemplate());
                     if ((object)ViewItem != null) {
@@ -279,9 +278,9 @@ namespace TelriRo.Web.Components.Sales.Control
                 __builder2.CloseComponent();
                 __builder2.AddMarkupContent(127, "\n    ");
                 __builder2.OpenComponent<Havit.Blazor.Components.Web.Bootstrap.HxTab>(128);
-                __builder2.AddAttribute(129, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)11, false, false)));
-                __builder2.AddAttribute(130, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)11, Loc, false, System.Array.Empty<object>())));
-                __builder2.AddAttribute(131, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility((TelriRo.Core.Support.Enums.TabType)11)));
+                __builder2.AddAttribute(129, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.TemplateWithoutTempered, false, false)));
+                __builder2.AddAttribute(130, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.TemplateWithoutTempered, Loc, false, System.Array.Empty<object>())));
+                __builder2.AddAttribute(131, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility(TelriRo.Core.Support.Enums.TabType.TemplateWithoutTempered)));
                 __builder2.AddAttribute(132, "Content", (System.MulticastDelegate)new Microsoft.AspNetCore.Components.RenderFragment((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) => {
                     __builder3.AddContent(133, Theme.TabTemplate());
                     if ((object)ViewItem != null) {
@@ -304,9 +303,9 @@ namespace TelriRo.Web.Components.Sales.Control
                 __builder2.CloseComponent();
                 __builder2.AddMarkupContent(142, "\n    ");
                 __builder2.OpenComponent<Havit.Blazor.Components.Web.Bootstrap.HxTab>(143);
-                __builder2.AddAttribute(144, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)14, false, false)));
-                __builder2.AddAttribute(145, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)14, Loc, false, System.Array.Empty<object>())));
-                __builder2.AddAttribute(146, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility((TelriRo.Core.Support.Enums.TabType)14)));
+                __builder2.AddAttribute(144, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.Laminates, false, false)));
+                __builder2.AddAttribute(145, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.Laminates, Loc, false, System.Array.Empty<object>())));
+                __builder2.AddAttribute(146, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility(TelriRo.Core.Support.Enums.TabType.Laminates)));
                 __builder2.AddAttribute(147, "Content", (System.MulticastDelegate)new Microsoft.AspNetCore.Components.RenderFragment((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) => {
                     __builder3.AddContent(148, Theme.TabTemplate());
                     if ((object)ViewItem != null) {
@@ -331,9 +330,9 @@ namespace TelriRo.Web.Components.Sales.Control
                 __builder2.CloseComponent();
                 __builder2.AddMarkupContent(157, "\n    ");
                 __builder2.OpenComponent<Havit.Blazor.Components.Web.Bootstrap.HxTab>(158);
-                __builder2.AddAttribute(159, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)17, false, false)));
-                __builder2.AddAttribute(160, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)17, Loc, false, System.Array.Empty<object>())));
-                __builder2.AddAttribute(161, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility((TelriRo.Core.Support.Enums.TabType)17)));
+                __builder2.AddAttribute(159, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.DuoventTempered, false, false)));
+                __builder2.AddAttribute(160, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.DuoventTempered, Loc, false, System.Array.Empty<object>())));
+                __builder2.AddAttribute(161, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility(TelriRo.Core.Support.Enums.TabType.DuoventTempered)));
                 __builder2.AddAttribute(162, "Content", (System.MulticastDelegate)new Microsoft.AspNetCore.Components.RenderFragment((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) => {
                     __builder3.AddContent(163, Theme.TabTemplate());
                     if ((object)ViewItem != null) {
@@ -356,11 +355,11 @@ namespace TelriRo.Web.Components.Sales.Control
                 __builder2.CloseComponent();
                 __builder2.AddMarkupContent(172, "\n    ");
                 __builder2.OpenComponent<Havit.Blazor.Components.Web.Bootstrap.HxTab>(173);
-                __builder2.AddAttribute(174, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)13, false, false)));
+                __builder2.AddAttribute(174, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.Measure, false, false)));
                 // Titled by the selected sale concept, with the flag set to true, rather than by
                 // the tab type. The measure-table tab below uses the same title.
                 __builder2.AddAttribute(175, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.SaleConcept>(SaleConcept, Loc, true, System.Array.Empty<object>())));
-                __builder2.AddAttribute(176, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility((TelriRo.Core.Support.Enums.TabType)13)));
+                __builder2.AddAttribute(176, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility(TelriRo.Core.Support.Enums.TabType.Measure)));
                 __builder2.AddAttribute(177, "Content", (System.MulticastDelegate)new Microsoft.AspNetCore.Components.RenderFragment((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) => {
                     __builder3.AddContent(178, Theme.TabTemplate());
                     __builder3.AddMarkupContent(179, "\n            ");
@@ -386,11 +385,11 @@ namespace TelriRo.Web.Components.Sales.Control
                 __builder2.CloseComponent();
                 __builder2.AddMarkupContent(189, "\n    ");
                 __builder2.OpenComponent<Havit.Blazor.Components.Web.Bootstrap.HxTab>(190);
-                __builder2.AddAttribute(191, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>((TelriRo.Core.Support.Enums.TabType)12, false, false)));
+                __builder2.AddAttribute(191, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.MeasureTable, false, false)));
                 // Shares the sale-concept title with the measurement tab above, so both tabs show
                 // the same heading.
                 __builder2.AddAttribute(192, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.ToString<TelriRo.Core.Support.Enums.SaleConcept>(SaleConcept, Loc, true, System.Array.Empty<object>())));
-                __builder2.AddAttribute(193, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility((TelriRo.Core.Support.Enums.TabType)12)));
+                __builder2.AddAttribute(193, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility(TelriRo.Core.Support.Enums.TabType.MeasureTable)));
                 __builder2.AddAttribute(194, "Content", (System.MulticastDelegate)new Microsoft.AspNetCore.Components.RenderFragment((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) => {
                     // This tab body has no ViewItem null check and no theme template. ViewItem
                     // must be non-null whenever the panel renders, because all tabs render at

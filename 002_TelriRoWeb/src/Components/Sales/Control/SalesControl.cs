@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
-using TelriRo.Core.Models.Interfaces;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Web.Support.Components.Base;
@@ -13,7 +12,7 @@ namespace TelriRo.Web.Components.Sales.Control;
 
 public partial class SalesControl : TabComponent<Note, Note>
 {
-    private List<IOrderModel> _data = null!;
+    private List<IOrderModel> _data = new();
 
     /// <summary>
     /// Merges an incoming line into the note. Fittings and sheets are handled here; any other order
@@ -26,9 +25,9 @@ public partial class SalesControl : TabComponent<Note, Note>
         switch (model.source)
         {
             case OrderGlassFitting orderGlassFitting:
-                // The unit price follows the price type: the with-glass price for Install,
+                // The unit price follows the price type: the with-glass price for PriceWithGlass,
                 // otherwise the without-glass price; a missing fitting prices at zero.
-                var p = orderGlassFitting.PriceType == GlassFittingPriceType.Install.ToInt()
+                var p = orderGlassFitting.PriceType == GlassFittingPriceType.PriceWithGlass.ToInt()
                     ? orderGlassFitting.GlassFitting?.PriceWithGlass ?? 0
                     : orderGlassFitting.GlassFitting?.PriceWithoutGlass ?? 0;
                 // Fitting lines are keyed by fitting id and price type together, so one fitting
@@ -37,7 +36,7 @@ public partial class SalesControl : TabComponent<Note, Note>
                     .ToList();
                 if (orders.Any())
                 {
-                    var order = orders.FirstOrDefault(i => i.PriceType == orderGlassFitting.PriceType.ToInt());
+                    var order = orders.FirstOrDefault(i => i.PriceType == orderGlassFitting.PriceType);
                     var isChanged = false;
                     // Item3 is the update flag and Item2 the line being edited; a price type
                     // differing from that line's means the user switched between install and
@@ -206,7 +205,7 @@ public partial class SalesControl : TabComponent<Note, Note>
         NotificationMessage message;
         switch (Settings.DisplayMode)
         {
-            case ComponentDisplayMode.Create:
+            case ComponentDisplayMode.Full:
                 switch (model)
                 {
                     case OrderCutToSize cutToSize:
@@ -225,18 +224,18 @@ public partial class SalesControl : TabComponent<Note, Note>
 
                 message = NotificationMessage.OrderDeleted;
                 break;
-            case ComponentDisplayMode.Edit:
+            case ComponentDisplayMode.Minimal:
                 switch (model.ItemStatus.To<ItemStatus>())
                 {
                     // A saved line is only marked Deleted so it can still be restored; the store
                     // is untouched.
-                    case ItemStatus.Processed:
+                    case ItemStatus.Unchanged:
                         model.ItemStatus = ItemStatus.Deleted.ToInt();
                         ChangeRenderStatus(model);
                         message = NotificationMessage.OrderDeletedToEdit;
                         break;
                     // A line never saved is removed from memory like in create mode.
-                    case ItemStatus.New:
+                    case ItemStatus.Added:
                         switch (model)
                         {
                             case OrderCutToSize cutToSize:
@@ -290,6 +289,25 @@ public partial class SalesControl : TabComponent<Note, Note>
         NotificationService.Show(message, t, null, model.Concept(Loc).WrapIn("strong"));
     }
     
+    /// <summary>
+    /// A line chosen in the note's quick view opens in the tab that edits it: a cut-to-size line in the
+    /// tab of its concept, a measured line in the measure tab.
+    /// </summary>
+    private Task OnOrderSelected(IOrderModel model)
+    {
+        switch (model)
+        {
+            case OrderCutToSize cutToSize:
+                OnTabChanged(cutToSize.Concept.To<SaleConcept>().ToTabType());
+                break;
+            case Core.Models.OrderMeasure:
+                OnTabChanged(TabType.Measure);
+                break;
+        }
+
+        return Task.CompletedTask;
+    }
+
     protected async Task MeasureAdd()
     {
         // Yields once before adding the new row.
@@ -307,9 +325,9 @@ public partial class SalesControl : TabComponent<Note, Note>
             SystemModel = SystemModel,
             Guid = Guid.NewGuid(),
             IsEditable = true,
-            ItemStatus = ItemStatus.New.ToInt(),
+            ItemStatus = ItemStatus.Added.ToInt(),
             IsActive = true,
-            LinearMeasure = LinearMeasure.Cms.ToInt() 
+            LinearMeasure = LinearMeasure.CM.ToInt() 
         };
         // The row goes into ViewItem, not ModelItem, and nothing is added when ViewItem is null.
         ViewItem?.MeasureOrders.Add(model);

@@ -7,10 +7,7 @@ using Microsoft.AspNetCore.Components.Authorization;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
-using TelriRo.Core.Services.CMS;
 using TelriRo.Core.Support.Enums;
-using TelriRo.Shared.Models.Search;
-using TelriRo.Web.Components.Modals;
 using TelriRo.Web.Support.Components.Base;
 using TelriRo.Web.Support.Validation;
 using ObjectsComparer;
@@ -24,7 +21,6 @@ public partial class SalesControl : TabComponent<Note, Note>
     #region Fields
 
     private int _index;
-    private List<IOrderModel>? _data;
     private string? _systemType;
 
     #endregion
@@ -92,7 +88,7 @@ public partial class SalesControl : TabComponent<Note, Note>
         // the date is null.
         ModelItem.PriorityHour = $"{ModelItem.PriorityDate:HH}:{ModelItem.PriorityDate:mm}";
         // Notes without a book default to Presupuesto.
-        ModelItem.Book ??= Book.Presupuesto.ToInt();
+        ModelItem.Book ??= Book.NotBooked.ToInt();
         ModelItem.CustomerName = ModelItem.Selector("Customer.Name", Loc);
         ModelItem.EmployeeName = ModelItem.Selector("Employee.Name", Loc);
         ViewItem = ModelItem;
@@ -110,7 +106,7 @@ public partial class SalesControl : TabComponent<Note, Note>
             case OrderCutToSize order:
             {
                 // Removed cut-to-size lines keep their status and are never compared or reported.
-                if (order.ItemStatus.To<ItemStatus>() == ItemStatus.Removed)
+                if (order.ItemStatus.To<ItemStatus>() == ItemStatus.Deleted)
                 {
                     return false;
                 }
@@ -135,7 +131,7 @@ public partial class SalesControl : TabComponent<Note, Note>
 
                 // Compare returns true when no member differs, so an unchanged line goes back to
                 // Default. Any difference marks it Edited, even if it was Edited before.
-                order.ItemStatus = comparer.Compare(old, order, out IEnumerable<Difference> differences) ? ItemStatus.Default.ToInt() : ItemStatus.Edited.ToInt();
+                order.ItemStatus = comparer.Compare(old, order, out IEnumerable<Difference> differences) ? ItemStatus.Unchanged.ToInt() : ItemStatus.Modified.ToInt();
                 order.Differences = differences.ToList();
                 
                 break;
@@ -153,7 +149,7 @@ public partial class SalesControl : TabComponent<Note, Note>
                 comparer.IgnoreMember(nameof(OrderGlassFitting.ItemStatus));
                 comparer.IgnoreMember(nameof(OrderGlassFitting.Differences));
 
-                order.ItemStatus = comparer.Compare(old, order, out IEnumerable<Difference> differences) ? ItemStatus.Default.ToInt() : ItemStatus.Edited.ToInt();
+                order.ItemStatus = comparer.Compare(old, order, out IEnumerable<Difference> differences) ? ItemStatus.Unchanged.ToInt() : ItemStatus.Modified.ToInt();
                 order.Differences = differences.ToList();
                 
                 break;
@@ -171,7 +167,7 @@ public partial class SalesControl : TabComponent<Note, Note>
                 comparer.IgnoreMember(nameof(OrderGlassSheet.ItemStatus));
                 comparer.IgnoreMember(nameof(OrderGlassSheet.Differences));
 
-                order.ItemStatus = comparer.Compare(old, order, out IEnumerable<Difference> differences) ? ItemStatus.Default.ToInt() : ItemStatus.Edited.ToInt();
+                order.ItemStatus = comparer.Compare(old, order, out IEnumerable<Difference> differences) ? ItemStatus.Unchanged.ToInt() : ItemStatus.Modified.ToInt();
                 order.Differences = differences.ToList();
                 
                 break;
@@ -199,7 +195,7 @@ public partial class SalesControl : TabComponent<Note, Note>
                 comparer.IgnoreMember(nameof(OrderMeasure.SubtotalText));
                 comparer.IgnoreMember(nameof(OrderMeasure.TotalText));
 
-                order.ItemStatus = comparer.Compare(old, order, out IEnumerable<Difference> differences) ? ItemStatus.Default.ToInt() : ItemStatus.Edited.ToInt();
+                order.ItemStatus = comparer.Compare(old, order, out IEnumerable<Difference> differences) ? ItemStatus.Unchanged.ToInt() : ItemStatus.Modified.ToInt();
                 order.Differences = differences.ToList();
                 
                 break;
@@ -218,15 +214,15 @@ public partial class SalesControl : TabComponent<Note, Note>
     private static void ChangeRenderStatus(IOrderModel orderModel)
     {
         // A line can be edited only while it is active and not removed.
-        orderModel.IsEditable = orderModel.IsActive && orderModel.ItemStatus.To<ItemStatus>() != ItemStatus.Removed;
+        orderModel.IsEditable = orderModel.IsActive && orderModel.ItemStatus.To<ItemStatus>() != ItemStatus.Deleted;
         
         // The three flags are stored as the Visibility tuple (remove, restore, correction), the
         // same order used when a note is loaded.
-        bool displayRemove = orderModel.ItemStatus.To<ItemStatus>() is ItemStatus.Edited or ItemStatus.Removed 
-                             || (orderModel.ItemStatus.To<ItemStatus>() == ItemStatus.Removed && !orderModel.IsActive);
+        bool displayRemove = orderModel.ItemStatus.To<ItemStatus>() is ItemStatus.Modified or ItemStatus.Deleted 
+                             || (orderModel.ItemStatus.To<ItemStatus>() == ItemStatus.Deleted && !orderModel.IsActive);
         
-        bool displayRestore = orderModel.ItemStatus.To<ItemStatus>() is ItemStatus.Default or ItemStatus.Selected
-                              || (orderModel.ItemStatus.To<ItemStatus>() == ItemStatus.Removed && !orderModel.IsActive);
+        bool displayRestore = orderModel.ItemStatus.To<ItemStatus>() is ItemStatus.Unchanged or ItemStatus.Selected
+                              || (orderModel.ItemStatus.To<ItemStatus>() == ItemStatus.Deleted && !orderModel.IsActive);
         
         
         bool displayCorrection = orderModel.ItemStatus.To<ItemStatus>() == ItemStatus.Selected;
@@ -267,7 +263,7 @@ public partial class SalesControl : TabComponent<Note, Note>
             case TabType.SlidingSystemPickPocket:
             case TabType.Handrail:
             {
-                CutToSizeValidator validator = new(Loc, CutToSizeValidatorType.Sale);
+                CutToSizeValidator validator = new(Loc, CutToSizeValidatorType.All);
 
                 // Invalid lines are dropped before merging, so their quantities are never added to
                 // a valid duplicate.
@@ -319,13 +315,13 @@ public partial class SalesControl : TabComponent<Note, Note>
                 }
                 
                 NotificationService.Show(NotificationMessage.OrderWasModified,
-                    arguments: ModelItem.CutToSizeOrders.First().Concept(Loc).WrapIn("strong"));
+                    contentParameters: ModelItem.CutToSizeOrders.First().Concept(Loc).WrapIn("strong"));
 
                 break;
             }
             case TabType.MeasureTable:
             {
-                MeasureValidator validator = new(Loc, MeasureValidatorType.Default);
+                MeasureValidator validator = new(Loc, MeasureValidatorType.All);
 
                 ModelItem!.MeasureOrders.RemoveAll(i => !validator.Validate(i).IsValid);
                 ModelItem.MeasureOrders.Distinct(new OrderMeasureTableEqualityComparer()).ToList();
@@ -334,7 +330,7 @@ public partial class SalesControl : TabComponent<Note, Note>
             }
             case TabType.Measure:
             {
-                MeasureValidator validator = new(Loc, MeasureValidatorType.Default);
+                MeasureValidator validator = new(Loc, MeasureValidatorType.All);
 
                 if (OrderMeasure == null)
                 {
@@ -372,7 +368,7 @@ public partial class SalesControl : TabComponent<Note, Note>
                 // announced.
                 if (message != NotificationMessage.OrderHasBeenReplaced)
                 {
-                    NotificationService.Show(message, arguments: OrderMeasure.Concept(Loc).WrapIn("strong"));
+                    NotificationService.Show(message, contentParameters: OrderMeasure.Concept(Loc).WrapIn("strong"));
                 }
 
                 break;
@@ -415,10 +411,10 @@ public partial class SalesControl : TabComponent<Note, Note>
 
             // The frosted-glass and rounded-corner lists are fetched only when a loaded line uses
             // them.
-            bool requireFrosted = ModelItem.CutToSizeOrders.Any(i => i.GlassCutToSizeGroup?.ShowFrostedMenu() == true)
-                                  || ModelItem.MeasureOrders.Any(i => i.GlassCutToSizeGroup?.ShowFrostedMenu() == true);
+            bool requireFrosted = ModelItem.CutToSizeOrders.Any(i => i.FrostedGlass)
+                                  || ModelItem.MeasureOrders.Any(i => i.FrostedGlass);
 
-            bool hasRoundedCorners = ModelItem.CutToSizeOrders.Any(i => i.RoundedCorners == true);
+            bool hasRoundedCorners = ModelItem.CutToSizeOrders.Any(i => i.RoundedCornerType != null);
 
             if (requireFrosted)
             {

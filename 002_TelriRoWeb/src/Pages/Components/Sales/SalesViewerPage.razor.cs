@@ -22,7 +22,7 @@ namespace TelriRo.Web.Pages.Components.Sales
             // Reuses the sales control in viewer mode, passing the query id on as the note to
             // show.
             builder.OpenComponent<SalesControl>(0);
-            builder.AddAttribute(1, "DisplayMode", ComponentDisplayMode.Viewer);
+            builder.AddAttribute(1, "DisplayMode", ComponentDisplayMode.Minimal);
             builder.AddAttribute(2, "NoteId", Id);
             builder.CloseComponent();
         }

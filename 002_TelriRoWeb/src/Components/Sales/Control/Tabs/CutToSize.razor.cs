@@ -7,14 +7,11 @@ using TelriRo.Core.Localization;
 using TelriRo.Core.Localization.DependencyInjection;
 using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
-using TelriRo.Core.Models.Requests;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Shared.Support;
 using TelriRo.Web.Shared.DialogTemplates;
 using TelriRo.Web.Shared.GridTemplates;
-using TelriRo.Web.Shared.Templates;
-using TelriRo.Web.Shared.Templates.Tooltip;
 using TelriRo.Web.Support.Components.Base;
 using TelriRo.Web.Support.Validation;
 
@@ -50,19 +47,19 @@ public partial class CutToSize : GridComponent<OrderCutToSize, OrderCutToSize>
         // ShouldCall is held false while validators and the price type are set up, then restored.
         ShouldCall = false;
 
-        _validator = new (Loc, CutToSizeValidatorType.Full);
-        _validatorThickness = new (Loc, CutToSizeValidatorType.Type);
-        _validatorMeasures = new (Loc, CutToSizeValidatorType.Measures);
+        _validator = new (Loc, CutToSizeValidatorType.All);
+        _validatorThickness = new (Loc, CutToSizeValidatorType.GlassTypeThickness);
+        _validatorMeasures = new (Loc, CutToSizeValidatorType.GlassMeasures);
         _validatorBevelEdge = new (Loc, CutToSizeValidatorType.BevelEdge);
         _validatorFrostedGlass = new (Loc, CutToSizeValidatorType.FrostedGlass);
-        _validatorExtras = new (Loc, CutToSizeValidatorType.Extra);
+        _validatorExtras = new (Loc, CutToSizeValidatorType.Extras);
         _validatorQuantity = new (Loc, CutToSizeValidatorType.Quantity);
-        _validatorAdjustments = new (Loc, CutToSizeValidatorType.Adjustment);
+        _validatorAdjustments = new (Loc, CutToSizeValidatorType.Adjustments);
 
         OrderCutToSize model = CutToSizeModels.FirstOrDefault(i => i.Concept == SaleConcept.ToInt());
-        // Seeds the shared price type from the first line of this concept. Clasic lines carry it
+        // Seeds the shared price type from the first line of this concept. CutToSize lines carry it
         // in PriceType, the others in PriceTypeNoProcess. With no such line it is 0.
-        _priceType = model?.Concept.To<SaleConcept>() == SaleConcept.Clasic ? model.PriceType ?? default : model?.PriceTypeNoProcess ?? default;
+        _priceType = model?.Concept.To<SaleConcept>() == SaleConcept.CutToSize ? model.PriceType ?? default : model?.PriceTypeNoProcess ?? default;
 
         ShouldCall = true;
 
@@ -73,13 +70,13 @@ public partial class CutToSize : GridComponent<OrderCutToSize, OrderCutToSize>
     {
         item.Processed = value;
 
-        // Processed is exclusive with flat, bevel and seamed edge. In Bathroom, unchecking is
-        // reverted, so a Bathroom line always stays processed.
+        // Processed is exclusive with flat, bevel and seamed edge. In TemplateTempered, unchecking is
+        // reverted, so a TemplateTempered line always stays processed.
         if (item.Processed)
         {
             item.FlatEdge = item.BevelEdge = item.SeamedEdge = false;
         }
-        else if (SaleConcept == SaleConcept.Bathroom)
+        else if (SaleConcept == SaleConcept.TemplateTempered)
         {
             item.Processed = true;
         }
@@ -134,7 +131,7 @@ public partial class CutToSize : GridComponent<OrderCutToSize, OrderCutToSize>
 
     private async Task AddToList()
     {
-        // Defaults depend on the concept: the price type goes into PriceType for Clasic and into
+        // Defaults depend on the concept: the price type goes into PriceType for CutToSize and into
         // PriceTypeNoProcess otherwise, and the edge, processed and laminate flags are preset per
         // concept.
         var model = new OrderCutToSize
@@ -144,22 +141,22 @@ public partial class CutToSize : GridComponent<OrderCutToSize, OrderCutToSize>
             Adjustments = 0,
             Total = 0,
             Concept = SaleConcept.ToInt(),
-            PriceType = SaleConcept == SaleConcept.Clasic ? _priceType : null,
-            PriceTypeNoProcess = SaleConcept != SaleConcept.Clasic ? _priceType : null,
+            PriceType = SaleConcept == SaleConcept.CutToSize ? _priceType : null,
+            PriceTypeNoProcess = SaleConcept != SaleConcept.CutToSize ? _priceType : null,
             Status = OrderStatus.NotApplicable.ToInt(),
 
-            SeamedEdge = SaleConcept is SaleConcept.Bathroom or SaleConcept.Shower,
+            SeamedEdge = SaleConcept is SaleConcept.TemplateTempered or SaleConcept.SeamedEdgeTempered,
             FlatEdge = SaleConcept == SaleConcept.Mirror,
-            Processed = SaleConcept == SaleConcept.Decorative,
-            Laminate = SaleConcept is SaleConcept.Display or SaleConcept.Smoked,
+            Processed = SaleConcept == SaleConcept.ProcessTempered,
+            Laminate = SaleConcept is SaleConcept.LaminateTempered or SaleConcept.LaminateArmored,
 
             IsActive = true,
             Guid = Guid.NewGuid(),
-            ItemStatus = ItemStatus.New.ToInt(),
+            ItemStatus = ItemStatus.Added.ToInt(),
             IsEditable = true,
             Visibility = new(false, true, true),
 
-            LinearMeasure = LinearMeasure.Feet.ToInt()
+            LinearMeasure = LinearMeasure.CM.ToInt()
         };
 
         CutToSizeModels.Add(model);
@@ -240,8 +237,8 @@ public partial class CutToSize : GridComponent<OrderCutToSize, OrderCutToSize>
         {
             switch (SaleConcept)
             {
-                case SaleConcept.Clasic or SaleConcept.Mirror2 or SaleConcept.Mirror3
-                    or SaleConcept.Smoked or SaleConcept.DuoventCristal:
+                case SaleConcept.CutToSize or SaleConcept.TemplateNotTempered or SaleConcept.LaminateNotTempered
+                    or SaleConcept.LaminateArmored or SaleConcept.DuoventNotTempered:
                     model.PriceType = _priceType;
                     break;
                 default:
@@ -344,9 +341,9 @@ public partial class CutToSize : GridComponent<OrderCutToSize, OrderCutToSize>
 
         addinTotal = SaleConcept switch
         {
-            SaleConcept.Smoked => width * height * (CutToSizeModels.Count - 1) * 1000,
-            SaleConcept.Mirror3 => width * height * CutToSizeModels.Count * 1000,
-            SaleConcept.Display => width * height * CutToSizeModels.Count * 1300,
+            SaleConcept.LaminateArmored => width * height * (CutToSizeModels.Count - 1) * 1000,
+            SaleConcept.LaminateNotTempered => width * height * CutToSizeModels.Count * 1000,
+            SaleConcept.LaminateTempered => width * height * CutToSizeModels.Count * 1300,
             _ => addinTotal
         };
 
@@ -367,7 +364,7 @@ public partial class CutToSize : GridComponent<OrderCutToSize, OrderCutToSize>
     #region Modal Methods
     private async Task OpenGlassSpecsModal()
     {
-        if (Settings.Component == Component.CuttingService)
+        if (Settings.Component == Component.CutToSize)
         {
             await ListService.GetGlassTypes(true, SaleConcept);
             await ListService.GetGlassSpecs(true, ModelItem.GlassTypeId);
@@ -484,7 +481,7 @@ public partial class CutToSize : GridComponent<OrderCutToSize, OrderCutToSize>
         {
             ModelItem.Processed = ModelItem.SeamedEdge = false;
             ModelItem.FlatEdge = ModelItem.BevelEdge = true;
-            ModelItem.FlatType = SaleConcept == SaleConcept.Mirror2 ? 1 : 0;
+            ModelItem.FlatType = SaleConcept == SaleConcept.TemplateNotTempered ? 1 : 0;
         }
         else
         {
@@ -564,14 +561,14 @@ public partial class CutToSize : GridComponent<OrderCutToSize, OrderCutToSize>
     {
         item.SeamedEdge = value;
 
-        // Seamed edge clears every other edge option and its bevel and flat details. In Bathroom
+        // Seamed edge clears every other edge option and its bevel and flat details. In TemplateTempered
         // the box cannot be unchecked.
         if (item.SeamedEdge)
         {
             item.BevelEdge = item.Processed = item.FlatEdge = false;
             item.BevelEdgeType = item.BevelEdgeProcess = item.FlatType = null;
         }
-        else if (SaleConcept == SaleConcept.Bathroom)
+        else if (SaleConcept == SaleConcept.TemplateTempered)
             item.SeamedEdge = true;
 
         await Calculate();
@@ -582,12 +579,12 @@ public partial class CutToSize : GridComponent<OrderCutToSize, OrderCutToSize>
         // While a bevel is set, the flat edge stays on even when value is false. The grid also
         // disables this box in that state.
         item.FlatEdge = value || (item != null && !item.FlatEdge && item.BevelEdge);
-        // FlatType is 1 for Mirror2 and 0 otherwise, and null when the box is unchecked.
-        item.FlatType = value == false ? null : SaleConcept == SaleConcept.Mirror2 ? 1 : 0;
+        // FlatType is 1 for TemplateNotTempered and 0 otherwise, and null when the box is unchecked.
+        item.FlatType = value == false ? null : SaleConcept == SaleConcept.TemplateNotTempered ? 1 : 0;
 
         if (item.FlatEdge)
             item.SeamedEdge = item.Processed = false;
-        else if (SaleConcept == SaleConcept.Bathroom)
+        else if (SaleConcept == SaleConcept.TemplateTempered)
             item.FlatEdge = true;
 
         await Calculate();
@@ -595,32 +592,32 @@ public partial class CutToSize : GridComponent<OrderCutToSize, OrderCutToSize>
 
     private async Task OnDuoventButtonClicked()
     {
-        if (SaleConcept is SaleConcept.Display or SaleConcept.Mirror3 or SaleConcept.Smoked)
+        if (SaleConcept is SaleConcept.LaminateTempered or SaleConcept.LaminateNotTempered or SaleConcept.LaminateArmored)
             await _modalLaminate.ShowAsync();
 
-        if (SaleConcept is SaleConcept.Duovent or SaleConcept.DuoventCristal)
+        if (SaleConcept is SaleConcept.DuoventTempered or SaleConcept.DuoventNotTempered)
             await _modalDuovent.ShowAsync();
     }
 
     private async Task LaminateChosenSave()
     {
-        if (_laminateModel.Option == (int)LaminateType.Duoblock)
+        if (_laminateModel.Option == (int)LaminateType.Tempered)
         {
-            SaleConcept = SaleConcept.Display;
+            SaleConcept = SaleConcept.LaminateTempered;
         }
 
         CutToSizeModels.Clear();
 
-        if (_laminateModel.Option == (int)LaminateType.Sandwich)
+        if (_laminateModel.Option == (int)LaminateType.NotTempered)
         {
-            SaleConcept = SaleConcept.Mirror3;
+            SaleConcept = SaleConcept.LaminateNotTempered;
         }
 
         CutToSizeModels.Clear();
 
-        if (_laminateModel.Option == (int)LaminateType.Polarized)
+        if (_laminateModel.Option == (int)LaminateType.Armored)
         {
-            SaleConcept = SaleConcept.Smoked;
+            SaleConcept = SaleConcept.LaminateArmored;
         }
 
         CutToSizeModels.Clear();
@@ -634,15 +631,15 @@ public partial class CutToSize : GridComponent<OrderCutToSize, OrderCutToSize>
     {
         // Each option switches to its concept and empties the line list, since existing lines
         // belong to the previous concept.
-        if (_duoventModel.Option == (int)LaminateType.Duoblock)
+        if (_duoventModel.Option == (int)LaminateType.Tempered)
         {
-            SaleConcept = SaleConcept.Duovent;
+            SaleConcept = SaleConcept.DuoventTempered;
             CutToSizeModels.Clear();
         }
 
-        if (_duoventModel.Option == (int)LaminateType.Sandwich)
+        if (_duoventModel.Option == (int)LaminateType.NotTempered)
         {
-            SaleConcept = SaleConcept.DuoventCristal;
+            SaleConcept = SaleConcept.DuoventNotTempered;
             CutToSizeModels.Clear();
         }
 

@@ -202,6 +202,24 @@ public partial class Measure
         ModelItem!.SystemModelImage = value;
     }
 
+    private async Task OnGlassTypeChanged(int? value)
+    {
+        if (ModelItem is null)
+        {
+            return;
+        }
+
+        ModelItem.GlassTypeId = value;
+        // A thickness belongs to a glass type, so a new type drops the chosen thickness and reloads
+        // the thickness list for it. The thickness select is enabled only while a type is chosen.
+        ModelItem.GlassSpecsId = null;
+        ModelItem.GlassType = ListService.GlassTypes.FirstOrDefault(i => i.Id == ModelItem.GlassTypeId);
+        ModelItem.GlassSpecs = null;
+
+        await ListService.GetGlassSpecs(true, ModelItem.GlassTypeId);
+        _thicknessListLoaded = ModelItem.GlassTypeId is not null;
+    }
+
     private async Task OnThicknessChanged(int? value)
     {
         if (ModelItem is null)
@@ -557,7 +575,7 @@ public partial class Measure
     /// Rebuilds the eight guide labels for the measure inputs from the sale concept, the system Uid
     /// and whether the guide is shown. temp1 holds six guide-only texts, and temp2 records that
     /// some branch matched. The blocks are independent ifs, not else-ifs. When a Uid meets several
-    /// conditions, the later block overwrites the earlier one. For example, Corridor with Uid 19
+    /// conditions, the later block overwrites the earlier one. For example, Doors with Uid 19
     /// passes through the first block and then the block for 18, 19 and 50, which wins.
     /// </summary>
     private void LabelsFix()
@@ -567,7 +585,7 @@ public partial class Measure
         List<string> temp1 = new() {string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty};
         var temp2 = false;
 
-        if (SaleConcept == SaleConcept.Corridor && SystemModel.Uid is 19 or 50)
+        if (SaleConcept == SaleConcept.Doors && SystemModel.Uid is 19 or 50)
         {
             temp1[4] = _label1 = Loc.Form["Modal_DoorWidth"];
             // With the guide on, the diagram text for a slot can differ from the field label, so
@@ -592,7 +610,7 @@ public partial class Measure
             temp2 = true;
         }
 
-        if (SaleConcept == SaleConcept.Frame && SystemModel.Uid is 20 or 41 or 43 or 46 or 49)
+        if (SaleConcept == SaleConcept.Systems && SystemModel.Uid is 20 or 41 or 43 or 46 or 49)
         {
             temp1[4] = _label1 = Loc.Form["Modal_TotalWidth"];
             temp1[3] = _label2 = _label7 = Loc.Form["Modal_TotalHeight"];
@@ -608,7 +626,7 @@ public partial class Measure
                            ? Loc.Form["Modal_DoorWidth2"]
                            : Loc.Form["Modal_TotalHeight2"];
             _label8 = Loc.Form["Modal_TotalHeight2"];
-            // These Uids reuse the Frame block above but relabel the door fields as a second total
+            // These Uids reuse the Systems block above but relabel the door fields as a second total
             // width and height.
             if (SystemModel.Uid is 41 or 43 or 46 or 49)
             {
@@ -619,7 +637,7 @@ public partial class Measure
             temp2 = true;
         }
 
-        if (SaleConcept == SaleConcept.Frame && SystemModel.Uid is 30 or 36 or 63)
+        if (SaleConcept == SaleConcept.Systems && SystemModel.Uid is 30 or 36 or 63)
         {
             temp1[4] = _showGuide
                            ? Loc.Form["Modal_DoorsWidth"]
@@ -639,7 +657,7 @@ public partial class Measure
             temp2 = true;
         }
 
-        if (SaleConcept == SaleConcept.Corridor && SystemModel.Uid is 30 or 36 or 63)
+        if (SaleConcept == SaleConcept.Doors && SystemModel.Uid is 30 or 36 or 63)
         {
             temp1[4] = _label1 = Loc.Form["Modal_DoorsWidth"];
             temp1[3] = _label2 = Loc.Form["Modal_DoorsHeight"];
@@ -656,7 +674,7 @@ public partial class Measure
             temp2 = true;
         }
 
-        if (SaleConcept == SaleConcept.Frame &&
+        if (SaleConcept == SaleConcept.Systems &&
             SystemModel.SubType == SystemSubType.TwoPlateNoGridPratic)
         {
             if (SystemModel.Uid is 34 or 48 or 55 or 70)
@@ -688,7 +706,7 @@ public partial class Measure
             temp2 = true;
         }
 
-        if (SaleConcept == SaleConcept.Frame &&
+        if (SaleConcept == SaleConcept.Systems &&
             SystemModel.SubType == SystemSubType.DoorFrame)
         {
             temp1[4] = _label1 = Loc.Form["Modal_TotalWidth"];
@@ -698,7 +716,7 @@ public partial class Measure
             temp2 = true;
         }
 
-        if (SaleConcept == SaleConcept.Frame && SystemModel.Uid is 12 or 13 or 14 or 26 or 27 or 35 or 56)
+        if (SaleConcept == SaleConcept.Systems && SystemModel.Uid is 12 or 13 or 14 or 26 or 27 or 35 or 56)
         {
             // These two assignments are replaced a few lines later by the total width and height
             // labels.
@@ -711,7 +729,7 @@ public partial class Measure
             temp2 = true;
         }
 
-        if (SaleConcept == SaleConcept.Corridor && SystemModel.Uid is 18 or 19 or 50)
+        if (SaleConcept == SaleConcept.Doors && SystemModel.Uid is 18 or 19 or 50)
         {
             temp1[5] = _label1 = Loc.Form["Modal_DoorWidth"];
             temp1[3] = _label2 = Loc.Form["Modal_DoorHeight"];
@@ -731,7 +749,7 @@ public partial class Measure
             temp2 = true;
         }
 
-        if (SaleConcept == SaleConcept.Frame && SystemModel.Uid == 29)
+        if (SaleConcept == SaleConcept.Systems && SystemModel.Uid == 29)
         {
             temp1[1] = _label1 = Loc.Form["Modal_TotalWidth"];
             temp1[3] = _label2 = Loc.Form["Modal_TotalHeight"];
@@ -970,7 +988,7 @@ public partial class Measure
         _orderGlassFitting = new OrderGlassFitting()
                              {
                                  Id = 0,
-                                 PriceType = (int)GlassFittingPriceType.GlassFittingOnly,
+                                 PriceType = (int)GlassFittingPriceType.PriceWithoutGlass,
                                  Price = t?.PriceWithoutGlass ?? 0,
                                  Quantity = 1,
                                  Total = t?.PriceWithoutGlass ?? 0,
@@ -978,7 +996,7 @@ public partial class Measure
                                  GlassFittingId = t?.Id ?? -1,
                                  GlassFitting = t,
                                  NoteId = 0,
-                                 ItemStatus = (int)ItemStatus.New,
+                                 ItemStatus = (int)ItemStatus.Added,
                                  IsActive = true
                              };
 

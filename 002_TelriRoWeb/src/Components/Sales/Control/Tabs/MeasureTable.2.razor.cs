@@ -3,15 +3,11 @@ using Microsoft.AspNetCore.Components;
 using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
 using TelriRo.Core.Models.Views;
-using TelriRo.Core.Services.Abstract;
-using TelriRo.Core.Support.Decorations;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
-using TelriRo.Core.Support.Helpers;
 using TelriRo.Core.Support.Systems;
 using TelriRo.Web.Shared.Measure;
 using TelriRo.Web.Support.Components.Base;
-using TelriRo.Web.Support.Services.Abstract;
 
 namespace TelriRo.Web.Components.Sales.Control.Tabs;
 
@@ -518,7 +514,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         _orderGlassFitting = new OrderGlassFitting
         {
             Id = 0,
-            PriceType = GlassFittingPriceType.WithoutGlass.ToInt(),
+            PriceType = GlassFittingPriceType.PriceWithoutGlass.ToInt(),
             Price = gf?.PriceWithoutGlass ?? 0,
             Quantity = 1,
             Total = gf?.PriceWithoutGlass ?? 0,
@@ -526,7 +522,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
             GlassFittingId = gf?.Id ?? -1,
             GlassFitting = gf,
             NoteId = 0,
-            ItemStatus = ItemStatus.New.ToInt(),
+            ItemStatus = ItemStatus.Added.ToInt(),
             IsActive = true
         };
 
@@ -583,9 +579,9 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         // A new Guid tells this unsaved row apart from others, since its Id is not set yet.
         item.Guid = Guid.NewGuid();
         item.IsEditable = true;
-        item.ItemStatus = ItemStatus.New.ToInt();
+        item.ItemStatus = ItemStatus.Added.ToInt();
         item.IsActive = true;
-        item.LinearMeasure = LinearMeasure.Meter.ToInt();
+        item.LinearMeasure = LinearMeasure.M.ToInt();
         // The new row copies the Index of the first row. When the list is empty, the Index stays
         // null.
         item.Index = MeasureModels.FirstOrDefault()?.Index;

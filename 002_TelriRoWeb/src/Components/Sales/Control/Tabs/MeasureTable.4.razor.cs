@@ -3,10 +3,9 @@ using TelriRo.Core.Models;
 using TelriRo.Core.Support.Components.Settings;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Systems;
-using TelriRo.Shared.Support.Client.Base;
+using TelriRo.Shared.Support;
 using TelriRo.Web.Shared;
 using TelriRo.Web.Shared.DialogTemplates;
-using TelriRo.Web.Shared.FormComponents;
 using TelriRo.Web.Shared.Systems;
 using TelriRo.Web.Support.Components.Base;
 using Component = TelriRo.Core.Support.Enums.Component;
@@ -23,7 +22,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
     /// Defaults to the first entry of the shared page-size options, so the initial size is always
     /// one the selector offers.
     /// </summary>
-    private int _itemsPerPage = Core.Support.Constants.ItemsPerPage[0];
+    private int _itemsPerPage = Constants.ItemsPerPage[0];
 
     private string _label1 = string.Empty;
     private string _label2 = string.Empty;

@@ -92,8 +92,8 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
             body.AddAttribute(43, "ValueSelector", (Func<GlassSpecs, int?>)(i => i.Id));
             body.AddAttribute(44, "AutoSort", false);
             // Thickness may be null; the value is passed through as is and
-            // LinearMeasure.Millimeter formats it with the current localizer.
-            body.AddAttribute(45, "TextSelector", (Func<GlassSpecs, string>)(i => LinearMeasure.Millimeter.FromValue(Loc, i.Thickness?.Value)));
+            // LinearMeasure.MM formats it with the current localizer.
+            body.AddAttribute(45, "TextSelector", (Func<GlassSpecs, string>)(i => LinearMeasure.MM.FromValue(Loc, i.Thickness?.Value)));
             body.AddAttribute(46, "Nullable", (bool?)true);
             body.AddAttribute(47, "NullText", (string)Loc.Form["Select_NullItem"]);
             body.AddAttribute(48, "NullDataText", (string)Loc.Form["Select_NullData"]);
@@ -346,7 +346,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
             builder.AddContent(182, (string)Loc.Form["Header_ExtraSpecs"]);
             builder.CloseElement();
             builder.OpenComponent<HxButton>(183);
-            builder.AddAttribute(184, "Settings", Constants.ButtonSettingsMap[TelriRo.Core.Support.Enums.ButtonType.Open]);
+            builder.AddAttribute(184, "Settings", Constants.ButtonSettingsMap[TelriRo.Core.Support.Enums.ButtonType.ShowExtras]);
             builder.AddAttribute(185, "Tooltip", (string)Loc.Shared["ButtonExtras_Tooltip"]);
             builder.AddAttribute(186, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => _showExtraSpecs = true));
             builder.CloseComponent();
@@ -365,7 +365,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
                 header.AddContent(193, (string)Loc.Form["Header_ExtraSpecs"]);
                 header.CloseElement();
                 header.OpenComponent<HxButton>(194);
-                header.AddAttribute(195, "Settings", Constants.ButtonSettingsMap[TelriRo.Core.Support.Enums.ButtonType.Open]);
+                header.AddAttribute(195, "Settings", Constants.ButtonSettingsMap[TelriRo.Core.Support.Enums.ButtonType.ShowExtras]);
                 header.AddAttribute(196, "Tooltip", (string)Loc.Shared["ButtonExtrasHide_Tooltip"]);
                 header.AddAttribute(197, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => _showExtraSpecs = false));
                 header.CloseComponent();

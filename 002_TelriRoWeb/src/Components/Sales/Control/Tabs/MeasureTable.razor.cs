@@ -10,7 +10,6 @@ using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Core.Support.Systems;
 using TelriRo.Web.Shared.Measure;
-using TelriRo.Web.Shared.Sales;
 using TelriRo.Web.Shared.Systems;
 using TelriRo.Web.Support.Components.Base;
 using TelriRo.Web.Support.Validation;
@@ -168,6 +167,21 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
     {
         if (ModelItem == null) return;
         ModelItem.SystemModelImage = value;
+    }
+
+    private async Task OnGlassTypeChanged(int? value)
+    {
+        if (ModelItem == null) return;
+
+        ModelItem.GlassTypeId = value;
+        // A thickness belongs to a glass type, so a new type drops the chosen thickness and reloads
+        // the thickness list for it. The thickness select is enabled only while a type is chosen.
+        ModelItem.GlassSpecsId = null;
+        ModelItem.GlassType = ListService.GlassTypes.FirstOrDefault(i => i.Id == ModelItem.GlassTypeId);
+        ModelItem.GlassSpecs = null;
+
+        await ListService.GetGlassSpecs(true, ModelItem.GlassTypeId);
+        _thicknessListLoaded = ModelItem.GlassTypeId != null;
     }
 
     private async Task OnThicknessChanged(int? value)

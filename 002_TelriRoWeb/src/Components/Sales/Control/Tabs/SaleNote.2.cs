@@ -59,8 +59,8 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             __builder2.AddMarkupContent(638, "\n            ");
             __builder2.OpenComponent<DisaggregatedMeasures>(639);
             __builder2.AddAttribute(640, "MeasureModel", _wrapper.MeasureModel);
-            // A measure model that is not yet set falls back to the control-measure concept.
-            __builder2.AddAttribute(641, "SaleConcept", _wrapper.MeasureModel?.Concept.To<SaleConcept>() ?? SaleConcept.ControlMeasure);
+            // A measure model that is not yet set falls back to the gap-measure concept.
+            __builder2.AddAttribute(641, "SaleConcept", _wrapper.MeasureModel?.Concept.To<SaleConcept>() ?? SaleConcept.GapMeasure);
             __builder2.AddAttribute(642, "SystemModel", _wrapper.SystemModel);
             __builder2.AddAttribute(643, "IsSalesControl", false);
             __builder2.AddAttribute(644, "IsChecked", true);
@@ -84,13 +84,14 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         // an empty drawing.
         var model = ListService.SystemModels?.FirstOrDefault(i => i.Id == measureModel.SystemModelId) ?? throw new InvalidOperationException();
 
-        // Missing component values become -1 before conversion to their system enums.
+        // The drawing gets copies of the model's components.
         var list = model.Components?.Select(j => new SystemComponent
         {
-            Type = (j.Type ?? -1).ToSystemComponentType(),
-            Base = (j.Base ?? -1).ToSystemComponentBase(),
-            Position = (j.Position ?? -1).ToSystemComponentPosition(),
-            Percent = (j.Percent ?? -1).ToSystemComponentPositionPercent()
+            SystemModelId = j.SystemModelId,
+            Type = j.Type,
+            Base = j.Base,
+            Position = j.Position,
+            Percent = j.Percent
         }).ToList();
 
         // The measure model is set before the labels below, which read from it.
@@ -99,10 +100,10 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         _wrapper.SystemModel = new SystemModel
         {
             Id = model.Id,
-            Type = (model.Type ?? -1).ToSystemType(),
-            SubType = (model.Subtype ?? -1).ToSystemSubType(),
-            Remark = (model.Remark ?? -1).ToSystemRemark(),
-            Uid = model.Uid ?? -1,
+            Type = model.Type,
+            SubType = model.SubType,
+            Remark = model.Remark,
+            Uid = model.Uid,
             Components = list
         };
 
@@ -120,12 +121,12 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             new(7, _wrapper.MeasureModel.ExtraHeight)
         };
 
-        // Only the finished and control concepts are accepted; any other concept throws before the
+        // Only the finished and gap concepts are accepted; any other concept throws before the
         // modal opens.
         _wrapper.FinishedMeasure = _wrapper.MeasureModel.Concept switch
         {
             var value when value == SaleConcept.FinishedMeasure.ToInt() => true,      // Finished Measure.
-            var value when value == SaleConcept.ControlMeasure.ToInt() => false,      // Control Measure.
+            var value when value == SaleConcept.GapMeasure.ToInt() => false,      // Gap Measure.
             _ => throw new InvalidOperationException()
         };
         // The modal is shown only after every wrapper field is filled.

@@ -22,7 +22,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
 
         var result = await PrintDialog.ShowAsync();
 
-        if (!result.Successful || result.Value.Equals(PrintOption.Close))
+        if (!result.Successful || result.Value.Equals(PrintOption.None))
             return;
 
         // An empty note prints nothing, even after an option has been chosen.
@@ -31,16 +31,16 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
 
         switch (result.Value)
         {
-            case PrintOption.Detailed:
-            case PrintOption.Concise:
+            case PrintOption.Note:
+            case PrintOption.Quotation:
                 ShowProgress(ProgressReason.Printing);
                 await PdfService.Print(_note ?? Note, result.Value);
                 HideProgress();
                 break;
-            case PrintOption.Orders:
+            case PrintOption.Order:
                 await PrintOrders();
                 break;
-            case PrintOption.Labels:
+            case PrintOption.Label:
                 await PrintLabels();
                 break;
         }
@@ -63,15 +63,15 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             await ListService.GetSystemModels(true, false);
             // Printing continues in OnSystemModelImageChanged once the drawings are rendered, not
             // here.
-            await GenerateSystemModel();
+            await OnGeneratorShowAsync();
         }
         else if (_hasGlassSheetOrders || _hasCutToSizeOrders)
         {
             ShowProgress(ProgressReason.Printing);
 
-            await PdfService.Print(_note ?? Note, PrintOption.Orders);
+            await PdfService.Print(_note ?? Note, PrintOption.Order);
 
-            if (Settings.DisplayMode is ComponentDisplayMode.Page)
+            if (Settings.DisplayMode is ComponentDisplayMode.Full)
             {
                 _note = null;
                 _data = new List<IOrderModel>();
@@ -80,7 +80,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
 
             HideProgress();
         }
-        else if (Settings.DisplayMode is ComponentDisplayMode.Sidebar)
+        else if (Settings.DisplayMode is ComponentDisplayMode.Minimal)
         {
             NotificationService.Show(NotificationMessage.OrdersWereNoPrinted, NotificationType.Error);
         }
@@ -111,7 +111,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         if (_hasMeasureOrders)
         {
             await ListService.GetSystemModels(true, false);
-            await GenerateSystemModel();
+            await OnGeneratorShowAsync();
         }
         else
         {
@@ -150,7 +150,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         if (_measureOrderIndex < _measureOrders.Count - 1)
         {
             _measureOrderIndex++;
-            await GenerateSystemModel();
+            await OnGeneratorShowAsync();
         }
         else
         {
@@ -166,10 +166,10 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             }
             else
             {
-                await PdfService.Print(_note ?? Note, PrintOption.Orders);
+                await PdfService.Print(_note ?? Note, PrintOption.Order);
 
                 // Only page mode clears the note after printing; in the sidebar the note stays.
-                if (Settings.DisplayMode is ComponentDisplayMode.Page)
+                if (Settings.DisplayMode is ComponentDisplayMode.Full)
                 {
                     _note = null;
                     _data = new List<IOrderModel>();
@@ -187,10 +187,10 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
     /// </summary>
     private string MinimalConcept(IOrderModel model = null) => (model ?? ModelItem) switch
     {
-        OrderCutToSize => (model ?? ModelItem)?.Let(i => i.Selector("Concept", Loc).ToLower(isNotNull: model is not null)) ?? string.Empty,
-        OrderGlassFitting => Component.OrderGlassFitting.Singular(Loc, isNotNull: model is not null),
-        OrderGlassSheet => Component.OrderGlassSheet.Singular(Loc, isNotNull: model is not null),
-        OrderMeasure => (model ?? ModelItem)?.Let(i => i.Selector("Concept", Loc).ToLower(isNotNull: model is not null)) ?? string.Empty,
+        OrderCutToSize => (model ?? ModelItem)?.Let(i => i.Selector("Concept", Loc).ToLower(apply: model is not null)) ?? string.Empty,
+        OrderGlassFitting => Component.OrderGlassFitting.Singular(Loc, toLower: model is not null),
+        OrderGlassSheet => Component.OrderGlassSheet.Singular(Loc, toLower: model is not null),
+        OrderMeasure => (model ?? ModelItem)?.Let(i => i.Selector("Concept", Loc).ToLower(apply: model is not null)) ?? string.Empty,
         null => string.Empty,
         _ => model is null
             ? throw new ArgumentOutOfRangeException(nameof(ModelItem), ModelItem, null)

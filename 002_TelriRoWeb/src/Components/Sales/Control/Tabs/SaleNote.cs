@@ -19,7 +19,6 @@ using TelriRo.Web.Shared.ModalTemplates;
 using TelriRo.Web.Components.Directory;
 using TelriRo.Web.Components.Inventory;
 using TelriRo.Web.Support.Validation;
-using TelriRo.Web.Support.Styles;
 using static TelriRo.Shared.Support.Constants;
 
 namespace TelriRo.Web.Components.Sales.Control.Tabs;
@@ -52,7 +51,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             // The validator is built on each render with the Note rule set. The priority modal
             // uses the NotePopUp set on the same Note model, so each form checks only its own
             // fields.
-            __builder2.AddAttribute(7, "Validator", (IValidator)new NoteValidator(Loc, NoteValidatorType.Note));
+            __builder2.AddAttribute(7, "Validator", (IValidator)new NoteValidator(Loc, NoteValidatorType.All));
             // With scanning off, only the validator given here runs. Otherwise other validators
             // found in the assembly could also apply to the model.
             __builder2.AddAttribute(8, "DisableAssemblyScanning", true);
@@ -84,7 +83,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             __builder2.AddAttribute(27, "AllowDateChange", (bool?)false);
             __builder2.AddAttribute(28, "CssClass", "bg-transparent");
             // Only Admin and Seller roles can change the note date.
-            __builder2.AddAttribute(29, "Enabled", (bool?)(Settings.UserRole == UserRole.Admin || Settings.UserRole == UserRole.Seller));
+            __builder2.AddAttribute(29, "Enabled", (bool?)(Settings.UserRole == UserRole.Administration || Settings.UserRole == UserRole.Sales));
             __builder2.AddAttribute(30, "Value", Note.Date);
             __builder2.AddAttribute(31, "ValueChanged", EventCallback.Factory.Create<DateTime?>(this, __value => { Note.Date = __value; }));
             __builder2.AddAttribute(32, "ValueExpression", (Expression<Func<DateTime?>>)(() => Note.Date));
@@ -144,7 +143,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             // inputs are disabled.
             __builder2.AddAttribute(71, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, async () =>
             {
-                await OpenModal(ModalComponentType.CustomerDirectory);
+                await OpenModal(ModalComponentType.Customers);
             }));
             __builder2.CloseComponent();
             __builder2.CloseElement();
@@ -186,7 +185,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             __builder2.AddAttribute(100, "Tooltip", (string)Loc.Shared["ButtonEmployees_Tooltip"]);
             __builder2.AddAttribute(101, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, async () =>
             {
-                await OpenModal(ModalComponentType.EmployeesDirectory);
+                await OpenModal(ModalComponentType.Employees);
             }));
             __builder2.CloseComponent();
             __builder2.CloseElement();
@@ -410,7 +409,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             __builder2.AddAttribute(237, "AutoSort", false);
             // Editable in Full display mode, or for Admin and Seller in any mode. The same rule is
             // used for branch, adjustments, advance, priority and freight.
-            __builder2.AddAttribute(238, "Enabled", (bool?)(Settings.DisplayMode == ComponentDisplayMode.Full || (Settings.UserRole == UserRole.Admin || Settings.UserRole == UserRole.Seller)));
+            __builder2.AddAttribute(238, "Enabled", (bool?)(Settings.DisplayMode == ComponentDisplayMode.Full || (Settings.UserRole == UserRole.Administration || Settings.UserRole == UserRole.Sales)));
             __builder2.AddAttribute(239, "Value", Note.PaymentType);
             __builder2.AddAttribute(240, "ValueChanged", EventCallback.Factory.Create<int?>(this, __value => { Note.PaymentType = __value; }));
             __builder2.AddAttribute(241, "ValueExpression", (Expression<Func<int?>>)(() => Note.PaymentType));
@@ -426,7 +425,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             __builder2.AddAttribute(249, "ValueSelector", (Func<KeyValuePair<int, string>, int?>)((i) => i.Key));
             __builder2.AddAttribute(250, "Nullable", (bool?)false);
             __builder2.AddAttribute(251, "AutoSort", false);
-            __builder2.AddAttribute(252, "Enabled", (bool?)(Settings.DisplayMode == ComponentDisplayMode.Full || (Settings.UserRole == UserRole.Admin || Settings.UserRole == UserRole.Seller)));
+            __builder2.AddAttribute(252, "Enabled", (bool?)(Settings.DisplayMode == ComponentDisplayMode.Full || (Settings.UserRole == UserRole.Administration || Settings.UserRole == UserRole.Sales)));
             __builder2.AddAttribute(253, "Value", Note.BranchOffice);
             __builder2.AddAttribute(254, "ValueChanged", EventCallback.Factory.Create<int?>(this, __value => { Note.BranchOffice = __value; }));
             __builder2.AddAttribute(255, "ValueExpression", (Expression<Func<int?>>)(() => Note.BranchOffice));
@@ -440,7 +439,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
                 __builder2.AddAttribute(257, "class", "row mb-3");
                 __builder2.OpenComponent<HxSelect<int?, KeyValuePair<int, string>>>(258);
                 __builder2.AddAttribute(259, "Label", (string)Loc.Form["Label_DeliveryType"]);
-                __builder2.AddAttribute(260, "Data", Loc.ToCollection<DeliveryType>());
+                __builder2.AddAttribute(260, "Data", Loc.ToCollection<GlassFittingDeliveryType>());
                 __builder2.AddAttribute(261, "TextSelector", (Func<KeyValuePair<int, string>, string>)((i) => i.Value));
                 __builder2.AddAttribute(262, "ValueSelector", (Func<KeyValuePair<int, string>, int?>)((i) => i.Key));
                 // Unlike payment and branch, delivery type may be left empty, with NullText shown
@@ -481,7 +480,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             // work done on change runs whenever the value is edited.
             __builder2.AddAttribute(288, "ValueChanged", EventCallback.Factory.Create<float?>(this, OnAdjustmentsChanged));
             __builder2.AddAttribute(289, "ValueExpression", (Expression<Func<float?>>)(() => Note.Adjustments));
-            __builder2.AddAttribute(290, "Enabled", (bool?)(Settings.DisplayMode == ComponentDisplayMode.Full || (Settings.UserRole == UserRole.Admin || Settings.UserRole == UserRole.Seller)));
+            __builder2.AddAttribute(290, "Enabled", (bool?)(Settings.DisplayMode == ComponentDisplayMode.Full || (Settings.UserRole == UserRole.Administration || Settings.UserRole == UserRole.Sales)));
             __builder2.CloseComponent();
             __builder2.CloseElement();
             __builder2.CloseElement();
@@ -511,7 +510,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             // directly.
             __builder2.AddAttribute(311, "ValueChanged", EventCallback.Factory.Create<float?>(this, OnAdvancedChanged));
             __builder2.AddAttribute(312, "ValueExpression", (Expression<Func<float?>>)(() => Note.Advance));
-            __builder2.AddAttribute(313, "Enabled", (bool?)(Settings.DisplayMode == ComponentDisplayMode.Full || (Settings.UserRole == UserRole.Admin || Settings.UserRole == UserRole.Seller)));
+            __builder2.AddAttribute(313, "Enabled", (bool?)(Settings.DisplayMode == ComponentDisplayMode.Full || (Settings.UserRole == UserRole.Administration || Settings.UserRole == UserRole.Sales)));
             __builder2.CloseComponent();
             __builder2.CloseElement();
             __builder2.AddMarkupContent(314, "\n                ");
@@ -533,7 +532,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             __builder2.AddAttribute(326, "class", "d-flex mt-5 justify-content-between");
             __builder2.OpenElement(327, "div");
             __builder2.AddAttribute(328, "class", "d-flex gap-2");
-            // Clear is offered only in Full mode, and Print only in Simple mode, so the two never
+            // Clear is offered only in Full mode, and Print only in Minimal mode, so the two never
             // appear together.
             if (Settings.DisplayMode == ComponentDisplayMode.Full)
             {
@@ -546,7 +545,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
                 }));
                 __builder2.CloseComponent();
             }
-            if (Settings.DisplayMode == ComponentDisplayMode.Simple)
+            if (Settings.DisplayMode == ComponentDisplayMode.Minimal)
             {
                 __builder2.OpenComponent<HxButton>(333);
                 __builder2.AddAttribute(334, "Settings", ButtonSettingsMap[ButtonType.Print]);
@@ -560,14 +559,14 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
                 __builder2.CloseComponent();
             }
             __builder2.CloseElement();
-            // Full mode always shows submit. In Simple mode, Admin and Seller always get it, and
-            // Draftman only when the note is a quotation. A null Quotation counts as not a
+            // Full mode always shows submit. In Minimal mode, Administration and Sales always get it, and
+            // Warehouse only when the note is a quotation. A null Quotation counts as not a
             // quotation.
-            if (Settings.DisplayMode == ComponentDisplayMode.Full || (Settings.DisplayMode == ComponentDisplayMode.Simple && (Settings.UserRole == UserRole.Admin || Settings.UserRole == UserRole.Seller || (Note.Quotation == true && Settings.UserRole == UserRole.Draftman))))
+            if (Settings.DisplayMode == ComponentDisplayMode.Full || (Settings.DisplayMode == ComponentDisplayMode.Minimal && (Settings.UserRole == UserRole.Administration || Settings.UserRole == UserRole.Sales || (Note.Quotation == true && Settings.UserRole == UserRole.Warehouse))))
             {
                 __builder2.OpenComponent<HxSubmit>(338);
                 // The same key serves as text and tooltip: "Continue" in Full mode, "Update" in
-                // Simple mode.
+                // Minimal mode.
                 __builder2.AddAttribute(339, "Text", (string)Loc.Form[Settings.DisplayMode == ComponentDisplayMode.Full ? "Continue_Button" : "Update_Button"]);
                 __builder2.AddAttribute(340, "Tooltip", (string)Loc.Form[Settings.DisplayMode == ComponentDisplayMode.Full ? "Continue_Button" : "Update_Button"]);
                 __builder2.AddAttribute(341, "Color", (ThemeColor?)ThemeColor.Danger);
@@ -582,14 +581,14 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         __builder.CloseElement();
         __builder.AddMarkupContent(343, "\n\n");
         __builder.OpenComponent<HxModal>(344);
-        __builder.AddAttribute(345, "Title", (string)Loc.Modal[ModalComponentType.CustomerDirectory.GetName() + "_Title"]);
+        __builder.AddAttribute(345, "Title", (string)Loc.Modal[ModalComponentType.Customers.GetName() + "_Title"]);
         __builder.AddAttribute(346, "Size", (ModalSize?)ModalSize.Large);
         __builder.AddAttribute(347, "BodyTemplate", (RenderFragment)((__builder2) =>
         {
             __builder2.AddContent(348, Theme.DialogTemplateLeft());
             __builder2.AddMarkupContent(349, "\n        ");
             __builder2.OpenComponent<Customers>(350);
-            __builder2.AddAttribute(351, "DisplayMode", ComponentDisplayMode.Simple);
+            __builder2.AddAttribute(351, "DisplayMode", ComponentDisplayMode.Modal);
             __builder2.AddAttribute(352, "ItemSelected", EventCallback.Factory.Create<CustomerView>(this, OnCustomerChanged));
             __builder2.CloseComponent();
         }));
@@ -600,14 +599,14 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         __builder.CloseComponent();
         __builder.AddMarkupContent(354, "\n\n");
         __builder.OpenComponent<HxModal>(355);
-        __builder.AddAttribute(356, "Title", (string)Loc.Modal[ModalComponentType.EmployeesDirectory.GetName() + "_Title"]);
+        __builder.AddAttribute(356, "Title", (string)Loc.Modal[ModalComponentType.Employees.GetName() + "_Title"]);
         __builder.AddAttribute(357, "Size", (ModalSize?)ModalSize.Large);
         __builder.AddAttribute(358, "BodyTemplate", (RenderFragment)((__builder2) =>
         {
             __builder2.AddContent(359, Theme.DialogTemplateLeft());
             __builder2.AddMarkupContent(360, "\n        ");
             __builder2.OpenComponent<Employees>(361);
-            __builder2.AddAttribute(362, "DisplayMode", ComponentDisplayMode.Simple);
+            __builder2.AddAttribute(362, "DisplayMode", ComponentDisplayMode.Modal);
             __builder2.AddAttribute(363, "ItemSelected", EventCallback.Factory.Create<EmployeeView>(this, OnEmployeeChanged));
             __builder2.CloseComponent();
         }));
@@ -618,7 +617,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         __builder.CloseComponent();
         __builder.AddMarkupContent(365, "\n\n");
         __builder.OpenComponent<HxModal>(366);
-        __builder.AddAttribute(367, "Title", (string)Loc.Modal[ModalComponentType.PriorityPopUp.GetName() + "_Title"]);
+        __builder.AddAttribute(367, "Title", (string)Loc.Modal[ModalComponentType.Extras.GetName() + "_Title"]);
         __builder.AddAttribute(368, "ShowCloseButton", (bool?)false);
         __builder.AddAttribute(369, "BodyTemplate", (RenderFragment)((__builder2) =>
         {
@@ -638,7 +637,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
                 __builder3.OpenComponent<FluentValidationValidator>(377);
                 // The NotePopUp rule set validates the priority fields on the same Note instance
                 // edited in the main form.
-                __builder3.AddAttribute(378, "Validator", (IValidator)new NoteValidator(Loc, NoteValidatorType.NotePopUp));
+                __builder3.AddAttribute(378, "Validator", (IValidator)new NoteValidator(Loc, NoteValidatorType.Priority));
                 __builder3.AddAttribute(379, "DisableAssemblyScanning", true);
                 __builder3.CloseComponent();
                 __builder3.AddMarkupContent(380, "\n            ");
@@ -668,7 +667,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
                 __builder3.AddAttribute(401, "TextSelector", (Func<KeyValuePair<int, string>, string>)((i) => i.Value));
                 __builder3.AddAttribute(402, "Nullable", (bool?)false);
                 __builder3.AddAttribute(403, "AutoSort", false);
-                __builder3.AddAttribute(404, "Enabled", (bool?)(Settings.DisplayMode == ComponentDisplayMode.Full || (Settings.UserRole == UserRole.Admin || Settings.UserRole == UserRole.Seller)));
+                __builder3.AddAttribute(404, "Enabled", (bool?)(Settings.DisplayMode == ComponentDisplayMode.Full || (Settings.UserRole == UserRole.Administration || Settings.UserRole == UserRole.Sales)));
                 __builder3.CloseComponent();
                 __builder3.CloseElement();
                 __builder3.AddMarkupContent(405, "\n                ");
@@ -680,7 +679,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
                 // && binds tighter than ||, so this reads (Priority 1 and Full mode) or (Priority
                 // 1 and Admin or Seller). Any other priority always disables the field. Priority
                 // date and hour use the same rule.
-                __builder3.AddAttribute(411, "Enabled", (bool?)(Note.Priority == 1 && Settings.DisplayMode == ComponentDisplayMode.Full || (Note.Priority == 1 && (Settings.UserRole == UserRole.Admin || Settings.UserRole == UserRole.Seller))));
+                __builder3.AddAttribute(411, "Enabled", (bool?)(Note.Priority == 1 && Settings.DisplayMode == ComponentDisplayMode.Full || (Note.Priority == 1 && (Settings.UserRole == UserRole.Administration || Settings.UserRole == UserRole.Sales))));
                 __builder3.AddAttribute(412, "Value", Note.PriorityPayment);
                 __builder3.AddAttribute(413, "ValueChanged", EventCallback.Factory.Create<float?>(this, __value => { Note.PriorityPayment = __value; }));
                 __builder3.AddAttribute(414, "ValueExpression", (Expression<Func<float?>>)(() => Note.PriorityPayment));
@@ -698,7 +697,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
                 // picker.
                 __builder3.AddAttribute(422, "Nullable", (bool?)false);
                 __builder3.AddAttribute(423, "AllowDateChange", (bool?)false);
-                __builder3.AddAttribute(424, "Enabled", (bool?)(Note.Priority == 1 && Settings.DisplayMode == ComponentDisplayMode.Full || (Note.Priority == 1 && (Settings.UserRole == UserRole.Admin || Settings.UserRole == UserRole.Seller))));
+                __builder3.AddAttribute(424, "Enabled", (bool?)(Note.Priority == 1 && Settings.DisplayMode == ComponentDisplayMode.Full || (Note.Priority == 1 && (Settings.UserRole == UserRole.Administration || Settings.UserRole == UserRole.Sales))));
                 __builder3.AddAttribute(425, "Value", Note.PriorityDate);
                 __builder3.AddAttribute(426, "ValueChanged", EventCallback.Factory.Create<DateTime?>(this, __value => { Note.PriorityDate = __value; }));
                 __builder3.AddAttribute(427, "ValueExpression", (Expression<Func<DateTime?>>)(() => Note.PriorityDate));
@@ -709,7 +708,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
                 __builder3.AddAttribute(430, "class", "col-6");
                 __builder3.OpenComponent<HxInputText>(431);
                 __builder3.AddAttribute(432, "Label", (string)Loc.Form["Label_PriorityHour"]);
-                __builder3.AddAttribute(433, "Enabled", (bool?)(Note.Priority == 1 && Settings.DisplayMode == ComponentDisplayMode.Full || (Note.Priority == 1 && (Settings.UserRole == UserRole.Admin || Settings.UserRole == UserRole.Seller))));
+                __builder3.AddAttribute(433, "Enabled", (bool?)(Note.Priority == 1 && Settings.DisplayMode == ComponentDisplayMode.Full || (Note.Priority == 1 && (Settings.UserRole == UserRole.Administration || Settings.UserRole == UserRole.Sales))));
                 __builder3.AddAttribute(434, "Value", Note.PriorityHour);
                 __builder3.AddAttribute(435, "ValueChanged", EventCallback.Factory.Create<string>(this, __value => { Note.PriorityHour = __value; }));
                 __builder3.AddAttribute(436, "ValueExpression", (Expression<Func<string>>)(() => Note.PriorityHour));
@@ -722,7 +721,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
                 __builder3.OpenComponent<HxInputNumber<float?>>(440);
                 __builder3.AddAttribute(441, "Label", (string)Loc.Form["Label_Freight"]);
                 __builder3.AddAttribute(442, "InputGroupStartText", "$");
-                __builder3.AddAttribute(443, "Enabled", (bool?)(Settings.DisplayMode == ComponentDisplayMode.Full || (Settings.UserRole == UserRole.Admin || Settings.UserRole == UserRole.Seller)));
+                __builder3.AddAttribute(443, "Enabled", (bool?)(Settings.DisplayMode == ComponentDisplayMode.Full || (Settings.UserRole == UserRole.Administration || Settings.UserRole == UserRole.Sales)));
                 __builder3.AddAttribute(444, "Value", Note.Freight);
                 __builder3.AddAttribute(445, "ValueChanged", EventCallback.Factory.Create<float?>(this, __value => { Note.Freight = __value; }));
                 __builder3.AddAttribute(446, "ValueExpression", (Expression<Func<float?>>)(() => Note.Freight));
@@ -755,7 +754,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             __builder2.AddContent(458, Theme.DialogTemplateLeft());
             __builder2.AddMarkupContent(459, "\n        ");
             __builder2.OpenComponent<GlassFittings>(460);
-            __builder2.AddAttribute(461, "DisplayMode", ComponentDisplayMode.Simple);
+            __builder2.AddAttribute(461, "DisplayMode", ComponentDisplayMode.Modal);
             __builder2.AddAttribute(462, "ItemSelected", EventCallback.Factory.Create<GlassFittingView>(this, OnGlassFittingChanged));
             __builder2.CloseComponent();
         }));
@@ -773,7 +772,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             __builder2.AddContent(469, Theme.DialogTemplateLeft());
             __builder2.AddMarkupContent(470, "\n        ");
             __builder2.OpenComponent<GlassSheets>(471);
-            __builder2.AddAttribute(472, "DisplayMode", ComponentDisplayMode.Simple);
+            __builder2.AddAttribute(472, "DisplayMode", ComponentDisplayMode.Modal);
             __builder2.AddAttribute(473, "ItemSelected", EventCallback.Factory.Create<GlassSheetView>(this, OnGlassSheetChanged));
             __builder2.CloseComponent();
         }));
@@ -1049,9 +1048,9 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         __builder.OpenComponent<HxModal>(627);
         __builder.AddAttribute(628, "Title", (string)Loc.Modal["SystemGenerator_Title"]);
         __builder.AddAttribute(629, "ShowCloseButton", (bool?)false);
-        // The body comes from SystemGeneratorBody with its own builder. No close button is shown,
+        // The body comes from RenderSystemGenerator with its own builder. No close button is shown,
         // so the dialog must be dismissed from its own content.
-        __builder.AddAttribute(630, "BodyTemplate", new RenderFragment(SystemGeneratorBody));
+        __builder.AddAttribute(630, "BodyTemplate", new RenderFragment(RenderSystemGenerator));
         __builder.AddComponentReferenceCapture(645, (__value) =>
         {
             _modalSystemGenerator = (HxModal)__value;
@@ -1147,9 +1146,9 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         __builder.CloseComponent();
         __builder.AddMarkupContent(693, "\n\n");
         __builder.OpenComponent<PrintDialog>(694);
-        // Full mode saves the note, and Simple mode prints it. This matches the Full/Simple split
-        // of the Clear and Print buttons above.
-        __builder.AddAttribute(695, "PrintMode", Settings.DisplayMode == ComponentDisplayMode.Full ? PrintMode.Save : PrintMode.Print);
+        // The note's dialog: BtnType says whether it saves or prints, NoteSaved whether the note is a
+        // quotation.
+        __builder.AddAttribute(695, "PrintMode", PrintMode.Notes);
         __builder.AddAttribute(696, "BtnType", BtnType);
         __builder.AddAttribute(697, "NoteSaved", NoteSaved);
         __builder.AddComponentReferenceCapture(698, (__value) =>

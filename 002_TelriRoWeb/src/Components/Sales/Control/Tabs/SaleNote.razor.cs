@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Components;
 using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
 using TelriRo.Core.Models.Views;
-using TelriRo.Core.Providers;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Web.Support.Components.Base;
@@ -37,7 +36,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
 
     private async Task GetDate(bool refresh = false)
     {
-        if (Settings.DisplayMode is ComponentDisplayMode.Create)
+        if (Settings.DisplayMode is ComponentDisplayMode.Full)
         {
             Note.Date = await DataService.GetDate(refresh);
             // Drops the seconds so the time keeps only hours and minutes, matching the HH:mm
@@ -108,7 +107,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         LoadOrders();
         // Printing is enabled in create mode, or when editing only if no row carries a pending
         // added or modified status.
-        _printEnabled = Settings.DisplayMode is ComponentDisplayMode.Create ||
+        _printEnabled = Settings.DisplayMode is ComponentDisplayMode.Full ||
                         _data.All(i => i.ItemStatus.To<ItemStatus>() is ItemStatus.None or ItemStatus.Deleted);
         // Compares exact types, so a subclass of OrderGlassFitting would not count.
         Note.HasGlassFittings = _data.Any(i => i.GetType() == typeof(OrderGlassFitting));
@@ -130,7 +129,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         // ShouldCall stays off while a dialog is open and is restored afterwards whatever the
         // dialog result.
         ShouldCall = false;
-        GridDialogType = GridDialogType.Clear;
+        GridDialogType = GridDialogType.SaleClear;
         var dialogResult = await GridDialog.ShowAsync();
         if (dialogResult.Successful)
         {
@@ -150,16 +149,16 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         BtnType = true;
         // In edit mode NoteSaved records whether the note was already a quotation before the
         // option is changed below.
-        if (DisplayMode == ComponentDisplayMode.Edit) NoteSaved = Note.Quotation == true;
+        if (DisplayMode == ComponentDisplayMode.Minimal) NoteSaved = Note.Quotation == true;
         var optionResult = await PrintDialog.ShowAsync();
         // Cancelling the print dialog leaves Quotation unchanged and saves nothing.
         if (!optionResult.Successful) return;
         switch (optionResult.Value)
         {
-            case PrintOption.PRINT:
+            case PrintOption.Quotation:
                 Note.Quotation = true;
                 break;
-            case PrintOption.PDF:
+            case PrintOption.Note:
                 Note.Quotation = false;
                 break;
         }
@@ -173,7 +172,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         // An empty note is never saved or updated.
         if (_data.Count == 0) return;
         ShouldCall = false;
-        GridDialogType = Settings.DisplayMode is ComponentDisplayMode.Create ? GridDialogType.Save : GridDialogType.Update;
+        GridDialogType = Settings.DisplayMode is ComponentDisplayMode.Full ? GridDialogType.SaleAdd : GridDialogType.SaleUpdate;
         StateHasChanged();
         var dialogResult = await GridDialog.ShowAsync();
         if (dialogResult.Successful)
@@ -189,13 +188,13 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             _data.Where(i => i.ItemStatus.To<ItemStatus>() is ItemStatus.Deleted && i.IsActive)
                 .ToList()
                 .ForEach(i => i.IsActive = false);
-            if (Settings.DisplayMode is ComponentDisplayMode.Create)
+            if (Settings.DisplayMode is ComponentDisplayMode.Full)
             {
                 // A note with cut or measured orders stays active because those still need work;
                 // one with only fittings or sheets is finished at once.
                 Note.Status = (Note.CutToSizeOrders.Count > 0 || Note.MeasureOrders.Count > 0
-                                  ? SaleConcept.Active
-                                  : SaleConcept.Finished)
+                                  ? Status.Active
+                                  : Status.Inactive)
                               .ToInt();
                 Note.DeliveryType ??= 0;
                 Note.Book ??= 1;
@@ -209,7 +208,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
                     LoadOrders();
                     NotificationService.Show(NotificationMessage.SuccessfulSave, NotificationType.Success);
                     ShowProgress(ProgressReason.PrintData);
-                    await PdfService.Print(_note ?? Note, (_note ?? Note).Quotation == true ? PrintOption.PRINT : PrintOption.PDF);
+                    await PdfService.Print(_note ?? Note, (_note ?? Note).Quotation == true ? PrintOption.Quotation : PrintOption.Note);
                     HideProgress();
                     // Reads Note, not _note, so the check uses the option chosen in SaveOption.
                     if (Note.Quotation == false) await PrintOrders();
@@ -245,7 +244,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         Note.Subtotal = 0;
         // Items marked deleted are left out of the subtotal only when editing; in create mode
         // every row counts, deleted or not.
-        _data.Where(i => Settings.DisplayMode is ComponentDisplayMode.Create || i.ItemStatus.To<ItemStatus>() is not ItemStatus.Deleted).ToList().ForEach(i => Note.Subtotal += i.Total);
+        _data.Where(i => Settings.DisplayMode is ComponentDisplayMode.Full || i.ItemStatus.To<ItemStatus>() is not ItemStatus.Deleted).ToList().ForEach(i => Note.Subtotal += i.Total);
         // Priority payment is added only for special priority. Example: subtotal 100, adjustments
         // -10, priority payment 20 (special), freight 15 gives total 125; with normal priority it
         // gives 105.
@@ -265,7 +264,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
                 // Edits work on a clone; the grid row changes only if the modal is saved.
                 _orderGlassFitting = glassFitting.CloneItem<OrderGlassFitting>();
                 _openFromGrid = true;
-                await OpenModal(ModalComponentType.SaleOrderGlassFittingQuickView);
+                await OpenModal(ModalComponentType.GlassFittingQuickView);
                 break;
             case OrderGlassSheet glassSheet:
                 _orderGlassSheet = glassSheet.CloneItem<OrderGlassSheet>();
@@ -273,7 +272,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
                 // Selector texts are recomputed on the clone, so the modal shows them localized.
                 _orderGlassSheet.Specs = _orderGlassSheet.Selector(nameof(OrderGlassSheet.Specs), Loc);
                 _orderGlassSheet.Dimensions = _orderGlassSheet.Selector(nameof(OrderGlassSheet.Dimensions), Loc);
-                await OpenModal(ModalComponentType.SaleOrderGlassSheetQuickView);
+                await OpenModal(ModalComponentType.GlassSheetQuickView);
                 break;
             default:
                 await ModalQuickView.ShowAsync();
@@ -338,7 +337,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         _orderGlassFitting = new OrderGlassFitting
         {
             Id = 0,
-            PriceType = GlassFittingPriceType.Service.ToInt<GlassFittingPriceType>(),
+            PriceType = GlassFittingPriceType.PriceWithoutGlass.ToInt<GlassFittingPriceType>(),
             Price = service?.PriceWithoutGlass ?? 0,
             Quantity = 1,
             Total = service?.PriceWithoutGlass ?? 0,
@@ -351,7 +350,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             Guid = Guid.NewGuid(),
             IsEditable = true
         };
-        await OpenModal(ModalComponentType.SaleOrderGlassFittingQuickView);
+        await OpenModal(ModalComponentType.GlassFittingQuickView);
     }
 
     private async Task OnGlassSheetChanged(GlassSheetView glassSheet)
@@ -375,7 +374,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             Specs = item.Selector(nameof(GlassSheet.Specs), Loc),
             Dimensions = item.Selector(nameof(GlassSheet.Dimensions), Loc)
         };
-        await OpenModal(ModalComponentType.SaleOrderGlassSheetQuickView);
+        await OpenModal(ModalComponentType.GlassSheetQuickView);
     }
 
     private async Task OnPriorityChanged(int? value)
@@ -410,10 +409,10 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
                 await TabChanged.InvokeAsync(TabType.GlassSheet);
                 break;
             case 2:
-                await OpenModal(ModalComponentType.SaleGlassFitting);
+                await OpenModal(ModalComponentType.GlassFittings);
                 break;
             case 3:
-                await OpenModal(ModalComponentType.SaleGlassSheet);
+                await OpenModal(ModalComponentType.GlassSheets);
                 break;
             case 4:
                 await TabChanged.InvokeAsync(TabType.Measure);
@@ -435,7 +434,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
     private async Task OpenExtrasModal()
     {
         await GetDate();
-        await OpenModal(ModalComponentType.SaleExtras);
+        await OpenModal(ModalComponentType.ExtrasVat);
     }
 
     private async Task SavePriority()
