@@ -106,7 +106,8 @@ public class HxTabPanel : ComponentBase
 
         builder.OpenElement(15, "div");
         builder.AddAttribute(16, "class", card ? Css.Join("card-body tab-content", CardSettings?.BodyCssClass) : "tab-content");
-        foreach (HxTab tab in _tabs)
+        // A tab that is not visible renders neither its title nor its content.
+        foreach (HxTab tab in _tabs.Where(i => i.Visible))
         {
             builder.OpenElement(17, "div");
             builder.SetKey(tab);

@@ -53,6 +53,8 @@ public class ComponentSettings
             case Component.GlassFittingOrders:
             case Component.GlassFittingOrdersLegacy:
             case Component.SalesControlLegacy:
+            case Component.SalesControl:
+            case Component.Tempered:
             case Component.MeasureLegacy:
             case Component.Measure:
                 break;
@@ -119,6 +121,7 @@ public class ComponentSettings
                 break;
                 
             case Component.SalesControlCutToSize:
+            case Component.CutToSize:
                 // Same configuration as CutToSizeLegacy. Changing one does not change the others,
                 // so keep them in step by hand if they must match.
                 Action = new ComponentAction(viewVisible: false, editVisible: true, detailsVisible: false, deleteVisible: true, customActionsVisible: false, el: new ActionOptions(operationsVisible: false, opciones: false));
@@ -126,6 +129,7 @@ public class ComponentSettings
                 break;
 
             case Component.SalesControlMeasure:
+            case Component.MeasureTable:
                 // Identical to the two cases above.
                 Action = new ComponentAction(viewVisible: false, editVisible: true, detailsVisible: false, deleteVisible: true, customActionsVisible: false, el: new ActionOptions(operationsVisible: false, opciones: false));
                 Grid = new ComponentGrid(columnChooser: true, savingState: true, select: false, options: new GridOptions(create: false, edit: true, delete: false, copy: false));
@@ -400,6 +404,7 @@ public class ComponentSettings
                 break;
                 
             case Component.SaleNoteLegacy:
+            case Component.SaleNote:
                 // Only a grid is configured, with edit always on for every role and mode. Action
                 // stays null.
                 Grid = new ComponentGrid(columnChooser: true, savingState: true, select: false, options: new GridOptions(create: false, edit: true, delete: false, copy: false));
@@ -433,6 +438,7 @@ public class ComponentSettings
                 break;
                 
             case Component.SystemsLegacy:
+            case Component.Systems:
                 // Four positional flags, all false, with no grid. Nothing in the row actions is
                 // shown for this screen.
                 Action = new ComponentAction(false, false, false, false);
