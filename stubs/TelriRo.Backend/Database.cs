@@ -13,7 +13,8 @@ namespace TelriRo.Backend;
 /// One tenant's data: a table per model type, with ids given in order per table. Items are kept as copies,
 /// so nothing a caller holds changes the store. Reads come back as copies with their navigation objects
 /// attached by foreign key (X by XId, also when the related row is inactive), down through nested objects
-/// and lists.
+/// and lists (a note's order lines included), except a snapshot kept as written (NoteChanged.Note, whose
+/// own navigation objects are attached); a note read also gets its customer's and seller's names.
 /// </summary>
 public class Database
 {
@@ -28,7 +29,14 @@ public class Database
 
     private static readonly ConcurrentDictionary<Type, PropertyInfo[]> Properties = new();
 
+    /// <summary>
+    /// Navigation objects stored as they were written instead of attached by their id.
+    /// </summary>
+    private static readonly HashSet<(Type Type, string Property)> Snapshots = [(typeof(NoteChanged), nameof(NoteChanged.Note))];
+
     private readonly Dictionary<Type, SortedDictionary<int, DatabaseModel>> _tables = new();
+
+    private readonly Dictionary<Type, int> _lastIds = new();
 
     /// <summary>
     /// Held by every request of this tenant for its whole work, so each sees and leaves a consistent store.
@@ -91,6 +99,13 @@ public class Database
         return true;
     }
 
+    /// <summary>
+    /// The next id of a kind of row kept inside other rows (a note's order lines, numbered per line type):
+    /// one more than the highest stored or given before, so the id of a removed row is not given again.
+    /// </summary>
+    public int NextId(Type type, int highestStored) =>
+        _lastIds[type] = Math.Max(_lastIds.GetValueOrDefault(type), highestStored) + 1;
+
     private SortedDictionary<int, DatabaseModel> Table(Type type) =>
         _tables.TryGetValue(type, out var table) ? table : _tables[type] = new SortedDictionary<int, DatabaseModel>();
 
@@ -111,7 +126,8 @@ public class Database
         {
             if (property.PropertyType.IsSubclassOf(typeof(DatabaseModel)))
             {
-                if (item.GetType().GetProperty(property.Name + "Id")?.GetValue(item) is int id &&
+                if (!Snapshots.Contains((item.GetType(), property.Name)) &&
+                    item.GetType().GetProperty(property.Name + "Id")?.GetValue(item) is int id &&
                     _tables.TryGetValue(property.PropertyType, out var table) && table.TryGetValue(id, out var related))
                 {
                     property.SetValue(item, Copy(related));
@@ -122,14 +138,19 @@ public class Database
                 }
             }
             else if (property.PropertyType.IsGenericType && property.PropertyType.GetGenericTypeDefinition() == typeof(List<>) &&
-                     property.PropertyType.GenericTypeArguments[0].IsSubclassOf(typeof(DatabaseModel)) &&
+                     property.PropertyType.GenericTypeArguments[0] is var element &&
+                     (element.IsSubclassOf(typeof(DatabaseModel)) || element.IsSubclassOf(typeof(OrderModel))) &&
                      property.GetValue(item) is IEnumerable list)
             {
-                foreach (var element in list)
+                foreach (var nested in list)
                 {
-                    Attach(element, depth + 1);
+                    Attach(nested, depth + 1);
                 }
             }
+        }
+        if (item is Note note)
+        {
+            Notes.Complete(note);
         }
     }
 
@@ -156,4 +177,11 @@ public class Tenants(string seedPath)
         _databases.GetOrAdd(tenant, _ => new Lazy<Database>(() => Database.Seeded(JsonNode.Parse(_seed)!.AsObject()))).Value;
 
     public Database For(HttpContext http) => For(Of(http));
+
+    /// <summary>
+    /// The local time of the office a tenantId (or city) names; Mexico keeps no daylight saving time in
+    /// these cities.
+    /// </summary>
+    public static DateTime LocalNow(string city) =>
+        DateTime.UtcNow.AddHours(city.Contains("mazatlan") ? -7 : city.Contains("cancun") ? -5 : -6);
 }

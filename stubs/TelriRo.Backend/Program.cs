@@ -46,13 +46,12 @@ var data = api.MapGroup(string.Empty).AddEndpointFilter(async (context, next) =>
 
 data.MapGet("/user/checktoken", () => Results.NoContent());
 
-// The tenant's local time; Mexico keeps no daylight saving time in these cities.
+// The tenant's local time.
 data.MapGet("/date", (HttpContext http) =>
-{
-    var city = http.Request.Query["city"].FirstOrDefault() ?? Tenants.Of(http);
-    var offset = city.Contains("mazatlan") ? -7 : city.Contains("cancun") ? -5 : -6;
-    return Results.Json(DateTime.UtcNow.AddHours(offset));
-});
+    Results.Json(Tenants.LocalNow(http.Request.Query["city"].FirstOrDefault() ?? Tenants.Of(http))));
+
+// Sales notes and their order lines (Notes.cs).
+Notes.Map(data);
 
 foreach (var (path, (model, view)) in Views.Paths)
 {

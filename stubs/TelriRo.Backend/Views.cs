@@ -39,6 +39,8 @@ public static partial class Views
         [(typeof(TemperedPriceView), nameof(TemperedPriceView.Type))] = i => ((TemperedPrice)i).GlassSpecs?.GlassType?.Name,
         [(typeof(TemperedPriceView), nameof(TemperedPriceView.Thickness))] = i => ((TemperedPrice)i).GlassSpecs?.Thickness?.Value,
         [(typeof(TemperedPriceView), nameof(TemperedPriceView.Process))] = i => ((TemperedPrice)i).Type,
+        [(typeof(NoteView), nameof(NoteView.Customer))] = i => ((Note)i).Customer?.Name ?? ((Note)i).CustomerName,
+        [(typeof(NoteView), nameof(NoteView.Process))] = i => Notes.Process((Note)i),
         [(typeof(PayrollView), nameof(PayrollView.StartDate))] = i => ((Payroll)i).PayrollPeriod?.StartDate,
         [(typeof(PayrollView), nameof(PayrollView.EndDate))] = i => ((Payroll)i).PayrollPeriod?.EndDate,
         [(typeof(PayrollView), nameof(PayrollView.Total))] = i => (Payroll)i is var p

@@ -7,8 +7,6 @@ namespace TelriRo.Core.Support.Enums
     {
         Glazier,
         Public,
-        PriceDouble,
-        WithThermalTreatment,
-        None
+        PriceDouble
     }
 }

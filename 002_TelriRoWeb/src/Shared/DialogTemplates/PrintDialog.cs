@@ -54,19 +54,21 @@ public class PrintDialog : HxDialogBase<PrintOption>
                     PrintMode.Component => i.Key.To<PrintOption>() is PrintOption.Grid or PrintOption.Page,
                     PrintMode.Quote => i.Key.To<PrintOption>() is PrintOption.QuoteExtended or PrintOption.Quotation,
                     PrintMode.Work => i.Key.To<PrintOption>() is PrintOption.WorkOfSale or PrintOption.Note,
+                    // A note saves as a quotation or a sale note, and prints its document (quotation or
+                    // note), its work orders and its labels.
                     PrintMode.Notes => (NoteSaved, BtnType) switch
                     {
-                        (true, true) => (i.Key.To<PrintOption>() is PrintOption.Note or PrintOption.QuoteAndNote),
-                        (true, false) => (i.Key.To<PrintOption>() is PrintOption.WorkOfSale),
-                        (false, true) => (i.Key.To<PrintOption>() is PrintOption.QuoteAndNote),
-                        (false, false) => (i.Key.To<PrintOption>() is PrintOption.Note or PrintOption.NoteExtended or PrintOption.WorkOfSaleExtended),
+                        (true, true) => (i.Key.To<PrintOption>() is PrintOption.Note or PrintOption.Quotation),
+                        (true, false) => (i.Key.To<PrintOption>() is PrintOption.Quotation or PrintOption.Order or PrintOption.Label),
+                        (false, true) => (i.Key.To<PrintOption>() is PrintOption.Quotation or PrintOption.Note),
+                        (false, false) => (i.Key.To<PrintOption>() is PrintOption.Note or PrintOption.Order or PrintOption.Label),
                     },
                     _ => throw new ArgumentOutOfRangeException(nameof(PrintMode), PrintMode, null),
                 };
             }).ToList();
         
         // Picks the usual option for each case. For Notes with NoteSaved false and BtnType false,
-        // Note is preselected out of Note, NoteExtended and WorkOfSaleExtended.
+        // Note is preselected out of Note, Order and Label.
         _printModel.Value = PrintMode switch
         {
             PrintMode.Component => PrintOption.Grid.ToInt(),
@@ -74,10 +76,10 @@ public class PrintDialog : HxDialogBase<PrintOption>
             PrintMode.Work => PrintOption.WorkOfSale.ToInt(),
             PrintMode.Notes => (NoteSaved, BtnType) switch
             {
-                (false, true) => PrintOption.QuoteAndNote.ToInt(),
+                (false, true) => PrintOption.Quotation.ToInt(),
                 (false, false) => PrintOption.Note.ToInt(),
                 (true, true) => PrintOption.Note.ToInt(),
-                (true, false) => PrintOption.WorkOfSale.ToInt()
+                (true, false) => PrintOption.Quotation.ToInt()
             },
             _ => throw new ArgumentOutOfRangeException(nameof(PrintMode), PrintMode, null)
         };

@@ -316,7 +316,7 @@ public partial class SalesControl : TabComponent<Note, Note>
         // adjustments; a fresh Guid lets restore and delete find this row later.
         var model = new OrderMeasure
         {
-            PriceType = PriceType.None.ToInt(),
+            PriceType = null,
             Quantity = 1,
             Concept = SaleConcept.ToInt(),
             Adjustments = 0,

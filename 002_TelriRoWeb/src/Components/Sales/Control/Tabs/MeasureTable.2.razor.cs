@@ -566,7 +566,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
 
         var item = new OrderMeasure
         {
-            PriceType = PriceType.WithThermalTreatment.ToInt(),
+            PriceType = null,
             Quantity = 1,
             Concept = SaleConcept.Doors.ToInt(),
             Adjustments = 0,
