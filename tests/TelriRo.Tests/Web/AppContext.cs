@@ -105,6 +105,16 @@ public abstract class AppContext : BunitContext
     }
 
     /// <summary>
+    /// A client of the backend signed in as the seeded administrator of the office the app signs in to.
+    /// </summary>
+    protected async Task<HttpClient> Client()
+    {
+        var (client, bearer) = await SignIn("administrator", "Vidrio-2026", 2);
+        client.DefaultRequestHeaders.Authorization = new("Bearer", bearer);
+        return client;
+    }
+
+    /// <summary>
     /// A client of the backend for the office and the token it answers for the user.
     /// </summary>
     private async Task<(HttpClient Client, string? Bearer)> SignIn(string username, string password, int tenant)
@@ -152,8 +162,11 @@ public abstract class AppContext : BunitContext
         }
     }
 
+    /// <summary>
+    /// The field of the label: in the open modal, else on the page.
+    /// </summary>
     protected static AngleSharp.Dom.IElement Field(IRenderedComponent<App> app, string label) =>
-        app.Find($"#{app.FindAll(".modal label").First(i => i.TextContent == label).GetAttribute("for")}");
+        app.Find($"#{app.FindAll(".modal.show label").Concat(app.FindAll("label")).First(i => i.TextContent == label).GetAttribute("for")}");
 
     protected static string Rows(IRenderedComponent<App> app) => string.Join("\n", app.FindAll("table tbody tr").Select(i => i.TextContent));
 

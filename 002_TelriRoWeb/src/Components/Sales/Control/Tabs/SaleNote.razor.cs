@@ -406,7 +406,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
                 await TabChanged.InvokeAsync(TabType.CutToSize);
                 break;
             case 1:
-                await TabChanged.InvokeAsync(TabType.GlassSheet);
+                await TabChanged.InvokeAsync(TabType.Tempered);
                 break;
             case 2:
                 await OpenModal(ModalComponentType.GlassFittings);
@@ -415,7 +415,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
                 await OpenModal(ModalComponentType.GlassSheets);
                 break;
             case 4:
-                await TabChanged.InvokeAsync(TabType.Measure);
+                await TabChanged.InvokeAsync(TabType.Systems);
                 break;
             case 5:
                 await TabChanged.InvokeAsync(TabType.Customer);

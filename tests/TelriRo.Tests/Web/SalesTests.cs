@@ -1,0 +1,116 @@
+using System.Net.Http.Json;
+using System.Text;
+using Bunit;
+using Microsoft.Extensions.DependencyInjection;
+using TelriRo.Core.Models;
+using TelriRo.Web;
+
+namespace TelriRo.Tests.Web;
+
+/// <summary>
+/// The sale note through /sale/control and /sale/viewer: a note is made, refused when incomplete,
+/// saved with its documents, listed in the history, printed again and edited.
+/// </summary>
+public class SalesTests : AppContext
+{
+    [Fact]
+    public async Task A_note_with_a_cut_to_size_line_and_a_glass_fitting_is_saved_with_its_total_and_documents()
+    {
+        var download = JSInterop.SetupModule("./_content/BlazorDownloadFile/download.js");
+        download.Mode = JSRuntimeMode.Loose;
+        await AddCustomerSellerAndFitting();
+        var app = await OpenSaleControl();
+        Pick(app, "Seleccionar cliente", "Vidrios del Mar");
+        Pick(app, "Seleccionar empleado", "Ana Ruiz");
+
+        // A 120 × 80 cm Filtrasol 9 mm cut: 0.96 m² at 588 is 564.48, rounded up to 565.
+        SaleOption(app, "Medida con corte");
+        Click(app, "button", "Agregar el nuevo medida");
+        app.WaitForAssertion(() => app.Find(".tab-pane.active tbody tr").Click());
+        app.WaitForAssertion(() => app.FindAll(".tab-pane.active tbody tr td")[1].QuerySelectorAll("button")[1].Click());
+        app.WaitForElement(".modal.show form");
+        Fill(app, "Tipo de vidrio=Filtrasol");
+        app.WaitForAssertion(() => Fill(app, "Espesor del vidrio=9mm"));
+        app.Find(".modal.show form").Submit();
+        app.WaitForAssertion(() => app.FindAll(".tab-pane.active tbody tr td")[2].QuerySelectorAll("button")[1].Click());
+        app.WaitForAssertion(() => Fill(app, "Ancho (cm)=120;Alto (cm)=80"));
+        app.Find(".modal.show form").Submit();
+        app.WaitForAssertion(() => Assert.Equal("Total: ¤565.00", app.Find(".tab-pane.active h4").TextContent));
+
+        // Two hinges without glass at 180.
+        Click(app, "button", "Nota");
+        SaleOption(app, "Herrajes");
+        app.WaitForAssertion(() => app.FindAll(".modal.show tbody tr").First(i => i.TextContent.Contains("Bisagra")).Click());
+        app.WaitForAssertion(() => Fill(app, "Cantidad=2"));
+        app.Find(".modal.show form").Submit();
+        app.WaitForAssertion(() => Assert.Contains("¤360.00", Rows(app)));
+
+        app.WaitForAssertion(() => Fill(app, "Tipo de entrega=Inmediato"));
+        Click(app, "button", "Continuar");
+        app.WaitForAssertion(() => Fill(app, "Documento a guardar=Nota"));
+        Click(app, ".modal.show button", "Aceptar");
+        Click(app, ".modal.show button", "Aceptar");
+
+        app.WaitForAssertion(() => Assert.Equal(2, download.Invocations["save"].Count), TimeSpan.FromSeconds(10));
+        var note = (await (await Client()).GetFromJsonAsync<Note>("api/note/1"))!;
+        Assert.Equal(925, note.Total);
+        Assert.False(note.Quotation);
+        Assert.Single(note.CutToSizeOrders);
+        Assert.Equal(2, note.GlassFittingOrders.Single().Quantity);
+        foreach (var save in download.Invocations["save"])
+        {
+            var bytes = download.Invocations["appendChunk"].Where(i => Equals(i.Arguments[0], save.Arguments[0])).SelectMany(i => (byte[])i.Arguments[1]!).ToArray();
+            Assert.StartsWith("%PDF", Encoding.ASCII.GetString(bytes, 0, 4));
+        }
+
+        Services.GetRequiredService<Microsoft.AspNetCore.Components.NavigationManager>().NavigateTo("/sale/all");
+        app.WaitForAssertion(() => Assert.Contains("Vidrios del Mar", Rows(app)), TimeSpan.FromSeconds(5));
+        Assert.Contains("¤925.00", Rows(app));
+    }
+
+    [Fact]
+    public async Task An_incomplete_note_is_refused_and_says_why()
+    {
+        var app = await OpenSaleControl();
+        Click(app, "button", "Continuar");
+
+        app.WaitForAssertion(() => Assert.Contains("Este campo es requerido", app.FindAll(".invalid-feedback").Select(i => i.TextContent)), TimeSpan.FromSeconds(5));
+        Assert.Empty(app.FindAll(".modal.show"));
+        Assert.Empty((await (await Client()).GetFromJsonAsync<List<Note>>("api/note"))!);
+    }
+
+    /// <summary>
+    /// The customer, seller and glass fitting a note is made of, stored as the administrator.
+    /// </summary>
+    private async Task AddCustomerSellerAndFitting()
+    {
+        var client = await Client();
+        var address = new { Street = "Av. Del Mar", Number = "10", Suburb = "Centro", PostalCode = new { Code = 82000, State = "Sinaloa", Municipality = "Mazatlán" } };
+        (await client.PostAsJsonAsync("api/customer", new { Name = "Vidrios del Mar", Type = 0, IsActive = true, Address = address })).EnsureSuccessStatusCode();
+        (await client.PostAsJsonAsync("api/employee", new { Name = "Ana Ruiz", Phone = "6690000000", Role = 1, IsActive = true, Address = address })).EnsureSuccessStatusCode();
+        (await client.PostAsJsonAsync("api/glassfitting", new { Key = "BIS-01", Name = "Bisagra", PriceWithGlass = 250, PriceWithoutGlass = 180, Stock = 10, Minimum = 2, Cost = 100, GlassFittingColorId = 1, IsActive = true })).EnsureSuccessStatusCode();
+    }
+
+    /// <summary>
+    /// The sale control once its new note is ready (customer and seller still "NA").
+    /// </summary>
+    private async Task<IRenderedComponent<App>> OpenSaleControl()
+    {
+        var app = await OpenAsAdministrator("/sale/control", "button[title='Seleccionar cliente']");
+        app.WaitForAssertion(() => Assert.Contains("NA", app.FindAll("input").Select(i => i.GetAttribute("value"))), TimeSpan.FromSeconds(5));
+        return app;
+    }
+
+    private static void Pick(IRenderedComponent<App> app, string picker, string row)
+    {
+        Click(app, "button", picker);
+        app.WaitForAssertion(() => app.FindAll(".modal.show tbody tr").First(i => i.TextContent.Contains(row)).Click());
+        app.WaitForAssertion(() => Assert.Contains(row, app.FindAll("input").Select(i => i.GetAttribute("value"))));
+    }
+
+    private static void SaleOption(IRenderedComponent<App> app, string option)
+    {
+        Click(app, "button", "Agregar a la nota");
+        Click(app, ".offcanvas.show button", option);
+    }
+}
