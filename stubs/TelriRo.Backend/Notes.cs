@@ -125,6 +125,12 @@ public static class Notes
         note.GlassFittingOrders ??= [];
         note.GlassSheetOrders ??= [];
         note.MeasureOrders ??= [];
+        // A stored line reads back unchanged, or deleted once a save has made it inactive, so the editor
+        // removes it for good on its next delete.
+        foreach (var line in note.CutToSizeOrders.Cast<IOrderModel>().Concat(note.GlassFittingOrders).Concat(note.GlassSheetOrders).Concat(note.MeasureOrders))
+        {
+            line.ItemStatus = (int)(line.IsActive ? ItemStatus.Unchanged : ItemStatus.Deleted);
+        }
     }
 
     /// <summary>

@@ -49,7 +49,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         {
             __builder2.OpenComponent<FluentValidationValidator>(6);
             // The validator is built on each render with the Note rule set. The priority modal
-            // uses the NotePopUp set on the same Note model, so each form checks only its own
+            // uses the Priority set on the same Note model, so each form checks only its own
             // fields.
             __builder2.AddAttribute(7, "Validator", (IValidator)new NoteValidator(Loc, NoteValidatorType.All));
             // With scanning off, only the validator given here runs. Otherwise other validators

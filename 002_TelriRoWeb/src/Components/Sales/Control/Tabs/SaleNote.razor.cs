@@ -180,14 +180,14 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
             // Passes refresh so a new note is stamped with a fresh date at save time, not the one
             // fetched when the screen opened.
             await GetDate(true);
-            // Unmodified rows are dropped from the working list before saving, so after this point
-            // _data no longer mirrors everything shown in the grid.
-            _data.RemoveAll(i => !i.Modified());
-            // Rows marked deleted are kept but switched inactive, so the save carries the deletion
-            // instead of dropping the row.
+            // Rows marked deleted are switched inactive, so the save carries the deletion instead of
+            // dropping the row.
             _data.Where(i => i.ItemStatus.To<ItemStatus>() is ItemStatus.Deleted && i.IsActive)
                 .ToList()
                 .ForEach(i => i.IsActive = false);
+            // Unmodified rows are dropped from the working list before saving, so after this point
+            // _data no longer mirrors everything shown in the grid.
+            _data.RemoveAll(i => !i.Modified());
             if (Settings.DisplayMode is ComponentDisplayMode.Full)
             {
                 // A note with cut or measured orders stays active because those still need work;
