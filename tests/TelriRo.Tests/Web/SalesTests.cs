@@ -1,6 +1,11 @@
+extern alias backend;
+using System.Net;
 using System.Net.Http.Json;
+using System.Net.Sockets;
 using System.Text;
 using Bunit;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using TelriRo.Core.Models;
 using TelriRo.Web;
@@ -77,6 +82,96 @@ public class SalesTests : AppContext
         app.WaitForAssertion(() => Assert.Contains("Este campo es requerido", app.FindAll(".invalid-feedback").Select(i => i.TextContent)), TimeSpan.FromSeconds(5));
         Assert.Empty(app.FindAll(".modal.show"));
         Assert.Empty((await (await Client()).GetFromJsonAsync<List<Note>>("api/note"))!);
+    }
+
+    [Fact]
+    public async Task Editing_a_saved_note_saves_it_without_a_deleted_line_and_removes_that_line()
+    {
+        await AddCustomerSellerAndFitting();
+        await AddNote();
+        var app = await OpenAsAdministrator("/sale/viewer?id=1", "button[title='Actualizar']");
+        app.WaitForAssertion(() => Assert.Contains("Herrajes (BIS-01)", Rows(app)), TimeSpan.FromSeconds(5));
+
+        DeleteLine(app, "Herrajes (BIS-01)");
+        Click(app, "button", "Actualizar");
+        app.WaitForAssertion(() => Fill(app, "Documento a guardar=Nota"));
+        Click(app, ".modal.show button", "Aceptar");
+        Click(app, ".modal.show button", "Aceptar");
+        var client = await Client();
+        for (var i = 0; i < 50 && (await client.GetFromJsonAsync<Note>("api/note/1"))!.GlassFittingOrders.Single().IsActive; i++)
+        {
+            await Task.Delay(100);
+        }
+        var saved = (await client.GetFromJsonAsync<Note>("api/note/1"))!;
+        Assert.False(saved.GlassFittingOrders.Single().IsActive);
+        Assert.Equal(565, saved.Total);
+
+        // Opened again, the saved note shows the line as deleted: deleting it again removes it.
+        app = await OpenAsAdministrator("/sale/viewer?id=1", "button[title='Actualizar']");
+        DeleteLine(app, "Herrajes (BIS-01)");
+        app.WaitForAssertion(() => Assert.DoesNotContain("Herrajes (BIS-01)", Rows(app)), TimeSpan.FromSeconds(5));
+        Assert.Empty((await client.GetFromJsonAsync<Note>("api/note/1"))!.GlassFittingOrders);
+    }
+
+    [Fact]
+    public async Task Printing_labels_sends_one_label_per_cut_line_to_the_label_printer()
+    {
+        // The label printer is reached by its address, as in the browser, so a second backend listens on a port.
+        using var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        await using var printer = new WebApplicationFactory<backend::Program>();
+        printer.UseKestrel(port);
+        printer.StartServer();
+        Services.AddSingleton<IConfiguration>(new ConfigurationBuilder()
+            .AddJsonFile(Path.Combine(System.AppContext.BaseDirectory, "web.appsettings.json"))
+            .AddInMemoryCollection(new Dictionary<string, string?> { ["LabelPrinter:BaseAddress"] = $"http://127.0.0.1:{port}/zpl/" }).Build());
+        await AddCustomerSellerAndFitting();
+        await AddNote();
+
+        var app = await OpenAsAdministrator("/sale/viewer?id=1", "button[title='Imprimir']");
+        app.WaitForAssertion(() => Assert.Contains("Herrajes (BIS-01)", Rows(app)), TimeSpan.FromSeconds(5));
+        Click(app, "button", "Imprimir");
+        app.WaitForAssertion(() => Fill(app, "Documento a imprimir=Etiquetas"));
+        Click(app, ".modal.show button", "Aceptar");
+
+        var printed = new HttpClient();
+        await Task.Delay(1000);
+        var labels = (await printed.GetFromJsonAsync<List<string>>($"http://127.0.0.1:{port}/zpl/print"))!;
+        var label = Assert.Single(labels);
+        Assert.Equal(1, label.Split("^XA").Length - 1);
+        Assert.Contains("Tintex", label);
+    }
+
+    /// <summary>
+    /// A saved note of a Tintex 9 mm cut at 565 and two hinges at 180.
+    /// </summary>
+    private async Task AddNote()
+    {
+        var date = DateTime.Today.AddHours(10);
+        (await (await Client()).PostAsJsonAsync("api/note", new
+        {
+            Date = date, PriorityDate = date.AddDays(7), CustomerId = 1, EmployeeId = 1, PaymentType = 2, BranchOffice = 2, Priority = 4,
+            Subtotal = 925, Total = 925, Balance = 925, Advance = 0, Adjustments = 0, Quotation = false, DeliveryType = 0, DeliveryStatus = 0,
+            Status = 0, Book = 1, IsActive = true,
+            CutToSizeOrders = new[] { new { Concept = 0, GlassTypeId = 3, GlassSpecsId = 10, Width = 120, Height = 80, LinearMeasure = 1, PriceType = 0, Quantity = 1, Price = 565, Subtotal = 565, Total = 565, Adjustments = 0, Status = -1, IsActive = true } },
+            GlassFittingOrders = new[] { new { GlassFittingId = 1, PriceType = 1, Price = 180, Quantity = 2, Total = 360, Status = 17, IsActive = true } }
+        })).EnsureSuccessStatusCode();
+    }
+
+    private static void DeleteLine(IRenderedComponent<App> app, string line)
+    {
+        // The rows render again as the note reloads, so the click is made again until its dialog opens.
+        app.WaitForAssertion(() =>
+        {
+            if (app.FindAll(".modal.show").Count == 0)
+            {
+                app.FindAll(".tab-pane.active tbody tr").First(i => i.TextContent.Contains(line)).QuerySelector("button[title='Eliminar pedido']")!.Click();
+            }
+            Assert.NotEmpty(app.FindAll(".modal.show button"));
+        }, TimeSpan.FromSeconds(5));
+        Click(app, ".modal.show button", "Aceptar");
     }
 
     /// <summary>

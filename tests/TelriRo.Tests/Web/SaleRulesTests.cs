@@ -1,0 +1,64 @@
+using Microsoft.Extensions.DependencyInjection;
+using TelriRo.Core.Localization.DependencyInjection;
+using TelriRo.Core.Models;
+using TelriRo.Core.Support.Enums;
+using TelriRo.Web.Services.List;
+using TelriRo.Web.Services.Price;
+using TelriRo.Web.Support.Validation;
+
+namespace TelriRo.Tests.Web;
+
+/// <summary>
+/// The rules a sale note's totals rest on: what the note validator refuses, and how a cut-to-size line
+/// is priced with its extras.
+/// </summary>
+public class SaleRulesTests : AppContext
+{
+    [Theory]
+    [InlineData(null, null)]
+    [InlineData("no customer", nameof(Note.CustomerId))]
+    [InlineData("no lines", nameof(Note.Subtotal))]
+    [InlineData("advance above the total", nameof(Note.Advance))]
+    [InlineData("special priority without its payment", nameof(Note.PriorityPayment))]
+    [InlineData("glass fittings without a delivery type", nameof(Note.DeliveryType))]
+    public void The_note_validator_refuses_an_incomplete_note(string? fault, string? refused)
+    {
+        var note = new Note
+        {
+            Date = DateTime.Today, PaymentType = 2, BranchOffice = 2, Subtotal = 500, Adjustments = 0, Total = 500, Advance = 100,
+            Balance = 400, Status = 0, CustomerId = 1, EmployeeId = 1, Priority = (int)PriorityType.Normal, PriorityHour = "10:00"
+        };
+        switch (fault)
+        {
+            case "no customer": note.CustomerId = null; break;
+            case "no lines": note.Subtotal = 0; break;
+            case "advance above the total": note.Advance = 600; break;
+            case "special priority without its payment": note.Priority = (int)PriorityType.Special; note.PriorityDate = DateTime.Today; break;
+            case "glass fittings without a delivery type": note.HasGlassFittings = true; note.Book = 1; note.DeliveryStatus = 0; break;
+        }
+
+        var result = new NoteValidator(Services.GetRequiredService<ILocalizer>(), NoteValidatorType.All).Validate(note);
+
+        Assert.Equal(refused is null ? [] : [refused], result.Errors.Select(i => i.PropertyName).Distinct());
+    }
+
+    [Fact]
+    public async Task A_cut_to_size_line_at_double_price_with_a_seamed_edge_adds_the_stored_factor_and_edge_price()
+    {
+        await OpenAsAdministrator("/price/cut-to-size");
+        var listService = Services.GetRequiredService<IListService>();
+        await listService.GetGlassSpecs();
+        var line = new OrderCutToSize
+        {
+            Concept = (int)SaleConcept.CutToSize, LinearMeasure = (int)LinearMeasure.CM, Width = 120, Height = 80, SeamedEdge = true,
+            PriceType = (int)PriceType.PriceDouble, Quantity = 1, Adjustments = -25, GlassSpecs = listService.GlassSpecs!.Single(i => i.Id == 10)
+        };
+
+        await Services.GetRequiredService<IPriceService>().GetPrice(line);
+
+        // 0.96 m² at 588 is 564.48; double price adds its factor 0.3 (733.82); the seamed edge adds
+        // 4 m of edge at 35 (873.82), rounded up to 875; the adjustment takes 25 off the total.
+        Assert.Equal(875, line.Price);
+        Assert.Equal(850, line.Total);
+    }
+}
