@@ -435,7 +435,7 @@ public partial class SalesControl : TabComponent<Note, Note>
         {
             HideProgress();
             // When no note is found for the id, the user is sent back to the sales list.
-            NavigationManager.NavigateTo(NavigationPath.Sales.ToUrl());
+            NavigationManager.NavigateTo(NavigationPath.SalesAll.ToUrl());
         }
     }
 

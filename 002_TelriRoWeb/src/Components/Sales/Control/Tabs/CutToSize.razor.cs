@@ -523,6 +523,9 @@ public partial class CutToSize : GridComponent<OrderCutToSize, OrderCutToSize>
         if (ModelItem == null)
             return;
 
+        // As with the bevel, the frosting counts only once its type and side are both chosen.
+        ModelItem.FrostedGlass = ModelItem.FrostedGlassType != null && ModelItem.FrostedGlassSide != null;
+
         await _modalFrostedGlass.HideAsync();
 
         await Calculate();
