@@ -157,7 +157,7 @@ public class Database
     private static PropertyInfo[] PropertiesOf(Type type) => Properties.GetOrAdd(type, i =>
         i.GetProperties().Where(p => p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0).ToArray());
 
-    private static DatabaseModel Copy(DatabaseModel item) =>
+    internal static DatabaseModel Copy(DatabaseModel item) =>
         (DatabaseModel)JsonSerializer.Deserialize(JsonSerializer.SerializeToUtf8Bytes(item, item.GetType(), Json), item.GetType(), Json)!;
 }
 

@@ -127,7 +127,7 @@ public static class Notes
         note.MeasureOrders ??= [];
         // A stored line reads back unchanged, or deleted once a save has made it inactive, so the editor
         // removes it for good on its next delete.
-        foreach (var line in note.CutToSizeOrders.Cast<IOrderModel>().Concat(note.GlassFittingOrders).Concat(note.GlassSheetOrders).Concat(note.MeasureOrders))
+        foreach (OrderModel line in Lists.SelectMany(i => ((IList)i.GetValue(note)!).Cast<OrderModel>()))
         {
             line.ItemStatus = (int)(line.IsActive ? ItemStatus.Unchanged : ItemStatus.Deleted);
         }
@@ -300,8 +300,7 @@ public static class Notes
         }
     }
 
-    private static Note Clone(Note note) =>
-        JsonSerializer.Deserialize<Note>(JsonSerializer.SerializeToUtf8Bytes(note, Database.Json), Database.Json)!;
+    private static Note Clone(Note note) => (Note)Database.Copy(note);
 
     private static async Task<Note?> Body(HttpContext http)
     {
