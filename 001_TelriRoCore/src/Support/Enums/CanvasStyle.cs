@@ -10,18 +10,20 @@ namespace TelriRo.Core.Support.Enums
         DarkGray = 1, /* Dark gray background with white colored edges */
         Black = 0, /* Black background with white colored edges */
         TuftsBlue = 3, /* Alternative blue background with white colored edges */
-        Complete = 4, /* Base and clip outlines */
-        Partial = 5, /* Clip strip under the outline */
-        Guide = 6, /* Guides; black in black-and-white mode like Complete */
-        Pink = 7, /* Clip outlines */
-        DarkRed = 8, /* Clip bodies */
-        Gray = 9, /* Hinge leaves */
-        Fill = 10, /* Bars */
-        BorderFill = 11, /* Pivot, perforation and trolleys */
-        Outlined = 12, /* Double, triple, quadruple and rotated bars */
-        Background = 13, /* Container background */
-        Dark = 14, /* Container labels in black-and-white mode */
-        Light = 15, /* Container labels in color mode */
+        // The drawing's names below stand for the palette above, except the three clip and hinge
+        // colours, which have their own values.
+        Complete = TuftsBlue, /* Base and clip outlines */
+        Partial = DarkGray, /* Clip strip under the outline */
+        Guide = TuftsBlue, /* Guides; black in black-and-white mode like Complete */
+        Pink = 4, /* Clip outlines */
+        DarkRed = 5, /* Clip bodies */
+        Gray = 6, /* Hinge leaves */
+        Fill = DarkGray, /* Bars */
+        BorderFill = DarkGray, /* Pivot, perforation and trolleys */
+        Outlined = DarkGray, /* Double, triple, quadruple and rotated bars */
+        Background = White, /* Container background */
+        Dark = Black, /* Container labels in black-and-white mode */
+        Light = DarkGray, /* Container labels in color mode */
     }
 
 }

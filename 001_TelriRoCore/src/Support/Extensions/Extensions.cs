@@ -37,6 +37,9 @@ public static partial class Extensions
             CanvasStyle.DarkGray => $"rgba(53, 53, 53, {alpha})",
             CanvasStyle.White => $"rgba(255, 255, 255, {alpha})",
             CanvasStyle.TuftsBlue => $"rgba(65, 125, 193, {alpha})",
+            CanvasStyle.Pink => $"rgba(231, 84, 128, {alpha})",
+            CanvasStyle.DarkRed => $"rgba(139, 0, 0, {alpha})",
+            CanvasStyle.Gray => $"rgba(128, 128, 128, {alpha})",
             _ => $"rgba(0, 0, 0, {alpha})"
         };
     }

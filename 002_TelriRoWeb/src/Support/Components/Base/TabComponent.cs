@@ -86,6 +86,13 @@ namespace TelriRo.Web.Support.Components.Base
                 SystemType = tuple.SystemType;
                 OnTabChanged(TabType.Sheets);
             }
+            // Likewise every product system shares the single Systems tab, which shows the models
+            // of the picked SystemType.
+            else if (tuple.SystemType is not Core.Support.Enums.SystemType.Unknown)
+            {
+                SystemType = tuple.SystemType;
+                OnTabChanged(TabType.Systems);
+            }
             else
                 OnTabChanged(tuple.TabType);
         }
