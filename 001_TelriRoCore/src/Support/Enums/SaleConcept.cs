@@ -78,8 +78,6 @@ namespace TelriRo.Core.Support.Enums
         ALUMINIO_THERMOLIT = 27,
         Inventory = 28,
         UntilQuote = 29,
-        Doors = 30,
-        Systems = 31,
         MANUAL_MEASUREMENT = 32,
         MOTORY = 33
     }

@@ -146,7 +146,7 @@ namespace TelriRo.Web.Shared.Measure
             float extra3;
             float extra4;
 
-            if (SaleConcept == SaleConcept.Doors)
+            if (SaleConcept == SaleConcept.FinishedMeasure)
             {
                 // For these systems the door width was already halved while remapping, so only the
                 // allowance is added here.
@@ -176,7 +176,7 @@ namespace TelriRo.Web.Shared.Measure
             {
                 // This branch only runs when the concept is not Doors, so the value here is
                 // always 1.
-                var measureType = SaleConcept != SaleConcept.Doors ? 1 : 0;
+                var measureType = SaleConcept != SaleConcept.FinishedMeasure ? 1 : 0;
                 // Any non-zero MeasureType is treated as height type 1.
                 var heightType = MeasureModel.MeasureType != 0 ? 1 : 0;
                 // Only an explicit 1 selects overlap 1. Null and every other value select 2.
@@ -279,8 +279,8 @@ namespace TelriRo.Web.Shared.Measure
 
             // `&&` binds tighter than `||`. The second clause applies only to Systems sales of
             // systems 41/43/46/49 where no door size was entered.
-            if (SaleConcept == SaleConcept.Systems && SystemModel.Uid is 28 or 33 or 40 or 63 ||
-                MeasureModel.DoorWidth == null && MeasureModel.DoorHeight == null && SaleConcept == SaleConcept.Systems && SystemModel.Uid is 41 or 43 or 46 or 49)
+            if (SaleConcept == SaleConcept.GapMeasure && SystemModel.Uid is 28 or 33 or 40 or 63 ||
+                MeasureModel.DoorWidth == null && MeasureModel.DoorHeight == null && SaleConcept == SaleConcept.GapMeasure && SystemModel.Uid is 41 or 43 or 46 or 49)
             {
                 // A null quantity gives -1. For these systems, row one is one piece per unit.
                 _quantity1 = MeasureModel.Quantity ?? -1;
@@ -298,8 +298,8 @@ namespace TelriRo.Web.Shared.Measure
 
             // Mirrors row one's rule, but for Doors systems 27/32/36 and the same door-less Systems
             // case.
-            if (SaleConcept == SaleConcept.Doors && SystemModel.Uid is 27 or 32 or 36 ||
-                MeasureModel.DoorWidth == null && MeasureModel.DoorHeight == null && SaleConcept == SaleConcept.Systems && SystemModel.Uid is 41 or 43 or 46 or 49)
+            if (SaleConcept == SaleConcept.FinishedMeasure && SystemModel.Uid is 27 or 32 or 36 ||
+                MeasureModel.DoorWidth == null && MeasureModel.DoorHeight == null && SaleConcept == SaleConcept.GapMeasure && SystemModel.Uid is 41 or 43 or 46 or 49)
             {
                 _quantity2 = MeasureModel.Quantity ?? -1;
             }
@@ -361,9 +361,9 @@ namespace TelriRo.Web.Shared.Measure
             CloneMeasureModel = MeasureModel.CloneItem();
             // The overlap selector applies only to Systems sales of these systems, because only they
             // use the overlap-keyed lookup in a meaningful way.
-            _isOverlapVisible = SaleConcept == SaleConcept.Systems && SystemModel.Uid is 54 or 57 or 59 or 60 or 61;
+            _isOverlapVisible = SaleConcept == SaleConcept.GapMeasure && SystemModel.Uid is 54 or 57 or 59 or 60 or 61;
 
-            if (SystemModel != null && SaleConcept == SaleConcept.Systems)
+            if (SystemModel != null && SaleConcept == SaleConcept.GapMeasure)
             {
                 switch (SystemModel.Uid)
                 {
@@ -516,7 +516,7 @@ namespace TelriRo.Web.Shared.Measure
                         break;
                 }
             }
-            else if (SystemModel != null && SaleConcept == SaleConcept.Doors)
+            else if (SystemModel != null && SaleConcept == SaleConcept.FinishedMeasure)
             {
                 switch (SystemModel.Uid)
                 {
@@ -622,7 +622,7 @@ namespace TelriRo.Web.Shared.Measure
 
             // Labels are recomputed on every parameter set but never cleared. A label assigned for
             // an earlier system stays until it is overwritten.
-            if (SaleConcept == SaleConcept.Doors)
+            if (SaleConcept == SaleConcept.FinishedMeasure)
             {
                 // Systems 34/70 list the fixed part first, so rows one and two swap their labels.
                 _titleValidatorA1 = SystemModel.Uid is 34 or 70

@@ -258,7 +258,7 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
     {
         _model = order.Concept.To<SaleConcept>() switch
         {
-            SaleConcept.Doors
+            SaleConcept.FinishedMeasure
             or SaleConcept.Windows
             or SaleConcept.FoldingPartitions
             or SaleConcept.Bars

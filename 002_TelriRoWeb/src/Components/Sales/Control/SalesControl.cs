@@ -300,7 +300,9 @@ public partial class SalesControl : TabComponent<Note, Note>
             case OrderCutToSize cutToSize:
                 OnTabChanged(cutToSize.Concept.To<SaleConcept>().ToTabType());
                 break;
-            case Core.Models.OrderMeasure:
+            case Core.Models.OrderMeasure measure:
+                // The measure tab opens on this line, drawn with its own system.
+                (OrderMeasure, SystemModel, SaleConcept) = (measure, measure.SystemModel, measure.Concept.To<SaleConcept>());
                 OnTabChanged(TabType.Measure);
                 break;
         }

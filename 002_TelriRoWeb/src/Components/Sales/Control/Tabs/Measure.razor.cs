@@ -63,6 +63,57 @@ public partial class Measure
     #region [ _Init_ ]
 
     /// <summary>
+    /// The tab opens on the line the note handed over when it is one of the chosen system, else on
+    /// a new line of that system and concept, started as SalesControl.MeasureAdd starts one.
+    /// </summary>
+    protected override async Task OnInitializedAsync()
+    {
+        _validator = new MeasureValidator(Loc, MeasureValidatorType.All);
+        _validatorMeasures = new MeasureValidator(Loc, MeasureValidatorType.GlassMeasures);
+        _validatorFrostedGlass = new MeasureValidator(Loc, MeasureValidatorType.FrostedGlass);
+        _validatorGlassDesign = new MeasureValidator(Loc, MeasureValidatorType.GlassDesign);
+        _validatorDrilling = new MeasureValidator(Loc, MeasureValidatorType.Drilling);
+        _validatorPerforation = new MeasureValidator(Loc, MeasureValidatorType.Perforation);
+        _validatorPrice = new MeasureValidator(Loc, MeasureValidatorType.Price);
+
+        ModelItem = OrderMeasure is not null && OrderMeasure.SystemModelId == SystemModel?.Id
+            ? OrderMeasure
+            : new OrderMeasure
+            {
+                Quantity = 1,
+                Concept = SaleConcept.ToInt(),
+                Adjustments = 0,
+                Status = OrderStatus.Pending.ToInt(),
+                SystemModelId = SystemModel?.Id,
+                SystemModel = SystemModel,
+                Guid = Guid.NewGuid(),
+                IsEditable = true,
+                ItemStatus = ItemStatus.Added.ToInt(),
+                IsActive = true,
+                LinearMeasure = LinearMeasure.CM.ToInt(),
+                // The price rules add one measure pair per pane (fixed, door, overall, extra), so
+                // the layout follows the panes the model's subtype lays out.
+                Index = (SystemModel?.SubType.Coordinates().Count ?? 0) switch
+                {
+                    0 => null,
+                    1 => (int)IndexType.Puerta,
+                    2 => (int)IndexType.Corrediza,
+                    3 => (int)IndexType.CuadroDoble,
+                    _ => (int)IndexType.CuadroDobleExtra
+                }
+            };
+        LabelsFix();
+        SetSystemLabels();
+
+        await ListService.GetGlassTypes();
+        if (ModelItem.GlassTypeId is not null)
+        {
+            await ListService.GetGlassSpecs(true, ModelItem.GlassTypeId);
+            _thicknessListLoaded = true;
+        }
+    }
+
+    /// <summary>
     /// Builds the four rows of the extras grid on each refresh. Their order here is the order
     /// shown.
     /// </summary>
@@ -585,7 +636,7 @@ public partial class Measure
         List<string> temp1 = new() {string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty};
         var temp2 = false;
 
-        if (SaleConcept == SaleConcept.Doors && SystemModel.Uid is 19 or 50)
+        if (SaleConcept == SaleConcept.FinishedMeasure && SystemModel.Uid is 19 or 50)
         {
             temp1[4] = _label1 = Loc.Form["Modal_DoorWidth"];
             // With the guide on, the diagram text for a slot can differ from the field label, so
@@ -610,7 +661,7 @@ public partial class Measure
             temp2 = true;
         }
 
-        if (SaleConcept == SaleConcept.Systems && SystemModel.Uid is 20 or 41 or 43 or 46 or 49)
+        if (SaleConcept == SaleConcept.GapMeasure && SystemModel.Uid is 20 or 41 or 43 or 46 or 49)
         {
             temp1[4] = _label1 = Loc.Form["Modal_TotalWidth"];
             temp1[3] = _label2 = _label7 = Loc.Form["Modal_TotalHeight"];
@@ -637,7 +688,7 @@ public partial class Measure
             temp2 = true;
         }
 
-        if (SaleConcept == SaleConcept.Systems && SystemModel.Uid is 30 or 36 or 63)
+        if (SaleConcept == SaleConcept.GapMeasure && SystemModel.Uid is 30 or 36 or 63)
         {
             temp1[4] = _showGuide
                            ? Loc.Form["Modal_DoorsWidth"]
@@ -657,7 +708,7 @@ public partial class Measure
             temp2 = true;
         }
 
-        if (SaleConcept == SaleConcept.Doors && SystemModel.Uid is 30 or 36 or 63)
+        if (SaleConcept == SaleConcept.FinishedMeasure && SystemModel.Uid is 30 or 36 or 63)
         {
             temp1[4] = _label1 = Loc.Form["Modal_DoorsWidth"];
             temp1[3] = _label2 = Loc.Form["Modal_DoorsHeight"];
@@ -674,7 +725,7 @@ public partial class Measure
             temp2 = true;
         }
 
-        if (SaleConcept == SaleConcept.Systems &&
+        if (SaleConcept == SaleConcept.GapMeasure &&
             SystemModel.SubType == SystemSubType.TwoPlateNoGridPratic)
         {
             if (SystemModel.Uid is 34 or 48 or 55 or 70)
@@ -706,7 +757,7 @@ public partial class Measure
             temp2 = true;
         }
 
-        if (SaleConcept == SaleConcept.Systems &&
+        if (SaleConcept == SaleConcept.GapMeasure &&
             SystemModel.SubType == SystemSubType.DoorFrame)
         {
             temp1[4] = _label1 = Loc.Form["Modal_TotalWidth"];
@@ -716,7 +767,7 @@ public partial class Measure
             temp2 = true;
         }
 
-        if (SaleConcept == SaleConcept.Systems && SystemModel.Uid is 12 or 13 or 14 or 26 or 27 or 35 or 56)
+        if (SaleConcept == SaleConcept.GapMeasure && SystemModel.Uid is 12 or 13 or 14 or 26 or 27 or 35 or 56)
         {
             // These two assignments are replaced a few lines later by the total width and height
             // labels.
@@ -729,7 +780,7 @@ public partial class Measure
             temp2 = true;
         }
 
-        if (SaleConcept == SaleConcept.Doors && SystemModel.Uid is 18 or 19 or 50)
+        if (SaleConcept == SaleConcept.FinishedMeasure && SystemModel.Uid is 18 or 19 or 50)
         {
             temp1[5] = _label1 = Loc.Form["Modal_DoorWidth"];
             temp1[3] = _label2 = Loc.Form["Modal_DoorHeight"];
@@ -749,7 +800,7 @@ public partial class Measure
             temp2 = true;
         }
 
-        if (SaleConcept == SaleConcept.Systems && SystemModel.Uid == 29)
+        if (SaleConcept == SaleConcept.GapMeasure && SystemModel.Uid == 29)
         {
             temp1[1] = _label1 = Loc.Form["Modal_TotalWidth"];
             temp1[3] = _label2 = Loc.Form["Modal_TotalHeight"];

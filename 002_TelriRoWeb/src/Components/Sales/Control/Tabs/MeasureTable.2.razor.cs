@@ -32,7 +32,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         var fix = false;
 
         // Doors
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.Doors && SystemModel.Uid is 19 or 50)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.FinishedMeasure && SystemModel.Uid is 19 or 50)
         {
             labels[4] = _label1 = Loc.Form["Modal_DoorWidth"];
             // _showGuide swaps the text of several array slots, so the same slot can name a
@@ -50,7 +50,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         }
 
         // Fixed doors
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.Systems && SystemModel.Uid is 20 or 41 or 43 or 46 or 49)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.GapMeasure && SystemModel.Uid is 20 or 41 or 43 or 46 or 49)
         {
             labels[4] = _label1 = Loc.Form["Modal_TotalWidth"];
             labels[3] = _label2 = _label7 = Loc.Form["Modal_TotalHeight"];
@@ -75,7 +75,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         }
 
         // Windows
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.Systems && SystemModel.Uid is 30 or 36 or 63)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.GapMeasure && SystemModel.Uid is 30 or 36 or 63)
         {
             labels[4] = _showGuide ? Loc.Form["Modal_DoorsWidth"] : Loc.Form["Modal_TotalWidth"];
             _label1 = Loc.Form["Modal_TotalWidth"];
@@ -89,7 +89,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         }
         
         // Vertical sliding
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.Doors && SystemModel.Uid is 30 or 36 or 63)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.FinishedMeasure && SystemModel.Uid is 30 or 36 or 63)
         {
             labels[4] = _label1 = Loc.Form["Modal_DoorsWidth"];
             labels[3] = _label2 = Loc.Form["Modal_DoorsHeight"];
@@ -110,7 +110,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         }
 
         // PVC
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.Systems && SystemModel.SubType == SystemSubType.PvcSeries)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.GapMeasure && SystemModel.SubType == SystemSubType.PvcSeries)
         {
             labels[4] = _label1 = Loc.Form["Modal_TotalWidth"];
             labels[3] = _showGuide ? Loc.Form["Modal_FixedHeight"] : Loc.Form["Modal_TotalHeight"];
@@ -134,7 +134,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         }
 
         // PVC
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.Systems && SystemModel.SubType == SystemSubType.PvcDoors)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.GapMeasure && SystemModel.SubType == SystemSubType.PvcDoors)
         {
             labels[4] = _label1 = Loc.Form["Modal_TotalWidth"];
             labels[0] = _label2 = Loc.Form["Modal_TotalHeight"];
@@ -144,7 +144,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         }
 
         // Balcony
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.Systems && SystemModel.Uid is 12 or 13 or 14 or 26 or 27 or 35 or 56)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.GapMeasure && SystemModel.Uid is 12 or 13 or 14 or 26 or 27 or 35 or 56)
         {
             // These two values are replaced two lines below, so only the total width and height
             // remain.
@@ -160,7 +160,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         }
 
         // Mosquito net
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.Doors && SystemModel.Uid is 18 or 19 or 50)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.FinishedMeasure && SystemModel.Uid is 18 or 19 or 50)
         {
             labels[5] = _label1 = Loc.Form["Modal_DoorWidth"];
             labels[3] = _label2 = Loc.Form["Modal_DoorHeight"];
@@ -183,7 +183,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         }
 
         // Roller
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.Systems && SystemModel.Uid is 29)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.GapMeasure && SystemModel.Uid is 29)
         {
             labels[1] = _label1 = Loc.Form["Modal_TotalWidth"];
             labels[3] = _label2 = Loc.Form["Modal_TotalHeight"];
@@ -568,7 +568,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         {
             PriceType = null,
             Quantity = 1,
-            Concept = SaleConcept.Doors.ToInt(),
+            Concept = SaleConcept.FinishedMeasure.ToInt(),
             Adjustments = 0,
             Status = OrderStatus.WithMeasuring.ToInt()
         };

@@ -66,10 +66,10 @@ public class Systems : BaseComponent<SystemModel, SystemModel>
     /// </summary>
     private async Task OnModelSelected(SystemModel value) => await TabTypeChanged1.InvokeAsync((TabType.Measure, value));
     /// <summary>
-    /// Overload for selections that carry a sale concept; it moves to the useful-life tab, while
-    /// the single-model overload moves to the measure tab.
+    /// Overload for selections that carry a sale concept (finished or gap measure); it moves to
+    /// the measure tab, which is titled by that concept.
     /// </summary>
-    private async Task OnModelSelected((SaleConcept SaleConcept, SystemModel value) tuple) => await TabTypeChanged.InvokeAsync((TabType.UsefulLife, tuple.SaleConcept, tuple.value));
+    private async Task OnModelSelected((SaleConcept SaleConcept, SystemModel value) tuple) => await TabTypeChanged.InvokeAsync((TabType.Measure, tuple.SaleConcept, tuple.value));
 
     /// <summary>
     /// Tab type changed.
