@@ -189,89 +189,16 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
         } else if (Settings.Component == Component.DisaggregatedMeasureValues && typeof(TModel) == typeof(Disaggregated))
         {
             items = await DataService.Get<List<TModel>>() ?? new List<TModel>();
-            // Each filter keeps rows whose VAT or no-VAT date for that price group falls in the
-            // current calendar month and year of the local clock; 7 and any value not listed leave
-            // the list unfiltered.
-            switch (ExternalItemSelected)
+            // A chosen system subtype keeps the rows whose SystemId lists the Uid of one of that
+            // subtype's system models; no choice keeps every row.
+            if (ExternalItemSelected is int subType)
             {
-                // DateTime.Now is read again for every comparison, so a run that crosses midnight
-                // at month end can compare parts of two different months.
-                case 0: items = items.Cast<Disaggregated>().Where(i => (i.CalculationStartDateForeverVat.Year == DateTime.Now.Year &&
-                    i.CalculationStartDateForeverVat.Month == DateTime.Now.Month) ||
-                    (i.CalculationStartDateForeverNoVat.Year == DateTime.Now.Year && i.CalculationStartDateForeverNoVat.Month == DateTime.Now.Month))
-                            .Cast<TModel>().ToList();
-                    break;
-
-                case 1: items = items.Cast<Disaggregated>().Where(i => (i.CalculationStartDateIndefiniteVat.Year == DateTime.Now.Year && 
-                    i.CalculationStartDateIndefiniteVat.Month == DateTime.Now.Month) ||
-                    (i.CalculationStartDateIndefiniteNoVat.Year == DateTime.Now.Year && 
-                    i.CalculationStartDateIndefiniteNoVat.Month == DateTime.Now.Month))
-                            .Cast<TModel>().ToList();
-                    break;
-
-                case 2: items = items.Cast<Disaggregated>().Where(i => (i.CalculationStartDateTimeboundVat.Year == DateTime.Now.Year && 
-                    i.CalculationStartDateTimeboundVat.Month == DateTime.Now.Month) ||
-                    (i.CalculationStartDateTimeboundNoVat.Year == DateTime.Now.Year && i.CalculationStartDateTimeboundNoVat.Month == DateTime.Now.Month))
-                            .Cast<TModel>().ToList();
-                    break;
-
-                case 3: items = items.Cast<Disaggregated>().Where(i => (i.UpdateDateProdCostPermVat.Year == DateTime.Now.Year && 
-                    i.UpdateDateProdCostPermVat.Month == DateTime.Now.Month) ||
-                    (i.UpdateDateProdCostPermNoVat.Year == DateTime.Now.Year && i.UpdateDateProdCostPermNoVat.Month == DateTime.Now.Month)
-                    || (i.UpdateDateProdCostIvaVat.Year == DateTime.Now.Year && i.UpdateDateProdCostIvaVat.Month == DateTime.Now.Month) ||
-                    (i.UpdateDateProdCostIvaNoVat.Year == DateTime.Now.Year && i.UpdateDateProdCostIvaNoVat.Month == DateTime.Now.Month))
-                            .Cast<TModel>().ToList();
-                    break;
-
-                case 4: items = items.Cast<Disaggregated>().Where(i => (i.CalculationStartDateSteelVat.Year == DateTime.Now.Year && i.CalculationStartDateSteelVat.Month == DateTime.Now.Month) ||
-                    (i.CalculationStartDateSteelNoVat.Year == DateTime.Now.Year && i.CalculationStartDateSteelNoVat.Month == DateTime.Now.Month))
-                            .Cast<TModel>().ToList();
-                    break;
-
-                case 5: items = items.Cast<Disaggregated>().Where(i => (i.CalculationStartDate30minutesVat.Year == DateTime.Now.Year && i.CalculationStartDate30minutesVat.Month == DateTime.Now.Month) ||
-                    (i.CalculationStartDate30minutesNoVat.Year == DateTime.Now.Year && i.CalculationStartDate30minutesNoVat.Month == DateTime.Now.Month))
-                            .Cast<TModel>().ToList();
-                    break;
-
-                case 6: items = items.Cast<Disaggregated>().Where(i => (i.CalculationStartDate1hourVat.Year == DateTime.Now.Year && i.CalculationStartDate1hourVat.Month == DateTime.Now.Month) ||
-                    (i.CalculationStartDate1hourNoVat.Year == DateTime.Now.Year && i.CalculationStartDate1hourNoVat.Month == DateTime.Now.Month))
-                            .Cast<TModel>().ToList();
-                    break;
-                // && binds tighter than ||, so this reads as (VAT year and month match) or (no-VAT
-                // year and month match), the same shape as the other cases.
-                case 8: items = items.Cast<Disaggregated>().Where(i => i.UpdateDateAccessoriesVat.Year == DateTime.Now.Year && 
-                    i.UpdateDateAccessoriesVat.Month == DateTime.Now.Month || (i.UpdateDateAccessoriesNoVat.Year == DateTime.Now.Year && 
-                    i.UpdateDateAccessoriesNoVat.Month == DateTime.Now.Month)).Cast<TModel>().ToList();
-                    break;
-
-                case 9: items = items.Cast<Disaggregated>().Where(i => (i.CalculationStartDatePressingVat.Year == DateTime.Now.Year && 
-                    i.CalculationStartDatePressingVat.Month == DateTime.Now.Month) || (i.CalculationStartDatePressingNoVat.Year == DateTime.Now.Year 
-                    && i.CalculationStartDatePressingNoVat.Month == DateTime.Now.Month)).Cast<TModel>().ToList();
-                    break;
-
-                case 10: items = items.Cast<Disaggregated>().Where(i => (i.CalculationStartDateCoverVat.Year == DateTime.Now.Year && 
-                    i.CalculationStartDateCoverVat.Month == DateTime.Now.Month) || (i.CalculationStartDateCoverNoVat.Year == DateTime.Now.Year 
-                    && i.CalculationStartDateCoverNoVat.Month == DateTime.Now.Month)).Cast<TModel>().ToList();
-                    break;
-
-                case 11: items = items.Cast<Disaggregated>().Where(i => (i.CalculationStartDateLabourVat.Year == DateTime.Now.Year && 
-                    i.CalculationStartDateLabourVat.Month == DateTime.Now.Month) || (i.CalculationStartDateLabourNoVat.Year == DateTime.Now.Year 
-                    && i.CalculationStartDateLabourNoVat.Month == DateTime.Now.Month)).Cast<TModel>().ToList();
-                    break;
-
-                case 12: items = items.Cast<Disaggregated>().Where(i => (i.CalculationStartDateCostTransportVat.Year == DateTime.Now.Year && 
-                    i.CalculationStartDateCostTransportVat.Month == DateTime.Now.Month) || (i.CalculationStartDateCostTransportNoVat.Year == DateTime.Now.Year 
-                    && i.CalculationStartDateCostTransportNoVat.Month == DateTime.Now.Month)).Cast<TModel>().ToList();
-                    break;
-
-                case 13: items = items.Cast<Disaggregated>().Where(i => (i.CalculationStartDateCostInstallationVat.Year == DateTime.Now.Year && 
-                    i.CalculationStartDateCostInstallationVat.Month == DateTime.Now.Month) || (i.CalculationStartDateCostInstallationNoVat.Year == DateTime.Now.Year 
-                    && i.CalculationStartDateCostInstallationNoVat.Month == DateTime.Now.Month)).Cast<TModel>().ToList();
-                    break;
-
-                case 14: items = items.Cast<Disaggregated>().Where(i => (i.UpdateDateRecargoVenta.Year == DateTime.Now.Year && i.UpdateDateRecargoVenta.Month == DateTime.Now.Month))
-                            .Cast<TModel>().ToList();
-                    break;
+                await ListService.GetSystemModels(true, false);
+                var uids = (ListService.SystemModels ?? Enumerable.Empty<SystemModel>())
+                    .Where(i => (int)i.SubType == subType).Select(i => i.Uid.ToString()).ToHashSet();
+                items = items.Cast<Disaggregated>()
+                    .Where(i => (i.SystemId ?? string.Empty).Split(',').Any(id => uids.Contains(id.Trim())))
+                    .Cast<TModel>().ToList();
             }
         } else
         {
