@@ -53,6 +53,9 @@ public abstract class AppContext : BunitContext
     {
         CultureInfo.CurrentUICulture = new CultureInfo("es-MX");
         JSInterop.Mode = JSRuntimeMode.Loose;
+        // A system drawing is read back from its canvas as a PNG; here a 1×1 one.
+        JSInterop.Setup<string>("toBase64", _ => true)
+            .SetResult("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
         Services.AddSingleton<IConfiguration>(new ConfigurationBuilder()
             .AddJsonFile(Path.Combine(System.AppContext.BaseDirectory, "web.appsettings.json")).Build());
         // bUnit registers stand-ins that refuse to authorize; the app's own registrations replace them.

@@ -61,4 +61,27 @@ public class SaleRulesTests : AppContext
         Assert.Equal(875, line.Price);
         Assert.Equal(850, line.Total);
     }
+
+    [Theory]
+    [InlineData(PriceTypeNoProcess.Factory, 30, 1570)]
+    [InlineData(PriceTypeNoProcess.Public, 41, 2105)]
+    public async Task A_measured_door_adds_the_thickness_surcharge_and_the_system_allowance(PriceTypeNoProcess priceType, int uid, float total)
+    {
+        await OpenAsAdministrator("/price/tempered");
+        var listService = Services.GetRequiredService<IListService>();
+        await listService.GetGlassSpecs();
+        var line = new OrderMeasure
+        {
+            Concept = (int)SaleConcept.FinishedMeasure, LinearMeasure = (int)LinearMeasure.CM, FixedWidth = 90, FixedHeight = 190, Index = (int)IndexType.Puerta,
+            PriceType = (int)priceType, Quantity = 1, Adjustments = 0, GlassSpecsId = 3, GlassSpecs = listService.GlassSpecs!.Single(i => i.Id == 3),
+            SystemModel = new SystemModel { Type = SystemType.Bacalar, SubType = SystemSubType.OneDoor, Remark = SystemRemark.None, Uid = uid }
+        };
+
+        await Services.GetRequiredService<IPriceService>().GetPrice(line);
+
+        // Claro 6 mm, 90 × 190: at the factory price 781 gains 10% at 6 mm (859.1 × 1.71 m² = 1469.06);
+        // system 41 widens the pane by 10 cm (1055 × 1.9 m² = 2004.5); a pane over 0.45 m² adds 100;
+        // both round up to the next 5.
+        Assert.Equal(total, line.Total);
+    }
 }

@@ -8,6 +8,7 @@ using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using TelriRo.Core.Models;
+using TelriRo.Core.Support.Enums;
 using TelriRo.Web;
 
 namespace TelriRo.Tests.Web;
@@ -74,12 +75,69 @@ public class SalesTests : AppContext
     }
 
     [Fact]
+    public async Task A_measured_system_line_is_drawn_priced_and_saved_with_the_note()
+    {
+        JSInterop.SetupModule("./_content/BlazorDownloadFile/download.js").Mode = JSRuntimeMode.Loose;
+        await AddCustomerSellerAndFitting();
+        var app = await OpenSaleControl();
+        Pick(app, "Seleccionar cliente", "Vidrios del Mar");
+        Pick(app, "Seleccionar empleado", "Ana Ruiz");
+
+        // The Bacalar card of the tempered tab opens the Systems tab on the Bacalar models.
+        SaleOption(app, "Templado");
+        app.WaitForAssertion(() => app.FindAll(".card-body").Last(i => i.TextContent.Contains("Bacalar templado")).QuerySelector("button")!.Click());
+        app.WaitForAssertion(() => MeasureButton(app, "1D", "Medida terminada").Click(), TimeSpan.FromSeconds(10));
+
+        // A 90 × 190 Claro 6 mm door at the public price: 1.71 m² at 1055 is 1804.05, and 100 more for a
+        // pane over 0.45 m², rounded up to 1905.
+        app.WaitForAssertion(() => Fill(app, "Tipo de vidrio=Claro"));
+        app.WaitForAssertion(() => Fill(app, "Espesor=6mm"));
+        Fill(app, "Ancho de puertas=90;Alto de puertas=190;Tipo de precio=Público");
+        await app.WaitForAssertionAsync(() => Assert.Equal("1905", MeasureTotal(app)), TimeSpan.FromSeconds(5));
+
+        Click(app, "button", "Nota");
+        app.WaitForAssertion(() => Assert.Contains("¤1,905.00", Rows(app)));
+        Click(app, "button", "Continuar");
+        app.WaitForAssertion(() => Fill(app, "Documento a guardar=Nota"));
+        Click(app, ".modal.show button", "Aceptar");
+        Click(app, ".modal.show button", "Aceptar");
+
+        var client = await Client();
+        for (var i = 0; i < 50 && (await client.GetFromJsonAsync<List<Note>>("api/note"))!.Count == 0; i++)
+        {
+            await Task.Delay(100);
+        }
+        var measure = Assert.Single((await client.GetFromJsonAsync<Note>("api/note/1"))!.MeasureOrders);
+        Assert.Equal((1, 1905f, (int)SaleConcept.FinishedMeasure), (measure.SystemModelId, measure.Total, measure.Concept));
+    }
+
+    [Fact]
+    public async Task A_measure_without_its_heights_is_refused_and_stays_out_of_the_note()
+    {
+        var app = await OpenSaleControl();
+        SaleOption(app, "Templado");
+        app.WaitForAssertion(() => app.FindAll(".card-body").Last(i => i.TextContent.Contains("Bacalar templado")).QuerySelector("button")!.Click());
+        app.WaitForAssertion(() => MeasureButton(app, "1D", "Medida de vano").Click(), TimeSpan.FromSeconds(10));
+
+        app.WaitForAssertion(() => Fill(app, "Tipo de vidrio=Claro"));
+        app.WaitForAssertion(() => Fill(app, "Espesor=6mm"));
+        Fill(app, "Ancho total=90;Tipo de precio=Público");
+
+        // Without the total height the validator refuses the line: it isn't priced and the note
+        // doesn't take it.
+        await Task.Delay(1000);
+        Assert.Equal("0", MeasureTotal(app));
+        Click(app, "button", "Nota");
+        app.WaitForAssertion(() => Assert.DoesNotContain("Medida de vano", Rows(app)));
+    }
+
+    [Fact]
     public async Task An_incomplete_note_is_refused_and_says_why()
     {
         var app = await OpenSaleControl();
         Click(app, "button", "Continuar");
 
-        app.WaitForAssertion(() => Assert.Contains("Este campo es requerido", app.FindAll(".invalid-feedback").Select(i => i.TextContent)), TimeSpan.FromSeconds(5));
+        await app.WaitForAssertionAsync(() => Assert.Contains("Este campo es requerido", app.FindAll(".invalid-feedback").Select(i => i.TextContent)), TimeSpan.FromSeconds(5));
         Assert.Empty(app.FindAll(".modal.show"));
         Assert.Empty((await (await Client()).GetFromJsonAsync<List<Note>>("api/note"))!);
     }
@@ -202,6 +260,19 @@ public class SalesTests : AppContext
         app.WaitForAssertion(() => app.FindAll(".modal.show tbody tr").First(i => i.TextContent.Contains(row)).Click());
         app.WaitForAssertion(() => Assert.Contains(row, app.FindAll("input").Select(i => i.GetAttribute("value"))));
     }
+
+    /// <summary>
+    /// The total of the measured line (the note's own total field comes first on the page).
+    /// </summary>
+    private static string? MeasureTotal(IRenderedComponent<App> app) =>
+        app.Find($"#{app.FindAll("label").Last(i => i.TextContent == "Total").GetAttribute("for")}").GetAttribute("value");
+
+    /// <summary>
+    /// The button of a drawn system model's card, once every model is drawn and it is enabled.
+    /// </summary>
+    private static AngleSharp.Dom.IElement MeasureButton(IRenderedComponent<App> app, string model, string button) =>
+        app.FindAll(".card").First(i => i.QuerySelector(".card-header")?.TextContent.Trim() == model)
+            .QuerySelectorAll("button:not([disabled])").First(i => i.TextContent.Contains(button));
 
     private static void SaleOption(IRenderedComponent<App> app, string option)
     {
