@@ -16,6 +16,9 @@ public enum SystemType
     Libra,
     Acuario,
     CORNER,
+    // The sales control hands the Systems tab member 11 when no type is chosen; the generator
+    // then keeps every category.
+    NotSpecified,
     COVINETE,
     Corrugan,
     Corrugate,
@@ -34,7 +37,6 @@ public enum SystemType
     MP61,
     MainDoor,
     Mirror,
-    NotSpecified,
     OtherDoor,
     Overhead,
     PETS,
