@@ -62,15 +62,18 @@ public class HxModal : ComponentBase
         {
             await Closed();
         }
-        await OnClosed.InvokeAsync();
         _ = EndTransitionAsync();
     }
 
+    /// <summary>
+    /// As with Havit's modal, OnClosed is raised once the hide transition has ended and the content is gone.
+    /// </summary>
     private async Task EndTransitionAsync()
     {
         await Task.Delay(300);
         _closing = false;
         await InvokeAsync(StateHasChanged);
+        await InvokeAsync(() => OnClosed.InvokeAsync());
     }
 
     private Task OnKeyDownAsync(KeyboardEventArgs args) => args.Key == "Escape" && Settings?.Backdrop != ModalBackdrop.Static ? HideAsync() : Task.CompletedTask;

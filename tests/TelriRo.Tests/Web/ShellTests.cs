@@ -91,9 +91,13 @@ public class ShellTests : AppContext
         selects[2].Change("1");
         app.FindAll(".modal button").Single(i => i.TextContent.Contains("Aceptar")).Click();
 
-        app.WaitForAssertion(() => Assert.Equal("en-US", Storage.Get("language", string.Empty)));
-        Assert.Contains(JSInterop.Invocations, i => i.Identifier == "setColorMode" && Equals(i.Arguments[0], "dark"));
-        Assert.Contains(Navigation.History, i => i.Options.ForceLoad);
+        // The settings are saved once the modal has closed.
+        app.WaitForAssertion(() =>
+        {
+            Assert.Equal("en-US", Storage.Get("language", string.Empty));
+            Assert.Contains(JSInterop.Invocations, i => i.Identifier == "setColorMode" && Equals(i.Arguments[0], "dark"));
+            Assert.Contains(Navigation.History, i => i.Options.ForceLoad);
+        });
     }
 
     [Fact]

@@ -301,9 +301,9 @@ public partial class SalesControl : TabComponent<Note, Note>
                 OnTabChanged(cutToSize.Concept.To<SaleConcept>().ToTabType());
                 break;
             case Core.Models.OrderMeasure measure:
-                // The measure tab opens on this line, drawn with its own system.
-                (OrderMeasure, SystemModel, SaleConcept) = (measure, measure.SystemModel, measure.Concept.To<SaleConcept>());
-                OnTabChanged(TabType.Measure);
+                // The measure table opens on this line among the note's measured lines, with its system.
+                (_index, SystemModel, SaleConcept) = (ViewItem!.MeasureOrders.IndexOf(measure), measure.SystemModel, measure.Concept.To<SaleConcept>());
+                OnTabChanged(TabType.MeasureTable);
                 break;
         }
 
