@@ -83,17 +83,7 @@ public class SalesTests : AppContext
         Pick(app, "Seleccionar cliente", "Vidrios del Mar");
         Pick(app, "Seleccionar empleado", "Ana Ruiz");
 
-        // The Bacalar card of the tempered tab opens the Systems tab on the Bacalar models.
-        SaleOption(app, "Templado");
-        app.WaitForAssertion(() => app.FindAll(".card-body").Last(i => i.TextContent.Contains("Bacalar templado")).QuerySelector("button")!.Click());
-        app.WaitForAssertion(() => MeasureButton(app, "1D", "Medida terminada").Click(), TimeSpan.FromSeconds(10));
-
-        // A 90 × 190 Claro 6 mm door at the public price: 1.71 m² at 1055 is 1804.05, and 100 more for a
-        // pane over 0.45 m², rounded up to 1905.
-        app.WaitForAssertion(() => Fill(app, "Tipo de vidrio=Claro"));
-        app.WaitForAssertion(() => Fill(app, "Espesor=6mm"));
-        Fill(app, "Ancho de puertas=90;Alto de puertas=190;Tipo de precio=Público");
-        await app.WaitForAssertionAsync(() => Assert.Equal("1905", MeasureTotal(app)), TimeSpan.FromSeconds(5));
+        await AddMeasuredDoor(app);
 
         Click(app, "button", "Nota");
         app.WaitForAssertion(() => Assert.Contains("¤1,905.00", Rows(app)));
@@ -109,6 +99,33 @@ public class SalesTests : AppContext
         }
         var measure = Assert.Single((await client.GetFromJsonAsync<Note>("api/note/1"))!.MeasureOrders);
         Assert.Equal((1, 1905f, (int)SaleConcept.FinishedMeasure), (measure.SystemModelId, measure.Total, measure.Concept));
+    }
+
+    [Fact]
+    public async Task The_measure_table_adds_another_measure_of_the_model_and_removes_one()
+    {
+        var app = await OpenSaleControl();
+        await AddMeasuredDoor(app);
+        Click(app, "button", "Nota");
+
+        // The unsaved line opens from its quick view in the measure table, where another one is added.
+        app.WaitForAssertion(() => app.FindAll(".tab-pane.active tbody tr").First(i => i.TextContent.Contains("Medida final")).Click());
+        app.WaitForAssertion(() => app.Find(".modal.show form").Submit());
+        app.WaitForAssertion(() => app.Find(".tab-pane.active button[title='Ver extras']").Click(), TimeSpan.FromSeconds(5));
+        app.WaitForAssertion(() => app.FindAll(".pagination .page-link").First(i => i.TextContent == "2").Click());
+
+        // The table's lines are in metres, each side rounded to the whole metre: 1 × 2 m at 1055, and
+        // 100 for the pane.
+        app.WaitForAssertion(() => Fill(app, "Tipo de vidrio=Claro"));
+        app.WaitForAssertion(() => Fill(app, "Espesor=6mm"));
+        Fill(app, "Ancho de puertas=0.9;Alto de puertas=1.9;Tipo de precio=Público");
+        await app.WaitForAssertionAsync(() => Assert.Equal("2210", MeasureTotal(app)), TimeSpan.FromSeconds(5));
+
+        app.FindAll(".pagination .page-link").First(i => i.TextContent == "1").Click();
+        app.WaitForAssertion(() => Assert.Equal("1905", MeasureTotal(app)));
+        Click(app, ".tab-pane.active button", "Eliminar pedido");
+        Click(app, "button", "Nota");
+        app.WaitForAssertion(() => Assert.Contains("¤2,210.00", Assert.Single(app.FindAll(".tab-pane.active tbody tr")).TextContent));
     }
 
     [Fact]
@@ -259,6 +276,23 @@ public class SalesTests : AppContext
         Click(app, "button", picker);
         app.WaitForAssertion(() => app.FindAll(".modal.show tbody tr").First(i => i.TextContent.Contains(row)).Click());
         app.WaitForAssertion(() => Assert.Contains(row, app.FindAll("input").Select(i => i.GetAttribute("value"))));
+    }
+
+    /// <summary>
+    /// A 90 × 190 Claro 6 mm door of Bacalar's one-door model at the public price, in the measure tab:
+    /// 1.71 m² at 1055 is 1804.05, and 100 more for a pane over 0.45 m², rounded up to 1905.
+    /// </summary>
+    private async Task AddMeasuredDoor(IRenderedComponent<App> app)
+    {
+        // The Bacalar card of the tempered tab opens the Systems tab on the Bacalar models.
+        SaleOption(app, "Templado");
+        app.WaitForAssertion(() => app.FindAll(".card-body").Last(i => i.TextContent.Contains("Bacalar templado")).QuerySelector("button")!.Click());
+        app.WaitForAssertion(() => MeasureButton(app, "1D", "Medida terminada").Click(), TimeSpan.FromSeconds(10));
+
+        app.WaitForAssertion(() => Fill(app, "Tipo de vidrio=Claro"));
+        app.WaitForAssertion(() => Fill(app, "Espesor=6mm"));
+        Fill(app, "Ancho de puertas=90;Alto de puertas=190;Tipo de precio=Público");
+        await app.WaitForAssertionAsync(() => Assert.Equal("1905", MeasureTotal(app)), TimeSpan.FromSeconds(5));
     }
 
     /// <summary>
