@@ -132,12 +132,7 @@ public class SalesTests : AppContext
     public async Task A_measure_without_its_heights_is_refused_and_stays_out_of_the_note()
     {
         var app = await OpenSaleControl();
-        SaleOption(app, "Templado");
-        app.WaitForAssertion(() => app.FindAll(".card-body").Last(i => i.TextContent.Contains("Bacalar templado")).QuerySelector("button")!.Click());
-        app.WaitForAssertion(() => MeasureButton(app, "1D", "Medida de vano").Click(), TimeSpan.FromSeconds(10));
-
-        app.WaitForAssertion(() => Fill(app, "Tipo de vidrio=Claro"));
-        app.WaitForAssertion(() => Fill(app, "Espesor=6mm"));
+        MeasureBacalarDoor(app, "Medida de vano");
         Fill(app, "Ancho total=90;Tipo de precio=Público");
 
         // Without the total height the validator refuses the line: it isn't priced and the note
@@ -284,15 +279,22 @@ public class SalesTests : AppContext
     /// </summary>
     private async Task AddMeasuredDoor(IRenderedComponent<App> app)
     {
-        // The Bacalar card of the tempered tab opens the Systems tab on the Bacalar models.
-        SaleOption(app, "Templado");
-        app.WaitForAssertion(() => app.FindAll(".card-body").Last(i => i.TextContent.Contains("Bacalar templado")).QuerySelector("button")!.Click());
-        app.WaitForAssertion(() => MeasureButton(app, "1D", "Medida terminada").Click(), TimeSpan.FromSeconds(10));
-
-        app.WaitForAssertion(() => Fill(app, "Tipo de vidrio=Claro"));
-        app.WaitForAssertion(() => Fill(app, "Espesor=6mm"));
+        MeasureBacalarDoor(app, "Medida terminada");
         Fill(app, "Ancho de puertas=90;Alto de puertas=190;Tipo de precio=Público");
         await app.WaitForAssertionAsync(() => Assert.Equal("1905", MeasureTotal(app)), TimeSpan.FromSeconds(5));
+    }
+
+    /// <summary>
+    /// The Bacalar card of the tempered tab opens the Systems tab on the Bacalar models; the one-door
+    /// model's button opens the measure tab, where Claro 6 mm is chosen.
+    /// </summary>
+    private static void MeasureBacalarDoor(IRenderedComponent<App> app, string button)
+    {
+        SaleOption(app, "Templado");
+        app.WaitForAssertion(() => app.FindAll(".card-body").Last(i => i.TextContent.Contains("Bacalar templado")).QuerySelector("button")!.Click());
+        app.WaitForAssertion(() => MeasureButton(app, "1D", button).Click(), TimeSpan.FromSeconds(10));
+        app.WaitForAssertion(() => Fill(app, "Tipo de vidrio=Claro"));
+        app.WaitForAssertion(() => Fill(app, "Espesor=6mm"));
     }
 
     /// <summary>
