@@ -60,7 +60,8 @@ foreach (var (path, (model, view)) in Views.Paths)
         var database = tenants.For(http);
         lock (database.Sync)
         {
-            return Results.Json(Views.Query(database.All(model).Select(i => Views.Project(i, view)).ToList(), view, http.Request.Query));
+            var items = database.All(model).Where(i => !Views.Rows.TryGetValue(view, out var shown) || shown(i));
+            return Results.Json(Views.Query(items.Select(i => Views.Project(i, view)).ToList(), view, http.Request.Query));
         }
     });
 }

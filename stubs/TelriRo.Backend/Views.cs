@@ -29,6 +29,7 @@ public static partial class Views
         .Where(i => i.View is not null)
         .Select(i => (i.Path, i.Model, View: i.View!))
         .Append((Path: "report/process-error", Model: typeof(ProcessError), View: typeof(ProcessErrorReportView)))
+        .Append((Path: "orderglassfitting/view", Model: typeof(Note), View: typeof(OrderGlassFittingView)))
         .ToDictionary(i => i.Path, i => (i.Model, i.View));
 
     private static readonly Dictionary<(Type View, string Property), Func<DatabaseModel, object?>> Joined = new()
@@ -41,12 +42,23 @@ public static partial class Views
         [(typeof(TemperedPriceView), nameof(TemperedPriceView.Process))] = i => ((TemperedPrice)i).Type,
         [(typeof(NoteView), nameof(NoteView.Customer))] = i => ((Note)i).Customer?.Name ?? ((Note)i).CustomerName,
         [(typeof(NoteView), nameof(NoteView.Process))] = i => Notes.Process((Note)i),
+        [(typeof(OrderGlassFittingView), nameof(OrderGlassFittingView.Customer))] = i => ((Note)i).Customer?.Name ?? ((Note)i).CustomerName,
+        [(typeof(OrderGlassFittingView), nameof(OrderGlassFittingView.DeliveryType))] = i => ((Note)i).DeliveryType ?? 0,
         [(typeof(PayrollView), nameof(PayrollView.StartDate))] = i => ((Payroll)i).PayrollPeriod?.StartDate,
         [(typeof(PayrollView), nameof(PayrollView.EndDate))] = i => ((Payroll)i).PayrollPeriod?.EndDate,
         [(typeof(PayrollView), nameof(PayrollView.Total))] = i => (Payroll)i is var p
             ? (p.Salary ?? 0) + (p.AssistanceBonus ?? 0) + (p.PunctualityBonus ?? 0) + (p.AttitudeBonus ?? 0) + (p.ExtraHoursPayment ?? 0) +
               (p.ExtraBonus ?? 0) + (p.Adjustments ?? 0) - (p.Debts ?? 0) - (p.Saving ?? 0)
             : null,
+    };
+
+    /// <summary>
+    /// The views that list only some of their model's items: the glass-fitting orders are the notes with
+    /// an active glass-fitting line.
+    /// </summary>
+    public static readonly Dictionary<Type, Func<DatabaseModel, bool>> Rows = new()
+    {
+        [typeof(OrderGlassFittingView)] = i => ((Note)i).GlassFittingOrders?.Any(o => o.IsActive) == true,
     };
 
     /// <summary>

@@ -35,6 +35,11 @@ namespace TelriRo.Core.Support.Extensions {
                              "Specs"        => Specs(value, localizer, isPdf),
                              "MeasureType"  => To<MeasureType>(value["MeasureType"] as int?).ToString(localizer),
                              "Pieces"       => value["Pieces"]?.ToString(),
+                             // A glass-fitting line's fitting and its brand, as its details grid shows them.
+                             "GlassFitting.Key"       => (value as OrderGlassFitting)?.GlassFitting?.Key,
+                             "GlassFitting.Name"      => (value as OrderGlassFitting)?.GlassFitting?.Name,
+                             "GlassFitting.Picture"   => (value as OrderGlassFitting)?.GlassFitting?.Picture,
+                             "GlassFittingBrand.Name" => (value as OrderGlassFitting)?.GlassFitting?.GlassFittingBrand?.Name,
                              _              => throw new ArgumentOutOfRangeException(nameof(propertyName), propertyName, null)
                          };
 

@@ -57,7 +57,7 @@ public class GlassFittingOrders : TabComponent<OrderGlassFittingView, TelriRo.Co
             tabs.AddAttribute(21, "Visible", TabVisible);
             tabs.AddAttribute(22, "Content", (RenderFragment)(content =>
             {
-                content.OpenComponent<GlassFittingOrdersDetails>(23);
+                content.OpenComponent<GlassFittingLegacy.Tabs.GlassFittingOrdersDetailsLegacy>(23);
                 content.AddAttribute(24, "ExternalItemSelected", (object)ModelItem);
                 content.CloseComponent();
             }));

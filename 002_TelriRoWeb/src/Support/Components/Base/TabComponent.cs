@@ -39,6 +39,7 @@ namespace TelriRo.Web.Support.Components.Base
             ActiveTab = Settings.Component switch
             {
                 Core.Support.Enums.Component.OrderGlassFitting => TabType.GlassFitting.GetName(),
+                Core.Support.Enums.Component.GlassFittingOrders => TabType.All.GetName(),
                 Core.Support.Enums.Component.OrderProcessing => TabType.Order.GetName(),
                 Core.Support.Enums.Component.ProcessingCost => TabType.Lineal.GetName(),
                 Core.Support.Enums.Component.GlassType => TabType.GlassType.GetName(),
@@ -131,7 +132,7 @@ namespace TelriRo.Web.Support.Components.Base
                     // Otherwise it throws.
                     ModelItem = (TModel)Convert.ChangeType(note, typeof(TModel));
                     TabVisible = true;
-                    OnTabChanged(TabType.GlassFittingList);
+                    OnTabChanged(TabType.Details);
                     break;
             }
             HideProgress();

@@ -152,13 +152,13 @@ public class GlassFittingOrdersAll : GridComponent<OrderGlassFittingView, TelriR
             __builder2.AddAttribute(75, "SortString", "Book");
             __builder2.AddAttribute(76, "ItemTemplate", (RenderFragment<OrderGlassFittingView>)((context) => ((__builder3) => {
                 __builder3.OpenElement(77, "div");
-                // The cell turns green with a check icon when Book converts to Book.No; every
+                // The cell turns green with a check icon when Book converts to Book.Booked; every
                 // other value, including any that don't convert, is shown grey with no icon.
-                __builder3.AddAttribute(78, "class", @$"d-flex {(context.Book.To<Book>() == Book.No ? "text-success" : "text-secondary")}");
+                __builder3.AddAttribute(78, "class", @$"d-flex {(context.Book.To<Book>() == Book.Booked ? "text-success" : "text-secondary")}");
                 __builder3.AddContent(79, context.Selector("Book", Loc));
                 // This test must match the colour test above it, or the icon and the colour will
                 // disagree.
-                if (context.Book.To<Book>() == Book.No)
+                if (context.Book.To<Book>() == Book.Booked)
                 {
                     __builder3.OpenComponent<HxIcon>(80);
                     __builder3.AddAttribute(81, "Icon", BootstrapIcon.Check);
@@ -179,9 +179,9 @@ public class GlassFittingOrdersAll : GridComponent<OrderGlassFittingView, TelriR
                 __builder3.OpenElement(90, "div");
                 // Ready delivery status gets green text and a double-check icon; all other
                 // statuses are grey.
-                __builder3.AddAttribute(91, "class", @$"d-flex {(context.DeliveryStatus.To<DeliveryStatus>() == DeliveryStatus.Ready ? "text-success" : "text-secondary")}");
+                __builder3.AddAttribute(91, "class", @$"d-flex {(context.DeliveryStatus.To<GlassFittingDeliveryStatus>() == GlassFittingDeliveryStatus.Delivered ? "text-success" : "text-secondary")}");
                 __builder3.AddContent(92, context.Selector("DeliveryStatus", Loc));
-                if (context.DeliveryStatus.To<DeliveryStatus>() == DeliveryStatus.Ready)
+                if (context.DeliveryStatus.To<GlassFittingDeliveryStatus>() == GlassFittingDeliveryStatus.Delivered)
                 {
                     __builder3.OpenComponent<HxIcon>(93);
                     __builder3.AddAttribute(94, "Icon", BootstrapIcon.CheckAll);
@@ -314,7 +314,7 @@ public class GlassFittingOrdersAll : GridComponent<OrderGlassFittingView, TelriR
                 // Options come from the enum through the localizer as key/label pairs; the
                 // selected key is stored as an int. With AutoSort off, they keep the order the
                 // collection gives them.
-                __builder3.AddAttribute(167, "Data", Loc.ToCollection<DeliveryType>());
+                __builder3.AddAttribute(167, "Data", Loc.ToCollection<GlassFittingDeliveryType>());
                 __builder3.AddAttribute(168, "TextSelector", (Func<KeyValuePair<int, string>, string>)(i => i.Value));
                 // Delivery type can't be edited here, so a new item keeps whatever DeliveryType
                 // the model already holds.
@@ -349,7 +349,7 @@ public class GlassFittingOrdersAll : GridComponent<OrderGlassFittingView, TelriR
                 __builder3.AddAttribute(191, "class", "col-12 col-sm-6");
                 __builder3.OpenComponent<Havit.Blazor.Components.Web.Bootstrap.HxSelect<System.Nullable<int>, System.Collections.Generic.KeyValuePair<int, string>>>(192);
                 __builder3.AddAttribute(193, "Label", Loc.Form["Label_DeliveryStatus"]);
-                __builder3.AddAttribute(194, "Data", Loc.ToCollection<DeliveryStatus>());
+                __builder3.AddAttribute(194, "Data", Loc.ToCollection<GlassFittingDeliveryStatus>());
                 __builder3.AddAttribute(195, "TextSelector", (Func<KeyValuePair<int, string>, string>)(i => i.Value));
                 __builder3.AddAttribute(196, "ValueSelector", (Func<KeyValuePair<int, string>, int?>)(i => i.Key));
                 __builder3.AddAttribute(197, "Nullable", false);

@@ -4,7 +4,7 @@ using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
-using TelriRo.Shared.Support.Components;
+using TelriRo.Web.Support.Components.Base;
 
 namespace TelriRo.Web.Components.Order.GlassFittingLegacy.Tabs;
 
