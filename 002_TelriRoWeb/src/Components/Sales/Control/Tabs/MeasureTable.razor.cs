@@ -187,8 +187,11 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         }
 
         await ListService.GetGlassTypes();
-        await ListService.GetGlassSpecs(true, ModelItem.GlassTypeId);
         _thicknessListLoaded = ModelItem.GlassTypeId is not null;
+        if (_thicknessListLoaded)
+        {
+            await ListService.GetGlassSpecs(true, ModelItem.GlassTypeId);
+        }
         LabelsFix();
         SetSystemLabels();
     }
