@@ -95,6 +95,12 @@ namespace TelriRo.Core.Support.Extensions
                     _ => propertyName
                 },
                 SaleOrderGlassFittingView => propertyName == "DeliveryType" ? "GlassFittingDeliveryType" : propertyName,
+                OrderGlassFittingView => propertyName switch
+                {
+                    "DeliveryType" => "GlassFittingDeliveryType",
+                    "DeliveryStatus" => "GlassFittingDeliveryStatus",
+                    _ => propertyName
+                },
                 StatementView => propertyName == "Concept" ? "StatementConcept" : propertyName,
                 SupplierView => propertyName == "Type" ? "PersonType" : propertyName,
                 TemperedPriceView => propertyName == "Process" ? "TemperedProcess" : propertyName,

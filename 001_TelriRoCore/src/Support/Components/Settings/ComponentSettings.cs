@@ -194,10 +194,10 @@ public class ComponentSettings
                 Action = new ComponentAction(viewVisible: true, editVisible: false, detailsVisible: true,
                     deleteVisible: false, customActionsVisible: true);
                 // Grid delete for Administration or Warehouse has no display-mode condition, so it
-                // also applies outside Full mode. Grid edit is always off.
+                // also applies outside Full mode. Grid edit opens the note's delivery fields.
                 Grid = new ComponentGrid(columnChooser: true, savingState: true, select: userRole 
                     is UserRole.Administration 
-                    && displayMode is ComponentDisplayMode.Full, options: new GridOptions(create: false, edit: false, delete: userRole 
+                    && displayMode is ComponentDisplayMode.Full, options: new GridOptions(create: false, edit: true, delete: userRole 
                                                                                                                              is UserRole.Administration 
                                                                                                                              or UserRole.Warehouse, copy: false));
                 break;
