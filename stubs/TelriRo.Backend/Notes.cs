@@ -15,7 +15,8 @@ namespace TelriRo.Backend;
 /// A note is stored as one aggregate, its four lists of order lines inside it; lines are numbered per line
 /// type across the tenant. POST note and PUT note/{id} store the lines sent: a line with Id 0, or with an id
 /// that is not one of this note's lines, gets the next id of its type, any other replaces the stored line of
-/// that id; lines not sent are kept, inactive ones are kept inactive, and every line's NoteId is the note's.
+/// that id; lines not sent are kept, inactive ones are kept inactive, every line's NoteId is the note's, and
+/// a sale's lines that are at no production stage start at Cut (Production).
 /// Stored are the ids, not the objects they name, and none of the [NotMapped] edit state (the note's
 /// Differences go to the change log). A note reads back as the generic GET gives it (Database attaches the
 /// lines' objects and the names). A PUT that changes a field or a line writes a NoteChanged; DELETE of a line
@@ -170,6 +171,7 @@ public static class Notes
                 }
                 Unmapped(line);
                 line.NoteId = note.Id;
+                Production.Start(note, line);
                 if (changes is not null && Differences(index < 0 ? null : lines[index]!, line) is { Count: > 0 } differences)
                 {
                     changes[list].Add(new KeyValuePair<int, List<Difference>>(line.Id, differences));
@@ -191,7 +193,7 @@ public static class Notes
     /// <summary>
     /// Stores the note, and its lines as its own, without the objects their ids name and without edit state.
     /// </summary>
-    private static void Store(Database database, Note note)
+    public static void Store(Database database, Note note)
     {
         Unmapped(note, nameof(Note.CustomerName), nameof(Note.EmployeeName));
         Unattached(note);

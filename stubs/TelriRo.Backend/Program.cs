@@ -53,6 +53,9 @@ data.MapGet("/date", (HttpContext http) =>
 // Sales notes and their order lines (Notes.cs).
 Notes.Map(data);
 
+// The production board, its order details and stage changes (Production.cs).
+Production.Map(data);
+
 foreach (var (path, (model, view)) in Views.Paths)
 {
     data.MapGet($"/{path}", (HttpContext http, Tenants tenants) =>

@@ -73,13 +73,13 @@ public static partial class Views
         ["GlassFittingPriceType"] = "PriceType",
     };
 
-    public static object Project(DatabaseModel model, Type view)
+    public static object Project(object model, Type view)
     {
         var row = Activator.CreateInstance(view)!;
         foreach (var property in view.GetProperties().Where(i => i.CanWrite))
         {
             var value = Joined.TryGetValue((view, property.Name), out var join)
-                ? join(model)
+                ? join((DatabaseModel)model)
                 : model.GetType().GetProperty(property.Name)?.GetValue(model) switch
                 {
                     DatabaseModel related => related.GetType().GetProperty("Name")?.GetValue(related) ?? related.GetType().GetProperty("Value")?.GetValue(related),

@@ -6,5 +6,6 @@ namespace TelriRo.Core.Support.Enums;
 public enum BarcodeStatus
 {
 	Details,
-	Idle
+	Idle,
+	Invalid
 }

@@ -182,5 +182,7 @@ namespace TelriRo.Core.Support.Enums
 		CutToSize = 119,
 		Systems = 120,
 		MeasureTable = 121,
+		ProcessError = 122,
+		OrderDetails = 123,
 	}
 }

@@ -71,15 +71,16 @@ public class NotificationService : INotificationService, IDisposable
     {
         return type switch
         {
-            NotificationType.Error => BootstrapIcon.XCircleFill,
-            NotificationType.Success => BootstrapIcon.CheckCircleFill,
-            NotificationType.Warning => BootstrapIcon.ExclamationCircleFill,
+            NotificationType.Error or NotificationType.Danger => BootstrapIcon.XCircleFill,
+            NotificationType.Success or NotificationType.Successful => BootstrapIcon.CheckCircleFill,
+            NotificationType.Warning or NotificationType.Warn or NotificationType.Caution => BootstrapIcon.ExclamationCircleFill,
             _ => throw new ArgumentOutOfRangeException(nameof(type), type, null)
         };
     }
 
     /// <summary>
-    /// A type outside Error, Success and Warning throws in Icon before anything is added. Missing
+    /// A type outside Error, Success and Warning and their other names (Danger; Successful; Warn,
+    /// Caution) throws in Icon before anything is added. Missing
     /// parameters become empty arrays.
     /// </summary>
     public void Show(NotificationMessage message, NotificationType type = NotificationType.Error, object[]? titleParameters = null,

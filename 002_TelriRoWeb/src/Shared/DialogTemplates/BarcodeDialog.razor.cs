@@ -65,21 +65,6 @@ public partial class BarcodeDialog : HxDialogBase<(char type, char extra, int id
         // Parse can still overflow for a digit run longer than int allows, which throws here.
         int id = int.Parse(match.Groups[2].Value);
 
-        if (type == 'A')
-        {
-            id = 152;
-        }
-
-        if (type == 'B')
-        {
-            id = 27;
-        }
-
-        if (type == 'C')
-        {
-            id = 96;
-        }
-
         // The first scan starts a countdown of 50 steps of 60 ms, about three seconds; scans
         // arriving during the awaits land in the First branch below.
         if (_scanStatus == ScanStatus.Idle)

@@ -15,7 +15,7 @@ public class ProcessProgress : ComponentBase
 {
     private class ProcessProgressModel
     {
-        required public ProcessOrder Process { get; init; }
+        required public OrderStatus Process { get; init; }
         public ProcessStatus Status { get; set; }
     }
 
@@ -24,7 +24,7 @@ public class ProcessProgress : ComponentBase
     [Inject] public ILocalizer Localizer { get; set; }
 
     [Parameter, EditorRequired] public IOrderDetailsView Model { get; set; }
-    [Parameter, EditorRequired] public ProcessOrder? CurrentProcess { get; set; }
+    [Parameter, EditorRequired] public OrderStatus? CurrentProcess { get; set; }
 
     private float _lineWidth;
     private float _itemWidth;

@@ -32,14 +32,14 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
 {
     /// <summary>
     /// Header class for a card. A high-priority order always gets the high-priority style. A
-    /// standard one is styled by its current stage name, for example "d-flex
+    /// normal one is styled by its current stage name, for example "d-flex
     /// justify-content-between &lt;stage&gt;-process". Any other priority throws during rendering.
     /// </summary>
     private static string HeaderCss(OrderProcessView value)
     {
         return $"d-flex justify-content-between {value.Priority.To<PriorityType>() switch
         {
-            PriorityType.Standard => value.Status.To<OrderStatus>().GetName(),
+            PriorityType.Normal => value.Status.To<OrderStatus>().GetName(),
             PriorityType.High => PriorityType.High.GetName(),
             _ => throw new ArgumentOutOfRangeException(nameof(value.Priority), value.Priority, null)
         }}-process";
@@ -59,7 +59,7 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
     private PagedResult<OrderProcessView>? _data;
     private (string SearchQuery, string FilterString) _query = (string.Empty, string.Empty);
     private int _currentPageIndex;
-    private int _itemsPerPage = Constants.ItemsPerPage[0];
+    private int _itemsPerPage = SharedConstants.ItemsPerPage[0];
 
     /// <summary>
     /// A new search or filter restarts at the first page, because the old index may be past the new
@@ -91,15 +91,16 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
         Initialize(userRole: authenticationState.User.GetUserRole());
 
         _itemsPerPage = LocalStorage.Get(Settings.Component.ItemsPerPage(Settings.UserRole),
-            Constants.ItemsPerPage[0]);
+            SharedConstants.ItemsPerPage[0]);
         _process = LocalStorage.Get("process", OrderStatus.Cut.ToInt());
 
         await DataProvider();
     }
 
     /// <summary>
-    /// Every reload goes through here. On the first call only, the saved grid filter for this role
-    /// replaces the query, so the query set later by the header is not overwritten. The page number
+    /// Every reload goes through here, for the stage chosen (_process). On the first call only, the
+    /// saved grid filter for this role replaces the query, so the query set later by the header is
+    /// not overwritten. The page number
     /// sent is one-based while _currentPageIndex is zero-based: index 0 requests page 1.
     /// </summary>
     private async Task DataProvider()
@@ -113,7 +114,7 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
                     .FilterString(Settings.Component, DisplayMode));
         }
 
-        _data = await DataService.Get<OrderProcessView>("Priority;DESC", _itemsPerPage, _currentPageIndex + 1, _query);
+        _data = await DataService.Get<OrderProcessView>("Priority;DESC", _itemsPerPage, _currentPageIndex + 1, _query, $"/{_process}");
         // The pager reads this value, so it must be refreshed together with _data on every load.
         _totalPages = _data.TotalPages;
     }
@@ -258,24 +259,24 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
     {
         _model = order.Concept.To<SaleConcept>() switch
         {
-            SaleConcept.FinishedMeasure
-            or SaleConcept.Windows
-            or SaleConcept.FoldingPartitions
-            or SaleConcept.Bars
-            or SaleConcept.CuttingGlass
-            or SaleConcept.FixedPartitions
-            or SaleConcept.Shelves
-            or SaleConcept.Stairs
-            or SaleConcept.SlidingShower
-            or SaleConcept.DoublePartition
-            or SaleConcept.LowMargin
+            SaleConcept.CutToSize
+            or SaleConcept.FlatEdgeTempered
+            or SaleConcept.SeamedEdgeTempered
+            or SaleConcept.TemplateTempered
+            or SaleConcept.TemplateNotTempered
+            or SaleConcept.LaminateTempered
+            or SaleConcept.LaminateNotTempered
+            or SaleConcept.LaminateArmored
+            or SaleConcept.DuoventTempered
+            or SaleConcept.DuoventNotTempered
+            or SaleConcept.ProcessTempered
                 => await DataService.Get<OrderCutToSizeDetailsView>(order.Id,
                     $"/{(asAdmin ? -1 : _process)}"),
-            SaleConcept.Mirror
+            SaleConcept.GlassSheet
                 => await DataService.Get<OrderGlassSheetDetailsView>(order.Id,
                     $"/{(asAdmin ? -1 : _process)}"),
-            SaleConcept.CornerAngle
-            or SaleConcept.UPart
+            SaleConcept.FinishedMeasure
+            or SaleConcept.GapMeasure
                 => await DataService.Get<OrderMeasureDetailsView>(order.Id,
                     $"/{(asAdmin ? -1 : _process)}"),
             _ => throw new ArgumentOutOfRangeException(nameof(order.Concept), order.Concept, null)
@@ -301,7 +302,7 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
     /// </summary>
     private IEnumerable<KeyValuePair<int, string>> GetProcesses()
     {
-        IEnumerable<ProcessOrder> data = _model switch
+        IEnumerable<OrderStatus> data = _model switch
         {
             OrderCutToSizeDetailsView item => item.GetProcessList(),
             OrderGlassSheetDetailsView => TelriRo.Core.Support.Extensions.Extensions.GetProcessList(),
@@ -320,8 +321,9 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
 
     /// <summary>
     /// Prepares the error report modal. The employee list is loaded first because the employee
-    /// select binds to it. An order without ReportId gets a fresh report seeded with the board's
-    /// stage, concept and order id. An existing ReportId is fetched, and a missing record throws.
+    /// select binds to it. An order without ReportId gets a fresh active report, dated by the data
+    /// service and seeded with the board's stage, concept and order id. An existing ReportId is
+    /// fetched, and a missing record throws.
     /// </summary>
     private async Task Report(OrderProcessView order)
     {
@@ -330,6 +332,8 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
         _processError = order?.ReportId is null
             ? new ProcessError
             {
+                IsActive = true,
+                Date = await DataService.GetDate(),
                 Process = _process,
                 Concept = order?.Concept,
                 OrderId = order?.Id
@@ -341,7 +345,7 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
         _processErrorSource = _processError.CloneItem();
 
         // The modal title depends on ModalType, so this must be set before the modal is shown.
-        ModalType = _processError.Id == 0 ? ModalType.Add : ModalType.Edit;
+        ModalType = _processError.Id == 0 ? ModalType.Add : ModalType.Update;
 
         await _modalProcessError!.ShowAsync();
     }
@@ -426,7 +430,7 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
 
                     // The context menu with details, report and manual control is rendered only
                     // for admins.
-                    if (Settings.UserRole == UserRole.Admin)
+                    if (Settings.UserRole == UserRole.Administration)
                     {
                         header.OpenComponent<HxContextMenu>(42);
                         header.AddAttribute(43, "ChildContent", (RenderFragment)(menu =>
@@ -659,7 +663,7 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
                 // Only admins and supervisors may change the date, and only while the report is
                 // active.
                 form.AddAttribute(180, "Enabled",
-                    (Settings.UserRole is UserRole.Admin or UserRole.Supervisor) && _processError!.IsActive);
+                    (Settings.UserRole is UserRole.Administration or UserRole.Warehouse) && _processError!.IsActive);
                 form.AddAttribute(181, "Value", _processError!.Date);
                 form.AddAttribute(182, "ValueChanged", EventCallback.Factory.Create<DateTime?>(this, value => _processError!.Date = value));
                 form.AddAttribute(183, "ValueExpression", (Expression<Func<DateTime?>>)(() => _processError!.Date));
@@ -697,7 +701,7 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
                 form.AddAttribute(207, "Nullable", false);
                 form.AddAttribute(208, "AutoSort", false);
                 form.AddAttribute(209, "Enabled",
-                    (Settings.UserRole is UserRole.Admin or UserRole.Supervisor) && _processError!.IsActive);
+                    (Settings.UserRole is UserRole.Administration or UserRole.Warehouse) && _processError!.IsActive);
                 form.AddAttribute(210, "Value", _processError!.Process);
                 form.AddAttribute(211, "ValueChanged", EventCallback.Factory.Create<int?>(this, value => _processError!.Process = value));
                 form.AddAttribute(212, "ValueExpression", (Expression<Func<int?>>)(() => _processError!.Process));
