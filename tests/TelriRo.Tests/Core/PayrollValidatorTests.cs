@@ -30,11 +30,24 @@ public class PayrollValidatorTests : IDisposable
         payroll.CardPayment = 1000.01f;
         payroll.DebtsConcept = new string('x', 81);
         payroll.Debts = -1;
+        payroll.EmployeeId = null;
 
         var errors = new PayrollValidator().Validate(payroll).Errors.ToDictionary(i => i.PropertyName, i => i.ErrorMessage);
 
-        Assert.Equal(["Salary", "Debts", "DebtsConcept", "CardPayment"], errors.Keys);
+        Assert.Equal(["Salary", "Debts", "DebtsConcept", "CardPayment", "EmployeeId"], errors.Keys);
         Assert.Equal("Este campo es requerido", errors["Salary"]);
         Assert.Equal("Selecciona al menos uno", errors["CardPayment"]);
+    }
+
+    [Theory]
+    [InlineData("2026-12-16", null, "Este campo es requerido")]
+    [InlineData("2026-12-16 08:00", "2026-12-01", "Selecciona al menos uno")]
+    [InlineData("2026-12-16 18:00", "2026-12-16 08:00", null)]
+    public void A_period_needs_both_dates_and_may_not_start_after_its_end_day(string start, string? end, string? message)
+    {
+        CultureInfo.CurrentUICulture = new CultureInfo("es-MX");
+        var period = new PayrollPeriod { DateTimeRange = new Havit.DateTimeRange(DateTime.Parse(start), end is null ? null : DateTime.Parse(end)) };
+
+        Assert.Equal(message, new PayrollPeriodValidator().Validate(period).Errors.SingleOrDefault()?.ErrorMessage);
     }
 }

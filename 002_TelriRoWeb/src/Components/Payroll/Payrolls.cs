@@ -37,7 +37,7 @@ namespace TelriRo.Web.Components.Payroll
                 // tab id.
                 tabs.OpenComponent<HxTab>(7);
                 tabs.AddAttribute(8, "Id", TabType.List.GetName());
-                tabs.AddAttribute(9, "Title", TabType.List.ToString(Loc));
+                tabs.AddAttribute(9, "Title", TabType.List.ToString(Loc, false));
                 tabs.AddAttribute(10, "Enabled", TabEnabled);
                 tabs.AddAttribute(11, "Content", (RenderFragment)(content =>
                 {
@@ -48,7 +48,7 @@ namespace TelriRo.Web.Components.Payroll
 
                 tabs.OpenComponent<HxTab>(13);
                 tabs.AddAttribute(14, "Id", TabType.Add.GetName());
-                tabs.AddAttribute(15, "Title", TabType.Add.ToString(Loc));
+                tabs.AddAttribute(15, "Title", TabType.Add.ToString(Loc, false));
                 tabs.AddAttribute(16, "Enabled", TabEnabled);
                 tabs.AddAttribute(17, "Content", (RenderFragment)(content =>
                 {
@@ -72,8 +72,12 @@ namespace TelriRo.Web.Components.Payroll
                 {
                     content.OpenComponent<Tabs.PayrollDetails>(27);
                     // The Edit tab reuses PayrollDetails. It receives the period picked in the
-                    // list tab and stays null until one is picked.
-                    content.AddAttribute(28, "ExternalItemSelected", _selectedPayrollPeriod);
+                    // list tab, as the PayrollPeriod a new payroll is added to, and stays null
+                    // until one is picked.
+                    content.AddAttribute(28, "ExternalItemSelected", _selectedPayrollPeriod is null ? null : new global::TelriRo.Core.Models.PayrollPeriod
+                    {
+                        Id = _selectedPayrollPeriod.Id, StartDate = _selectedPayrollPeriod.StartDate, EndDate = _selectedPayrollPeriod.EndDate
+                    });
                     content.CloseComponent();
                 }));
                 tabs.CloseComponent();

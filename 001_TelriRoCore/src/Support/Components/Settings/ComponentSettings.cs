@@ -52,6 +52,7 @@ public class ComponentSettings
             case Component.FinishesPrices:
             case Component.GlassFittingOrders:
             case Component.GlassFittingOrdersLegacy:
+            case Component.Payrolls:
             case Component.SalesControlLegacy:
             case Component.SalesControl:
             case Component.Tempered:

@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Web;
 using TelriRo.Core.Models;
 using TelriRo.Core.Models.Views;
-using TelriRo.Core.Services.Records.Base;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Web.Shared.DialogTemplates;

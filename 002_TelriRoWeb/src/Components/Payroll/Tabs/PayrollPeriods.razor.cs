@@ -13,11 +13,8 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
 using Blazored.FluentValidation;
-using TelriRo.Web.Shared.LoadTemplates;
-using TelriRo.Web.Shared.InputElements;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Web.Shared.GridTemplates;
-using TelriRo.Core.Support.Messages;
 using CoreExtensions = TelriRo.Core.Support.Extensions.Extensions;
 
 namespace TelriRo.Web.Components.Payroll.Tabs
@@ -43,6 +40,7 @@ namespace TelriRo.Web.Components.Payroll.Tabs
             builder.AddAttribute(4, "ItemsPerPage", ItemsPerPage);
             builder.AddAttribute(5, "ItemsPerPageChanged", EventCallback.Factory.Create<int>(this, OnItemsPerPageChanged));
             builder.AddAttribute(6, "AddClicked", EventCallback.Factory.Create(this, async () => await OpenModal(ModalType.Add)));
+            builder.AddAttribute(120, "PrintClicked", EventCallback.Factory.Create(this, async () => await PrintPdf()));
             // The reference is assigned after this component renders, so the field is null until
             // the first render completes.
             builder.AddComponentReferenceCapture(7, value => GridHeader = (GridHeader)value);
@@ -146,6 +144,11 @@ namespace TelriRo.Web.Components.Payroll.Tabs
             builder.AddAttribute(118, "Settings", Settings);
             builder.AddComponentReferenceCapture(119, value => GridDialog = (GridDialog<PayrollPeriodView>)value);
             builder.CloseComponent();
+
+            // The header's print button opens this dialog through PrintPdf.
+            builder.OpenComponent<PrintDialog>(121);
+            builder.AddComponentReferenceCapture(122, value => PrintDialog = (PrintDialog)value);
+            builder.CloseComponent();
         }
 
         /// <summary>
@@ -235,6 +238,7 @@ namespace TelriRo.Web.Components.Payroll.Tabs
                 // and not on the grid's current selection.
                 optionsBuilder.AddAttribute(65, "UpdateButtonClicked", EventCallback.Factory.Create(this, async () => await UpdateItem(context)));
                 optionsBuilder.AddAttribute(66, "DeleteButtonClicked", EventCallback.Factory.Create(this, async () => await DeleteItem(context)));
+                optionsBuilder.AddAttribute(123, "RestoreButtonClicked", EventCallback.Factory.Create(this, async () => await RestoreItem(context)));
                 optionsBuilder.AddAttribute(67, "PrintButtonClicked", EventCallback.Factory.Create(this, async () => await PrintItem(context)));
                 optionsBuilder.CloseComponent();
             }));
