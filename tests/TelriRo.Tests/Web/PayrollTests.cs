@@ -65,6 +65,21 @@ public class PayrollTests : AppContext
         Assert.DoesNotContain("Ana Ruiz", offered);
     }
 
+    [Fact]
+    public async Task A_payroll_paying_more_by_card_than_its_total_is_refused()
+    {
+        await AddEmployees("Ana Ruiz");
+        (await (await Client()).PostAsJsonAsync("api/payrollperiod", new { StartDate = "2026-12-01", EndDate = "2026-12-15", IsActive = true })).EnsureSuccessStatusCode();
+        var app = await OpenPeriods();
+
+        var payroll = OpenPeriod(app);
+        Fill(app, "Empleado=Ana Ruiz;Sueldo=1000;Pago con tarjeta=2000");
+        payroll.Submit();
+
+        await app.WaitForAssertionAsync(() => Assert.Contains("Selecciona al menos uno", app.Find(".modal.show").TextContent), TimeSpan.FromSeconds(5));
+        Assert.Empty((await (await Client()).GetFromJsonAsync<List<TelriRo.Core.Models.Payroll>>("api/payroll"))!);
+    }
+
     private async Task AddEmployees(params string[] names)
     {
         var client = await Client();
