@@ -56,6 +56,9 @@ Notes.Map(data);
 // The production board, its order details and stage changes (Production.cs).
 Production.Map(data);
 
+// The income statement's ledger and income per day (Ledger.cs).
+Ledger.Map(data);
+
 foreach (var (path, (model, view)) in Views.Paths)
 {
     data.MapGet($"/{path}", (HttpContext http, Tenants tenants) =>

@@ -16,18 +16,18 @@ namespace TelriRo.Core.Models
     {
         [Display(ResourceType = typeof(ModelLocalizer), Name = nameof(ModelLocalizer.Date_Label))]
         [Format("g")]
-        public DateTime Date { get; set; }
+        public DateTime? Date { get; set; }
 
         [Display(ResourceType = typeof(ModelLocalizer), Name = nameof(ModelLocalizer.Concept_Label))]
         [EnumDataType(typeof(StatementConcept))]
-        public StatementConcept Concept { get; set; }
+        public int? Concept { get; set; }
 
         [Display(ResourceType = typeof(ModelLocalizer), Name = nameof(ModelLocalizer.PaymentType_Label))]
         [EnumDataType(typeof(PaymentType))]
         public PaymentType PaymentType { get; set; }
 
         [Display(ResourceType = typeof(ModelLocalizer), Name = nameof(ModelLocalizer.Total_Label))]
-        public float Total { get; set; }
+        public float? Total { get; set; }
 
         [Display(ResourceType = typeof(ModelLocalizer), Name = nameof(ModelLocalizer.AnnotationsOptional_Text))]
         public string? Annotations { get; set; }

@@ -207,6 +207,18 @@ public static partial class Extensions
         _ => false
     };
 
+    /// <summary>
+    ///     Whether a wrapper sets the page title for the component; a tab leaves it to its screen.
+    /// </summary>
+    public static bool RenderTitle(this Component value) => !value.IsATab();
+
+    /// <summary>
+    ///     The tab panel of the Tx templates (TxTabPanel) hosts the dashboard; any other component is a
+    ///     screen of its own.
+    /// </summary>
+    public static ComponentType GetComponentType(this Component value) =>
+        value == Component.Dashboard ? ComponentType.TabPanel : ComponentType.Tab;
+
     public static bool IsFeminine(this Component value) => value switch
     {
         Component.GlassFittingBrands or Component.GlassFittingOrdersAll or Component.GlassFittingOrdersDetails
@@ -298,7 +310,7 @@ public static partial class Extensions
         {
             FilterType.DeliveryStatus => value == Component.GlassFittingOrdersAll,
             FilterType.DeliveryType => value == Component.GlassFittingOrdersAll,
-            FilterType.Period => value is Component.SalesLegacy or Component.GlassFittingReport,
+            FilterType.Period => value is Component.SalesLegacy or Component.GlassFittingReport or Component.IncomeStatementAll,
             FilterType.PriceType => value == Component.GlassFittingReport,
             FilterType.PriorityType => value == Component.ProcessOrders,
             FilterType.Process => value == Component.ProcessOrders,

@@ -8,7 +8,6 @@ using TelriRo.Core.Support.Extensions;
 using TelriRo.Web.Components.Statement.Tabs;
 using TelriRo.Web.Shared.TabTemplates;
 using TelriRo.Web.Support.Components.Base;
-using TelriRo.Core.Models.Params;
 using TelriRo.Core.Models;
 
 namespace TelriRo.Web.Components.Statement;
@@ -49,7 +48,7 @@ public class Statements : TabComponent<Core.Models.Statement, Core.Models.Statem
         builder.AddAttribute(3, "TitleTemplate", (RenderFragment)(title =>
         {
             title.OpenComponent<ArrowTitle>(0);
-            title.AddAttribute(1, "Title", TabType.Summary.ToString(Loc));
+            title.AddAttribute(1, "Title", TabType.Summary.ToString(Loc, false));
             // The arrow appears on the summary title only while a different tab is active.
             title.AddAttribute(2, "UseArrow", ActiveTab != TabType.Summary.GetName());
             title.CloseComponent();

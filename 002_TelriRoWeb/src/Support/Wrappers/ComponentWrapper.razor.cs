@@ -58,7 +58,9 @@ public class ComponentWrapper : ComponentBase
 		}
 		else
 		{
-			builder.AddContent(4, _userRole);
+			// Any other component is the screen of this app that its value names.
+			builder.OpenComponent(4, typeof(ComponentWrapper).Assembly.GetTypes().First(i => i.Name == Component.ToString() && i.IsSubclassOf(typeof(ComponentBase))));
+			builder.CloseComponent();
 		}
 
 		builder.OpenComponent<TxDateFilterDialog>(5);

@@ -53,6 +53,7 @@ public class ComponentSettings
             case Component.GlassFittingOrders:
             case Component.GlassFittingOrdersLegacy:
             case Component.Payrolls:
+            case Component.Statements:
             case Component.SalesControlLegacy:
             case Component.SalesControl:
             case Component.Tempered:
@@ -296,7 +297,11 @@ public class ComponentSettings
                 break;
 
             case Component.IncomeStatementAll:
-                Action = new ComponentAction(viewVisible: true, editVisible: false, detailsVisible: true, deleteVisible: false);
+                // Adding an entry is open to Administration or Accounting, as on the other income
+                // statement screens.
+                Action = new ComponentAction(viewVisible: true, editVisible: false, detailsVisible: true, deleteVisible: userRole 
+                    is UserRole.Administration 
+                    or UserRole.Accounting);
                 Grid = new ComponentGrid(columnChooser: true, savingState: true, select: userRole is UserRole.Administration 
                                                                                           && displayMode is ComponentDisplayMode.Full, options: new GridOptions(create: false, edit: userRole 
                     is UserRole.Administration 

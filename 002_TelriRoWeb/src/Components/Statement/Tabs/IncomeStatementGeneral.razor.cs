@@ -14,7 +14,6 @@ using TelriRo.Web.Shared.DialogTemplates;
 using TelriRo.Web.Shared.GridTemplates;
 using TelriRo.Web.Shared.ModalTemplates;
 using TelriRo.Web.Support.Components.Base;
-using TelriRo.Web.Support.Services.Interfaces;
 
 namespace TelriRo.Web.Components.Statement.Tabs;
 

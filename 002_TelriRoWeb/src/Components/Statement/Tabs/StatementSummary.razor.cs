@@ -7,7 +7,6 @@ using TelriRo.Core.Support;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Web.Support.Components.Base;
-using TelriRo.Core.Models.Params;
 using TelriRo.Core.Models;
 
 namespace TelriRo.Web.Components.Statement.Tabs;

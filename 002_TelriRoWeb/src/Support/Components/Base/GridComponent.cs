@@ -511,6 +511,10 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
             case Component.PayrollDetails:
                 await ListService.GetEmployees(true);
                 break;
+            case Component.IncomeStatementAll:
+                await ListService.GetEmployees(true);
+                await ListService.GetCustomers(true);
+                break;
             case Component.Statement:
                 await ListService.GetStatements(true);
                 break;

@@ -54,6 +54,7 @@ namespace TelriRo.Web.Support.Components.Base
                 Core.Support.Enums.Component.FinishesPrices => TabType.MaquilaPrices.GetName(),
                 Core.Support.Enums.Component.SalesControl => TabType.Note.GetName(),
                 Core.Support.Enums.Component.Payrolls => TabType.List.GetName(),
+                Core.Support.Enums.Component.Statements => TabType.Summary.GetName(),
                 _ => throw new ArgumentOutOfRangeException(nameof(Core.Support.Enums.Component), Settings.Component, null)
             };
         }
