@@ -59,6 +59,9 @@ Production.Map(data);
 // The income statement's ledger and income per day (Ledger.cs).
 Ledger.Map(data);
 
+// The customer and glass-fitting reports and their totals (Reports.cs).
+Reports.Map(data);
+
 foreach (var (path, (model, view)) in Views.Paths)
 {
     data.MapGet($"/{path}", (HttpContext http, Tenants tenants) =>

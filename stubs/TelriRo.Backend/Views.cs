@@ -92,17 +92,13 @@ public static partial class Views
 
     public static PagedResult<object> Query(IEnumerable<object> rows, Type view, IQueryCollection query)
     {
-        var culture = CultureOf(query["culture"]);
         if (query["search"].FirstOrDefault()?.Trim() is { Length: > 0 } search)
         {
             var text = view.GetProperties().Where(i => i.PropertyType == typeof(string) || IsNumber(i.PropertyType)).ToList();
             rows = rows.Where(row => text.Any(i => i.GetValue(row) is { } value && CultureInfo.InvariantCulture.CompareInfo.IndexOf(
                 System.Convert.ToString(value, CultureInfo.InvariantCulture)!, search, CompareOptions.IgnoreCase | CompareOptions.IgnoreNonSpace) >= 0));
         }
-        foreach (Match segment in FilterSegment().Matches(query["filterBy"].FirstOrDefault() ?? string.Empty))
-        {
-            rows = Filter(rows, view, segment.Groups[1].Value, segment.Groups[2].Value, culture);
-        }
+        rows = Filtered(rows, view, query);
 
         var orderBy = (query["orderBy"].FirstOrDefault() ?? string.Empty).Split(';');
         var sortBy = view.GetProperty(orderBy[0], BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase) ?? view.GetProperty(nameof(ViewModel.Id))!;
@@ -122,6 +118,18 @@ public static partial class Views
             TotalItems = all.Count,
             TotalPages = (all.Count + pageSize - 1) / pageSize
         };
+    }
+
+    /// <summary>
+    /// The rows that the query's filterBy keeps.
+    /// </summary>
+    public static IEnumerable<object> Filtered(IEnumerable<object> rows, Type view, IQueryCollection query)
+    {
+        foreach (Match segment in FilterSegment().Matches(query["filterBy"].FirstOrDefault() ?? string.Empty))
+        {
+            rows = Filter(rows, view, segment.Groups[1].Value, segment.Groups[2].Value, CultureOf(query["culture"]));
+        }
+        return rows;
     }
 
     private static IEnumerable<object> Filter(IEnumerable<object> rows, Type view, string key, string values, CultureInfo culture)

@@ -310,7 +310,7 @@ public static partial class Extensions
         {
             FilterType.DeliveryStatus => value == Component.GlassFittingOrdersAll,
             FilterType.DeliveryType => value == Component.GlassFittingOrdersAll,
-            FilterType.Period => value is Component.SalesLegacy or Component.GlassFittingReport or Component.IncomeStatementAll,
+            FilterType.Period => value is Component.SalesLegacy or Component.GlassFittingReport or Component.IncomeStatementAll or Component.CustomerReport,
             FilterType.PriceType => value == Component.GlassFittingReport,
             FilterType.PriorityType => value == Component.ProcessOrders,
             FilterType.Process => value == Component.ProcessOrders,

@@ -5,7 +5,7 @@ using TelriRo.Core.Localization.DependencyInjection;
 using TelriRo.Core.Models;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
-using TelriRo.Shared.Support.Components;
+using TelriRo.Web.Support.Components.Base;
 using TelriRo.Web.Components.Report.Tabs;
 
 namespace TelriRo.Web.Components.Report;

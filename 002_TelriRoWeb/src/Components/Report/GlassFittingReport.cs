@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Components.CompilerServices;
 using Microsoft.AspNetCore.Components.Rendering;
 using TelriRo.Core.Models.Virtual;
 using TelriRo.Core.Models.Views;
-using TelriRo.Core.Support.Authentication;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Web.Shared.DialogTemplates;
 using TelriRo.Web.Shared.GridTemplates;

@@ -262,9 +262,8 @@ namespace TelriRo.Web.Components.Report
                             // null.
                             __builder3.AddAttribute(138, "Required", (bool?)false);
                             __builder3.AddAttribute(139, "Nullable", (bool?)false);
-                            // Editor and ReadOnly roles see the date without being able to change
-                            // it.
-                            __builder3.AddAttribute(140, "ReadOnly", (bool?)(Settings.UserRole is UserRole.Editor or UserRole.ReadOnly));
+                            // Production sees the date without being able to change it.
+                            __builder3.AddAttribute(140, "ReadOnly", (bool?)(Settings.UserRole is UserRole.Production));
                             __builder3.AddAttribute(141, "Value", ModelItem.Date);
                             __builder3.AddAttribute(142, "ValueChanged", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<System.Nullable<global::System.DateTime>>(this, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => ModelItem.Date = __value, ModelItem.Date)));
                             // ValueExpression tells the form which field the input belongs to, so
@@ -311,7 +310,7 @@ namespace TelriRo.Web.Components.Report
                             __builder3.AddAttribute(167, "AutoSort", false);
                             // Enabled is driven by the same role test that makes the date
                             // read-only above.
-                            __builder3.AddAttribute(168, "Enabled", (bool?)(Settings.UserRole is UserRole.Editor or UserRole.ReadOnly));
+                            __builder3.AddAttribute(168, "Enabled", (bool?)(Settings.UserRole is UserRole.Production));
                             __builder3.AddAttribute(169, "Value", ModelItem.Process);
                             __builder3.AddAttribute(170, "ValueChanged", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<System.Nullable<int>>(this, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => ModelItem.Process = __value, ModelItem.Process)));
                             __builder3.AddAttribute(171, "ValueExpression", (Expression<Func<int?>>)(() => ModelItem.Process));

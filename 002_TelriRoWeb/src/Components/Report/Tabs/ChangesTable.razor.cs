@@ -4,8 +4,8 @@ using Havit.Blazor.Components.Web.Bootstrap;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using TelriRo.Core.Models;
-using TelriRo.Shared.Support.Components;
-using TelriRo.Shared.Templates.Grid.Legacy;
+using TelriRo.Web.Support.Components.Base;
+using TelriRo.Web.Shared.GridTemplates;
 using CoreExtensions = TelriRo.Core.Support.Extensions.Extensions;
 
 namespace TelriRo.Web.Components.Report.Tabs
@@ -39,7 +39,7 @@ namespace TelriRo.Web.Components.Report.Tabs
             builder.AddAttribute(10, "PageSize", (int?)ItemsPerPage);
             builder.AddAttribute(11, "CurrentUserState", GridState);
             builder.AddAttribute(12, "CurrentUserStateChanged", EventCallback.Factory.Create<GridUserState>(this, OnGridStateChanged));
-            builder.AddAttribute(13, "SelectedDataItemChanged", EventCallback.Factory.Create<NoteChanged>(this, SelectedDataItemChanged));
+            builder.AddAttribute(13, "SelectedDataItemChanged", EventCallback.Factory.Create<NoteChanged>(this, ItemSelected));
             // Binding the selection both ways keeps ViewItem and the highlighted row in step; a
             // row that is not on the loaded page stays unselected.
             builder.AddAttribute(14, "SelectedDataItem", ViewItem);

@@ -3,14 +3,19 @@ using TelriRo.Core.Models;
 using TelriRo.Core.Models.Views;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
-using TelriRo.Shared.Support.Components;
+using TelriRo.Web.Support.Components.Base;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 
 namespace TelriRo.Web.Components.Report.Tabs;
 
-public class GeneralTableChanges : GridComponent<OrdersChangedView, NoteChanged>
+public class GeneralTableChanges : TabComponent<OrdersChangedView, NoteChanged>
 {
+    /// <summary>
+    /// The change picked in the table, as the change report hands it on.
+    /// </summary>
+    [Parameter] public object? ExternalItemSelected { get; set; }
+
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         if (ModelItem != null)
@@ -133,7 +138,7 @@ public class GeneralTableChanges : GridComponent<OrdersChangedView, NoteChanged>
             // The tab Id comes from the enum name, so it must match the value stored in ActiveTab
             // or no tab will show as active.
             tabs.AddAttribute(65, "Id", TabType.OrdersChanged.GetName());
-            tabs.AddAttribute(66, "Title", TabType.OrdersChanged.ToString(Loc));
+            tabs.AddAttribute(66, "Title", TabType.OrdersChanged.ToString(Loc, false));
             tabs.AddAttribute(67, "Enabled", (bool?)TabEnabled);
             tabs.AddAttribute(68, "Content", (RenderFragment)(content =>
             {
@@ -147,7 +152,7 @@ public class GeneralTableChanges : GridComponent<OrdersChangedView, NoteChanged>
 
             tabs.OpenComponent<HxTab>(72);
             tabs.AddAttribute(73, "Id", TabType.NoteChanged.GetName());
-            tabs.AddAttribute(74, "Title", TabType.NoteChanged.ToString(Loc));
+            tabs.AddAttribute(74, "Title", TabType.NoteChanged.ToString(Loc, false));
             tabs.AddAttribute(75, "Enabled", (bool?)TabEnabled);
             tabs.AddAttribute(76, "Content", (RenderFragment)(content =>
             {

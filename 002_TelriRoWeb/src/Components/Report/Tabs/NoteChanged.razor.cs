@@ -8,12 +8,10 @@ using System.Text.RegularExpressions;
 using TelriRo.Core.Localization.DependencyInjection;
 using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
-using TelriRo.Core.Models.DTO;
 using TelriRo.Core.Models.Views;
 using TelriRo.Core.Models.Views.Base;
-using TelriRo.Core.Services.API.Base;
 using TelriRo.Core.Support.Extensions;
-using TelriRo.Shared.Support.Components;
+using TelriRo.Web.Support.Components.Base;
 
 namespace TelriRo.Web.Components.Report.Tabs;
 public partial class NoteChangedC : GridComponent<OrdersChangedView, NoteChanged>

@@ -8,12 +8,11 @@ using Newtonsoft.Json;
 using ObjectsComparer;
 using System.Text;
 using System.Threading.Tasks;
-using TelriRo.Core.Bases.BlazorCore;
 using TelriRo.Core.Models;
-using TelriRo.Shared.Templates.Grid.Legacy;
+using TelriRo.Web.Shared.GridTemplates;
 using TelriRo.Core.Models.Views;
 using TelriRo.Core.Support.Extensions;
-using TelriRo.Shared.Support.Components;
+using TelriRo.Web.Support.Components.Base;
 
 namespace TelriRo.Web.Components.Report.Tabs;
 

@@ -509,6 +509,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
                 break;
             }
             case Component.PayrollDetails:
+            case Component.ProcessErrorReport:
                 await ListService.GetEmployees(true);
                 break;
             case Component.IncomeStatementAll:

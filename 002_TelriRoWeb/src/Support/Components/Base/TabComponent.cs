@@ -55,6 +55,8 @@ namespace TelriRo.Web.Support.Components.Base
                 Core.Support.Enums.Component.SalesControl => TabType.Note.GetName(),
                 Core.Support.Enums.Component.Payrolls => TabType.List.GetName(),
                 Core.Support.Enums.Component.Statements => TabType.Summary.GetName(),
+                Core.Support.Enums.Component.GeneralTableChanges => TabType.OrdersChanged.GetName(),
+                Core.Support.Enums.Component.ChangeReport => TabType.Changes.GetName(),
                 _ => throw new ArgumentOutOfRangeException(nameof(Core.Support.Enums.Component), Settings.Component, null)
             };
         }
