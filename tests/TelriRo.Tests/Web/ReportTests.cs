@@ -79,29 +79,4 @@ public class ReportTests : AppContext
         Click(app, ".nav-link", "Cambios de nota");
         app.WaitForAssertion(() => Assert.Contains("Freight: 150", app.Find(".tab-pane.active .tab-pane.active").TextContent));
     }
-
-    /// <summary>
-    /// A seller, a glass fitting and, per (customer, day, total), a saved sale of a fitting line of that total.
-    /// </summary>
-    private async Task AddSales(params (string Customer, string Day, float Total)[] sales)
-    {
-        var client = await Client();
-        var address = new { Street = "Av. Del Mar", Number = "10", Suburb = "Centro", PostalCode = new { Code = 82000, State = "Sinaloa", Municipality = "Mazatlán" } };
-        (await client.PostAsJsonAsync("api/employee", new { Name = "Ana Ruiz", Phone = "6690000000", Role = 1, IsActive = true, Address = address })).EnsureSuccessStatusCode();
-        (await client.PostAsJsonAsync("api/glassfitting", new { Key = "BIS-01", Name = "Bisagra", PriceWithGlass = 250, PriceWithoutGlass = 180, Stock = 10, Minimum = 2, Cost = 100, GlassFittingColorId = 1, IsActive = true })).EnsureSuccessStatusCode();
-        var customers = sales.Select(i => i.Customer).Distinct().ToList();
-        foreach (var name in customers)
-        {
-            (await client.PostAsJsonAsync("api/customer", new { Name = name, Type = 0, IsActive = true, Address = address })).EnsureSuccessStatusCode();
-        }
-        foreach (var (name, day, total) in sales)
-        {
-            (await client.PostAsJsonAsync("api/note", new
-            {
-                Date = DateTime.Parse(day).AddHours(10), CustomerId = customers.IndexOf(name) + 1, EmployeeId = 1, PaymentType = 2, Priority = 4,
-                Subtotal = total, Total = total, Quotation = false, Status = 0, IsActive = true,
-                GlassFittingOrders = new[] { new { GlassFittingId = 1, PriceType = 1, Price = total, Quantity = 1, Total = total, Status = 17, IsActive = true } }
-            })).EnsureSuccessStatusCode();
-        }
-    }
 }

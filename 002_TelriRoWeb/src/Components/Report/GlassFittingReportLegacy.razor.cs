@@ -11,21 +11,14 @@ using Microsoft.Extensions.Logging;
 using System;
 using System.Linq.Expressions;
 using System.Security.Claims;
-using TelriRo.Core.CustomExtensions;
-using TelriRo.Core.Helpers;
 using TelriRo.Core.Localization;
-using TelriRo.Core.Middleware;
-using TelriRo.Core.Models.Entities;
-using TelriRo.Core.Models.Entities.Base;
-using TelriRo.Core.Models.Entities.Settings;
 using TelriRo.Core.Models.Views;
 using TelriRo.Core.Models.Views.Base;
 using TelriRo.Core.Models.Virtual;
 using TelriRo.Core.Support.Components.Settings;
 using TelriRo.Core.Support.Extensions;
-using TelriRo.Shared.LocalizationResources;
-using TelriRo.Shared.Support.Components;
-using TelriRo.Shared.Templates.Grid.Legacy;
+using TelriRo.Web.Support.Components.Base;
+using TelriRo.Web.Shared.GridTemplates;
 
 namespace TelriRo.Web.Components.Report
 {
@@ -275,9 +268,9 @@ namespace TelriRo.Web.Components.Report
             #region Dialogue
             // Dialog has no parameters. It is driven only through the captured reference, so it
             // must be rendered before any print request reaches it.
-            __builder.OpenComponent<TelriRo.Shared.Templates.DialogsLegacy.PrintDialog>(127);
+            __builder.OpenComponent<TelriRo.Web.Shared.DialogTemplates.PrintDialog>(127);
             __builder.AddComponentReferenceCapture(128, (__value) => {
-                 PrintDialog = (TelriRo.Shared.Templates.DialogsLegacy.PrintDialog)__value;
+                 PrintDialog = (TelriRo.Web.Shared.DialogTemplates.PrintDialog)__value;
             }
             );
             __builder.CloseComponent();

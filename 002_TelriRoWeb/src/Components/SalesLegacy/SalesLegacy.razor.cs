@@ -17,12 +17,10 @@ using Havit.Blazor.Components.Web.Bootstrap;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
 
-using TelriRo.Shared.Support.Extentions;
-using TelriRo.Shared.Services.Identity;
 
 using System.Linq.Expressions;
-using TelriRo.Shared.Templates.Grid.Legacy;
-using TelriRo.Shared.Templates.DialogsLegacy;
+using TelriRo.Web.Shared.GridTemplates;
+using TelriRo.Web.Shared.DialogTemplates;
 using TelriRo.Core.Localization.DependencyInjection;
 
 namespace TelriRo.Web.Components.SalesLegacy
@@ -32,7 +30,7 @@ namespace TelriRo.Web.Components.SalesLegacy
     /// loading, paging, querying and the item actions come from GridComponent; this class only lays
     /// out the card, the dialogs and the columns.
     /// </summary>
-    public class SalesLegacy : TelriRo.Shared.Support.Components.GridComponent<NoteView, Note>
+    public class SalesLegacy : TelriRo.Web.Support.Components.Base.GridComponent<NoteView, Note>
     {
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
@@ -152,7 +150,7 @@ namespace TelriRo.Web.Components.SalesLegacy
             {
                 // Process is shown as its enum description instead of going through GridItem, so
                 // it gets its own template. The false flag is passed through as it stands.
-                content.AddContent(0, i.Process.GetDisplayValue(DisplayMode.Description, false));
+                content.AddContent(0, i.Process.GetDisplayValue(TelriRo.Core.Support.Enums.DisplayMode.Description, false));
             }));
             builder.CloseComponent();
 

@@ -5,9 +5,8 @@ using TelriRo.Core.Models;
 using TelriRo.Core.Models.Views;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
-using TelriRo.Shared.Support.Components;
+using TelriRo.Web.Support.Components.Base;
 using TelriRo.Web.Components.Order.GlassFittingLegacy.Tabs;
-using TelriRo.Web.Localization;
 using TelriRo.Web.Shared.TabTemplates;
 
 namespace TelriRo.Web.Components.Order.GlassFittingLegacy;
@@ -40,7 +39,7 @@ public class GlassFittingOrdersLegacy : TabComponent<OrderGlassFittingView,Note>
             __builder2.AddAttribute(9, "OnTabActivated", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Microsoft.AspNetCore.Components.EventCallback>(Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, GoBack)));
             __builder2.AddAttribute(10, "TitleTemplate", (Microsoft.AspNetCore.Components.RenderFragment)((__builder3) => {
                 __builder3.OpenComponent<ArrowTitle>(11);
-                __builder3.AddAttribute(12, "Title", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.String>(TabType.Overview.ToString(Loc)));
+                __builder3.AddAttribute(12, "Title", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.String>(TabType.Overview.ToString(Loc, false)));
                 // The arrow appears only while details is active. It compares against the same
                 // GetName id given to the details tab, so both must keep using GetName.
                 __builder3.AddAttribute(13, "UseArrow", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Boolean>(ActiveTab == TabType.Details.GetName()));
@@ -59,7 +58,7 @@ public class GlassFittingOrdersLegacy : TabComponent<OrderGlassFittingView,Note>
             __builder2.AddMarkupContent(17, "\n    ");
             __builder2.OpenComponent<HxTab>(18);
             __builder2.AddAttribute(19, "Id", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.String>(TabType.Details.GetName()));
-            __builder2.AddAttribute(20, "Title", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.String>(TabType.Details.ToString(Loc)));
+            __builder2.AddAttribute(20, "Title", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.String>(TabType.Details.ToString(Loc, false)));
             // The details tab header shows only while TabVisible is true.
             __builder2.AddAttribute(21, "Visible", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Boolean>(TabVisible));
             __builder2.AddAttribute(22, "Content", (Microsoft.AspNetCore.Components.RenderFragment)(__builder3 => {

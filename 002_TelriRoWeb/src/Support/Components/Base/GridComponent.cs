@@ -126,6 +126,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
                 break;
 
             case Component.GlassFittingReport:
+            case Component.GlassFittingReportLegacy:
                 var glassFittingTotals = await DataService.Get<TotalView, GlassFittingReportView>(
                 orderBy: "Id;DESC",
                 pageSize: 10,

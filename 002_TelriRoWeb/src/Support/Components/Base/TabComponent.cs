@@ -57,6 +57,7 @@ namespace TelriRo.Web.Support.Components.Base
                 Core.Support.Enums.Component.Statements => TabType.Summary.GetName(),
                 Core.Support.Enums.Component.GeneralTableChanges => TabType.OrdersChanged.GetName(),
                 Core.Support.Enums.Component.ChangeReport => TabType.Changes.GetName(),
+                Core.Support.Enums.Component.GlassFittingOrdersLegacy => TabType.Overview.GetName(),
                 _ => throw new ArgumentOutOfRangeException(nameof(Core.Support.Enums.Component), Settings.Component, null)
             };
         }

@@ -10,8 +10,8 @@ using Microsoft.AspNetCore.Components.Rendering;
 using TelriRo.Core.Models.Views;
 using TelriRo.Core.Support.Enums;
 using CoreExtensions = TelriRo.Core.Support.Extensions.Extensions;
-using GridLegacy = TelriRo.Shared.Templates.Grid.Legacy;
-using DialogsLegacy = TelriRo.Shared.Templates.DialogsLegacy;
+using GridLegacy = TelriRo.Web.Shared.GridTemplates;
+using DialogsLegacy = TelriRo.Web.Shared.DialogTemplates;
 
 namespace TelriRo.Web.Components.Order.GlassFittingLegacy.Tabs;
 
@@ -21,7 +21,7 @@ namespace TelriRo.Web.Components.Order.GlassFittingLegacy.Tabs;
 /// items while the modal form edits ModelItem, a Note, so the two types must be kept apart when
 /// changing bindings.
 /// </summary>
-public class GlassFittingOrdersAllLegacy : TelriRo.Shared.Support.Components.GridComponent<TelriRo.Core.Models.Views.OrderGlassFittingView, TelriRo.Core.Models.Note>
+public class GlassFittingOrdersAllLegacy : TelriRo.Web.Support.Components.Base.GridComponent<TelriRo.Core.Models.Views.OrderGlassFittingView, TelriRo.Core.Models.Note>
 {
     /// <summary>
     /// Sequence numbers are unique across this method, BuildColumns and BuildModalBody (0-9 and
@@ -207,12 +207,12 @@ public class GlassFittingOrdersAllLegacy : TelriRo.Shared.Support.Components.Gri
         builder.AddAttribute(76, "ItemTemplate", (RenderFragment<OrderGlassFittingView>)(context => itemBuilder =>
         {
             itemBuilder.OpenElement(77, "div");
-            // Book is stored as an int and converted to the Book enum; only Book.Book rows are
+            // Book is stored as an int and converted to the Book enum; only Book.Booked rows are
             // green and get a check icon, every other value including a failed conversion is shown
             // grey.
-            itemBuilder.AddAttribute(78, "class", "d-flex " + (CoreExtensions.To<Book>(context.Book) == Book.Book ? "text-success" : "text-secondary"));
+            itemBuilder.AddAttribute(78, "class", "d-flex " + (CoreExtensions.To<Book>(context.Book) == Book.Booked ? "text-success" : "text-secondary"));
             itemBuilder.AddContent(79, CoreExtensions.Selector(context, "Book", Loc));
-            if (CoreExtensions.To<Book>(context.Book) == Book.Book)
+            if (CoreExtensions.To<Book>(context.Book) == Book.Booked)
             {
                 itemBuilder.OpenComponent<HxIcon>(80);
                 itemBuilder.AddAttribute(81, "Icon", BootstrapIcon.Check);
