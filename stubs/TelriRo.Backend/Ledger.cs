@@ -18,29 +18,20 @@ public static class Ledger
 {
     public static void Map(RouteGroupBuilder data)
     {
-        data.MapGet("/statement/all", (HttpContext http, Tenants tenants) => Answer(http, tenants, typeof(StatementAllView), All));
-        data.MapGet("/statement/date", (HttpContext http, Tenants tenants) => Answer(http, tenants, typeof(StatementDateView), Days));
+        data.MapGet("/statement/all", (HttpContext http, Tenants tenants) =>
+            Views.Answer(http, tenants, database => Views.Query(All(database).ToList(), typeof(StatementAllView), http.Request.Query)));
+        data.MapGet("/statement/date", (HttpContext http, Tenants tenants) =>
+            Views.Answer(http, tenants, database => Views.Query(Days(database).ToList(), typeof(StatementDateView), http.Request.Query)));
     }
-
-    private static IResult Answer(HttpContext http, Tenants tenants, Type view, Func<Database, IEnumerable<object>> rows)
-    {
-        var database = tenants.For(http);
-        lock (database.Sync)
-        {
-            return Results.Json(Views.Query(rows(database).ToList(), view, http.Request.Query));
-        }
-    }
-
-    private static IEnumerable<Note> Sales(Database database) => database.All<Note>().Where(i => i.IsActive && !i.Quotation);
 
     private static IEnumerable<object> All(Database database)
     {
-        foreach (var note in Sales(database))
+        foreach (var note in Notes.Sales(database))
         {
             var (cut, fittings, sheets, measures) = (Active(note.CutToSizeOrders), Active(note.GlassFittingOrders), Active(note.GlassSheetOrders), Active(note.MeasureOrders));
             yield return new StatementAllView
             {
-                Id = note.Id, Date = note.Date, Customer = note.Customer?.Name ?? note.CustomerName, BranchOffice = note.BranchOffice, IsActive = true,
+                Id = note.Id, Date = note.Date, Customer = note.CustomerName, BranchOffice = note.BranchOffice, IsActive = true,
                 CutToSizeItems = cut.Sum(i => i.Quantity ?? 0), CutToSizeTotal = cut.Sum(i => i.Total),
                 GlassFittingItems = fittings.Sum(i => i.Quantity ?? 0), GlassFittingTotal = fittings.Sum(i => i.Total),
                 GlassSheetItems = sheets.Sum(i => i.Quantity ?? 0), GlassSheetTotal = sheets.Sum(i => i.Total),
@@ -76,7 +67,7 @@ public static class Ledger
     private static List<T> Active<T>(List<T>? lines) where T : OrderModel => (lines ?? []).Where(i => i.IsActive).ToList();
 
     private static IEnumerable<object> Days(Database database) =>
-        Sales(database).Select(i => (i.Date, Type: i.PaymentType ?? (int)PaymentType.Unset, Amount: i.Advance ?? 0))
+        Notes.Sales(database).Select(i => (i.Date, Type: i.PaymentType ?? (int)PaymentType.Unset, Amount: i.Advance ?? 0))
             .Concat(database.All<Statement>().Where(i => i.IsActive && i.Concept == (int)StatementConcept.Income)
                 .Select(i => (i.Date, Type: (int)i.PaymentType, Amount: i.Total ?? 0)))
             .Where(i => i.Date is not null)

@@ -115,6 +115,11 @@ public static class Notes
     }
 
     /// <summary>
+    /// The sales: the active notes that are not quotations (the board, the ledger and the reports count these).
+    /// </summary>
+    public static IEnumerable<Note> Sales(Database database) => database.All<Note>().Where(i => i.IsActive && !i.Quotation);
+
+    /// <summary>
     /// What a read note gets besides its attached objects: the customer's and seller's names (a stored name
     /// when there is no such row) and empty line lists instead of none.
     /// </summary>

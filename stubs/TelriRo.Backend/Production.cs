@@ -1,7 +1,6 @@
 // Part of the backend stand-in (stubs/TelriRo.Backend): the production board, the order details per stage and
 // the stage changes.
 using System.Text.Json;
-using System.Text.RegularExpressions;
 using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
 using TelriRo.Core.Models.Views;
@@ -17,7 +16,7 @@ namespace TelriRo.Backend;
 /// size, B glass sheet, C measure (the client sends the letter's code, 65 to 67, as OrderConcept). Its priority
 /// is the note's as the board reads it (SaleDeliveryType): 1 for a high, special or urgent note, else 0.
 /// </summary>
-public static partial class Production
+public static class Production
 {
     private static readonly (char Letter, string Path, Type Details)[] Kinds =
     [
@@ -88,8 +87,7 @@ public static partial class Production
     };
 
     private static IEnumerable<Order> Orders(Database database) =>
-        from note in database.All<Note>()
-        where note.IsActive && !note.Quotation
+        from note in Notes.Sales(database)
         from order in note.CutToSizeOrders.Select(i => new Order('A', i, i.Concept, i.Status, note))
             .Concat(note.GlassSheetOrders.Select(i => new Order('B', i, (int)SaleConcept.GlassSheet, i.Status, note)))
             .Concat(note.MeasureOrders.Select(i => new Order('C', i, i.Concept, i.Status, note)))
@@ -98,16 +96,15 @@ public static partial class Production
 
     private static IResult Board(int process, HttpContext http, Tenants tenants)
     {
-        var filters = FilterSegment().Matches(http.Request.Query["filterBy"].FirstOrDefault() ?? string.Empty)
-            .ToDictionary(i => i.Groups[1].Value, i => i.Groups[2].Value.Split('_', StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToHashSet(), StringComparer.OrdinalIgnoreCase);
-        var database = tenants.For(http);
-        lock (database.Sync)
+        var filters = Views.FilterSegment().Matches(http.Request.Query["filterBy"].FirstOrDefault() ?? string.Empty)
+            .ToDictionary(i => i.Groups[1].Value, i => i.Groups[2].Value.Split('_', StringSplitOptions.RemoveEmptyEntries), StringComparer.OrdinalIgnoreCase);
+        bool Kept(string key, int value) => !filters.TryGetValue(key, out var values) || values.Any(i => int.TryParse(i, out var kept) && kept == value);
+        return Views.Answer(http, tenants, database =>
         {
             var errors = database.All<ProcessError>().Where(i => i.IsActive).ToList();
             var rows = Orders(database)
                 .Where(i => i.Status is >= (int)OrderStatus.Cut and < (int)OrderStatus.Delivered && (process == -1 || i.Status == process))
-                .Where(i => !filters.TryGetValue("Process", out var stages) || stages.Contains(i.Status))
-                .Where(i => !filters.TryGetValue("OrderConcept", out var letters) || letters.Contains(i.Letter))
+                .Where(i => Kept("Process", i.Status) && Kept("OrderConcept", i.Letter))
                 .Select(i => (object)new OrderProcessView
                 {
                     Id = i.Line.Id,
@@ -115,14 +112,14 @@ public static partial class Production
                     Date = i.Note.PriorityDate ?? i.Note.Date,
                     Priority = Priority(i.Note),
                     Status = i.Status,
-                    Customer = i.Note.Customer?.Name ?? i.Note.CustomerName,
+                    Customer = i.Note.CustomerName,
                     Concept = i.Concept,
                     ReportId = errors.FirstOrDefault(e => e.OrderId == i.Line.Id && Letter(e.Concept) == i.Letter)?.Id,
                     IsActive = true
                 })
                 .ToList();
-            return Results.Json(Views.Query(rows, typeof(OrderProcessView), http.Request.Query));
-        }
+            return Views.Query(rows, typeof(OrderProcessView), http.Request.Query);
+        });
     }
 
     private static int Priority(Note note) => note.Priority is (int)PriorityType.High or (int)PriorityType.Special or (int)PriorityType.Urgent ? 1 : 0;
@@ -142,7 +139,7 @@ public static partial class Production
             _ => (null, null)
         };
         (details.NoteId, details.Customer, details.Priority, details.PriorityDate) =
-            (order.Note.Id, order.Note.Customer?.Name ?? order.Note.CustomerName, Priority(order.Note), order.Note.PriorityDate);
+            (order.Note.Id, order.Note.CustomerName, Priority(order.Note), order.Note.PriorityDate);
         (details.GlassType, details.Thickness, details.Concept, details.Status) =
             ($"{glassType?.Name};{glassType?.Id}", $"{thickness?.Value};{thickness?.Id}", order.Concept, order.Status);
         view.GetProperty(nameof(OrderCutToSizeDetailsView.NoteActive))!.SetValue(details, order.Note.IsActive);
@@ -160,7 +157,4 @@ public static partial class Production
         }
         return details;
     }
-
-    [GeneratedRegex("([A-Za-z]+):([0-9_]*)")]
-    private static partial Regex FilterSegment();
 }

@@ -24,9 +24,9 @@ public static class Reports
                      ("report/glass-fitting", typeof(GlassFittingReportView), GlassFittings)
                  })
         {
-            data.MapGet($"/{path}", (HttpContext http, Tenants tenants) => Answer(http, tenants, database =>
+            data.MapGet($"/{path}", (HttpContext http, Tenants tenants) => Views.Answer(http, tenants, database =>
                 Views.Query(rows(database, http.Request.Query).ToList(), view, http.Request.Query)));
-            data.MapGet($"/{path}/total", (HttpContext http, Tenants tenants) => Answer(http, tenants, database =>
+            data.MapGet($"/{path}/total", (HttpContext http, Tenants tenants) => Views.Answer(http, tenants, database =>
             {
                 var all = new Dictionary<string, StringValues>(http.Request.Query) { ["page"] = "1", ["pageSize"] = "0" };
                 var total = Views.Query(rows(database, http.Request.Query).ToList(), view, new QueryCollection(all)).Items!
@@ -36,32 +36,21 @@ public static class Reports
         }
     }
 
-    private static IResult Answer(HttpContext http, Tenants tenants, Func<Database, PagedResult<object>> answer)
-    {
-        var database = tenants.For(http);
-        lock (database.Sync)
-        {
-            return Results.Json(answer(database));
-        }
-    }
-
-    private static IEnumerable<Note> Sales(Database database) => database.All<Note>().Where(i => i.IsActive && !i.Quotation);
-
     private static IEnumerable<object> Customers(Database database, IQueryCollection query) =>
-        Views.Filtered(Sales(database), typeof(Note), query).Cast<Note>()
+        Views.Filtered(Notes.Sales(database), typeof(Note), query).Cast<Note>()
             .GroupBy(i => i.CustomerId ?? 0)
             .Select(i => new CustomerReportView
             {
-                Id = i.Key, Name = i.First().Customer?.Name ?? i.First().CustomerName, Total = i.Sum(note => note.Total ?? 0), IsActive = true
+                Id = i.Key, Name = i.First().CustomerName, Total = i.Sum(note => note.Total ?? 0), IsActive = true
             });
 
     private static IEnumerable<object> GlassFittings(Database database, IQueryCollection query) =>
-        from note in Sales(database)
+        from note in Notes.Sales(database)
         from line in note.GlassFittingOrders.Where(i => i.IsActive)
         select new GlassFittingReportView
         {
-            Id = line.Id, NoteNumber = note.Id, Date = note.Date ?? default, Customer = note.Customer?.Name ?? note.CustomerName,
-            Employee = note.Employee?.Name ?? note.EmployeeName, Quantity = line.Quantity, Key = line.GlassFitting?.Key, Name = line.GlassFitting?.Name,
+            Id = line.Id, NoteNumber = note.Id, Date = note.Date ?? default, Customer = note.CustomerName,
+            Employee = note.EmployeeName, Quantity = line.Quantity, Key = line.GlassFitting?.Key, Name = line.GlassFitting?.Name,
             PriceType = (GlassFittingPriceType)line.PriceType, Price = line.Price, Total = line.Total, IsActive = true
         };
 }

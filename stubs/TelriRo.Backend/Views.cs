@@ -42,7 +42,7 @@ public static partial class Views
         [(typeof(TemperedPriceView), nameof(TemperedPriceView.Process))] = i => ((TemperedPrice)i).Type,
         [(typeof(NoteView), nameof(NoteView.Customer))] = i => ((Note)i).Customer?.Name ?? ((Note)i).CustomerName,
         [(typeof(NoteView), nameof(NoteView.Process))] = i => Notes.Process((Note)i),
-        [(typeof(OrderGlassFittingView), nameof(OrderGlassFittingView.Customer))] = i => ((Note)i).Customer?.Name ?? ((Note)i).CustomerName,
+        [(typeof(OrderGlassFittingView), nameof(OrderGlassFittingView.Customer))] = i => ((Note)i).CustomerName,
         [(typeof(OrderGlassFittingView), nameof(OrderGlassFittingView.DeliveryType))] = i => ((Note)i).DeliveryType ?? 0,
         [(typeof(PayrollView), nameof(PayrollView.StartDate))] = i => ((Payroll)i).PayrollPeriod?.StartDate,
         [(typeof(PayrollView), nameof(PayrollView.EndDate))] = i => ((Payroll)i).PayrollPeriod?.EndDate,
@@ -88,6 +88,18 @@ public static partial class Views
             property.SetValue(row, Convert(value, property.PropertyType));
         }
         return row;
+    }
+
+    /// <summary>
+    /// Answers what is computed from the request's tenant database, which is held for the whole work.
+    /// </summary>
+    public static IResult Answer(HttpContext http, Tenants tenants, Func<Database, PagedResult<object>> answer)
+    {
+        var database = tenants.For(http);
+        lock (database.Sync)
+        {
+            return Results.Json(answer(database));
+        }
     }
 
     public static PagedResult<object> Query(IEnumerable<object> rows, Type view, IQueryCollection query)
@@ -201,5 +213,5 @@ public static partial class Views
     }
 
     [GeneratedRegex("([A-Za-z]+):([-0-9_/.]*)")]
-    private static partial Regex FilterSegment();
+    internal static partial Regex FilterSegment();
 }
