@@ -18,7 +18,7 @@ namespace TelriRo.Web.Components.Payroll
         /// period is chosen.
         /// </summary>
         private (string, string) _period = (string.Empty, string.Empty);
-        private PayrollPeriodView? _selectedPayrollPeriod;
+        private global::TelriRo.Core.Models.PayrollPeriod? _selectedPayrollPeriod;
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
@@ -74,10 +74,7 @@ namespace TelriRo.Web.Components.Payroll
                     // The Edit tab reuses PayrollDetails. It receives the period picked in the
                     // list tab, as the PayrollPeriod a new payroll is added to, and stays null
                     // until one is picked.
-                    content.AddAttribute(28, "ExternalItemSelected", _selectedPayrollPeriod is null ? null : new global::TelriRo.Core.Models.PayrollPeriod
-                    {
-                        Id = _selectedPayrollPeriod.Id, StartDate = _selectedPayrollPeriod.StartDate, EndDate = _selectedPayrollPeriod.EndDate
-                    });
+                    content.AddAttribute(28, "ExternalItemSelected", _selectedPayrollPeriod);
                     content.CloseComponent();
                 }));
                 tabs.CloseComponent();
@@ -87,7 +84,10 @@ namespace TelriRo.Web.Components.Payroll
 
         private void OnSelectedPayrollChanged(PayrollPeriodView payrollPeriodView)
         {
-            _selectedPayrollPeriod = payrollPeriodView;
+            _selectedPayrollPeriod = new global::TelriRo.Core.Models.PayrollPeriod
+            {
+                Id = payrollPeriodView.Id, StartDate = payrollPeriodView.StartDate, EndDate = payrollPeriodView.EndDate
+            };
             // Short date text for the Edit tab title, formatted with the current culture's "d"
             // pattern, e.g. 31/01/2023 or 1/31/2023 depending on the culture.
             _period = ($"{payrollPeriodView.StartDate:d}", $"{payrollPeriodView.EndDate:d}");

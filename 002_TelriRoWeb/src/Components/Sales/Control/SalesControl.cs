@@ -314,24 +314,28 @@ public partial class SalesControl : TabComponent<Note, Note>
     {
         // Yields once before adding the new row.
         await Task.Delay(1);
-        // New measured items start as one unit, pending, in centimetres, with no price type and no
-        // adjustments; a fresh Guid lets restore and delete find this row later.
-        var model = new OrderMeasure
-        {
-            PriceType = null,
-            Quantity = 1,
-            Concept = SaleConcept.ToInt(),
-            Adjustments = 0,
-            Status = OrderStatus.Pending.ToInt(),
-            SystemModelId = SystemModel?.Id,
-            SystemModel = SystemModel,
-            Guid = Guid.NewGuid(),
-            IsEditable = true,
-            ItemStatus = ItemStatus.Added.ToInt(),
-            IsActive = true,
-            LinearMeasure = LinearMeasure.CM.ToInt() 
-        };
+        var model = NewMeasure(SystemModel, SaleConcept);
         // The row goes into ViewItem, not ModelItem, and nothing is added when ViewItem is null.
         ViewItem?.MeasureOrders.Add(model);
     }
+
+    /// <summary>
+    /// A new measured line of the system and concept: one unit, pending, in centimetres, with no
+    /// price type and no adjustments; a fresh Guid lets restore and delete find this row later.
+    /// </summary>
+    internal static OrderMeasure NewMeasure(SystemModel? systemModel, SaleConcept concept) => new()
+    {
+        PriceType = null,
+        Quantity = 1,
+        Concept = concept.ToInt(),
+        Adjustments = 0,
+        Status = OrderStatus.Pending.ToInt(),
+        SystemModelId = systemModel?.Id,
+        SystemModel = systemModel,
+        Guid = Guid.NewGuid(),
+        IsEditable = true,
+        ItemStatus = ItemStatus.Added.ToInt(),
+        IsActive = true,
+        LinearMeasure = LinearMeasure.CM.ToInt()
+    };
 }

@@ -76,32 +76,24 @@ public partial class Measure
         _validatorPerforation = new MeasureValidator(Loc, MeasureValidatorType.Perforation);
         _validatorPrice = new MeasureValidator(Loc, MeasureValidatorType.Price);
 
-        ModelItem = OrderMeasure is not null && OrderMeasure.SystemModelId == SystemModel?.Id
-            ? OrderMeasure
-            : new OrderMeasure
+        if (OrderMeasure is not null && OrderMeasure.SystemModelId == SystemModel?.Id)
+        {
+            ModelItem = OrderMeasure;
+        }
+        else
+        {
+            ModelItem = SalesControl.NewMeasure(SystemModel, SaleConcept);
+            // The price rules add one measure pair per pane (fixed, door, overall, extra), so the
+            // layout follows the panes the model's subtype lays out.
+            ModelItem.Index = (SystemModel?.SubType.Coordinates().Count ?? 0) switch
             {
-                Quantity = 1,
-                Concept = SaleConcept.ToInt(),
-                Adjustments = 0,
-                Status = OrderStatus.Pending.ToInt(),
-                SystemModelId = SystemModel?.Id,
-                SystemModel = SystemModel,
-                Guid = Guid.NewGuid(),
-                IsEditable = true,
-                ItemStatus = ItemStatus.Added.ToInt(),
-                IsActive = true,
-                LinearMeasure = LinearMeasure.CM.ToInt(),
-                // The price rules add one measure pair per pane (fixed, door, overall, extra), so
-                // the layout follows the panes the model's subtype lays out.
-                Index = (SystemModel?.SubType.Coordinates().Count ?? 0) switch
-                {
-                    0 => null,
-                    1 => (int)IndexType.Puerta,
-                    2 => (int)IndexType.Corrediza,
-                    3 => (int)IndexType.CuadroDoble,
-                    _ => (int)IndexType.CuadroDobleExtra
-                }
+                0 => null,
+                1 => (int)IndexType.Puerta,
+                2 => (int)IndexType.Corrediza,
+                3 => (int)IndexType.CuadroDoble,
+                _ => (int)IndexType.CuadroDobleExtra
             };
+        }
         LabelsFix();
         SetSystemLabels();
 
