@@ -184,5 +184,6 @@ namespace TelriRo.Core.Support.Enums
 		MeasureTable = 121,
 		ProcessError = 122,
 		OrderDetails = 123,
+		LaminateProcess = 124
 	}
 }

@@ -7,5 +7,6 @@ public enum LaminateType
     /// </summary>
     Tempered, // "Templado"
     NotTempered, // "Sin Tempar"
-    Armored // "Armado"
+    Armored, // "Armado"
+    Lite
 }

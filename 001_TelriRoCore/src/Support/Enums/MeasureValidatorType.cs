@@ -14,5 +14,6 @@ public enum MeasureValidatorType
     Drilling,
     Perforation,
     Quantity,
-    Price
+    Price,
+    Adjustment
 }

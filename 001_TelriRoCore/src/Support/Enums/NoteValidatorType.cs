@@ -6,6 +6,7 @@ namespace TelriRo.Core.Support.Enums
     public enum NoteValidatorType
     {
         All,
-        Priority
+        Priority,
+        Extras
     }
 }

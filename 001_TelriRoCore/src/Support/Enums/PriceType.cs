@@ -7,6 +7,8 @@ namespace TelriRo.Core.Support.Enums
     {
         Glazier,
         Public,
-        PriceDouble
+        PriceDouble,
+        AutomaticAlpha,
+        M2
     }
 }

@@ -40,5 +40,9 @@ public enum SystemComponentType
     Wall,
     Wall_DoorA,
     Wall_DoorB,
-    Wall_DoorC
+    Wall_DoorC,
+    Division,
+    Hole,
+    K,
+    Table
 }

@@ -79,5 +79,20 @@ public enum SystemSubType
     Telescopic,
     Terrace,
     Transparent,
-    TwoPlateNoGridPratic
+    TwoPlateNoGridPratic,
+    Both,
+    BothK,
+    BothTransom,
+    Concha,
+    Cover,
+    Dove,
+    Herraje,
+    Ledge,
+    LedgeTransom,
+    Mullion,
+    RueK,
+    RueTransom,
+    Table,
+    TableBreaker,
+    TableTransom
 }

@@ -54,5 +54,12 @@ public enum SystemType
     Terrace,
     VentanaAcuario,
     Ventilation,
-    Window
+    Window,
+    Casing,
+    Covers,
+    Custom,
+    Decking,
+    Marco,
+    SD,
+    vc
 }

@@ -98,6 +98,10 @@ public static partial class Extensions
 			SaleConcept.DuoventTempered => TabType.DuoventTempered,
 			SaleConcept.DuoventNotTempered => TabType.DuoventNotTempered,
 			SaleConcept.ProcessTempered => TabType.ProcessTempered,
+			SaleConcept.LowEReplacement => TabType.LowEReplacement,
+			SaleConcept.KitReplacement => TabType.ReplacementKit,
+			SaleConcept.FiberPolicarbonate => TabType.FiberPolicarbonate,
+			SaleConcept.Others => TabType.Others,
 			_ => throw new ArgumentOutOfRangeException(nameof(value), value, null)
 		};
 

@@ -10,6 +10,9 @@ namespace TelriRo.Shared.Themes.Base;
 public interface ITheme{
     ColorMode CurrentTheme { get; set; }
 
+    // No theme styles the wrapper around a screen's sections, so it takes no extra class.
+    string SectionWrapperClass => string.Empty;
+
     // Templates
     RenderFragment ComponentTemplateBottom();
     RenderFragment DialogTemplateLeft();

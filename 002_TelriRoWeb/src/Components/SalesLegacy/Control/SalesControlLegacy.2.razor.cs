@@ -7,8 +7,7 @@ using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
-using TelriRo.Shared.Support.Components;
-using TelriRo.Shared.Support.Extensions;
+using TelriRo.Web.Support.Components.Base;
 
 namespace TelriRo.Web.Components.SalesLegacy.Control;
 
@@ -16,7 +15,6 @@ public partial class SalesControlLegacy : TabComponent<Note, Note>
 {
     #region Properties
 
-    private List<IOrderModel> _data;
 
     #endregion
 
@@ -28,7 +26,7 @@ public partial class SalesControlLegacy : TabComponent<Note, Note>
     /// </summary>
     private async Task OnNoteUpdated(int noteId)
     {
-        ShowProgress();
+        ShowProgress(ProgressReason.Processing);
 
         ModelItem = await DataService.Get<Note>(noteId);
 
@@ -36,7 +34,7 @@ public partial class SalesControlLegacy : TabComponent<Note, Note>
         {
             HideProgress();
 
-            NavigationManager.NavigateTo(NavigationPath.NotSelected.ToUrl(), false);
+            NavigationManager.NavigateTo(NavigationPath.SaleAllLegacy.ToUrl(), false);
 
             return;
         }
@@ -50,7 +48,7 @@ public partial class SalesControlLegacy : TabComponent<Note, Note>
 
         // Every loaded order starts as Active, and this happens before the copies are taken, so
         // the copies in _data also hold Active.
-        allItems.ToList().ForEach(i => i.ItemStatus = ItemStatus.Active.ToInt());
+        allItems.ToList().ForEach(i => i.ItemStatus = ItemStatus.Unchanged.ToInt());
 
         // The copies in _data are what OnOrderRestored reads back from, looked up by Guid. Edits
         // then go to the lists on ModelItem.
@@ -59,21 +57,32 @@ public partial class SalesControlLegacy : TabComponent<Note, Note>
         _data.AddRange(ModelItem.GlassSheetOrders.CloneItem());
         _data.AddRange(ModelItem.MeasureOrders.CloneItem());
 
-        var hasFrostedGlass = ModelItem.CutToSizeOrders.Any(i => i.HasFrostedGlass) || ModelItem.MeasureOrders.Any(i => i.HasFrostedGlass);
-        var hasRoundedCorners = ModelItem.CutToSizeOrders.Any(i => i.HasRoundedCorners);
+        var hasFrostedGlass = ModelItem.CutToSizeOrders.Any(i => i.FrostedGlass) || ModelItem.MeasureOrders.Any(i => i.FrostedGlass);
+        var hasRoundedCorners = ModelItem.CutToSizeOrders.Any(i => i.RoundedCornerType != null);
 
         // The frosted glass and rounded corner lists are only fetched, with force, when some
         // loaded order uses them.
         if (hasFrostedGlass)
-            await ListService.GetFrostedGlasses(force: true, updating: false);
+            await ListService.GetFrostedGlasses(true, false);
 
         if (hasRoundedCorners)
-            await ListService.GetRoundedCorners(force: true, updating: false);
+            await ListService.GetRoundedCorners(true, false);
 
         // InitializeNote runs after the lookup lists are loaded.
         await InitializeNote();
 
         HideProgress();
+    }
+
+    /// <summary>
+    /// A cut-to-size line chosen in the note opens in the tab of its concept; this control has no
+    /// tab for the other lines.
+    /// </summary>
+    private Task OnOrderSelected(IOrderModel model)
+    {
+        if (model is OrderCutToSize cutToSize) OnTabChanged(cutToSize.Concept.To<SaleConcept>().ToTabType());
+
+        return Task.CompletedTask;
     }
 
     /// <summary>
@@ -93,7 +102,7 @@ public partial class SalesControlLegacy : TabComponent<Note, Note>
             {
                 // Any price type other than WithGlass takes the without-glass price. A missing
                 // fitting prices at 0.
-                var price = glassFitting.PriceType != GlassFittingPriceType.WithGlass.ToInt()
+                var price = glassFitting.PriceType != GlassFittingPriceType.PriceWithGlass.ToInt()
                     ? glassFitting.GlassFitting?.PriceWithoutGlass ?? 0
                     : glassFitting.GlassFitting?.PriceWithGlass ?? 0;
 
@@ -287,7 +296,7 @@ public partial class SalesControlLegacy : TabComponent<Note, Note>
 
         switch (Settings.DisplayMode)
         {
-            case ComponentDisplayMode.Strict:
+            case ComponentDisplayMode.Full:
             {
                 switch (model)
                 {
@@ -313,12 +322,12 @@ public partial class SalesControlLegacy : TabComponent<Note, Note>
 
                 break;
             }
-            case ComponentDisplayMode.Compact:
+            case ComponentDisplayMode.Modal:
             {
                 // Statuses other than Active, New and Deleted throw.
                 switch (model.ItemStatus.To<ItemStatus>())
                 {
-                    case ItemStatus.Active:
+                    case ItemStatus.Unchanged:
                         model.ItemStatus = ItemStatus.Deleted.ToInt();
 
                         ChangeRenderStatus(model);
@@ -326,7 +335,7 @@ public partial class SalesControlLegacy : TabComponent<Note, Note>
                         message = NotificationMessage.OrderMarkedAsDeleted;
 
                         break;
-                    case ItemStatus.New:
+                    case ItemStatus.Added:
                         switch (model)
                         {
                             case OrderCutToSize item:

@@ -7,7 +7,7 @@ using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
-using TelriRo.Shared.Support.Components;
+using TelriRo.Web.Support.Components.Base;
 using TelriRo.Web.Support.Comparers;
 using TelriRo.Web.Support.Validation;
 using Extensions = TelriRo.Core.Support.Extensions.Extensions;
@@ -16,7 +16,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
 {
     public partial class SalesControlLegacy : TabComponent<Note, Note>
     {
-        private List<IOrderModel> _data;
+        private List<IOrderModel> _data = new();
         private string _systemType;
 
         [Parameter] public string NoteId { get; set; }
@@ -44,7 +44,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
                 // The priority date defaults to five business days after the note date.
                 ModelItem.PriorityDate = ModelItem.Date?.AddBusinessDays(5);
 
-                ModelItem.BranchOffice = Extensions.ToInt(UtilityService.GetTenantId(false));
+                ModelItem.BranchOffice = Extensions.ToInt(UtilityService.GetBranchOffice(false));
 
                 // Reuses the employee saved in local storage when there is one. Without it,
                 // EmployeeId falls back to 0 and Employee to whatever the defaults held.
@@ -61,7 +61,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
             // 14:05.
             ModelItem.PriorityHour = $"{ModelItem.PriorityDate:HH}:{ModelItem.PriorityDate:mm}";
 
-            ModelItem.Book ??= Extensions.ToInt(Book.Workshop);
+            ModelItem.Book ??= Extensions.ToInt(Book.NotBooked);
 
             ModelItem.CustomerName = ModelItem.Selector("Customer.Name");
             ModelItem.EmployeeName = ModelItem.Selector("Employee.Name");
@@ -74,7 +74,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
             // Change detection is skipped when the display mode is Created, Modified or ReadOnly,
             // or when no note is loaded. In those cases the method reports no modification and
             // leaves every item's status untouched.
-            if (DisplayMode is ComponentDisplayMode.Created or ComponentDisplayMode.Modified or ComponentDisplayMode.ReadOnly || ModelItem == null) return false;
+            if (DisplayMode is ComponentDisplayMode.View || ModelItem == null) return false;
             switch (orderModel)
             {
                 case OrderCutToSize modifiedOrderCutToSize when modifiedOrderCutToSize.ItemStatus.To<ItemStatus>() != ItemStatus.Deleted:
@@ -94,7 +94,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
                     // Compare returns true when no member differs, which sets the status to
                     // Active. Any difference sets it to Edited. The list of differences is kept so
                     // the row can show what changed.
-                    modifiedOrderCutToSize.ItemStatus = comparer.Compare(sourceOrderCutToSize, modifiedOrderCutToSize, out var differences) ? ItemStatus.Active.ToInt() : ItemStatus.Edited.ToInt();
+                    modifiedOrderCutToSize.ItemStatus = comparer.Compare(sourceOrderCutToSize, modifiedOrderCutToSize, out var differences) ? ItemStatus.Unchanged.ToInt() : ItemStatus.Modified.ToInt();
                     modifiedOrderCutToSize.Differences = differences.ToList();
                     break;
                 }
@@ -105,7 +105,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
                     comparer.AddComparerOverride(() => modifiedOrderGlassFitting.Differences, ObjectsComparer.DoNotCompareValueComparer.Instance);
                     comparer.IgnoreMember("ItemStatus");
                     comparer.IgnoreMember("Differences");
-                    modifiedOrderGlassFitting.ItemStatus = comparer.Compare(sourceOrderCutToSize, modifiedOrderGlassFitting, out var differences) ? ItemStatus.Active.ToInt() : ItemStatus.Edited.ToInt();
+                    modifiedOrderGlassFitting.ItemStatus = comparer.Compare(sourceOrderCutToSize, modifiedOrderGlassFitting, out var differences) ? ItemStatus.Unchanged.ToInt() : ItemStatus.Modified.ToInt();
                     modifiedOrderGlassFitting.Differences = differences.ToList();
                     break;
                 }
@@ -116,7 +116,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
                     comparer.AddComparerOverride(() => modifiedOrderGlassSheet.Differences, ObjectsComparer.DoNotCompareValueComparer.Instance);
                     comparer.IgnoreMember("ItemStatus");
                     comparer.IgnoreMember("Differences");
-                    modifiedOrderGlassSheet.ItemStatus = comparer.Compare(sourceOrderGlassSheet, modifiedOrderGlassSheet, out var differences) ? ItemStatus.Active.ToInt() : ItemStatus.Edited.ToInt();
+                    modifiedOrderGlassSheet.ItemStatus = comparer.Compare(sourceOrderGlassSheet, modifiedOrderGlassSheet, out var differences) ? ItemStatus.Unchanged.ToInt() : ItemStatus.Modified.ToInt();
                     modifiedOrderGlassSheet.Differences = differences.ToList();
                     break;
                 }
@@ -137,7 +137,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
                     comparer.IgnoreMember("Disaggregated");
                     comparer.IgnoreMember("SubtotalText");
                     comparer.IgnoreMember("TotalText");
-                    modifiedOrderMeasure.ItemStatus = comparer.Compare(sourceOrderMeasure, modifiedOrderMeasure, out var differences) ? ItemStatus.Active.ToInt() : ItemStatus.Edited.ToInt();
+                    modifiedOrderMeasure.ItemStatus = comparer.Compare(sourceOrderMeasure, modifiedOrderMeasure, out var differences) ? ItemStatus.Unchanged.ToInt() : ItemStatus.Modified.ToInt();
                     modifiedOrderMeasure.Differences = differences.ToList();
                     break;
                 }
@@ -165,11 +165,11 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
             // For Deleted, the second clause is already covered by the first. Unit-price
             // differences are therefore shown for every Edited or Deleted line, whether or not it
             // is active.
-            showUnitPriceDifferences = orderModel.ItemStatus.To<ItemStatus>() is ItemStatus.Edited or ItemStatus.Deleted || (orderModel.ItemStatus.To<ItemStatus>() == ItemStatus.Deleted && !orderModel.IsActive);
+            showUnitPriceDifferences = orderModel.ItemStatus.To<ItemStatus>() is ItemStatus.Modified or ItemStatus.Deleted || (orderModel.ItemStatus.To<ItemStatus>() == ItemStatus.Deleted && !orderModel.IsActive);
 
-            showDifferences = orderModel.ItemStatus.To<ItemStatus>() is ItemStatus.Active or ItemStatus.EditedMeasure || (orderModel.ItemStatus.To<ItemStatus>() == ItemStatus.Deleted && !orderModel.IsActive);
+            showDifferences = orderModel.ItemStatus.To<ItemStatus>() is ItemStatus.Unchanged or ItemStatus.Selected || (orderModel.ItemStatus.To<ItemStatus>() == ItemStatus.Deleted && !orderModel.IsActive);
 
-            colorRows = orderModel.ItemStatus.To<ItemStatus>() == ItemStatus.EditedMeasure;
+            colorRows = orderModel.ItemStatus.To<ItemStatus>() == ItemStatus.Selected;
 
             orderModel.Visibility = (showUnitPriceDifferences, showDifferences, colorRows);
         }
@@ -194,7 +194,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
             {
                 case TabType.Measure:
                 {
-                    var validator = new MeasureValidator(Loc);
+                    var validator = new MeasureValidator(Loc, MeasureValidatorType.All);
                     // An invalid or missing measure is left out without any notification.
                     if (OrderMeasure == null || !validator.Validate(OrderMeasure).IsValid) return;
                     var notification = NotificationMessage.ReferenceAndQuantityRequired;
@@ -219,12 +219,12 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
                     // ReferenceAndQuantityRequired is used only as a "nothing happened" marker
                     // here. An existing line with no changes shows no message.
                     if (notification == NotificationMessage.ReferenceAndQuantityRequired) break;
-                    NotificationService.Show(notification, args: OrderMeasure.Concept(Loc).WrapIn("strong"));
+                    NotificationService.Show(notification, contentParameters: OrderMeasure.Concept(Loc).WrapIn("strong"));
                     break;
                 }
                 case TabType.CutToSize or TabType.Component or TabType.Handle or TabType.Accessory or TabType.TypologyAccessory or TabType.Color or TabType.AccessorySheet or TabType.StandardAccessory:
                 {
-                    var validator = new CutToSizeValidator(Loc, CutToSizeValidatorType.Sales);
+                    var validator = new CutToSizeValidator(Loc, CutToSizeValidatorType.All);
                     // Invalid lines are dropped before merging, so their quantities never add to a
                     // valid line.
                     ModelItem.CutToSizeOrders.RemoveAll(i => !validator.Validate(i).IsValid);
@@ -253,14 +253,14 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
 
                     // The message names only the first line in the list, even when several lines
                     // changed.
-                    NotificationService.Show(NotificationMessage.ItemEdited, args: ModelItem.CutToSizeOrders.First().Concept(Loc).WrapIn("strong"));
+                    NotificationService.Show(NotificationMessage.ItemEdited, contentParameters: ModelItem.CutToSizeOrders.First().Concept(Loc).WrapIn("strong"));
                     break;
                 }
                 case TabType.MeasureList:
                 {
-                    var validator = new MeasureValidator(Loc);
+                    var validator = new MeasureValidator(Loc, MeasureValidatorType.All);
                     ModelItem.MeasureOrders.RemoveAll(i => !validator.Validate(i).IsValid);
-                    var comparer = new OrderMeasureEqualityComparer();
+                    var comparer = new OrderMeasureTableEqualityComparer();
                     var distinctMeasureOrders = ModelItem.MeasureOrders.Distinct(comparer).ToList();
                     distinctMeasureOrders.ForEach(i =>
                     {
@@ -277,7 +277,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
                         ChangeRenderStatus(i);
                     });
                     if (hasModifications)
-                        NotificationService.Show(NotificationMessage.ItemEdited, args: ModelItem.MeasureOrders.First().Concept(Loc).WrapIn("strong"));
+                        NotificationService.Show(NotificationMessage.ItemEdited, contentParameters: ModelItem.MeasureOrders.First().Concept(Loc).WrapIn("strong"));
                     break;
                 }
             }

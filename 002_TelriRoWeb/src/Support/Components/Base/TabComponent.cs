@@ -58,6 +58,7 @@ namespace TelriRo.Web.Support.Components.Base
                 Core.Support.Enums.Component.GeneralTableChanges => TabType.OrdersChanged.GetName(),
                 Core.Support.Enums.Component.ChangeReport => TabType.Changes.GetName(),
                 Core.Support.Enums.Component.GlassFittingOrdersLegacy => TabType.Overview.GetName(),
+                Core.Support.Enums.Component.SalesControlLegacy => TabType.NoteInfoLegacy.GetName(),
                 _ => throw new ArgumentOutOfRangeException(nameof(Core.Support.Enums.Component), Settings.Component, null)
             };
         }

@@ -11,18 +11,13 @@ using TelriRo.Core.Models.Base;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Shared.Support;
-using TelriRo.Shared.Support.Components;
-using TelriRo.Shared.Support.Extensions;
-using TelriRo.Shared.Support.ShareInterfaces;
-using TelriRo.Shared.Templates.DialogsLegacy;
-using TelriRo.Shared.Templates.Grid.Legacy;
-using TelriRo.Shared.Templates.StatusTemplates;
-using TelriRo.Web.Support.Extensions;
+using TelriRo.Web.Support.Components.Base;
+using TelriRo.Web.Shared.DialogTemplates;
+using TelriRo.Web.Shared.GridTemplates;
+using TelriRo.Web.Shared.StatusTemplates;
 using TelriRo.Web.Support.Validation;
 
-using static TelriRo.Core.Support.Constants;
 using static TelriRo.Shared.Support.Constants;
-using static TelriRo.Web.Support.Constants;
 
 namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs;
 
@@ -35,6 +30,10 @@ public partial class CutToSizeLegacy : GridComponent<OrderCutToSize, OrderCutToS
 
     [Parameter]
     public List<OrderCutToSize> CutToSizeModels { get; set; }
+
+    // Whether the glass form offers the thickness with its price; it does unless a host turns it off.
+    [Parameter]
+    public bool WithGlassPrice { get; set; } = true;
 
     #endregion
 
@@ -97,11 +96,11 @@ public partial class CutToSizeLegacy : GridComponent<OrderCutToSize, OrderCutToS
         await base.OnInitializedAsync();
         ShouldCall          = false;
 
-        _validator            = new CutToSizeValidator(Loc, CutToSizeValidatorType.Complete);
-        _validatorThickness   = new CutToSizeValidator(Loc, CutToSizeValidatorType.Thickness);
-        _validatorMeasures    = new CutToSizeValidator(Loc, CutToSizeValidatorType.Measures);
-        _validatorBevelEdge   = new CutToSizeValidator(Loc, CutToSizeValidatorType.BevelEdgeProperties);
-        _validatorFrostedGlass= new CutToSizeValidator(Loc, CutToSizeValidatorType.FrostedProperties);
+        _validator            = new CutToSizeValidator(Loc, CutToSizeValidatorType.All);
+        _validatorThickness   = new CutToSizeValidator(Loc, CutToSizeValidatorType.GlassTypeThickness);
+        _validatorMeasures    = new CutToSizeValidator(Loc, CutToSizeValidatorType.GlassMeasures);
+        _validatorBevelEdge   = new CutToSizeValidator(Loc, CutToSizeValidatorType.BevelEdge);
+        _validatorFrostedGlass= new CutToSizeValidator(Loc, CutToSizeValidatorType.FrostedGlass);
         _validatorExtras      = new CutToSizeValidator(Loc, CutToSizeValidatorType.Extras);
         _validatorQuantity    = new CutToSizeValidator(Loc, CutToSizeValidatorType.Quantity);
         _validatorAdjustments = new CutToSizeValidator(Loc, CutToSizeValidatorType.Adjustments);
@@ -164,17 +163,17 @@ public partial class CutToSizeLegacy : GridComponent<OrderCutToSize, OrderCutToS
             Concept              = SaleConcept.ToInt(),
             PriceType            = SaleConcept != SaleConcept.FixedToSize ? null : _priceType,
             PriceTypeNoProcess   = SaleConcept == SaleConcept.FixedToSize ? null : _priceType,
-            Status               = OrderStatus.Active.ToInt(),
+            Status               = OrderStatus.NotApplicable.ToInt(),
             SeamedEdge           = SaleConcept is SaleConcept.Shelf or SaleConcept.DishwasherShelfStep,
             FlatEdge             = SaleConcept == SaleConcept.FixedToSizeWithRoundedCornerBevelOrTemper,
             Processed            = SaleConcept == SaleConcept.IceBoxPreChosenWall,
             Laminate             = SaleConcept is SaleConcept.FixedLaminate or SaleConcept.ConflexWithAddition,
             IsActive             = true,
             Guid                 = Guid.NewGuid(),
-            ItemStatus           = ItemStatus.Normal.ToInt(),
+            ItemStatus           = ItemStatus.Added.ToInt(),
             IsEditable           = true,
             Visibility           = (false, true, true),
-            LinearMeasure        = LinearMeasure.Inch.ToInt()
+            LinearMeasure        = LinearMeasure.CM.ToInt()
         };
 
         CutToSizeModels.Add(item);
@@ -310,7 +309,7 @@ public partial class CutToSizeLegacy : GridComponent<OrderCutToSize, OrderCutToS
         // Tempered prices must be loaded before Calculate runs, because pricing for those concepts
         // depends on them.
         if (SaleConcept.RequiresTemperedPrices())
-            await ListService.GetTemperedPrices(makeVisibility: true, showProgress: false);
+            await ListService.GetTemperedPrices(true, false);
 
         var tempList = CutToSizeModels.Where(i => i.Concept.To<SaleConcept>() == SaleConcept).ToList();
         await Calculate();
@@ -340,7 +339,7 @@ public partial class CutToSizeLegacy : GridComponent<OrderCutToSize, OrderCutToS
     {
         // Only lines of this concept that are not hidden and that pass the complete validator are
         // priced. Invalid lines keep whatever price they already had.
-        foreach (var i in CutToSizeModels.Where(i => i.Concept == SaleConcept.ToInt() && i.ItemStatus.To<ItemStatus>() != ItemStatus.Hidden))
+        foreach (var i in CutToSizeModels.Where(i => i.Concept == SaleConcept.ToInt() && i.ItemStatus.To<ItemStatus>() != ItemStatus.Deleted))
         {
             if (_validator.Validate(i).IsValid)
                 await PriceService.GetPrice(i);
@@ -355,7 +354,7 @@ public partial class CutToSizeLegacy : GridComponent<OrderCutToSize, OrderCutToS
         var height    = 0.0f;
 
         // Only lines of the current concept that are not hidden count toward the footer total.
-        var finalList = CutToSizeModels.Where(i => i.Concept.To<SaleConcept>() == SaleConcept && i.ItemStatus.To<ItemStatus>() != ItemStatus.Hidden).ToList();
+        var finalList = CutToSizeModels.Where(i => i.Concept.To<SaleConcept>() == SaleConcept && i.ItemStatus.To<ItemStatus>() != ItemStatus.Deleted).ToList();
         finalList.ForEach(i =>
         {
             amount  += i.Total;
@@ -390,8 +389,8 @@ public partial class CutToSizeLegacy : GridComponent<OrderCutToSize, OrderCutToS
     {
         if (Settings.Component == Component.LaminateProcess)
         {
-            await ListService.GetGlassTypes(makeVisibility: true, SaleConcept, false);
-            await ListService.GetGlassSpecs(makeVisibility: true, ModelItem.GlassTypeId, false);
+            await ListService.GetGlassTypes(true, SaleConcept, false);
+            await ListService.GetGlassSpecs(true, ModelItem.GlassTypeId, false);
         }
 
         await _modalGlassSpecs.ShowAsync();
@@ -411,7 +410,7 @@ public partial class CutToSizeLegacy : GridComponent<OrderCutToSize, OrderCutToS
         ModelItem.GlassType    = ListService.GlassTypes.FirstOrDefault(i => i.Id == ModelItem.GlassTypeId);
         ModelItem.GlassSpecs   = null;
 
-        await ListService.GetGlassSpecs(makeVisibility: true, ModelItem.GlassTypeId, false);
+        await ListService.GetGlassSpecs(true, ModelItem.GlassTypeId, false);
     }
 
     private void OnGlassThicknessChanged(int? value)
@@ -543,7 +542,7 @@ public partial class CutToSizeLegacy : GridComponent<OrderCutToSize, OrderCutToS
     private async Task OnFrostedGlassChanged(OrderCutToSize item)
     {
         ModelItem = item;
-        await ListService.GetFrostedGlasses(makeVisibility: true, false);
+        await ListService.GetFrostedGlasses(true, false);
         await _modalFrostedGlass.ShowAsync();
     }
 
@@ -563,8 +562,8 @@ public partial class CutToSizeLegacy : GridComponent<OrderCutToSize, OrderCutToS
     {
         ModelItem = value;
 
-        await ListService.GetFrostedGlasses(makeVisibility: true, false);
-        await ListService.GetRoundedCorners(makeVisibility: true, false);
+        await ListService.GetFrostedGlasses(true, false);
+        await ListService.GetRoundedCorners(true, false);
         await _modalExtras.ShowAsync();
     }
 
@@ -700,7 +699,7 @@ public partial class CutToSizeLegacy : GridComponent<OrderCutToSize, OrderCutToS
 
         if (ModelItem.HasSeparation)
         {
-            await ListService.GetExtraPrices(makeVisibility: true, false);
+            await ListService.GetExtraPrices(true, false);
             await _modalSeparation.ShowAsync();
         }
     }

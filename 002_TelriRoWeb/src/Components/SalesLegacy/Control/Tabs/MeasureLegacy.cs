@@ -16,10 +16,10 @@ using TelriRo.Core.Models.Views;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Shared.Support;
-using TelriRo.Shared.Support.Components;
-using TelriRo.Shared.Templates.DialogsLegacy;
-using TelriRo.Shared.Templates.StatusTemplates;
-using TelriRo.Shared.Templates.Systems;
+using TelriRo.Web.Support.Components.Base;
+using TelriRo.Web.Shared.DialogTemplates;
+using TelriRo.Web.Shared.StatusTemplates;
+using TelriRo.Web.Shared.Systems;
 using TelriRo.Web.Components.Inventory;
 using TelriRo.Web.Shared.Measure;
 using TelriRo.Web.Support.Validation;
@@ -895,15 +895,15 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
             _orderGlassFitting = new OrderGlassFitting
             {
                 Id = 0,
-                PriceType = GlassFittingPriceType.WithoutGlass.ToInt(),
+                PriceType = GlassFittingPriceType.PriceWithoutGlass.ToInt(),
                 Price = glassFitting?.PriceWithoutGlass ?? 0f,
                 Quantity = 1,
                 Total = glassFitting?.PriceWithoutGlass ?? 0f,
-                Status = OrderStatus.None.ToInt(),
+                Status = OrderStatus.Pending.ToInt(),
                 GlassFittingId = glassFitting?.Id ?? -1,
                 GlassFitting = glassFitting,
                 NoteId = 0,
-                ItemStatus = ItemStatus.New.ToInt(),
+                ItemStatus = ItemStatus.Added.ToInt(),
                 IsActive = true
             };
             await _modalGlassFittingQuickView.ShowAsync();
@@ -999,12 +999,12 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
 
             builder.AddMarkupContent(531, "\n\n");
             builder.OpenComponent<HxModal>(532);
-            builder.AddAttribute(533, "Title", Loc.Modal[ModalComponentType.GlassFitting.GetName(false, false) + "_Title"].Value);
+            builder.AddAttribute(533, "Title", Loc.Modal[ModalComponentType.GlassFittings.GetName(false, false) + "_Title"].Value);
             builder.AddAttribute(534, "Size", ModalSize.Large);
             builder.AddAttribute(535, "BodyTemplate", (RenderFragment)(b =>
             {
                 b.OpenComponent<GlassFittings>(536);
-                b.AddAttribute(537, "DisplayMode", ComponentDisplayMode.Quoter);
+                b.AddAttribute(537, "DisplayMode", ComponentDisplayMode.Modal);
                 b.AddAttribute(538, "ItemSelected", EventCallback.Factory.Create<GlassFittingView>(this, OnGlassFittingChanged));
                 b.CloseComponent();
             }));
@@ -1162,7 +1162,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
             builder.AddAttribute(52, "AutoSort", false);
             // AutoSort is off, so thicknesses appear in list order. The text is the thickness
             // formatted in millimetres.
-            builder.AddAttribute(53, "TextSelector", (Func<GlassSpecs, string>)(i => LinearMeasure.Millimeters.FromValue(Loc, i.Thickness?.Value)));
+            builder.AddAttribute(53, "TextSelector", (Func<GlassSpecs, string>)(i => LinearMeasure.MM.FromValue(Loc, i.Thickness?.Value)));
             builder.AddAttribute(54, "Nullable", true);
             builder.AddAttribute(55, "NullText", Loc.Form["Select_NullItem"].Value);
             builder.AddAttribute(56, "NullDataText", Loc.Form["Select_NullData"].Value);

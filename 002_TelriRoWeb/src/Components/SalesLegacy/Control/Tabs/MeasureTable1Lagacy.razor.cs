@@ -1,23 +1,15 @@
-using TelriRo.Shared.Support.EventArgs;
 using TelriRo.Web.Shared.Measure;
 using Havit.Blazor.Components.Web.Bootstrap;
-using ObjectsComparer;
 using Microsoft.Extensions.Localization;
+using ObjectsComparer;
 using Microsoft.AspNetCore.Components;
 using TelriRo.Web.Support.Validation;
 using TelriRo.Core.Models;
-using TelriRo.Shared.Libraries.Enums;
-using TelriRo.Core.Support.Comparers;
-using TelriRo.Core.Support.Constants;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Models.Base;
 using TelriRo.Core.Support.Extensions;
-using TelriRo.Core.Support.Models;
-using TelriRo.Shared.Libraries.Models;
-using TelriRo.Shared.Support.Components;
-using TelriRo.Shared.Templates.Systems;
-using TelriRo.Web.Support.Converters;
-using TelriRo.Web.Support.Localizers;
+using TelriRo.Web.Support.Components.Base;
+using TelriRo.Web.Shared.Systems;
 
 namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs;
 
@@ -323,8 +315,8 @@ public partial class MeasureTable1Legacy : GridComponent<OrderMeasure, OrderMeas
         // Each validator is built for one validator type so that each section of the form can be
         // checked on its own.
         _validator = new MeasureValidator(Loc, MeasureValidatorType.Price);
-        _validatorThickness = new MeasureValidator(Loc, MeasureValidatorType.TypeThickness);
-        _validatorMeasures = new MeasureValidator(Loc, MeasureValidatorType.Measures);
+        _validatorThickness = new MeasureValidator(Loc, MeasureValidatorType.GlassTypeThickness);
+        _validatorMeasures = new MeasureValidator(Loc, MeasureValidatorType.GlassMeasures);
         _validatorFrostedGlass = new MeasureValidator(Loc, MeasureValidatorType.FrostedGlass);
         _validatorExtras = new MeasureValidator(Loc, MeasureValidatorType.Extras);
         _validatorQuantity = new MeasureValidator(Loc, MeasureValidatorType.Quantity);

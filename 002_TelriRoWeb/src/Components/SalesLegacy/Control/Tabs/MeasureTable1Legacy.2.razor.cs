@@ -1,12 +1,8 @@
 using Havit.Blazor.Components.Web.Bootstrap;
-using TelriRo.Core.Logic;
 using TelriRo.Core.Models;
-using TelriRo.Shared.Support.Projections;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
-using TelriRo.Shared.Support.Components;
-using TelriRo.Web.Services.Rest.Interfaces;
-using TelriRo.Shared.Services.Rest.Interfaces;
+using TelriRo.Web.Support.Components.Base;
 using Microsoft.AspNetCore.Components;
 
 namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
@@ -57,7 +53,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                                 // match is enough.
                                 foreach(var comp in ModelItem.SystemModel.Components)
                                 {
-                                    if(comp.Type == Core.Support.Enums.SystemComponentType.Table && comp.Position == Core.Support.Enums.SystemComponentPosition.top)
+                                    if(comp.Type == Core.Support.Enums.SystemComponentType.Table && comp.Position == Core.Support.Enums.SystemComponentPosition.TOP)
                                     {
                                         _secondRowDoorHeight = _secondRow = false;
                                     }
@@ -88,17 +84,17 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                                 // 8.
                                 foreach (var comp in ModelItem.SystemModel.Components)
                                 {
-                                    if (comp.Type == Core.Support.Enums.SystemComponentType.Table && comp.Position == Core.Support.Enums.SystemComponentPosition.top)
+                                    if (comp.Type == Core.Support.Enums.SystemComponentType.Table && comp.Position == Core.Support.Enums.SystemComponentPosition.TOP)
                                     {
                                         _secondRowDoorHeight = true;
                                         ModelItem.Index = ModelItem.Concept.To<SaleConcept>() == SaleConcept.Vinyl ? 4 : 8;
                                     }
-                                    else if (comp.Type == Core.Support.Enums.SystemComponentType.Division && comp.Position == Core.Support.Enums.SystemComponentPosition.top)
+                                    else if (comp.Type == Core.Support.Enums.SystemComponentType.Division && comp.Position == Core.Support.Enums.SystemComponentPosition.TOP)
                                     {
                                         _secondRowDoorHeight = ModelItem.Concept.To<SaleConcept>() != SaleConcept.Custom;
                                         ModelItem.Index = ModelItem.Concept.To<SaleConcept>() == SaleConcept.Vinyl ? 4 : 8;
                                     }
-                                    else if (comp.Type == Core.Support.Enums.SystemComponentType.Division && comp.Position == Core.Support.Enums.SystemComponentPosition.middle && ModelItem.SystemModel.Uid != 27)
+                                    else if (comp.Type == Core.Support.Enums.SystemComponentType.Division && comp.Position == Core.Support.Enums.SystemComponentPosition.MIDDLE && ModelItem.SystemModel.Uid != 27)
                                     {
                                         _secondRowDoorHeight = ModelItem.Concept.To<SaleConcept>() != SaleConcept.Custom;
                                         ModelItem.Index = ModelItem.Concept.To<SaleConcept>() == SaleConcept.Vinyl ? 5 : 2;
@@ -174,7 +170,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                                 ModelItem.Index = ModelItem.Concept.To<SaleConcept>() == SaleConcept.Vinyl ? 7 : 2;
                                 // Only a top Division changes the door-height row. With none, the
                                 // row keeps the value set before the switch.
-                                foreach (var comp in ModelItem.SystemModel.Components.Where(i => i.Type == Core.Support.Enums.SystemComponentType.Division && i.Position == Core.Support.Enums.SystemComponentPosition.top))
+                                foreach (var comp in ModelItem.SystemModel.Components.Where(i => i.Type == Core.Support.Enums.SystemComponentType.Division && i.Position == Core.Support.Enums.SystemComponentPosition.TOP))
                                 {
                                     _secondRowDoorHeight = ModelItem.Concept.To<SaleConcept>() != SaleConcept.Custom;
                                 }
@@ -309,7 +305,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                         ModelItem.Index = 1;
                         // Any top Hole shows the second row unless the concept is Custom. Without
                         // one, _secondRow keeps its previous value.
-                        ModelItem.SystemModel.Components.Where(i => i.Type == Core.Support.Enums.SystemComponentType.Hole && i.Position == Core.Support.Enums.SystemComponentPosition.top).ToList().ForEach(j =>
+                        ModelItem.SystemModel.Components.Where(i => i.Type == Core.Support.Enums.SystemComponentType.Hole && i.Position == Core.Support.Enums.SystemComponentPosition.TOP).ToList().ForEach(j =>
                         {
                           _secondRow = ModelItem.Concept.To<SaleConcept>() != SaleConcept.Custom;
                         }

@@ -1,18 +1,17 @@
-using TelriRo.Shared.Support.Components;
+using TelriRo.Web.Support.Components.Base;
 using Havit.Blazor.Components.Web.Bootstrap;
 using Microsoft.AspNetCore.Components.Web;
 using Blazored.FluentValidation;
 using Microsoft.AspNetCore.Components.Forms;
 using Havit.Blazor.Components.Web;
-using TelriRo.Shared.Components;
 using TelriRo.Core.Models;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Core.Support.Enums;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using TelriRo.Core.Support.Components.Settings;
-using TelriRo.Shared.Templates.Grid.Legacy;
-using TelriRo.Shared.Templates.DialogsLegacy;
+using TelriRo.Web.Shared.GridTemplates;
+using TelriRo.Web.Shared.DialogTemplates;
 
 namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs;
 
@@ -130,7 +129,7 @@ public partial class MeasureTable1Legacy : GridComponent<OrderMeasure, OrderMeas
         builder.OpenComponent<HxModal>(449);
         // The title key is built from the Accessories enum name plus "_Title", so renaming that
         // enum member changes which localized string is looked up.
-        builder.AddAttribute(450, "Title", Loc.Modal[ModalComponentType.Accessories.GetName(false, false) + "_Title"].Value);
+        builder.AddAttribute(450, "Title", Loc.Modal[ModalComponentType.GlassFittings.GetName(false, false) + "_Title"].Value);
         builder.AddAttribute(451, "Size", (ModalSize?)ModalSize.Large);
         // This modal sets no ShowCloseButton and no footer, so it keeps HxModal's default close
         // button and has no footer.

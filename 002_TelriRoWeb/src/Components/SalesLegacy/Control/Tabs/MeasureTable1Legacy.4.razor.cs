@@ -2,17 +2,14 @@ using Havit.Blazor.Components.Web.Bootstrap;
 using Havit.Blazor.Components.Web;
 using Microsoft.AspNetCore.Components;
 using TelriRo.Core.Models.Base;
-using TelriRo.Core.Models.Extra;
 using TelriRo.Core.Models;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Core.Support;
-using TelriRo.Shared.Support.Components;
-using TelriRo.Shared.Support.Requests;
+using TelriRo.Web.Support.Components.Base;
 using TelriRo.Shared.Support;
-using TelriRo.Shared.Templates.Grid;
+using TelriRo.Web.Shared.GridTemplates;
 using static TelriRo.Core.Support.Extensions.Extensions;
-using static TelriRo.Core.Support.Constants;
 using static TelriRo.Shared.Support.Constants;
 
 namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs

@@ -2,14 +2,13 @@ using Havit.Blazor.Components.Web.Bootstrap;
 using Microsoft.AspNetCore.Components;
 using TelriRo.Core.Localization.DependencyInjection;
 using TelriRo.Core.Models;
-using TelriRo.Web.Data;
 using TelriRo.Web.Shared.Measure;
 using TelriRo.Web.Support.Validation;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Core.Models.Base;
 
-using TelriRo.Shared.Support.Components;
+using TelriRo.Web.Support.Components.Base;
 
 
 namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
@@ -56,7 +55,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
             float amount = 0;
             // Only non-canceled items count toward the footer; an empty or fully canceled list
             // shows a total of zero.
-            var validItems = MeasureModels.Where(i => i.ItemStatus.To<ItemStatus>() != ItemStatus.Canceled).ToList();
+            var validItems = MeasureModels.Where(i => i.ItemStatus.To<ItemStatus>() != ItemStatus.Deleted).ToList();
             validItems.ForEach(i => { amount += i.Total; });
             return (MarkupString)Loc.Grid["Footer_Total", amount.ToCurrency()].Value;
         }
@@ -65,7 +64,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
         {
             // Canceled items are never priced, and an item that fails the validator keeps whatever
             // price it had before, so its stale Total still counts in FinalTotal.
-            foreach (var item in MeasureModels.Where(i => i.ItemStatus.To<ItemStatus>() != ItemStatus.Canceled))
+            foreach (var item in MeasureModels.Where(i => i.ItemStatus.To<ItemStatus>() != ItemStatus.Deleted))
             {
                 if (_validator.Validate(item).IsValid)
                     await PriceService.GetPrice(item);
@@ -245,11 +244,11 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
             _orderGlassFitting = new OrderGlassFitting
             {
                 Id = 0,
-                PriceType = GlassFittingPriceType.Manual.ToInt(),
+                PriceType = GlassFittingPriceType.PriceWithoutGlass.ToInt(),
                 Price = glassFitting2?.PriceWithoutGlass ?? 0,
                 Quantity = 1,
                 Total = glassFitting2?.PriceWithoutGlass ?? 0,
-                Status = OrderStatus.Undefined.ToInt(),
+                Status = OrderStatus.WithoutMeasuring.ToInt(),
                 GlassFittingId = glassFitting2?.Id ?? -1,
                 GlassFitting = glassFitting2,
                 NoteId = 0,
@@ -312,15 +311,15 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 Quantity = 1,
                 Concept = SaleConcept.MeasureChangeFromCustomer.ToInt(),
                 Adjustments = 0,
-                Status = OrderStatus.New.ToInt(),
+                Status = OrderStatus.WithMeasuring.ToInt(),
                 SystemModelId = SystemModel?.Id,
                 SystemModel = SystemModel,
                 Guid = Guid.NewGuid(),
                 IsEditable = true,
                 ItemStatus = ItemStatus.Added.ToInt(),
                 IsActive = true,
-                LinearMeasure = LinearMeasure.Centimeters.ToInt(),
-                MeasureType = MeasureType.MasoniaMomposteria.ToInt(),
+                LinearMeasure = LinearMeasure.CM.ToInt(),
+                MeasureType = MeasureType.Unit.ToInt(),
                 Subtotal = 0,
                 Total = 0,
                 Visibility = (false, true, true)
@@ -363,7 +362,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
             if (order is null) return;
             // Active count is taken before the removal or cancel below, so a value of 1 means this
             // call has just taken away the last non-canceled item.
-            var active = MeasureModels.Count(i => !(i.ItemStatus.To<ItemStatus>() == ItemStatus.Canceled));
+            var active = MeasureModels.Count(i => !(i.ItemStatus.To<ItemStatus>() == ItemStatus.Deleted));
 
             // Removed outright only when the item is not a facility status and is either unsaved
             // (Id 0) or its order is still being generated; anything else is kept in the list and
@@ -375,7 +374,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
             }
             else
             {
-                order.ItemStatus = ItemStatus.Canceled.ToInt();
+                order.ItemStatus = ItemStatus.Deleted.ToInt();
                 order.IsActive = false;
             }
             // When no active item remains, editable items are restored and the no-data label is

@@ -31,7 +31,7 @@ public partial class MeasureTableLegacy
 
         // The Opening 19/50 captions assigned here are overwritten later by the Opening 18/19/50
         // block; only _label7 and _label8 stay untouched by it.
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.Opening && SystemModel.Uid is 19 or 50)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.GapMeasure && SystemModel.Uid is 19 or 50)
         {
             labels[4] = _label1 = Loc.Form["Modal_DoorWidth"];
             // With _showGuide on, the same slot gets a different caption, so one field can be
@@ -80,7 +80,7 @@ public partial class MeasureTableLegacy
             _label7 = Loc.Form["Modal_TotalWidth"];
             hasLabels = true;
         }
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.Opening && SystemModel.Uid is 30 or 36 or 63)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.GapMeasure && SystemModel.Uid is 30 or 36 or 63)
         {
             labels[4] = _label1 = Loc.Form["Modal_DoorsWidth"];
             labels[3] = _label2 = Loc.Form["Modal_DoorsHeight"];
@@ -140,7 +140,7 @@ public partial class MeasureTableLegacy
             labels[1] = _label4 = Loc.Form["Modal_FixedWidth"];
             hasLabels = true;
         }
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.Opening && SystemModel.Uid is 18 or 19 or 50)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.GapMeasure && SystemModel.Uid is 18 or 19 or 50)
         {
             labels[5] = _label1 = Loc.Form["Modal_DoorWidth"];
             labels[3] = _label2 = Loc.Form["Modal_DoorHeight"];
@@ -371,15 +371,15 @@ public partial class MeasureTableLegacy
         _orderGlassFitting = new OrderGlassFitting
             {
                 Id = 0,
-                PriceType = (int)GlassFittingPriceType.Normal,
+                PriceType = (int)GlassFittingPriceType.PriceWithoutGlass,
                 Price = source?.PriceWithoutGlass ?? 0,
                 Quantity = 1,
                 Total = source?.PriceWithoutGlass ?? 0,
-                Status = (int)OrderStatus.None,
+                Status = (int)OrderStatus.WithoutMeasuring,
                 GlassFittingId = source?.Id ?? -1,
                 GlassFitting = source,
                 NoteId = 0,
-                ItemStatus = (int)ItemStatus.New,
+                ItemStatus = (int)ItemStatus.Added,
                 IsActive = true
             };
 
@@ -410,7 +410,7 @@ public partial class MeasureTableLegacy
             // A new line defaults to the Opening concept, priced per square metre, in millimetres,
             // pending and editable, using the current system. It takes the Index of the first
             // line, or null when the list is empty.
-            MeasureModels.Add(new OrderMeasure { PriceType = (int)PriceType.M2, Quantity = 1, Concept = (int)SaleConcept.Opening, Adjustments = 0, Status = (int)OrderStatus.Pending, SystemModelId = SystemModel?.Id, SystemModel = SystemModel, Guid = Guid.NewGuid(), IsEditable = true, ItemStatus = (int)ItemStatus.New, IsActive = true, LinearMeasure = (int)TelriRo.Core.Support.Enums.LinearMeasure.MM, Index = MeasureModels.FirstOrDefault()?.Index, MeasureType = (int)TelriRo.Core.Support.Enums.MeasureType.Default });
+            MeasureModels.Add(new OrderMeasure { PriceType = (int)PriceType.M2, Quantity = 1, Concept = (int)SaleConcept.GapMeasure, Adjustments = 0, Status = (int)OrderStatus.Pending, SystemModelId = SystemModel?.Id, SystemModel = SystemModel, Guid = Guid.NewGuid(), IsEditable = true, ItemStatus = (int)ItemStatus.Added, IsActive = true, LinearMeasure = (int)TelriRo.Core.Support.Enums.LinearMeasure.MM, Index = MeasureModels.FirstOrDefault()?.Index, MeasureType = (int)TelriRo.Core.Support.Enums.MeasureType.Unit });
         }
     }
 }

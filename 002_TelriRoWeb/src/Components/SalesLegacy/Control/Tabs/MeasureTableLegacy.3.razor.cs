@@ -4,7 +4,7 @@ using ObjectsComparer;
 using TelriRo.Core.Support.Extensions;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.AspNetCore.Components;
-using TelriRo.Shared.Support.Components;
+using TelriRo.Web.Support.Components.Base;
 using TelriRo.Core.Models;
 using TelriRo.Core.Support;
 using TelriRo.Core.Support.Enums;

@@ -8,17 +8,15 @@ using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Web;
 using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
-using TelriRo.Core.Services;
-using TelriRo.Core.Services.CodeFirst.Validators;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Shared.Support;
-using TelriRo.Shared.Support.Components;
-using TelriRo.Shared.Templates.StatusTemplates;
+using TelriRo.Web.Support.Components.Base;
+using TelriRo.Web.Shared.StatusTemplates;
 using TelriRo.Web.Shared.Measure;
-using ObjectsComparer;
 using OrderMeasure = TelriRo.Core.Models.OrderMeasure;
 using FluentValidation.Results;
+using ObjectsComparer;
 using Blazored.FluentValidation;
 
 namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs

@@ -1,3 +1,16 @@
+using Havit.Blazor.Components.Web.Bootstrap;
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Web;
+using TelriRo.Core.Models;
+using TelriRo.Core.Models.Base;
+using TelriRo.Core.Support;
+using TelriRo.Core.Support.Enums;
+using TelriRo.Core.Support.Extensions;
+using TelriRo.Core.Support.Systems;
+using TelriRo.Web.Shared.Measure;
+using TelriRo.Web.Support.Components.Base;
+using TelriRo.Web.Support.Validation;
+
 #pragma warning disable CS8073
 
 namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs;
@@ -528,5 +541,14 @@ public partial class MeasureTableLegacy
         var t = ModelItem?.PerforationNumber;
 
         return $"{n} — {t}";
+    }
+
+    private class Model
+    {
+        public string Text { get; set; } = string.Empty;
+        public string ButtonText { get; set; }
+        public bool Value { get; set; }
+        public EventCallback OnClick { get; set; }
+        public EventCallback OnClearClick { get; set; }
     }
 }

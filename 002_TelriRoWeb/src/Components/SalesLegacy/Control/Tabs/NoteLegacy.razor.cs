@@ -6,13 +6,12 @@ using TelriRo.Core.Models.Base;
 using TelriRo.Core.Models.Views;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
-using TelriRo.Shared.Support.Components;
+using TelriRo.Web.Support.Components.Base;
 
 namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs;
 
 public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
 {
-  [Parameter] [EditorRequired] public Note Note { get; set; }
 
   private Note _note;
   private Note _notes;
@@ -33,7 +32,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
 
   private async Task GetDate(bool refresh = false)
   {
-    if (Settings.DisplayMode == ComponentDisplayMode.Edit)
+    if (Settings.DisplayMode == ComponentDisplayMode.Full)
     {
       Note.Date = await DataService.GetDate(refresh);
       // Drops the seconds so the stored date is whole minutes, for example 10:42:37 becomes
@@ -43,7 +42,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
 
     // Immediate delivery sets the priority date to five business days after the note date and
     // copies the note's hour and minute into PriorityHour.
-    if ((_note ?? Note).Priority.To<SaleDeliveryType>() == SaleDeliveryType.EntregaInmediata)
+    if ((_note ?? Note).Priority.To<SaleDeliveryType>() == SaleDeliveryType.Normal)
     {
       Note.PriorityDate = Note.Date?.AddBusinessDays(5);
       Note.PriorityHour = $"{Note.Date:HH}:{Note.Date:mm}";
@@ -97,7 +96,6 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
 
   [Parameter] public EventCallback<IOrderModel> OrderRestored { get; set; }
 
-  [Parameter] public EventCallback NoteCleaned { get; set; }
 
   [Parameter] public EventCallback<int> NoteUpdated { get; set; }
 
@@ -106,7 +104,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
     LoadOrders();
     // Printing is enabled in edit mode, or in view mode only when every order is ready or
     // cancelled; an empty order list also counts as all ready.
-    _printEnabled = Settings.DisplayMode == ComponentDisplayMode.Edit || _data.All(i => i.ItemStatus.To<ItemStatus>() is ItemStatus.Listo or ItemStatus.Cancelado);
+    _printEnabled = Settings.DisplayMode == ComponentDisplayMode.Full || _data.All(i => i.ItemStatus.To<ItemStatus>() is ItemStatus.None or ItemStatus.Deleted);
     Note.HasGlassFittings = _data.Any(i => i.GetType() == typeof(OrderGlassFitting));
     // Keeps a clone of the note as it was when these parameters were set.
     _notes = Note.CloneItem();
@@ -132,20 +130,17 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
     var result = await PrintDialog.ShowAsync();
     // A cancelled dialog leaves the note unsaved.
     if (!result.Successful) return;
-    switch (result.Value!.Option)
+    switch (result.Value)
     {
       case PrintOption.Quotation:
         Note.Quotation = true;
         break;
-      case PrintOption.Sale:
+      case PrintOption.Note:
         Note.Quotation = false;
-        break;
-      case PrintOption.Employee:
-        Note.EmployeeWhoChanges = result.Value.EmployeeId;
         break;
     }
 
-    await PostNote();
+    await Save();
     await Task.Delay(1);
   }
 
@@ -164,11 +159,11 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
     Note.Subtotal = 0;
     // In edit mode every order counts toward the subtotal; in view mode cancelled orders are left
     // out.
-    _data.Where(i => Settings.DisplayMode == ComponentDisplayMode.Edit || i.ItemStatus.To<ItemStatus>() != ItemStatus.Cancelado).ToList().ForEach(i => { Note.Subtotal += i.Total; });
+    _data.Where(i => Settings.DisplayMode == ComponentDisplayMode.Full || i.ItemStatus.To<ItemStatus>() != ItemStatus.Deleted).ToList().ForEach(i => { Note.Subtotal += i.Total; });
     // The priority payment counts only for the four-hour cut delivery type; any null term counts
     // as zero. Example: subtotal 100, adjustments -10, priority payment 25, freight 15 gives a
     // total of 130.
-    Note.Total = (Note.Subtotal ?? 0) + (Note.Adjustments ?? 0) + (Note.Priority.To<SaleDeliveryType>() == SaleDeliveryType.EntregaCortada4Hrs ? Note.PriorityPayment ?? 0 : 0) + (Note.Freight ?? 0);
+    Note.Total = (Note.Subtotal ?? 0) + (Note.Adjustments ?? 0) + (Note.Priority.To<SaleDeliveryType>() == SaleDeliveryType.High ? Note.PriorityPayment ?? 0 : 0) + (Note.Freight ?? 0);
     // Balance is the total minus the advance.
     Note.Balance = Note.Total - Note.Advance;
   }
@@ -188,7 +183,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
         // order is saved.
         _orderGlassFitting = orderGlassFitting.CloneItem();
         _openFromGrid = true;
-        await OpenModal(ModalComponentType.AddGlassFittingSalesLegacy);
+        await OpenModal(ModalComponentType.GlassFittings);
         break;
       case OrderGlassSheet orderGlassSheet:
         _orderGlassSheet = orderGlassSheet.CloneItem();
@@ -196,7 +191,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
         // Specs and dimensions are rebuilt as localized text before the sheet editor opens.
         _orderGlassSheet.Specs = _orderGlassSheet.Selector(nameof(GlassSheet.Specs), Loc);
         _orderGlassSheet.Dimensions = _orderGlassSheet.Selector(nameof(GlassSheet.Dimensions), Loc);
-        await OpenModal(ModalComponentType.AddGlassSheetSalesLegacy);
+        await OpenModal(ModalComponentType.GlassSheets);
         break;
       default:
         await ModalQuickView.ShowAsync();
@@ -235,7 +230,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
     _orderGlassFitting = new OrderGlassFitting
     {
       Id = 0,
-      PriceType = GlassFittingPriceType.Lista.ToInt(),
+      PriceType = GlassFittingPriceType.PriceWithoutGlass.ToInt(),
       Price = item?.PriceWithoutGlass ?? 0,
       Quantity = 1,
       Total = item?.PriceWithoutGlass ?? 0,
@@ -243,12 +238,12 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
       GlassFittingId = item?.Id ?? -1,
       GlassFitting = item,
       NoteId = 0,
-      ItemStatus = ItemStatus.Fabricación.ToInt(),
+      ItemStatus = ItemStatus.Added.ToInt(),
       IsActive = true,
       Guid = Guid.NewGuid(),
       IsEditable = true,
     };
-    await OpenModal(ModalComponentType.AddGlassFittingSalesLegacy);
+    await OpenModal(ModalComponentType.GlassFittings);
   }
 
   private async Task OnGlassSheetChanged(GlassSheetView glassSheet)
@@ -261,18 +256,18 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
       Price = item?.Price ?? 0,
       Quantity = 1,
       Total = item?.Price ?? 0,
-      Status = OrderStatus.Anulado.ToInt(),
+      Status = OrderStatus.Supplied.ToInt(),
       GlassSheetId = item?.Id ?? -1,
       GlassSheet = item,
       NoteId = 0,
-      ItemStatus = ItemStatus.Fabricación.ToInt(),
+      ItemStatus = ItemStatus.Added.ToInt(),
       IsActive = true,
       Guid = Guid.NewGuid(),
       IsEditable = true,
       Specs = item.Selector(nameof(GlassSheet.Specs)),
       Dimensions = item.Selector(nameof(GlassSheet.Dimensions)),
     };
-    await OpenModal(ModalComponentType.AddGlassSheetSalesLegacy);
+    await OpenModal(ModalComponentType.GlassSheets);
   }
 
 
@@ -308,10 +303,10 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
         await TabChanged.InvokeAsync(TabType.Employee);
         break;
       case (int)SaleFunctionalities.AccessoriesSale:
-        await OpenModal(ModalComponentType.AccessoriesSale);
+        await OpenModal(ModalComponentType.GlassFittings);
         break;
       case (int)SaleFunctionalities.LaminateSale:
-        await OpenModal(ModalComponentType.LaminatedSale);
+        await OpenModal(ModalComponentType.GlassSheets);
         break;
       case (int)SaleFunctionalities.Tax:
         await TabChanged.InvokeAsync(TabType.Taxes);
@@ -333,7 +328,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
   private async Task OpenExtrasModal()
   {
     await GetDate(false);
-    await OpenModal(ModalComponentType.AddExtrasSales);
+    await OpenModal(ModalComponentType.Extras);
   }
 
   private async Task SavePriority()
@@ -348,22 +343,22 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
     BtnType = false;
     NoteSaved = Note.Quotation;
     var result = await PrintDialog.ShowAsync();
-    if (!result.Successful || (PrintOption)result.Value!.Option == PrintOption.Cancel) return;
+    if (!result.Successful || result.Value == PrintOption.None) return;
 
     // A note with no orders prints nothing, whatever option was picked.
     if (_data.Count == 0) return;
-    switch (result.Value.Option)
+    switch (result.Value)
     {
       case PrintOption.Quotation:
-      case PrintOption.Sale:
+      case PrintOption.Note:
         ShowProgress(ProgressReason.Print);
-        await PdfService.Print(_note ?? Note, result.Value.Option);
+        await PdfService.Print(_note ?? Note, result.Value);
         HideProgress();
         break;
-      case PrintOption.CommandBack:
+      case PrintOption.Order:
         await PrintOrders();
         break;
-      case PrintOption.Zpl:
+      case PrintOption.Label:
         await PrintLabels();
         break;
     }
@@ -389,9 +384,9 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
     if (_hasGlassSheetOrders || _hasCutToSizeOrders)
     {
       ShowProgress(ProgressReason.Print);
-      await PdfService.Print(_note ?? Note, PrintOption.CommandBack);
+      await PdfService.Print(_note ?? Note, PrintOption.Order);
       // In edit mode the note is cleared once the production order prints.
-      if (Settings.DisplayMode == ComponentDisplayMode.Edit)
+      if (Settings.DisplayMode == ComponentDisplayMode.Full)
       {
         _note = null;
         _data = new List<IOrderModel>();

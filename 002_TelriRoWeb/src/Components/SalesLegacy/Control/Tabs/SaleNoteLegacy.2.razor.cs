@@ -11,9 +11,9 @@ using TelriRo.Core.Models.Base;
 using TelriRo.Core.Models.Views;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Shared.Support;
-using TelriRo.Shared.Support.Components;
-using TelriRo.Shared.Templates.DialogsLegacy;
-using TelriRo.Shared.Templates.Grid.Legacy;
+using TelriRo.Web.Support.Components.Base;
+using TelriRo.Web.Shared.DialogTemplates;
+using TelriRo.Web.Shared.GridTemplates;
 using TelriRo.Web.Components.Directory;
 using TelriRo.Web.Components.Inventory;
 using TelriRo.Web.Shared.ModalTemplates;
@@ -31,11 +31,11 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
   {
     // Administrators and Managers count as privileged. Only they can change the note date, and
     // they can edit the other fields even outside Normal display mode.
-    bool IsPrivilegedUser() => Settings.UserRole is UserRole.Administrator or UserRole.Manager;
+    bool IsPrivilegedUser() => Settings.UserRole is UserRole.Administration or UserRole.Sales;
     // In Normal display mode everyone can edit. In any other mode, such as Modal, only privileged
     // users can. Payment type, branch, adjustments, advance, priority and freight all depend on
     // this.
-    bool CanEdit() => Settings.DisplayMode == ComponentDisplayMode.Normal || IsPrivilegedUser();
+    bool CanEdit() => Settings.DisplayMode == ComponentDisplayMode.Full || IsPrivilegedUser();
     // The priority payment, date and hour fields unlock only when the selected priority value is
     // exactly 1 and the user can edit. Any other priority value locks them, even for
     // administrators.
@@ -44,12 +44,12 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
     // Administrator always can. For a quotation a Seller or Manager also can, and for any other
     // note only a Manager can. For example, a Seller in Modal gets the button on a quotation but
     // not on a regular note. Other display modes never show it.
-    bool CanSubmit() => Settings.DisplayMode == ComponentDisplayMode.Normal
+    bool CanSubmit() => Settings.DisplayMode == ComponentDisplayMode.Full
       || Settings.DisplayMode == ComponentDisplayMode.Modal
-        && (Settings.UserRole == UserRole.Administrator
+        && (Settings.UserRole == UserRole.Administration
           || (Note.Quotation
-            ? Settings.UserRole is UserRole.Seller or UserRole.Manager
-            : Settings.UserRole == UserRole.Manager));
+            ? Settings.UserRole is UserRole.Sales
+            : Settings.UserRole == UserRole.Sales));
 
     // Each call uses sequence numbers from sequence up to sequence + 9. Callers must space their
     // bases at least 10 apart so two columns never share a sequence number. For example, the Id
@@ -107,7 +107,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
       form.OpenComponent<FluentValidationValidator>(6);
       // The main form validates with the Note rule set. The extras modal validates the same Note
       // object with the Extras rule set, so the two forms can require different fields.
-      form.AddAttribute(7, "Validator", new NoteValidator(Loc, NoteValidatorType.Note));
+      form.AddAttribute(7, "Validator", new NoteValidator(Loc, NoteValidatorType.All));
       // Assembly scanning is off because the validator instance is passed in directly.
       form.AddAttribute(8, "DisableAssemblyScanning", true);
       form.CloseComponent();
@@ -302,8 +302,8 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
           cell.AddAttribute(204, "ShouldCall", ShouldCall);
           // The lambdas capture the row item, so delete and restore act on the row whose button
           // was clicked.
-          cell.AddAttribute(205, "DeleteButtonClicked", EventCallback.Factory.Create(this, () => DeleteItemFromNote(i)));
-          cell.AddAttribute(206, "RestoreButtonClicked", EventCallback.Factory.Create(this, () => RestoreItemToNote(i)));
+          cell.AddAttribute(205, "DeleteButtonClicked", EventCallback.Factory.Create(this, () => DeleteClick(i)));
+          cell.AddAttribute(206, "RestoreButtonClicked", EventCallback.Factory.Create(this, () => RestoreClick(i)));
           cell.CloseComponent();
         }));
         columns.CloseComponent();
@@ -481,12 +481,12 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
       form.OpenElement(326, "div");
       form.AddAttribute(327, "class", "d-flex gap-2");
       // Clearing the note is offered only in Normal mode, while a new note is being built.
-      if (Settings.DisplayMode == ComponentDisplayMode.Normal)
+      if (Settings.DisplayMode == ComponentDisplayMode.Full)
       {
         form.OpenComponent<HxButton>(328);
         form.AddAttribute(329, "Settings", Constants.ButtonSettingsMap[ButtonType.Clear]);
         form.AddAttribute(330, "Tooltip", Loc.Shared["ButtonClearNote_Tooltip"].Value);
-        form.AddAttribute(331, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => ClearNote()));
+        form.AddAttribute(331, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => AddSaleClick()));
         form.CloseComponent();
       }
       // Printing is offered only in Modal mode, where an existing note is open. It is enabled only
@@ -505,7 +505,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
       {
         // In Normal mode the submit button reads Continue. Otherwise it reads Update, matching the
         // new versus existing note flow.
-        string submitKey = Settings.DisplayMode == ComponentDisplayMode.Normal ? "Continue_Button" : "Update_Button";
+        string submitKey = Settings.DisplayMode == ComponentDisplayMode.Full ? "Continue_Button" : "Update_Button";
         form.OpenComponent<HxSubmit>(337);
         form.AddAttribute(338, "Text", Loc.Form[submitKey].Value);
         form.AddAttribute(339, "Tooltip", Loc.Form[submitKey].Value);
@@ -733,7 +733,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
         // instead of building specifications.
         MarkupString? specifications = ModelItem == null
           ? null
-          : CoreExtensions.Specifications(ModelItem, Loc, ListService.FrostedGlasses, ListService.RoundedCorners, true, LineBreak.Html);
+          : CoreExtensions.Specifications(ModelItem, Loc, ListService.FrostedGlasses, ListService.RoundedCorners, true, LineBreak.Br);
         // The specifications are HTML markup with HTML line breaks. They are built using the
         // frosted glass and rounded corner lists from ListService.
         content.AddContent(488, specifications);
@@ -863,7 +863,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
     builder.AddAttribute(573, "HeaderTemplate", (RenderFragment)(header =>
     {
       header.AddContent(574, Theme.DialogTemplateRight());
-      header.AddContent(576, Loc.Modal["QuickView_Title", MinimalConcept(Component.GlassSheet)].Value);
+      header.AddContent(576, Loc.Modal["QuickView_Title", MinimalConcept(Component.GlassSheetOrder)].Value);
     }));
     builder.AddAttribute(577, "BodyTemplate", (RenderFragment)(body =>
     {
@@ -940,7 +940,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
     builder.AddAttribute(628, "ShowCloseButton", false);
     // The body is a method group and not an inline fragment. The sequence numbers 630–643 are left
     // to that template, so the reference capture continues at 644.
-    builder.AddAttribute(629, "BodyTemplate", new RenderFragment(SystemGeneratorBodyTemplate));
+    builder.AddAttribute(629, "BodyTemplate", new RenderFragment(RenderSystemModel));
     builder.AddComponentReferenceCapture(644, value => _modalSystemGenerator = (HxModal)value);
     builder.CloseComponent();
 
@@ -972,7 +972,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
     builder.OpenComponent<PrintDialog>(693);
     // Normal mode prints a newly built note and any other mode prints an existing one. This
     // matches the Continue versus Update submit labels.
-    builder.AddAttribute(694, "PrintMode", Settings.DisplayMode == ComponentDisplayMode.Normal ? PrintMode.New : PrintMode.Existing);
+    builder.AddAttribute(694, "PrintMode", Settings.DisplayMode == ComponentDisplayMode.Full ? PrintMode.Notes : PrintMode.Notes);
     builder.AddAttribute(695, "BtnType", BtnType);
     // NoteSaved is passed as it stands on each render, so the print dialog sees the saved state
     // from the latest render.

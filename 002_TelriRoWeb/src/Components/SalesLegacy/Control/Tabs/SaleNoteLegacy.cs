@@ -10,8 +10,8 @@ using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
-using TelriRo.Shared.Templates.Systems;
-using TelriRo.Shared.Support.Components;
+using TelriRo.Web.Shared.Systems;
+using TelriRo.Web.Support.Components.Base;
 using TelriRo.Web.Models;
 using TelriRo.Web.Shared.Measure;
 
@@ -29,7 +29,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
         // ShouldCall stays false while the dialog is open and is restored afterwards, even when
         // the dialog is cancelled.
         ShouldCall = false;
-        GridDialogType = GridDialogType.Add;
+        GridDialogType = GridDialogType.SaleAdd;
 
         if ((await GridDialog.ShowAsync()).Successful)
         {
@@ -41,7 +41,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
             await NoteCleaned.InvokeAsync();
         }
 
-        GridDialogType = GridDialogType.Hidden;
+        GridDialogType = GridDialogType.None;
         ShouldCall = true;
     }
 
@@ -72,11 +72,11 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
             string str = nameof(SaleConcept);
             OrderMeasure measureModel = _wrapper.MeasureModel;
             TelriRo.Core.Support.Enums.SaleConcept to;
-            // A missing measure model maps to SaleConcept.None instead of converting its Concept
+            // A missing measure model maps to SaleConcept.Unset instead of converting its Concept
             // value.
             if (measureModel == null)
             {
-                to = TelriRo.Core.Support.Enums.SaleConcept.None;
+                to = TelriRo.Core.Support.Enums.SaleConcept.Unset;
             }
             else
             {
@@ -108,7 +108,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
                 await OrderRestored.InvokeAsync(orderModel);
             }
 
-            GridDialogType = GridDialogType.Hidden;
+            GridDialogType = GridDialogType.None;
             ModelItem = null;
             ShouldCall = true;
         }
@@ -127,14 +127,14 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
                 await OrderDeleted.InvokeAsync(orderModel);
             }
 
-            GridDialogType = GridDialogType.Hidden;
+            GridDialogType = GridDialogType.None;
             ModelItem = null;
             ShouldCall = true;
         }
     }
 
     /// <summary>
-    /// Does nothing when there are no orders in _data. Modal display mode creates a new note; any
+    /// Does nothing when there are no orders in _data. Full display mode creates a new note; any
     /// other mode updates the existing one.
     /// </summary>
     private async Task Save()
@@ -142,7 +142,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
         if (_data.Count != 0)
         {
             ShouldCall = false;
-            GridDialogType = Settings.DisplayMode == ComponentDisplayMode.Modal ? GridDialogType.New : GridDialogType.Update;
+            GridDialogType = Settings.DisplayMode == ComponentDisplayMode.Full ? GridDialogType.SaleAdd : GridDialogType.SaleUpdate;
 
             // Re-renders so the dialog picks up the new dialog type before it is shown.
             StateHasChanged();
@@ -154,13 +154,13 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
                 // Only modified items are kept, and active melamine items are deactivated before
                 // saving.
                 _data.RemoveAll(i => !i.Modified());
-                _data.Where(i => i.ItemStatus.To<ItemStatus>() == ItemStatus.Melamine && i.IsActive).ToList().ForEach(i => i.IsActive = false);
+                _data.Where(i => i.ItemStatus.To<ItemStatus>() == ItemStatus.Deleted && i.IsActive).ToList().ForEach(i => i.IsActive = false);
 
-                if (Settings.DisplayMode == ComponentDisplayMode.Modal)
+                if (Settings.DisplayMode == ComponentDisplayMode.Full)
                 {
-                    // A note with any cut-to-size or measure orders gets the Material status;
-                    // otherwise it gets Processed.
-                    Note.Status = Note.CutToSizeOrders.Count > 0 || Note.MeasureOrders.Count > 0 ? SaleConcept.Material.ToInt() : SaleConcept.Processed.ToInt();
+                    // A note with any cut-to-size or measure orders stays active; otherwise it is
+                    // inactive.
+                    Note.Status = Note.CutToSizeOrders.Count > 0 || Note.MeasureOrders.Count > 0 ? Status.Active.ToInt() : Status.Inactive.ToInt();
 
                     // Null defaults are filled in before posting: delivery type 0 and book 1.
                     Note.DeliveryType ??= 0;
@@ -178,7 +178,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
 
                         // A quotation prints as a ticket and anything else as an A4 page. The
                         // individual orders are printed only for non-quotations.
-                        await PdfService.Print((_note ?? Note), (_note ?? Note).Quotation ? PrintOption.Ticket : PrintOption.A4);
+                        await PdfService.Print((_note ?? Note), (_note ?? Note).Quotation ? PrintOption.Quotation : PrintOption.Note);
 
                         HideProgress();
 
@@ -215,7 +215,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
                 }
             }
 
-            GridDialogType = GridDialogType.Hidden;
+            GridDialogType = GridDialogType.None;
             ShouldCall = true;
 
             StateHasChanged();

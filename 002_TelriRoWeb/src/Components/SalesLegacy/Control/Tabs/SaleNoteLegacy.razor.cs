@@ -1,14 +1,10 @@
 using Microsoft.AspNetCore.Components;
 using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
-using TelriRo.Core.PdfGenerators;
 using TelriRo.Core.Support.Enums;
-using TelriRo.Shared.Support.Components;
+using TelriRo.Web.Support.Components.Base;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Web.Models;
-using TelriRo.Core.Constants;
-using TelriRo.Core.Utilities;
-using TelriRo.Core.Support.Classes;
 
 namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs;
 
@@ -178,10 +174,10 @@ public partial class SaleNoteLegacy
             else
             {
                 // Genera il pdf per la stampa a alternativa tra adesivi o fogli
-                await PdfService.Print(_note ?? Note!, PrintOption.NoteLabel); // Null-forgiving: Valore vincolato da fonte esterna
+                await PdfService.Print(_note ?? Note!, PrintOption.Label); // Null-forgiving: Valore vincolato da fonte esterna
 
                 // Controlla la modalita di display del componente
-                if (Settings.DisplayMode == ComponentDisplayMode.Horizontal)
+                if (Settings.DisplayMode == ComponentDisplayMode.Full)
                 {
                     // In horizontal mode, after the PDF the note is cleared locally and the parent
                     // is told through NoteCleaned.
@@ -210,7 +206,7 @@ public partial class SaleNoteLegacy
         return (model ?? ModelItem) switch
         {
             OrderCutToSize _ => (model ?? ModelItem)?.Selector(nameof(OrderCutToSize.Concept), Loc).ToLower(model is not null) ?? string.Empty,
-            OrderGlassFitting _ => Component.GlassOption.Singular(Loc, model is not null),
+            OrderGlassFitting _ => Component.OrderGlassFitting.Singular(Loc, model is not null),
             OrderGlassSheet _ => Component.OrderGlassSheet.Singular(Loc, model is not null),
             OrderMeasure _ => (model ?? ModelItem)?.Selector(nameof(OrderMeasure.Concept), Loc).ToLower(model is not null) ?? string.Empty,
             null => string.Empty,

@@ -4,9 +4,9 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
-using TelriRo.Shared.Support.Components;
-using TelriRo.Shared.Templates.Grid.Legacy;
-using TelriRo.Shared.Templates.Systems;
+using TelriRo.Web.Support.Components.Base;
+using TelriRo.Web.Shared.GridTemplates;
+using TelriRo.Web.Shared.Systems;
 using TelriRo.Core.Models;
 // ReSharper disable UnusedAutoPropertyAccessor.Global
 // ReSharper disable PropertyCanBeMadeInitOnly.Global
@@ -99,7 +99,7 @@ public class SystemsLegacy : BaseComponent<SystemModel, SystemModel>
         builder.AddAttribute(8, "ModelSelected",
             EventCallback.Factory.Create<(SaleConcept, SystemModel)>(this, selected => OnModelSelected(selected)));
         builder.AddAttribute(9, "RenderCompleted", EventCallback.Factory.Create<bool>(this, OnRenderCompleted));
-        builder.AddAttribute(10, "SystemModelSelected",
+        builder.AddAttribute(10, "ModelSelected1",
             EventCallback.Factory.Create<SystemModel>(this, selected => OnModelSelected(selected)));
         builder.CloseComponent();
     }
