@@ -183,7 +183,6 @@ namespace TelriRo.Core.Support.Enums
 		Systems = 120,
 		MeasureTable = 121,
 		ProcessError = 122,
-		OrderDetails = 123,
-		LaminateProcess = 124
+		OrderDetails = 123
 	}
 }

@@ -35,8 +35,8 @@ public partial class PriceService : IPriceService
         // no-services concepts start from zero, so their price comes only from surcharges.
         var basePrice = (model.Concept!.To<SaleConcept>() switch
         {
-            //Glass
-            SaleConcept.CutToSize or SaleConcept.Mirror or SaleConcept.OnlyEdges or SaleConcept.OnlyDrilling or SaleConcept.OnlyPerforation => model.GlassSpecs?.Price ?? throw new InvalidOperationException(),
+            //Glass, and the legacy control's cut pieces
+            SaleConcept.CutToSize or SaleConcept.Mirror or SaleConcept.OnlyEdges or SaleConcept.OnlyDrilling or SaleConcept.OnlyPerforation or SaleConcept.LowEReplacement or SaleConcept.KitReplacement or SaleConcept.FiberPolicarbonate or SaleConcept.Others => model.GlassSpecs?.Price ?? throw new InvalidOperationException(),
             //Tempered 2mm carro by tinting or no tinting
             SaleConcept.FlatEdgeTempered or SaleConcept.SeamedEdgeTempered or SaleConcept.ProcessTempered or SaleConcept.LaminateTempered or SaleConcept.GlassLamination => (await GetTempered(model)).GetPrice(model.PriceTypeNoProcess!.To<PriceTypeNoProcess>()),
             //Tempered templates
@@ -55,7 +55,7 @@ public partial class PriceService : IPriceService
         var priceAdjustmentValue = model.Concept!.To<SaleConcept>() switch
         {
             //Glass
-            SaleConcept.CutToSize or SaleConcept.Mirror or SaleConcept.OnlyEdges or SaleConcept.OnlyDrilling or SaleConcept.OnlyPerforation => 0M,
+            SaleConcept.CutToSize or SaleConcept.Mirror or SaleConcept.OnlyEdges or SaleConcept.OnlyDrilling or SaleConcept.OnlyPerforation or SaleConcept.LowEReplacement or SaleConcept.KitReplacement or SaleConcept.FiberPolicarbonate or SaleConcept.Others => 0M,
             //Tempered 2mm carro by tinting or no tinting
             SaleConcept.FlatEdgeTempered or SaleConcept.SeamedEdgeTempered or SaleConcept.ProcessTempered or SaleConcept.LaminateTempered or SaleConcept.GlassLamination => model.PriceTypeNoProcess!.To<PriceTypeNoProcess>() switch
             {

@@ -68,8 +68,8 @@ public partial class SalesControlLegacy : TabComponent<Note, Note>
         if (hasRoundedCorners)
             await ListService.GetRoundedCorners(true, false);
 
-        // InitializeNote runs after the lookup lists are loaded.
-        await InitializeNote();
+        // InitializeNote runs after the lookup lists are loaded, keeping the loaded note (not a new one).
+        await InitializeNote(false);
 
         HideProgress();
     }
@@ -322,7 +322,7 @@ public partial class SalesControlLegacy : TabComponent<Note, Note>
 
                 break;
             }
-            case ComponentDisplayMode.Modal:
+            case ComponentDisplayMode.Minimal:
             {
                 // Statuses other than Active, New and Deleted throw.
                 switch (model.ItemStatus.To<ItemStatus>())

@@ -7,8 +7,8 @@ using TelriRo.Web.Components.SalesLegacy.Control;
 namespace TelriRo.Web.Pages.Components.Sales;
 
 /// <summary>
-/// Thin route host for a saved note in the legacy sales control, which opens an existing note in
-/// its Modal display mode (a new one is Full).
+/// Thin route host for a saved note in the legacy sales control, in the Minimal display mode of
+/// the current viewer (a new note is Full).
 /// </summary>
 [Authorize(Roles = "Administration, Sales, Accounting, Warehouse")]
 [Route("/sale/viewer-legacy")]
@@ -21,7 +21,7 @@ public class SalesViewerLegacyPage : ComponentBase
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         builder.OpenComponent<SalesControlLegacy>(0);
-        builder.AddAttribute(1, "DisplayMode", ComponentDisplayMode.Modal);
+        builder.AddAttribute(1, "DisplayMode", ComponentDisplayMode.Minimal);
         builder.AddAttribute(2, "NoteId", Id);
         builder.CloseComponent();
     }

@@ -387,7 +387,7 @@ public partial class CutToSizeLegacy : GridComponent<OrderCutToSize, OrderCutToS
     #region Glass specs
     private async Task OpenGlassSpecsModal()
     {
-        if (Settings.Component == Component.LaminateProcess)
+        if (Settings.Component == Component.CutToSizeLegacy)
         {
             await ListService.GetGlassTypes(true, SaleConcept, false);
             await ListService.GetGlassSpecs(true, ModelItem.GlassTypeId, false);

@@ -40,12 +40,11 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
     // exactly 1 and the user can edit. Any other priority value locks them, even for
     // administrators.
     bool CanEditPriority() => Note.Priority == 1 && CanEdit();
-    // && binds tighter than ||, so Normal mode always allows submit. In Modal mode an
-    // Administrator always can. For a quotation a Seller or Manager also can, and for any other
-    // note only a Manager can. For example, a Seller in Modal gets the button on a quotation but
-    // not on a regular note. Other display modes never show it.
+    // && binds tighter than ||, so Full mode (a new note) always allows submit. In Minimal mode (a
+    // saved note) Administration always can, and Sales too. For example, a Sales user in Minimal
+    // gets the button on a quotation and on a regular note. Other display modes never show it.
     bool CanSubmit() => Settings.DisplayMode == ComponentDisplayMode.Full
-      || Settings.DisplayMode == ComponentDisplayMode.Modal
+      || Settings.DisplayMode == ComponentDisplayMode.Minimal
         && (Settings.UserRole == UserRole.Administration
           || (Note.Quotation
             ? Settings.UserRole is UserRole.Sales
@@ -489,9 +488,9 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
         form.AddAttribute(331, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => AddSaleClick()));
         form.CloseComponent();
       }
-      // Printing is offered only in Modal mode, where an existing note is open. It is enabled only
+      // Printing is offered only in Minimal mode, where an existing note is open. It is enabled only
       // while ShouldCall is true.
-      if (Settings.DisplayMode == ComponentDisplayMode.Modal)
+      if (Settings.DisplayMode == ComponentDisplayMode.Minimal)
       {
         form.OpenComponent<HxButton>(332);
         form.AddAttribute(333, "Settings", Constants.ButtonSettingsMap[ButtonType.Print]);
