@@ -6,7 +6,8 @@ namespace TelriRo.Core.Models;
 /// <summary>
 /// A measured-system line (door, shower, window) of a note. Members backed by an enum hold the
 /// enum's int value: Concept is a SaleConcept, MeasureType a MeasureType, DrillingType a
-/// DrillingType, PriceType a PriceTypeNoProcess and LinearMeasure the unit of the measures.
+/// DrillingType, PriceType a PriceTypeNoProcess, DesignSide a FrostedGlassSide and LinearMeasure
+/// the unit of the measures.
 /// </summary>
 public class OrderMeasure : OrderModel
 {
@@ -46,6 +47,8 @@ public class OrderMeasure : OrderModel
     public float? MeterDesignPrice { get; set; }
 
     public float? TotalDesignPrice { get; set; }
+
+    public int? DesignSide { get; set; }
 
 
     public int? DrillingNumber { get; set; }

@@ -21,6 +21,7 @@ using TelriRo.Web.Shared.DialogTemplates;
 using TelriRo.Web.Shared.StatusTemplates;
 using TelriRo.Web.Shared.Systems;
 using TelriRo.Web.Components.Inventory;
+using TelriRo.Web.Components.Sales.Control;
 using TelriRo.Web.Shared.Measure;
 using TelriRo.Web.Support.Validation;
 
@@ -92,6 +93,49 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
 
         [Parameter]
         public EventCallback<IOrderModel> OrderDeleted { get; set; }
+
+        /// <summary>
+        /// The tab opens on the line the note handed over when it is one of the chosen system, else
+        /// on a new line of that system and concept, started as SalesControl.NewMeasure starts one.
+        /// </summary>
+        protected override async Task OnInitializedAsync()
+        {
+            _validator = new MeasureValidator(Loc, MeasureValidatorType.All);
+            _validatorMeasures = new MeasureValidator(Loc, MeasureValidatorType.GlassMeasures);
+            _validatorFrostedGlass = new MeasureValidator(Loc, MeasureValidatorType.FrostedGlass);
+            _validatorGlassDesign = new MeasureValidator(Loc, MeasureValidatorType.GlassDesign);
+            _validatorDrilling = new MeasureValidator(Loc, MeasureValidatorType.Drilling);
+            _validatorPerforation = new MeasureValidator(Loc, MeasureValidatorType.Perforation);
+            _validatorPrice = new MeasureValidator(Loc, MeasureValidatorType.Price);
+
+            if (OrderMeasure != null && OrderMeasure.SystemModelId == SystemModel?.Id)
+            {
+                ModelItem = OrderMeasure;
+            }
+            else
+            {
+                ModelItem = SalesControl.NewMeasure(SystemModel, SaleConcept);
+                // The price rules add one measure pair per pane (fixed, door, overall, extra), so
+                // the layout follows the panes the model's subtype lays out.
+                ModelItem.Index = (SystemModel?.SubType.Coordinates().Count ?? 0) switch
+                {
+                    0 => null,
+                    1 => (int)IndexType.Puerta,
+                    2 => (int)IndexType.Corrediza,
+                    3 => (int)IndexType.CuadroDoble,
+                    _ => (int)IndexType.CuadroDobleExtra
+                };
+            }
+            LabelsFix();
+            SetSystemLabels();
+
+            await ListService.GetGlassTypes();
+            if (ModelItem.GlassTypeId.HasValue)
+            {
+                await ListService.GetGlassSpecs(true, ModelItem.GlassTypeId);
+                _thicknessListLoaded = true;
+            }
+        }
 
         /// <summary>
         /// The four rows always appear in this fixed order. Value drives both the enabled clear
@@ -187,6 +231,25 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 return;
             }
             ModelItem.SystemModelImage = value;
+        }
+
+        /// <summary>
+        /// A thickness belongs to a glass type, so a new type drops the chosen thickness and
+        /// reloads the thickness list for it. The thickness select is enabled only while a type is
+        /// chosen.
+        /// </summary>
+        private async Task OnGlassTypeChanged(int? value)
+        {
+            if (ModelItem == null)
+            {
+                return;
+            }
+            ModelItem.GlassTypeId = value;
+            ModelItem.GlassSpecsId = null;
+            ModelItem.GlassType = ListService.GlassTypes.FirstOrDefault(i => i.Id == ModelItem.GlassTypeId);
+            ModelItem.GlassSpecs = null;
+            await ListService.GetGlassSpecs(true, ModelItem.GlassTypeId);
+            _thicknessListLoaded = ModelItem.GlassTypeId.HasValue;
         }
 
         /// <summary>
@@ -535,9 +598,9 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
 
             // The blocks below are not exclusive and run in order, so when more than one matches,
             // the later one wins for every label or guide slot it assigns. For example,
-            // FinishedProduct with Uid 19 matches this block and the one for 18, 19 or 50 further
+            // FinishedMeasure with Uid 19 matches this block and the one for 18, 19 or 50 further
             // down, and that later block overwrites both the labels and the guide slots set here.
-            if (SaleConcept == SaleConcept.FinishedProduct && SystemModel.Uid is 19 or 50)
+            if (SaleConcept == SaleConcept.FinishedMeasure && SystemModel.Uid is 19 or 50)
             {
                 guide[4] = _label1 = Loc.Form["Modal_DoorWidth"];
                 guide[3] = _showGuide ? Loc.Form["Modal_FixedHeight"] : Loc.Form["Modal_DoorHeight"];
@@ -552,7 +615,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 useGuide = true;
             }
 
-            if (SaleConcept == SaleConcept.Quote && SystemModel.Uid is 20 or 41 or 43 or 46 or 49)
+            if (SaleConcept == SaleConcept.GapMeasure && SystemModel.Uid is 20 or 41 or 43 or 46 or 49)
             {
                 guide[4] = _label1 = Loc.Form["Modal_TotalWidth"];
                 guide[3] = _label2 = _label7 = Loc.Form["Modal_TotalHeight"];
@@ -574,7 +637,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 useGuide = true;
             }
 
-            if (SaleConcept == SaleConcept.Quote && SystemModel.Uid is 30 or 36 or 63)
+            if (SaleConcept == SaleConcept.GapMeasure && SystemModel.Uid is 30 or 36 or 63)
             {
                 guide[4] = _showGuide ? Loc.Form["Modal_DoorsWidth"] : Loc.Form["Modal_TotalWidth"];
                 _label1 = Loc.Form["Modal_TotalWidth"];
@@ -587,7 +650,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 useGuide = true;
             }
 
-            if (SaleConcept == SaleConcept.FinishedProduct && SystemModel.Uid is 30 or 36 or 63)
+            if (SaleConcept == SaleConcept.FinishedMeasure && SystemModel.Uid is 30 or 36 or 63)
             {
                 guide[4] = _label1 = Loc.Form["Modal_DoorsWidth"];
                 guide[3] = _label2 = Loc.Form["Modal_DoorsHeight"];
@@ -606,7 +669,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 useGuide = true;
             }
 
-            if (SaleConcept == SaleConcept.Quote && SystemModel.SubType == SystemSubType.Sliding)
+            if (SaleConcept == SaleConcept.GapMeasure && SystemModel.SubType == SystemSubType.Sliding)
             {
                 if (SystemModel.Uid is 34 or 48 or 55 or 70)
                 {
@@ -628,7 +691,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 useGuide = true;
             }
 
-            if (SaleConcept == SaleConcept.Quote && SystemModel.SubType == SystemSubType.Folding)
+            if (SaleConcept == SaleConcept.GapMeasure && SystemModel.SubType == SystemSubType.Folding)
             {
                 guide[4] = _label1 = Loc.Form["Modal_TotalWidth"];
                 guide[0] = _label2 = Loc.Form["Modal_TotalHeight"];
@@ -637,7 +700,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 useGuide = true;
             }
 
-            if (SaleConcept == SaleConcept.Quote && SystemModel.Uid is 12 or 13 or 14 or 26 or 27 or 35 or 56)
+            if (SaleConcept == SaleConcept.GapMeasure && SystemModel.Uid is 12 or 13 or 14 or 26 or 27 or 35 or 56)
             {
                 guide[4] = _label1 = Loc.Form["Modal_TotalWidth"];
                 guide[0] = guide[2] = guide[3] = _label2 = _label6 = _label5 = Loc.Form["Modal_TotalHeight"];
@@ -646,7 +709,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 useGuide = true;
             }
 
-            if (SaleConcept == SaleConcept.FinishedProduct && SystemModel.Uid is 18 or 19 or 50)
+            if (SaleConcept == SaleConcept.FinishedMeasure && SystemModel.Uid is 18 or 19 or 50)
             {
                 guide[5] = _label1 = Loc.Form["Modal_DoorWidth"];
                 guide[3] = _label2 = Loc.Form["Modal_DoorHeight"];
@@ -666,7 +729,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 useGuide = true;
             }
 
-            if (SaleConcept == SaleConcept.Quote && SystemModel.Uid == 29)
+            if (SaleConcept == SaleConcept.GapMeasure && SystemModel.Uid == 29)
             {
                 guide[1] = _label1 = Loc.Form["Modal_TotalWidth"];
                 guide[3] = _label2 = Loc.Form["Modal_TotalHeight"];
@@ -941,7 +1004,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 builder.AddAttribute(6, "LabelSystemsMeasure", _systemLabels);
                 builder.AddAttribute(7, "ShowGuide", _showGuide);
                 builder.AddAttribute(8, "StringSystemsMeasure", _systemLabelsGuide);
-                builder.AddAttribute(9, "FinishedMeasure", SaleConcept == SaleConcept.FinishedProduct);
+                builder.AddAttribute(9, "FinishedMeasure", SaleConcept == SaleConcept.FinishedMeasure);
                 builder.AddAttribute(10, "SystemModelImage", EventCallback.Factory.Create<byte[]>(this, OnSystemModelImageChanged));
                 // The reference is captured only when SystemModel is not null.
                 builder.AddComponentReferenceCapture(11, value => _systemGenerator = (SystemGenerator)value);
@@ -1496,6 +1559,51 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
             builder.AddAttribute(347, "AdditionalAttributes", (Dictionary<string, object>)EditFormAttributes);
             builder.AddAttribute(348, "ChildContent", (RenderFragment<EditContext>)(context => RenderFrostedGlassForm));
             builder.CloseComponent();
+        }
+
+        /// <summary>
+        /// The frosted glass type and side, bound to ModelItem; a cleared type also clears the
+        /// side (OnFrostedGlassTypeChanged).
+        /// </summary>
+        private void RenderFrostedGlassForm(RenderTreeBuilder builder)
+        {
+            RenderFluentValidator(builder, 349, _validatorFrostedGlass);
+            builder.AddMarkupContent(352, "\n            ");
+            builder.OpenElement(353, "div");
+            builder.AddAttribute(354, "class", "row");
+            builder.OpenElement(355, "div");
+            builder.AddAttribute(356, "class", "col-12 col-md-6 mb-3");
+            builder.OpenComponent<HxSelect<int?, FrostedGlass>>(357);
+            builder.AddAttribute(358, "Label", Loc.Form["Select_FrostedGlass_Type"].Value);
+            builder.AddAttribute(359, "Data", ListService.FrostedGlasses);
+            builder.AddAttribute(360, "Value", ModelItem.FrostedGlassType);
+            builder.AddAttribute(361, "ValueExpression", (Expression<Func<int?>>)(() => ModelItem.FrostedGlassType));
+            builder.AddAttribute(362, "ValueChanged", EventCallback.Factory.Create<int?>(this, OnFrostedGlassTypeChanged));
+            builder.AddAttribute(363, "ValueSelector", (Func<FrostedGlass, int?>)(i => i.Id));
+            builder.AddAttribute(364, "TextSelector", (Func<FrostedGlass, string>)(i => i.Name));
+            builder.AddAttribute(365, "Nullable", false);
+            builder.AddAttribute(366, "NullText", Loc.Form["Select_NullItem"].Value);
+            builder.AddAttribute(367, "NullDataText", Loc.Form["Select_NullData"].Value);
+            builder.CloseComponent();
+            builder.CloseElement();
+            builder.AddMarkupContent(368, "\n                ");
+            builder.OpenElement(369, "div");
+            builder.AddAttribute(370, "class", "col-12 col-md-6 mb-3");
+            builder.OpenComponent<HxSelect<int?, KeyValuePair<int, string>>>(371);
+            builder.AddAttribute(372, "AutoSort", false);
+            builder.AddAttribute(373, "Label", Loc.Form["Select_FrostedGlass_Side"].Value);
+            builder.AddAttribute(374, "Data", Loc.ToCollection<FrostedGlassSide>());
+            builder.AddAttribute(375, "Value", ModelItem.FrostedGlassSide);
+            builder.AddAttribute(376, "ValueChanged", EventCallback.Factory.Create<int?>(this, value => { ModelItem.FrostedGlassSide = value; }));
+            builder.AddAttribute(377, "ValueExpression", (Expression<Func<int?>>)(() => ModelItem.FrostedGlassSide));
+            builder.AddAttribute(378, "ValueSelector", EnumValueSelector);
+            builder.AddAttribute(379, "TextSelector", EnumTextSelector);
+            builder.AddAttribute(380, "Nullable", false);
+            builder.AddAttribute(381, "NullText", Loc.Form["Select_NullItem"].Value);
+            builder.AddAttribute(382, "NullDataText", Loc.Form["Select_NullData"].Value);
+            builder.CloseComponent();
+            builder.CloseElement();
+            builder.CloseElement();
         }
 
         private void RenderGlassDesignModalBody(RenderTreeBuilder builder)

@@ -17,8 +17,8 @@ public partial class MeasureTableLegacy
     /// <summary>
     /// Fills _systemLabelsGuide, eight (slot, caption) pairs for the measure inputs, from the
     /// line's concept and the system Uid or SubType. The blocks are not exclusive: a later matching
-    /// block overwrites what an earlier one set, so block order decides the result (Opening with
-    /// Uid 19 or 50 is rewritten by the Uid 18/19/50 block).
+    /// block overwrites what an earlier one set, so block order decides the result (a finished
+    /// measure with Uid 19 or 50 is rewritten by the Uid 18/19/50 block).
     /// </summary>
     private void LabelsFix()
     {
@@ -29,9 +29,9 @@ public partial class MeasureTableLegacy
         var labels = new List<string> { string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty };
         var hasLabels = false;
 
-        // The Opening 19/50 captions assigned here are overwritten later by the Opening 18/19/50
-        // block; only _label7 and _label8 stay untouched by it.
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.GapMeasure && SystemModel.Uid is 19 or 50)
+        // The finished-measure 19/50 captions assigned here are overwritten later by the
+        // finished-measure 18/19/50 block; only _label7 and _label8 stay untouched by it.
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.FinishedMeasure && SystemModel.Uid is 19 or 50)
         {
             labels[4] = _label1 = Loc.Form["Modal_DoorWidth"];
             // With _showGuide on, the same slot gets a different caption, so one field can be
@@ -47,7 +47,7 @@ public partial class MeasureTableLegacy
             _label6 = Loc.Form["Modal_TapeHeight"];
             hasLabels = true;
         }
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.Enclosure && SystemModel.Uid is 20 or 41 or 43 or 46 or 49)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.GapMeasure && SystemModel.Uid is 20 or 41 or 43 or 46 or 49)
         {
             labels[4] = _label1 = Loc.Form["Modal_TotalWidth"];
             labels[3] = _label2 = _label7 = Loc.Form["Modal_TotalHeight"];
@@ -68,7 +68,7 @@ public partial class MeasureTableLegacy
             }
             hasLabels = true;
         }
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.Enclosure && SystemModel.Uid is 30 or 36 or 63)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.GapMeasure && SystemModel.Uid is 30 or 36 or 63)
         {
             labels[4] = _showGuide ? Loc.Form["Modal_DoorsWidth"] : Loc.Form["Modal_TotalWidth"];
             _label1 = Loc.Form["Modal_TotalWidth"];
@@ -80,7 +80,7 @@ public partial class MeasureTableLegacy
             _label7 = Loc.Form["Modal_TotalWidth"];
             hasLabels = true;
         }
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.GapMeasure && SystemModel.Uid is 30 or 36 or 63)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.FinishedMeasure && SystemModel.Uid is 30 or 36 or 63)
         {
             labels[4] = _label1 = Loc.Form["Modal_DoorsWidth"];
             labels[3] = _label2 = Loc.Form["Modal_DoorsHeight"];
@@ -99,7 +99,7 @@ public partial class MeasureTableLegacy
         }
         // Matches on SubType, not Uid, so a shower system whose Uid is also listed in an earlier
         // or later block gets both sets of captions, the last block to run winning.
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.Enclosure && SystemModel.SubType == SystemSubType.Shower)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.GapMeasure && SystemModel.SubType == SystemSubType.Shower)
         {
             if (SystemModel.Uid is 34 or 48 or 55 or 70)
             {
@@ -120,7 +120,7 @@ public partial class MeasureTableLegacy
             }
             hasLabels = true;
         }
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.Enclosure && SystemModel.SubType == SystemSubType.Transparent)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.GapMeasure && SystemModel.SubType == SystemSubType.Transparent)
         {
             labels[4] = _label1 = Loc.Form["Modal_TotalWidth"];
             labels[0] = _label2 = Loc.Form["Modal_TotalHeight"];
@@ -128,7 +128,7 @@ public partial class MeasureTableLegacy
             labels[3] = _label4 = Loc.Form["Modal_DoorHeight"];
             hasLabels = true;
         }
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.Enclosure && SystemModel.Uid is 12 or 13 or 14 or 26 or 27 or 35 or 56)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.GapMeasure && SystemModel.Uid is 12 or 13 or 14 or 26 or 27 or 35 or 56)
         {
             // These two assignments are overwritten a few lines below in this same block before
             // anything reads them.
@@ -140,7 +140,7 @@ public partial class MeasureTableLegacy
             labels[1] = _label4 = Loc.Form["Modal_FixedWidth"];
             hasLabels = true;
         }
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.GapMeasure && SystemModel.Uid is 18 or 19 or 50)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.FinishedMeasure && SystemModel.Uid is 18 or 19 or 50)
         {
             labels[5] = _label1 = Loc.Form["Modal_DoorWidth"];
             labels[3] = _label2 = Loc.Form["Modal_DoorHeight"];
@@ -157,7 +157,7 @@ public partial class MeasureTableLegacy
             }
             hasLabels = true;
         }
-        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.Enclosure && SystemModel.Uid == 29)
+        if (ModelItem.Concept.To<SaleConcept>() == SaleConcept.GapMeasure && SystemModel.Uid == 29)
         {
             labels[1] = _label1 = Loc.Form["Modal_TotalWidth"];
             labels[3] = _label2 = Loc.Form["Modal_TotalHeight"];
@@ -367,7 +367,7 @@ public partial class MeasureTableLegacy
 
         var source = await DataService.Get<GlassFitting>(glassFitting.Id);
 
-        // Id 0 together with ItemStatus New marks this fitting as not yet stored.
+        // Id 0 together with ItemStatus Added marks this fitting as not yet stored.
         _orderGlassFitting = new OrderGlassFitting
             {
                 Id = 0,
@@ -407,10 +407,10 @@ public partial class MeasureTableLegacy
 
         if (MeasureModels != null)
         {
-            // A new line defaults to the Opening concept, priced per square metre, in millimetres,
-            // pending and editable, using the current system. It takes the Index of the first
-            // line, or null when the list is empty.
-            MeasureModels.Add(new OrderMeasure { PriceType = (int)PriceType.M2, Quantity = 1, Concept = (int)SaleConcept.GapMeasure, Adjustments = 0, Status = (int)OrderStatus.Pending, SystemModelId = SystemModel?.Id, SystemModel = SystemModel, Guid = Guid.NewGuid(), IsEditable = true, ItemStatus = (int)ItemStatus.Added, IsActive = true, LinearMeasure = (int)TelriRo.Core.Support.Enums.LinearMeasure.MM, Index = MeasureModels.FirstOrDefault()?.Index, MeasureType = (int)TelriRo.Core.Support.Enums.MeasureType.Unit });
+            // A new line defaults to the finished-measure concept, with no price type chosen yet,
+            // in millimetres, being measured and editable, using the current system. It takes the
+            // Index of the first line, or null when the list is empty.
+            MeasureModels.Add(new OrderMeasure { PriceType = null, Quantity = 1, Concept = (int)SaleConcept.FinishedMeasure, Adjustments = 0, Status = (int)OrderStatus.WithMeasuring, SystemModelId = SystemModel?.Id, SystemModel = SystemModel, Guid = Guid.NewGuid(), IsEditable = true, ItemStatus = (int)ItemStatus.Added, IsActive = true, LinearMeasure = (int)TelriRo.Core.Support.Enums.LinearMeasure.MM, Index = MeasureModels.FirstOrDefault()?.Index, MeasureType = (int)TelriRo.Core.Support.Enums.MeasureType.Unit });
         }
     }
 }
