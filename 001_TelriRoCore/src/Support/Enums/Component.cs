@@ -184,6 +184,7 @@ namespace TelriRo.Core.Support.Enums
 		MeasureTable = 121,
 		ProcessError = 122,
 		OrderDetails = 123,
-		LaminateProcess = 124
+		LaminateProcess = 124,
+		MeasureTable1Legacy = 125
 	}
 }

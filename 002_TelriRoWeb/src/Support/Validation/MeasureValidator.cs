@@ -40,6 +40,12 @@ public class MeasureValidator : AbstractValidator<OrderMeasure>
             case MeasureValidatorType.FrostedGlass:
                 FrostedGlass(localizer);
                 break;
+            // The extras step holds design, drilling and perforation together.
+            case MeasureValidatorType.Extras:
+                GlassDesign(localizer);
+                Drilling(localizer);
+                Perforation(localizer);
+                break;
             case MeasureValidatorType.GlassDesign:
                 GlassDesign(localizer);
                 break;
@@ -49,8 +55,14 @@ public class MeasureValidator : AbstractValidator<OrderMeasure>
             case MeasureValidatorType.Perforation:
                 Perforation(localizer);
                 break;
+            case MeasureValidatorType.Quantity:
+                Quantity(localizer);
+                break;
             case MeasureValidatorType.Price:
                 Price(localizer);
+                break;
+            case MeasureValidatorType.Adjustment:
+                Adjustments(localizer);
                 break;
             default:
                 throw new ArgumentOutOfRangeException(nameof(validationType), validationType, null);
@@ -221,14 +233,23 @@ public class MeasureValidator : AbstractValidator<OrderMeasure>
         RuleFor(i => i.PriceType)
             .NotEmpty()
             .WithMessage(localizer.Shared["Validation_Required"]);
-        
+
+        Adjustments(localizer);
+        Quantity(localizer);
+    }
+
+    private void Adjustments(ILocalizer localizer)
+    {
         // The adjustment may discount the subtotal but never push the line below zero. For
         // example, with a subtotal of 150, an adjustment of -150 passes and -151 fails. Positive
         // adjustments are never limited.
         RuleFor(i => i.Adjustments)
             .GreaterThanOrEqualTo(i => -i.Subtotal)
             .WithMessage(localizer.Shared["Validation_Check"]);
+    }
 
+    private void Quantity(ILocalizer localizer)
+    {
         // NotEmpty rejects a quantity of 0, and GreaterThan(0) also rejects negative quantities.
         RuleFor(i => i.Quantity)
             .NotEmpty()

@@ -132,6 +132,7 @@ public class ComponentSettings
 
             case Component.SalesControlMeasure:
             case Component.MeasureTable:
+            case Component.MeasureTable1Legacy:
                 // Identical to the two cases above.
                 Action = new ComponentAction(viewVisible: false, editVisible: true, detailsVisible: false, deleteVisible: true, customActionsVisible: false, el: new ActionOptions(operationsVisible: false, opciones: false));
                 Grid = new ComponentGrid(columnChooser: true, savingState: true, select: false, options: new GridOptions(create: false, edit: true, delete: false, copy: false));

@@ -313,8 +313,9 @@ public partial class MeasureTable1Legacy : GridComponent<OrderMeasure, OrderMeas
         // back on after ModelItem is reset to null.
         ShouldCall = false;
         // Each validator is built for one validator type so that each section of the form can be
-        // checked on its own.
-        _validator = new MeasureValidator(Loc, MeasureValidatorType.Price);
+        // checked on its own; a line is priced only once all of it is valid, as the price service
+        // needs its glass, measures and price type.
+        _validator = new MeasureValidator(Loc, MeasureValidatorType.All);
         _validatorThickness = new MeasureValidator(Loc, MeasureValidatorType.GlassTypeThickness);
         _validatorMeasures = new MeasureValidator(Loc, MeasureValidatorType.GlassMeasures);
         _validatorFrostedGlass = new MeasureValidator(Loc, MeasureValidatorType.FrostedGlass);

@@ -52,7 +52,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 }
                 else
                 {
-                    __builder3.OpenComponent<global::TelriRo.Shared.Templates.Grid.Legacy.GridItemOrder>(32);
+                    __builder3.OpenComponent<global::TelriRo.Web.Shared.GridTemplates.GridItemOrder>(32);
                     __builder3.AddAttribute(33, "Model", i);
                     __builder3.AddAttribute(34, "Property", "Concept");
                     __builder3.AddAttribute(35, "DisplayMode", DisplayMode);
@@ -96,7 +96,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 }
                 else
                 {
-                    __builder3.OpenComponent<global::TelriRo.Shared.Templates.Grid.Legacy.GridItemOrder>(52);
+                    __builder3.OpenComponent<global::TelriRo.Web.Shared.GridTemplates.GridItemOrder>(52);
                     __builder3.AddAttribute(53, "Model", i);
                     __builder3.AddAttribute(54, "Property", "Specs");
                     __builder3.AddAttribute(55, "DisplayMode", DisplayMode);
@@ -134,7 +134,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 }
                 else
                 {
-                    __builder3.OpenComponent<global::TelriRo.Shared.Templates.Grid.Legacy.GridItemOrder>(72);
+                    __builder3.OpenComponent<global::TelriRo.Web.Shared.GridTemplates.GridItemOrder>(72);
                     __builder3.AddAttribute(73, "Model", i);
                     __builder3.AddAttribute(74, "Property", "Dimensions");
                     __builder3.AddAttribute(75, "DisplayMode", DisplayMode);
@@ -208,7 +208,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
             __builder2.AddAttribute(108, "HeaderText", (string)Loc.Grid["Header_Price"]);
             // Price is always shown read-only, even on the selected row.
             __builder2.AddAttribute(109, "ItemTemplate", (global::Microsoft.AspNetCore.Components.RenderFragment<OrderMeasure>)((i) => (__builder3) => {
-                __builder3.OpenComponent<global::TelriRo.Shared.Templates.Grid.Legacy.GridItemOrder>(110);
+                __builder3.OpenComponent<global::TelriRo.Web.Shared.GridTemplates.GridItemOrder>(110);
                 __builder3.AddAttribute(111, "Model", i);
                 __builder3.AddAttribute(112, "Property", "Price");
                 __builder3.AddAttribute(113, "DisplayMode", DisplayMode);
@@ -257,7 +257,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 }
                 else
                 {
-                    __builder3.OpenComponent<global::TelriRo.Shared.Templates.Grid.Legacy.GridItemOrder>(131);
+                    __builder3.OpenComponent<global::TelriRo.Web.Shared.GridTemplates.GridItemOrder>(131);
                     __builder3.AddAttribute(132, "Model", i);
                     __builder3.AddAttribute(133, "Property", "Quantity");
                     __builder3.AddAttribute(134, "DisplayMode", DisplayMode);
@@ -304,7 +304,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 }
                 else
                 {
-                    __builder3.OpenComponent<global::TelriRo.Shared.Templates.Grid.Legacy.GridItemOrder>(152);
+                    __builder3.OpenComponent<global::TelriRo.Web.Shared.GridTemplates.GridItemOrder>(152);
                     __builder3.AddAttribute(153, "Model", i);
                     __builder3.AddAttribute(154, "Property", "Adjustments");
                     __builder3.AddAttribute(155, "DisplayMode", DisplayMode);
@@ -320,7 +320,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
             __builder2.AddAttribute(158, "Id", "Total");
             __builder2.AddAttribute(159, "HeaderText", (string)Loc.Grid["Header_Subtotal"]);
             __builder2.AddAttribute(160, "ItemTemplate", (global::Microsoft.AspNetCore.Components.RenderFragment<OrderMeasure>)((i) => (__builder3) => {
-                __builder3.OpenComponent<global::TelriRo.Shared.Templates.Grid.Legacy.GridItemOrder>(161);
+                __builder3.OpenComponent<global::TelriRo.Web.Shared.GridTemplates.GridItemOrder>(161);
                 __builder3.AddAttribute(162, "Model", i);
                 __builder3.AddAttribute(163, "Property", "Total");
                 __builder3.AddAttribute(164, "DisplayMode", DisplayMode);
@@ -335,7 +335,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
             // The template parameter is named context here. It is the row item, not an
             // EditContext.
             __builder2.AddAttribute(169, "ItemTemplate", (global::Microsoft.AspNetCore.Components.RenderFragment<OrderMeasure>)((context) => (__builder3) => {
-               __builder3.OpenComponent<global::TelriRo.Shared.Templates.Grid.Legacy.GridOptionsOrder>(170);
+               __builder3.OpenComponent<global::TelriRo.Web.Shared.GridTemplates.GridOptionsOrder>(170);
                __builder3.AddAttribute(171, "Item", context);
                // Settings and ShouldCall are passed straight through. GridOptionsOrder uses them
                // to decide which of clone, delete and restore it offers.

@@ -184,6 +184,20 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
 
         private void GlassMeasuresClosed(bool forceClear = false)
         {
+            // As with the specs, closing keeps measures that pass their validator; otherwise, or
+            // when forced, they are all cleared so no half-entered set is left.
+            if (!forceClear && ValidMeasures())
+                return;
+
+            if (ModelItem is null)
+                return;
+
+            ModelItem.FixedWidth = ModelItem.FixedHeight = null;
+            ModelItem.DoorWidth = ModelItem.DoorHeight = null;
+            ModelItem.Width = ModelItem.Height = null;
+            ModelItem.ExtraWidth = ModelItem.ExtraHeight = null;
+
+            SetSystemLabels();
         }
 
         #endregion
@@ -217,9 +231,9 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 return;
 
             await ListService.GetFrostedGlasses(true);
-            // The frosted glass object is resolved from the reloaded list by id so pricing sees
-            // the entity that matches the chosen type.
-            ModelItem.FrostedGlass = ListService.FrostedGlasses.FirstOrDefault(i => i.Id == ModelItem.FrostedGlassType);
+            // The line counts as frosted, and its grid checkbox shows it, only while its type is
+            // one of the reloaded frostings; a cleared type takes the frosting off.
+            ModelItem.FrostedGlass = ListService.FrostedGlasses?.Any(i => i.Id == ModelItem.FrostedGlassType) ?? false;
 
             await Calculate();
             await _modalFrostedGlass.HideAsync();
@@ -303,11 +317,12 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
         {
             await Task.Delay(1);
 
-            // A new measure starts with quantity 1, zero amounts and a fresh Guid, and is marked
+            // A new measure starts with quantity 1, zero amounts, the price type the tab's header
+            // shows (a measure is priced by a PriceTypeNoProcess) and a fresh Guid, and is marked
             // Added and editable so it can be selected and edited at once.
             ModelItem = new OrderMeasure()
             {
-                PriceType = PriceType.AutomaticAlpha.ToInt(),
+                PriceType = _priceType,
                 Quantity = 1,
                 Concept = SaleConcept.MeasureChangeFromCustomer.ToInt(),
                 Adjustments = 0,
@@ -361,13 +376,17 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
 
             if (order is null) return;
             // Active count is taken before the removal or cancel below, so a value of 1 means this
-            // call has just taken away the last non-canceled item.
+            // call has just taken away the last non-deleted item.
             var active = MeasureModels.Count(i => !(i.ItemStatus.To<ItemStatus>() == ItemStatus.Deleted));
 
-            // Removed outright only when the item is not a facility status and is either unsaved
-            // (Id 0) or its order is still being generated; anything else is kept in the list and
-            // marked Canceled so its prior state is preserved.
-            if (!order.ItemStatus.IsFacility() && (order.Id == 0 || order.GeneratingOrder))
+            // The note is told first, with the line as it stands, as the measure table tells it:
+            // it drops a line it only added and marks a saved one deleted.
+            await OrderDeleted.InvokeAsync(order);
+
+            // Removed outright only when the line is one the note only added (as the note drops
+            // it) and is either unsaved (Id 0) or its order is still being generated; anything
+            // else is kept in the list and marked Deleted so it can be restored.
+            if (order.ItemStatus.To<ItemStatus>() == ItemStatus.Added && (order.Id == 0 || order.GeneratingOrder))
             {
                 MeasureModels.Remove(order);
                 await RestoreEditableItems();
@@ -394,10 +413,41 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
 
             if (order is null) return;
 
-            // Restoring undoes a cancel; removed items are gone from the list and cannot come back
+            // The note is told first, while the line is still marked deleted, so it puts back its
+            // saved copy.
+            await OrderRestored.InvokeAsync(order);
+
+            // Restoring undoes a delete; removed items are gone from the list and cannot come back
             // this way.
             order.ItemStatus = ItemStatus.Added.ToInt();
             order.IsActive = true;
+
+            await RestoreEditableItems();
+        }
+
+        /// <summary>
+        /// A line is editable again while it is active and not deleted; a selection that left the
+        /// list or can no longer be edited is dropped, and the grid reads the list again.
+        /// </summary>
+        private async Task RestoreEditableItems()
+        {
+            MeasureModels.ForEach(i => i.IsEditable = i.IsActive && i.ItemStatus.To<ItemStatus>() != ItemStatus.Deleted);
+
+            if (ModelItem is not null && (!MeasureModels.Contains(ModelItem) || !ModelItem.IsEditable))
+                ModelItem = null;
+
+            await RefreshGrid();
+        }
+
+        /// <summary>
+        /// With no line selected the grid, read again, shows its empty-data label (RenderEmptyData)
+        /// once no line is left in it.
+        /// </summary>
+        private async Task ShowNoDataLabel()
+        {
+            ModelItem = null;
+
+            await RefreshGrid();
         }
     }
 }
