@@ -183,6 +183,7 @@ namespace TelriRo.Core.Support.Enums
 		Systems = 120,
 		MeasureTable = 121,
 		ProcessError = 122,
-		OrderDetails = 123
+		OrderDetails = 123,
+		MeasureTable1Legacy = 124
 	}
 }
