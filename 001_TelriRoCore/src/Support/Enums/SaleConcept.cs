@@ -83,8 +83,6 @@ namespace TelriRo.Core.Support.Enums
         Budget = 34,
         Custom = 35,
         Enclosure = 36,
-        FinishedDoor = 37,
-        FinishedWindow = 38,
         Measure = 39,
         MeasureChange = 40,
         MeasureChangeFromCustomer = 41,

@@ -74,13 +74,14 @@ public class NotificationService : INotificationService, IDisposable
             NotificationType.Error or NotificationType.Danger => BootstrapIcon.XCircleFill,
             NotificationType.Success or NotificationType.Successful => BootstrapIcon.CheckCircleFill,
             NotificationType.Warning or NotificationType.Warn or NotificationType.Caution => BootstrapIcon.ExclamationCircleFill,
+            NotificationType.Info => BootstrapIcon.InfoCircle,
             _ => throw new ArgumentOutOfRangeException(nameof(type), type, null)
         };
     }
 
     /// <summary>
-    /// A type outside Error, Success and Warning and their other names (Danger; Successful; Warn,
-    /// Caution) throws in Icon before anything is added. Missing
+    /// A type outside Error, Success, Warning and Info and their other names (Danger; Successful;
+    /// Warn, Caution) throws in Icon before anything is added. Missing
     /// parameters become empty arrays.
     /// </summary>
     public void Show(NotificationMessage message, NotificationType type = NotificationType.Error, object[]? titleParameters = null,

@@ -314,7 +314,7 @@ public partial class SalesControl : TabComponent<Note, Note>
                     break;
                 }
                 
-                NotificationService.Show(NotificationMessage.OrderWasModified,
+                NotificationService.Show(NotificationMessage.OrderWasModified, NotificationType.Info,
                     contentParameters: ModelItem.CutToSizeOrders.First().Concept(Loc).WrapIn("strong"));
 
                 break;
@@ -368,7 +368,7 @@ public partial class SalesControl : TabComponent<Note, Note>
                 // announced.
                 if (message != NotificationMessage.OrderHasBeenReplaced)
                 {
-                    NotificationService.Show(message, contentParameters: OrderMeasure.Concept(Loc).WrapIn("strong"));
+                    NotificationService.Show(message, NotificationType.Info, contentParameters: OrderMeasure.Concept(Loc).WrapIn("strong"));
                 }
 
                 break;

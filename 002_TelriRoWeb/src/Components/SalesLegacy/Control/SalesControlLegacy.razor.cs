@@ -18,6 +18,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
     {
         private List<IOrderModel> _data = new();
         private string _systemType;
+        private int _index;
 
         [Parameter] public string NoteId { get; set; }
 
@@ -219,7 +220,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
                     // ReferenceAndQuantityRequired is used only as a "nothing happened" marker
                     // here. An existing line with no changes shows no message.
                     if (notification == NotificationMessage.ReferenceAndQuantityRequired) break;
-                    NotificationService.Show(notification, contentParameters: OrderMeasure.Concept(Loc).WrapIn("strong"));
+                    NotificationService.Show(notification, NotificationType.Info, contentParameters: OrderMeasure.Concept(Loc).WrapIn("strong"));
                     break;
                 }
                 case TabType.CutToSize or TabType.Component or TabType.Handle or TabType.Accessory or TabType.TypologyAccessory or TabType.Color or TabType.AccessorySheet or TabType.StandardAccessory:
@@ -253,7 +254,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
 
                     // The message names only the first line in the list, even when several lines
                     // changed.
-                    NotificationService.Show(NotificationMessage.ItemEdited, contentParameters: ModelItem.CutToSizeOrders.First().Concept(Loc).WrapIn("strong"));
+                    NotificationService.Show(NotificationMessage.ItemEdited, NotificationType.Info, contentParameters: ModelItem.CutToSizeOrders.First().Concept(Loc).WrapIn("strong"));
                     break;
                 }
                 case TabType.MeasureList:
@@ -277,7 +278,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
                         ChangeRenderStatus(i);
                     });
                     if (hasModifications)
-                        NotificationService.Show(NotificationMessage.ItemEdited, contentParameters: ModelItem.MeasureOrders.First().Concept(Loc).WrapIn("strong"));
+                        NotificationService.Show(NotificationMessage.ItemEdited, NotificationType.Info, contentParameters: ModelItem.MeasureOrders.First().Concept(Loc).WrapIn("strong"));
                     break;
                 }
             }

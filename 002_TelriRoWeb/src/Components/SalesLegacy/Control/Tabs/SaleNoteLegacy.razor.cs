@@ -104,12 +104,12 @@ public partial class SaleNoteLegacy
             new KeyValuePair<int, float?>(7, _wrapper.MeasureModel.ExtraHeight)
         ];
 
-        // Only finished doors and finished windows are accepted. Any other concept throws before
+        // Only finished and gap measures are accepted. Any other concept throws before
         // the dialog opens, which stops the sequence.
         _wrapper.FinishedMeasure = _wrapper.MeasureModel.Concept switch
         {
-            var x when x == SaleConcept.FinishedDoor.ToInt() => true,
-            var x when x == SaleConcept.FinishedWindow.ToInt() => false,
+            var x when x == SaleConcept.FinishedMeasure.ToInt() => true,
+            var x when x == SaleConcept.GapMeasure.ToInt() => false,
             _ => throw new InvalidOperationException()
         };
 
@@ -173,8 +173,8 @@ public partial class SaleNoteLegacy
             }
             else
             {
-                // Genera il pdf per la stampa a alternativa tra adesivi o fogli
-                await PdfService.Print(_note ?? Note!, PrintOption.Label); // Null-forgiving: Valore vincolato da fonte esterna
+                // Genera il pdf delle comande
+                await PdfService.Print(_note ?? Note!, PrintOption.Order); // Null-forgiving: Valore vincolato da fonte esterna
 
                 // Controlla la modalita di display del componente
                 if (Settings.DisplayMode == ComponentDisplayMode.Full)

@@ -50,15 +50,15 @@ public class SystemsLegacy : BaseComponent<SystemModel, SystemModel>
 
     private async Task OnModelSelected(SystemModel value)
     {
-        // A single picked model always opens the Tempered tab.
-        await TabTypeChanged1.InvokeAsync((TabType.Tempered, value));
+        // A single picked model always opens the Measure tab.
+        await TabTypeChanged1.InvokeAsync((TabType.Measure, value));
     }
 
     private async Task OnModelSelected( (SaleConcept systemType, SystemModel value) tuple)
     {
-        // A model picked together with its sale concept always opens the Folded tab and passes the
+        // A model picked together with its sale concept always opens the Measure tab and passes the
         // concept on.
-        await TabTypeChanged.InvokeAsync((TabType.Folded,tuple.systemType, tuple.value));
+        await TabTypeChanged.InvokeAsync((TabType.Measure,tuple.systemType, tuple.value));
     }
     
     [Parameter] public EventCallback<(TabType tabType, SystemModel systemModel)> TabTypeChanged1 { get; set; }
@@ -96,6 +96,8 @@ public class SystemsLegacy : BaseComponent<SystemModel, SystemModel>
 
         builder.OpenComponent<SystemGenerator>(6);
         builder.AddAttribute(7, "SystemType", SystemType);
+        builder.AddAttribute(11, "SystemModels", _systemModels);
+        builder.AddAttribute(12, "SystemModelsChanged", EventCallback.Factory.Create<List<SystemModel>>(this, OnSystemModelChanged));
         builder.AddAttribute(8, "ModelSelected",
             EventCallback.Factory.Create<(SaleConcept, SystemModel)>(this, selected => OnModelSelected(selected)));
         builder.AddAttribute(9, "RenderCompleted", EventCallback.Factory.Create<bool>(this, OnRenderCompleted));
