@@ -196,6 +196,20 @@ public abstract class AppContext : BunitContext
     protected static AngleSharp.Dom.IElement Field(IRenderedComponent<App> app, string label) =>
         app.Find($"#{app.FindAll(".modal.show label").Concat(app.FindAll("label")).First(i => i.TextContent == label).GetAttribute("for")}");
 
+    protected static void Pick(IRenderedComponent<App> app, string picker, string row)
+    {
+        Click(app, "button", picker);
+        app.WaitForAssertion(() => app.FindAll(".modal.show tbody tr").First(i => i.TextContent.Contains(row)).Click());
+        app.WaitForAssertion(() => Assert.Contains(row, app.FindAll("input").Select(i => i.GetAttribute("value"))));
+    }
+
+    /// <summary>
+    /// The button of a drawn system model's card, once every model is drawn and it is enabled.
+    /// </summary>
+    protected static AngleSharp.Dom.IElement MeasureButton(IRenderedComponent<App> app, string model, string button) =>
+        app.FindAll(".card").First(i => i.QuerySelector(".card-header")?.TextContent.Trim() == model)
+            .QuerySelectorAll("button:not([disabled])").First(i => i.TextContent.Contains(button));
+
     protected static string Rows(IRenderedComponent<App> app) => string.Join("\n", app.FindAll("table tbody tr").Select(i => i.TextContent));
 
     protected override void Dispose(bool disposing)

@@ -266,13 +266,6 @@ public class SalesTests : AppContext
         return app;
     }
 
-    private static void Pick(IRenderedComponent<App> app, string picker, string row)
-    {
-        Click(app, "button", picker);
-        app.WaitForAssertion(() => app.FindAll(".modal.show tbody tr").First(i => i.TextContent.Contains(row)).Click());
-        app.WaitForAssertion(() => Assert.Contains(row, app.FindAll("input").Select(i => i.GetAttribute("value"))));
-    }
-
     /// <summary>
     /// A 90 × 190 Claro 6 mm door of Bacalar's one-door model at the public price, in the measure tab:
     /// 1.71 m² at 1055 is 1804.05, and 100 more for a pane over 0.45 m², rounded up to 1905.
@@ -302,13 +295,6 @@ public class SalesTests : AppContext
     /// </summary>
     private static string? MeasureTotal(IRenderedComponent<App> app) =>
         app.Find($"#{app.FindAll("label").Last(i => i.TextContent == "Total").GetAttribute("for")}").GetAttribute("value");
-
-    /// <summary>
-    /// The button of a drawn system model's card, once every model is drawn and it is enabled.
-    /// </summary>
-    private static AngleSharp.Dom.IElement MeasureButton(IRenderedComponent<App> app, string model, string button) =>
-        app.FindAll(".card").First(i => i.QuerySelector(".card-header")?.TextContent.Trim() == model)
-            .QuerySelectorAll("button:not([disabled])").First(i => i.TextContent.Contains(button));
 
     private static void SaleOption(IRenderedComponent<App> app, string option)
     {
