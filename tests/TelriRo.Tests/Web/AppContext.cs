@@ -196,6 +196,16 @@ public abstract class AppContext : BunitContext
     protected static AngleSharp.Dom.IElement Field(IRenderedComponent<App> app, string label) =>
         app.Find($"#{app.FindAll(".modal.show label").Concat(app.FindAll("label")).First(i => i.TextContent == label).GetAttribute("for")}");
 
+    /// <summary>
+    /// The sale control once its new note is ready (customer and seller still "NA").
+    /// </summary>
+    protected async Task<IRenderedComponent<App>> OpenSaleControl(string url = "/sale/control")
+    {
+        var app = await OpenAsAdministrator(url, "button[title='Seleccionar cliente']");
+        app.WaitForAssertion(() => Assert.Contains("NA", app.FindAll("input").Select(i => i.GetAttribute("value"))), TimeSpan.FromSeconds(5));
+        return app;
+    }
+
     protected static void Pick(IRenderedComponent<App> app, string picker, string row)
     {
         Click(app, "button", picker);

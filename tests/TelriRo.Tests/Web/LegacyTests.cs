@@ -55,7 +55,7 @@ public class LegacyTests : AppContext
         var download = JSInterop.SetupModule("./_content/BlazorDownloadFile/download.js");
         download.Mode = JSRuntimeMode.Loose;
         await AddSales(("Vidrios del Mar", "2026-12-01", 360));
-        var app = await OpenAsAdministrator("/sale/control-legacy", "button[title='Seleccionar cliente']");
+        var app = await OpenSaleControl("/sale/control-legacy");
         Pick(app, "Seleccionar cliente", "Vidrios del Mar");
         Pick(app, "Seleccionar empleado", "Ana Ruiz");
 
@@ -78,7 +78,7 @@ public class LegacyTests : AppContext
         app.WaitForAssertion(() => Fill(app, "Tipo de vidrio=Claro"));
         app.WaitForAssertion(() => Fill(app, "Espesor=6mm"));
         Fill(app, "Ancho de puertas=90;Alto de puertas=190;Tipo de precio=Público");
-        app.FindAll(".nav-link").First(i => i.TextContent.Contains("Información de nota")).Click();
+        app.WaitForAssertion(() => app.FindAll(".nav-link").First(i => i.TextContent.Contains("Información de nota")).Click());
         app.WaitForAssertion(() => Assert.Contains("¤1,905.00", Rows(app)), TimeSpan.FromSeconds(5));
 
         Click(app, "button", "Continuar");
@@ -101,7 +101,7 @@ public class LegacyTests : AppContext
     /// </summary>
     private static void TemperedCard(IRenderedComponent<App> app, string card)
     {
-        app.FindAll(".nav-link").Where(i => i.TextContent.Contains("Información de nota")).ElementAt(1).Click();
+        app.WaitForAssertion(() => app.FindAll(".nav-link").Where(i => i.TextContent.Contains("Información de nota")).ElementAt(1).Click());
         app.WaitForAssertion(() => app.FindAll(".card-body").Last(i => i.TextContent.Contains(card)).QuerySelector("button")!.Click());
     }
 }

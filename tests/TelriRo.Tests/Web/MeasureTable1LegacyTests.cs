@@ -67,20 +67,20 @@ public class MeasureTable1LegacyTests : AppContext
         }, restored.Add, changed.Add);
         Assert.Equal(2, cut.FindAll("table tbody tr").Count);
 
-        Press(cut, 0, "trash");
+        cut.WaitForAssertion(() => Press(cut, 0, "trash"));
         cut.WaitForAssertion(() => Assert.Equal(new IOrderModel[] { added }, deleted));
         cut.WaitForAssertion(() => Assert.Single(cut.FindAll("table tbody tr")));
         Assert.Equal(new[] { saved }, lines);
 
-        Press(cut, 0, "trash");
+        cut.WaitForAssertion(() => Press(cut, 0, "trash"));
         cut.WaitForAssertion(() => Assert.Equal(new IOrderModel[] { added, saved }, deleted));
         Assert.Equal((ItemStatus.Deleted.ToInt(), false), (saved.ItemStatus, saved.IsActive));
 
-        Press(cut, 0, "arrow-counterclockwise");
+        cut.WaitForAssertion(() => Press(cut, 0, "arrow-counterclockwise"));
         cut.WaitForAssertion(() => Assert.Equal(new IOrderModel[] { saved }, restored));
         Assert.True(saved.IsActive && saved.IsEditable);
 
-        cut.FindAll("button").First(i => i.TextContent.Contains("Agregar")).Click();
+        cut.WaitForAssertion(() => cut.FindAll("button").First(i => i.TextContent.Contains("Agregar")).Click());
         cut.WaitForAssertion(() => Assert.Single(changed));
         Assert.Same(lines, changed[0]);
         Assert.Equal((2, ItemStatus.Added.ToInt(), _system), (lines.Count, lines[1].ItemStatus, lines[1].SystemModel));
@@ -94,7 +94,7 @@ public class MeasureTable1LegacyTests : AppContext
         var cut = await Table(lines);
         var priceType = cut.Find("select");
         priceType.Change(priceType.QuerySelectorAll("option").First(i => i.TextContent == "Público").GetAttribute("value"));
-        cut.FindAll("button").First(i => i.TextContent.Contains("Agregar")).Click();
+        cut.WaitForAssertion(() => cut.FindAll("button").First(i => i.TextContent.Contains("Agregar")).Click());
         cut.WaitForAssertion(() => Assert.NotNull(cut.Find("table tbody tr").QuerySelector("button")), TimeSpan.FromSeconds(5));
         cut.Find("table tbody tr").Click();
 
@@ -109,7 +109,7 @@ public class MeasureTable1LegacyTests : AppContext
         Assert.Equal(0f, lines[0].Total);
 
         // Measures: the measure type in the card's header, width and height in its form.
-        cut.FindAll("table tbody tr")[0].QuerySelectorAll("button").Where(i => i.InnerHtml.Contains("pencil")).ElementAt(1).Click();
+        cut.WaitForAssertion(() => cut.FindAll("table tbody tr")[0].QuerySelectorAll("button").Where(i => i.InnerHtml.Contains("pencil")).ElementAt(1).Click());
         cut.WaitForElement(".modal.show form");
         Choose(cut.Find(".modal.show select"), "Unidad");
         cut.FindAll(".modal.show form input")[0].Change("100");

@@ -257,16 +257,6 @@ public class SalesTests : AppContext
     }
 
     /// <summary>
-    /// The sale control once its new note is ready (customer and seller still "NA").
-    /// </summary>
-    private async Task<IRenderedComponent<App>> OpenSaleControl()
-    {
-        var app = await OpenAsAdministrator("/sale/control", "button[title='Seleccionar cliente']");
-        app.WaitForAssertion(() => Assert.Contains("NA", app.FindAll("input").Select(i => i.GetAttribute("value"))), TimeSpan.FromSeconds(5));
-        return app;
-    }
-
-    /// <summary>
     /// A 90 × 190 Claro 6 mm door of Bacalar's one-door model at the public price, in the measure tab:
     /// 1.71 m² at 1055 is 1804.05, and 100 more for a pane over 0.45 m², rounded up to 1905.
     /// </summary>

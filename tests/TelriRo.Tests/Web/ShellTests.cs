@@ -123,6 +123,6 @@ public class ShellTests : AppContext
         app.WaitForAssertion(() => Assert.Contains("Ha ocurrido un Problema", app.Find(".toast").TextContent));
 
         app.Find(".toast .btn-close").Click();
-        Assert.Empty(app.FindAll(".toast"));
+        app.WaitForAssertion(() => Assert.Empty(app.FindAll(".toast")));
     }
 }
