@@ -61,15 +61,7 @@ public class LegacyTests : AppContext
 
         // A 120 × 80 cm Filtrasol 9 mm piece, flat-edged and tempered: 1330.
         TemperedCard(app, "Canto pulido y templado");
-        Click(app, ".tab-pane.active button", "Agregar corte a medida");
-        app.WaitForAssertion(() => app.Find(".tab-pane.active tbody tr").Click());
-        app.WaitForAssertion(() => app.FindAll(".tab-pane.active tbody tr td")[1].QuerySelectorAll("button")[1].Click());
-        app.WaitForAssertion(() => Fill(app, "Tipo de vidrio=Filtrasol"));
-        app.WaitForAssertion(() => Fill(app, "Espesor del vidrio=9mm"));
-        app.Find(".modal.show form").Submit();
-        app.WaitForAssertion(() => app.FindAll(".tab-pane.active tbody tr td")[2].QuerySelectorAll("button")[1].Click());
-        app.WaitForAssertion(() => Fill(app, "Ancho (cm)=120;Alto (cm)=80"));
-        app.Find(".modal.show form").Submit();
+        AddFiltrasolPiece(app, "Agregar corte a medida");
 
         // Bacalar's one-door model, 90 × 190 in Claro 6 mm at the public price: 1905. The note tab
         // takes the measured line in when it opens.

@@ -31,16 +31,7 @@ public class SalesTests : AppContext
 
         // A 120 × 80 cm Filtrasol 9 mm cut: 0.96 m² at 588 is 564.48, rounded up to 565.
         SaleOption(app, "Medida con corte");
-        Click(app, "button", "Agregar el nuevo medida");
-        app.WaitForAssertion(() => app.Find(".tab-pane.active tbody tr").Click());
-        app.WaitForAssertion(() => app.FindAll(".tab-pane.active tbody tr td")[1].QuerySelectorAll("button")[1].Click());
-        app.WaitForElement(".modal.show form");
-        Fill(app, "Tipo de vidrio=Filtrasol");
-        app.WaitForAssertion(() => Fill(app, "Espesor del vidrio=9mm"));
-        app.Find(".modal.show form").Submit();
-        app.WaitForAssertion(() => app.FindAll(".tab-pane.active tbody tr td")[2].QuerySelectorAll("button")[1].Click());
-        app.WaitForAssertion(() => Fill(app, "Ancho (cm)=120;Alto (cm)=80"));
-        app.Find(".modal.show form").Submit();
+        AddFiltrasolPiece(app, "Agregar el nuevo medida");
         app.WaitForAssertion(() => Assert.Equal("Total: ¤565.00", app.Find(".tab-pane.active h4").TextContent));
 
         // Two hinges without glass at 180.

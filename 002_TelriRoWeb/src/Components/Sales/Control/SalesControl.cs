@@ -6,6 +6,7 @@ using TelriRo.Core.Models;
 using TelriRo.Core.Models.Base;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
+using TelriRo.Web.Services.List;
 using TelriRo.Web.Support.Components.Base;
 
 namespace TelriRo.Web.Components.Sales.Control;
@@ -317,6 +318,43 @@ public partial class SalesControl : TabComponent<Note, Note>
         var model = NewMeasure(SystemModel, SaleConcept);
         // The row goes into ViewItem, not ModelItem, and nothing is added when ViewItem is null.
         ViewItem?.MeasureOrders.Add(model);
+    }
+
+    /// <summary>
+    /// A thickness belongs to a glass type, so a new type drops the line's chosen thickness and
+    /// reloads the thickness list for it.
+    /// </summary>
+    internal static async Task ChangeGlassType(OrderMeasure model, int? glassTypeId, IListService listService)
+    {
+        model.GlassTypeId = glassTypeId;
+        model.GlassSpecsId = null;
+        model.GlassType = listService.GlassTypes.FirstOrDefault(i => i.Id == glassTypeId);
+        model.GlassSpecs = null;
+
+        await listService.GetGlassSpecs(true, glassTypeId);
+    }
+
+    /// <summary>
+    /// The line a measure tab opens on: the one the note handed over when it is of the chosen
+    /// system, else a new line of that system and concept. The price rules add one measure pair per
+    /// pane (fixed, door, overall, extra), so a new line's layout follows the panes the model's
+    /// subtype lays out.
+    /// </summary>
+    internal static OrderMeasure MeasureToOpen(OrderMeasure? handed, SystemModel? systemModel, SaleConcept concept)
+    {
+        if (handed is not null && handed.SystemModelId == systemModel?.Id)
+            return handed;
+
+        var model = NewMeasure(systemModel, concept);
+        model.Index = (systemModel?.SubType.Coordinates().Count ?? 0) switch
+        {
+            0 => null,
+            1 => (int)IndexType.Puerta,
+            2 => (int)IndexType.Corrediza,
+            3 => (int)IndexType.CuadroDoble,
+            _ => (int)IndexType.CuadroDobleExtra
+        };
+        return model;
     }
 
     /// <summary>

@@ -76,24 +76,7 @@ public partial class Measure
         _validatorPerforation = new MeasureValidator(Loc, MeasureValidatorType.Perforation);
         _validatorPrice = new MeasureValidator(Loc, MeasureValidatorType.Price);
 
-        if (OrderMeasure is not null && OrderMeasure.SystemModelId == SystemModel?.Id)
-        {
-            ModelItem = OrderMeasure;
-        }
-        else
-        {
-            ModelItem = SalesControl.NewMeasure(SystemModel, SaleConcept);
-            // The price rules add one measure pair per pane (fixed, door, overall, extra), so the
-            // layout follows the panes the model's subtype lays out.
-            ModelItem.Index = (SystemModel?.SubType.Coordinates().Count ?? 0) switch
-            {
-                0 => null,
-                1 => (int)IndexType.Puerta,
-                2 => (int)IndexType.Corrediza,
-                3 => (int)IndexType.CuadroDoble,
-                _ => (int)IndexType.CuadroDobleExtra
-            };
-        }
+        ModelItem = SalesControl.MeasureToOpen(OrderMeasure, SystemModel, SaleConcept);
         LabelsFix();
         SetSystemLabels();
 
@@ -252,14 +235,8 @@ public partial class Measure
             return;
         }
 
-        ModelItem.GlassTypeId = value;
-        // A thickness belongs to a glass type, so a new type drops the chosen thickness and reloads
-        // the thickness list for it. The thickness select is enabled only while a type is chosen.
-        ModelItem.GlassSpecsId = null;
-        ModelItem.GlassType = ListService.GlassTypes.FirstOrDefault(i => i.Id == ModelItem.GlassTypeId);
-        ModelItem.GlassSpecs = null;
-
-        await ListService.GetGlassSpecs(true, ModelItem.GlassTypeId);
+        await SalesControl.ChangeGlassType(ModelItem, value, ListService);
+        // The thickness select is enabled only while a type is chosen.
         _thicknessListLoaded = ModelItem.GlassTypeId is not null;
     }
 

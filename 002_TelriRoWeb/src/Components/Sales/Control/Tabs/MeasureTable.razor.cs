@@ -206,14 +206,8 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
     {
         if (ModelItem == null) return;
 
-        ModelItem.GlassTypeId = value;
-        // A thickness belongs to a glass type, so a new type drops the chosen thickness and reloads
-        // the thickness list for it. The thickness select is enabled only while a type is chosen.
-        ModelItem.GlassSpecsId = null;
-        ModelItem.GlassType = ListService.GlassTypes.FirstOrDefault(i => i.Id == ModelItem.GlassTypeId);
-        ModelItem.GlassSpecs = null;
-
-        await ListService.GetGlassSpecs(true, ModelItem.GlassTypeId);
+        await SalesControl.ChangeGlassType(ModelItem, value, ListService);
+        // The thickness select is enabled only while a type is chosen.
         _thicknessListLoaded = ModelItem.GlassTypeId != null;
     }
 

@@ -108,24 +108,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
             _validatorPerforation = new MeasureValidator(Loc, MeasureValidatorType.Perforation);
             _validatorPrice = new MeasureValidator(Loc, MeasureValidatorType.Price);
 
-            if (OrderMeasure != null && OrderMeasure.SystemModelId == SystemModel?.Id)
-            {
-                ModelItem = OrderMeasure;
-            }
-            else
-            {
-                ModelItem = SalesControl.NewMeasure(SystemModel, SaleConcept);
-                // The price rules add one measure pair per pane (fixed, door, overall, extra), so
-                // the layout follows the panes the model's subtype lays out.
-                ModelItem.Index = (SystemModel?.SubType.Coordinates().Count ?? 0) switch
-                {
-                    0 => null,
-                    1 => (int)IndexType.Puerta,
-                    2 => (int)IndexType.Corrediza,
-                    3 => (int)IndexType.CuadroDoble,
-                    _ => (int)IndexType.CuadroDobleExtra
-                };
-            }
+            ModelItem = SalesControl.MeasureToOpen(OrderMeasure, SystemModel, SaleConcept);
             LabelsFix();
             SetSystemLabels();
 
@@ -244,11 +227,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
             {
                 return;
             }
-            ModelItem.GlassTypeId = value;
-            ModelItem.GlassSpecsId = null;
-            ModelItem.GlassType = ListService.GlassTypes.FirstOrDefault(i => i.Id == ModelItem.GlassTypeId);
-            ModelItem.GlassSpecs = null;
-            await ListService.GetGlassSpecs(true, ModelItem.GlassTypeId);
+            await SalesControl.ChangeGlassType(ModelItem, value, ListService);
             _thicknessListLoaded = ModelItem.GlassTypeId.HasValue;
         }
 
@@ -1297,20 +1276,20 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
             builder.OpenElement(99, "div");
             builder.AddAttribute(100, "class", "row");
             // Only this input gets an element id.
-            RenderMeasureInput(builder, 101, "col-12 col-sm-6 col-md-6 mb-3", _label1, ModelItem.FixedWidth, () => ModelItem.FixedWidth, OnFixedWidthChanged, "fixedWidth");
+            RenderMeasureInput(builder, this, 101, "col-12 col-sm-6 col-md-6 mb-3", _label1, ModelItem.FixedWidth, () => ModelItem.FixedWidth, OnFixedWidthChanged, "fixedWidth");
             builder.AddMarkupContent(109, "\n                        ");
-            RenderMeasureInput(builder, 110, "col-12 col-sm-6 col-md-6 mb-3", _label2, ModelItem.FixedHeight, () => ModelItem.FixedHeight, OnFixedHeightChanged);
+            RenderMeasureInput(builder, this, 110, "col-12 col-sm-6 col-md-6 mb-3", _label2, ModelItem.FixedHeight, () => ModelItem.FixedHeight, OnFixedHeightChanged);
             builder.CloseElement();
             if (_secondRow)
             {
                 builder.OpenElement(117, "div");
                 builder.AddAttribute(118, "class", "row");
-                RenderMeasureInput(builder, 119, "col-12 col-sm-6 col-md-6 mb-3", _label3, ModelItem.DoorWidth, () => ModelItem.DoorWidth, OnDoorWidthChanged);
+                RenderMeasureInput(builder, this, 119, "col-12 col-sm-6 col-md-6 mb-3", _label3, ModelItem.DoorWidth, () => ModelItem.DoorWidth, OnDoorWidthChanged);
                 // The door height input sits inside the second row and is shown only when both
                 // _secondRow and _secondRowDoorHeight are true.
                 if (_secondRowDoorHeight)
                 {
-                    RenderMeasureInput(builder, 126, "col-12 col-sm-6 col-md-6 mb-3", _label4, ModelItem.DoorHeight, () => ModelItem.DoorHeight, OnDoorHeightChanged);
+                    RenderMeasureInput(builder, this, 126, "col-12 col-sm-6 col-md-6 mb-3", _label4, ModelItem.DoorHeight, () => ModelItem.DoorHeight, OnDoorHeightChanged);
                 }
                 builder.CloseElement();
             }
@@ -1318,18 +1297,18 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
             {
                 builder.OpenElement(133, "div");
                 builder.AddAttribute(134, "class", "row");
-                RenderMeasureInput(builder, 135, "col-12 col-sm-12 col-md-6 mb-3", _label5, ModelItem.Width, () => ModelItem.Width, OnWidthChanged);
+                RenderMeasureInput(builder, this, 135, "col-12 col-sm-12 col-md-6 mb-3", _label5, ModelItem.Width, () => ModelItem.Width, OnWidthChanged);
                 builder.AddMarkupContent(142, "\n                            ");
-                RenderMeasureInput(builder, 143, "col-12 col-sm-12 col-md-6 mb-3", _label6, ModelItem.Height, () => ModelItem.Height, OnHeightChanged);
+                RenderMeasureInput(builder, this, 143, "col-12 col-sm-12 col-md-6 mb-3", _label6, ModelItem.Height, () => ModelItem.Height, OnHeightChanged);
                 builder.CloseElement();
             }
             if (_fourthRow)
             {
                 builder.OpenElement(150, "div");
                 builder.AddAttribute(151, "class", "row");
-                RenderMeasureInput(builder, 152, "col-12 col-sm-12 col-md-6 mb-3", _label7, ModelItem.ExtraWidth, () => ModelItem.ExtraWidth, OnExtraWidthChanged);
+                RenderMeasureInput(builder, this, 152, "col-12 col-sm-12 col-md-6 mb-3", _label7, ModelItem.ExtraWidth, () => ModelItem.ExtraWidth, OnExtraWidthChanged);
                 builder.AddMarkupContent(159, "\n                            ");
-                RenderMeasureInput(builder, 160, "col-12 col-sm-12 col-md-6 mb-3", _label8, ModelItem.ExtraHeight, () => ModelItem.ExtraHeight, OnExtraHeightChanged);
+                RenderMeasureInput(builder, this, 160, "col-12 col-sm-12 col-md-6 mb-3", _label8, ModelItem.ExtraHeight, () => ModelItem.ExtraHeight, OnExtraHeightChanged);
                 builder.CloseElement();
             }
         }
@@ -1338,7 +1317,11 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
         /// This uses sequence through sequence + 7, so callers space calls 8 or more apart. For
         /// example, 101 is followed by 109. The id attribute is added only when an id is given.
         /// </summary>
-        private void RenderMeasureInput(RenderTreeBuilder builder, int sequence, string cssClass, string label, float? value,
+        /// <summary>
+        /// A measure's number input in its column; the legacy measure list draws its inputs with
+        /// it too, handing itself as the receiver of the change.
+        /// </summary>
+        internal static void RenderMeasureInput(RenderTreeBuilder builder, object receiver, int sequence, string cssClass, string label, float? value,
             Expression<Func<float?>> valueExpression, Func<float?, Task> valueChanged, string id = null)
         {
             builder.OpenElement(sequence, "div");
@@ -1347,7 +1330,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
             builder.AddAttribute(sequence + 3, "Label", label);
             builder.AddAttribute(sequence + 4, "Value", value);
             builder.AddAttribute(sequence + 5, "ValueExpression", valueExpression);
-            builder.AddAttribute(sequence + 6, "ValueChanged", EventCallback.Factory.Create<float?>(this, valueChanged));
+            builder.AddAttribute(sequence + 6, "ValueChanged", EventCallback.Factory.Create<float?>(receiver, valueChanged));
             if (id != null)
             {
                 builder.AddAttribute(sequence + 7, "AdditionalAttributes", new Dictionary<string, object> { { "id", id } });

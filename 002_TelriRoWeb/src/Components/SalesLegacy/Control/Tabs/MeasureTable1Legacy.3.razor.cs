@@ -105,7 +105,7 @@ public partial class MeasureTable1Legacy : GridComponent<OrderMeasure, OrderMeas
         builder.AddAttribute(195, "BodyTemplate", (RenderFragment)RenderSpecsBody);
         // Sequence jumps like 195 to 235 follow the frames of the body template; a new attribute
         // here must take a number not already used inside that fragment.
-        builder.AddAttribute(235, "FooterTemplate", (RenderFragment)RenderSpecsFooter);
+        builder.AddAttribute(235, "FooterTemplate", AcceptFooter("YadykUHBvQiKZVxlEEVd"));
         builder.AddComponentReferenceCapture(240, CaptureSpecsModal);
         builder.CloseComponent();
         builder.AddMarkupContent(241, "\n\n");
@@ -117,7 +117,7 @@ public partial class MeasureTable1Legacy : GridComponent<OrderMeasure, OrderMeas
         builder.AddAttribute(246, "OnClosed", EventCallback.Factory.Create(this, OnDimensionsClosed));
         builder.AddAttribute(247, "FooterCssClass", "d-flex justify-content-end");
         builder.AddAttribute(248, "BodyTemplate", (RenderFragment)RenderDimensionsBody);
-        builder.AddAttribute(390, "FooterTemplate", (RenderFragment)RenderDimensionsFooter);
+        builder.AddAttribute(390, "FooterTemplate", AcceptFooter("QfzjmWiUYswxnKZnJrrr"));
         builder.AddComponentReferenceCapture(395, CaptureDimensionsModal);
         builder.CloseComponent();
         builder.AddMarkupContent(396, "\n\n");
@@ -129,7 +129,7 @@ public partial class MeasureTable1Legacy : GridComponent<OrderMeasure, OrderMeas
         builder.AddAttribute(399, "FooterCssClass", "d-flex justify-content-end");
         builder.AddAttribute(400, "ShowCloseButton", (bool?)false);
         builder.AddAttribute(401, "BodyTemplate", (RenderFragment)RenderFrostedGlassBody);
-        builder.AddAttribute(442, "FooterTemplate", (RenderFragment)RenderFrostedGlassFooter);
+        builder.AddAttribute(442, "FooterTemplate", AcceptFooter("EnTEtermiKAdINdWInCE"));
         builder.AddComponentReferenceCapture(447, CaptureFrostedGlassModal);
         builder.CloseComponent();
         builder.AddMarkupContent(448, "\n\n");
@@ -160,7 +160,7 @@ public partial class MeasureTable1Legacy : GridComponent<OrderMeasure, OrderMeas
         builder.AddAttribute(525, "ShowCloseButton", (bool?)false);
         builder.AddAttribute(526, "Size", (ModalSize?)ModalSize.Large);
         builder.AddAttribute(527, "BodyTemplate", (RenderFragment)RenderExtrasBody);
-        builder.AddAttribute(676, "FooterTemplate", (RenderFragment)RenderExtrasFooter);
+        builder.AddAttribute(676, "FooterTemplate", AcceptFooter("OHCLSRqQYZWtQUOQTCPP"));
         builder.AddComponentReferenceCapture(681, CaptureExtrasModal);
         builder.CloseComponent();
         builder.AddMarkupContent(682, "\n\n");
@@ -262,14 +262,17 @@ public partial class MeasureTable1Legacy : GridComponent<OrderMeasure, OrderMeas
         builder.CloseComponent();
     }
 
-    private void RenderSpecsFooter(RenderTreeBuilder builder)
+    /// <summary>
+    /// The Accept button of a modal's footer, submitting the form of that id.
+    /// </summary>
+    private RenderFragment AcceptFooter(string formId) => builder =>
     {
-        builder.OpenComponent<HxSubmit>(236);
-        builder.AddAttribute(237, "Settings", Constants.ButtonSettingsMap[ButtonType.Accept]);
-        builder.AddAttribute(238, "Text", (string)Loc.Shared["ButtonAccept_Text"]);
-        builder.AddAttribute(239, "FormId", "YadykUHBvQiKZVxlEEVd");
+        builder.OpenComponent<HxSubmit>(0);
+        builder.AddAttribute(1, "Settings", Constants.ButtonSettingsMap[ButtonType.Accept]);
+        builder.AddAttribute(2, "Text", (string)Loc.Shared["ButtonAccept_Text"]);
+        builder.AddAttribute(3, "FormId", formId);
         builder.CloseComponent();
-    }
+    };
 
     private void CaptureSpecsModal(object value) => _modalGlassSpecs = (HxModal)value;
 
@@ -409,27 +412,10 @@ public partial class MeasureTable1Legacy : GridComponent<OrderMeasure, OrderMeas
 
                 form.OpenElement(318, "div");
                 form.AddAttribute(319, "class", "row");
-                form.OpenElement(320, "div");
-                form.AddAttribute(321, "class", "col-12 col-sm-6 mb-3");
-                form.OpenComponent<HxInputNumber<float?>>(322);
-                form.AddAttribute(323, "Label", _label1);
-                form.AddAttribute(324, "Value", ModelItem.FixedWidth);
-                form.AddAttribute(325, "ValueExpression", (Expression<Func<float?>>)(() => ModelItem.FixedWidth));
                 // No input writes its value itself: each handler stores it, refreshes the labels
                 // and prices the line.
-                form.AddAttribute(326, "ValueChanged", EventCallback.Factory.Create<float?>(this, async (float? i) => await OnFixedWidthChanged(i)));
-                form.AddAttribute(327, "AdditionalAttributes", (IReadOnlyDictionary<string, object>)new Dictionary<string, object> { { "id", "fixedWidth" } });
-                form.CloseComponent();
-                form.CloseElement();
-                form.OpenElement(328, "div");
-                form.AddAttribute(329, "class", "col-12 col-sm-6 mb-3");
-                form.OpenComponent<HxInputNumber<float?>>(330);
-                form.AddAttribute(331, "Label", _label2);
-                form.AddAttribute(332, "Value", ModelItem.FixedHeight);
-                form.AddAttribute(333, "ValueExpression", (Expression<Func<float?>>)(() => ModelItem.FixedHeight));
-                form.AddAttribute(334, "ValueChanged", EventCallback.Factory.Create<float?>(this, async (float? i) => await OnFixedHeightChanged(i)));
-                form.CloseComponent();
-                form.CloseElement();
+                MeasureLegacy.RenderMeasureInput(form, this, 320, "col-12 col-sm-6 mb-3", _label1, ModelItem.FixedWidth, () => ModelItem.FixedWidth, OnFixedWidthChanged, "fixedWidth");
+                MeasureLegacy.RenderMeasureInput(form, this, 328, "col-12 col-sm-6 mb-3", _label2, ModelItem.FixedHeight, () => ModelItem.FixedHeight, OnFixedHeightChanged);
                 form.CloseElement();
 
                 // The fixed measures always show; each further row only where its flag is on, and
@@ -438,26 +424,10 @@ public partial class MeasureTable1Legacy : GridComponent<OrderMeasure, OrderMeas
                 {
                     form.OpenElement(335, "div");
                     form.AddAttribute(336, "class", "row");
-                    form.OpenElement(337, "div");
-                    form.AddAttribute(338, "class", "col-12 col-sm-6 mb-3");
-                    form.OpenComponent<HxInputNumber<float?>>(339);
-                    form.AddAttribute(340, "Label", _label3);
-                    form.AddAttribute(341, "Value", ModelItem.DoorWidth);
-                    form.AddAttribute(342, "ValueExpression", (Expression<Func<float?>>)(() => ModelItem.DoorWidth));
-                    form.AddAttribute(343, "ValueChanged", EventCallback.Factory.Create<float?>(this, async (float? i) => await OnDoorWidthChanged(i)));
-                    form.CloseComponent();
-                    form.CloseElement();
+                    MeasureLegacy.RenderMeasureInput(form, this, 337, "col-12 col-sm-6 mb-3", _label3, ModelItem.DoorWidth, () => ModelItem.DoorWidth, OnDoorWidthChanged);
                     if (_secondRowDoorHeight)
                     {
-                        form.OpenElement(344, "div");
-                        form.AddAttribute(345, "class", "col-12 col-sm-6 mb-3");
-                        form.OpenComponent<HxInputNumber<float?>>(346);
-                        form.AddAttribute(347, "Label", _label4);
-                        form.AddAttribute(348, "Value", ModelItem.DoorHeight);
-                        form.AddAttribute(349, "ValueExpression", (Expression<Func<float?>>)(() => ModelItem.DoorHeight));
-                        form.AddAttribute(350, "ValueChanged", EventCallback.Factory.Create<float?>(this, async (float? i) => await OnDoorHeightChanged(i)));
-                        form.CloseComponent();
-                        form.CloseElement();
+                        MeasureLegacy.RenderMeasureInput(form, this, 344, "col-12 col-sm-6 mb-3", _label4, ModelItem.DoorHeight, () => ModelItem.DoorHeight, OnDoorHeightChanged);
                     }
                     form.CloseElement();
                 }
@@ -466,24 +436,8 @@ public partial class MeasureTable1Legacy : GridComponent<OrderMeasure, OrderMeas
                 {
                     form.OpenElement(351, "div");
                     form.AddAttribute(352, "class", "row");
-                    form.OpenElement(353, "div");
-                    form.AddAttribute(354, "class", "col-12 col-sm-6 mb-3");
-                    form.OpenComponent<HxInputNumber<float?>>(355);
-                    form.AddAttribute(356, "Label", _label5);
-                    form.AddAttribute(357, "Value", ModelItem.Width);
-                    form.AddAttribute(358, "ValueExpression", (Expression<Func<float?>>)(() => ModelItem.Width));
-                    form.AddAttribute(359, "ValueChanged", EventCallback.Factory.Create<float?>(this, async (float? i) => await OnWidthChanged(i)));
-                    form.CloseComponent();
-                    form.CloseElement();
-                    form.OpenElement(360, "div");
-                    form.AddAttribute(361, "class", "col-12 col-sm-6 mb-3");
-                    form.OpenComponent<HxInputNumber<float?>>(362);
-                    form.AddAttribute(363, "Label", _label6);
-                    form.AddAttribute(364, "Value", ModelItem.Height);
-                    form.AddAttribute(365, "ValueExpression", (Expression<Func<float?>>)(() => ModelItem.Height));
-                    form.AddAttribute(366, "ValueChanged", EventCallback.Factory.Create<float?>(this, async (float? i) => await OnHeightChanged(i)));
-                    form.CloseComponent();
-                    form.CloseElement();
+                    MeasureLegacy.RenderMeasureInput(form, this, 353, "col-12 col-sm-6 mb-3", _label5, ModelItem.Width, () => ModelItem.Width, OnWidthChanged);
+                    MeasureLegacy.RenderMeasureInput(form, this, 360, "col-12 col-sm-6 mb-3", _label6, ModelItem.Height, () => ModelItem.Height, OnHeightChanged);
                     form.CloseElement();
                 }
 
@@ -491,24 +445,8 @@ public partial class MeasureTable1Legacy : GridComponent<OrderMeasure, OrderMeas
                 {
                     form.OpenElement(367, "div");
                     form.AddAttribute(368, "class", "row");
-                    form.OpenElement(369, "div");
-                    form.AddAttribute(370, "class", "col-12 col-sm-6 mb-3");
-                    form.OpenComponent<HxInputNumber<float?>>(371);
-                    form.AddAttribute(372, "Label", _label7);
-                    form.AddAttribute(373, "Value", ModelItem.ExtraWidth);
-                    form.AddAttribute(374, "ValueExpression", (Expression<Func<float?>>)(() => ModelItem.ExtraWidth));
-                    form.AddAttribute(375, "ValueChanged", EventCallback.Factory.Create<float?>(this, async (float? i) => await OnExtraWidthChanged(i)));
-                    form.CloseComponent();
-                    form.CloseElement();
-                    form.OpenElement(376, "div");
-                    form.AddAttribute(377, "class", "col-12 col-sm-6 mb-3");
-                    form.OpenComponent<HxInputNumber<float?>>(378);
-                    form.AddAttribute(379, "Label", _label8);
-                    form.AddAttribute(380, "Value", ModelItem.ExtraHeight);
-                    form.AddAttribute(381, "ValueExpression", (Expression<Func<float?>>)(() => ModelItem.ExtraHeight));
-                    form.AddAttribute(382, "ValueChanged", EventCallback.Factory.Create<float?>(this, async (float? i) => await OnExtraHeightChanged(i)));
-                    form.CloseComponent();
-                    form.CloseElement();
+                    MeasureLegacy.RenderMeasureInput(form, this, 369, "col-12 col-sm-6 mb-3", _label7, ModelItem.ExtraWidth, () => ModelItem.ExtraWidth, OnExtraWidthChanged);
+                    MeasureLegacy.RenderMeasureInput(form, this, 376, "col-12 col-sm-6 mb-3", _label8, ModelItem.ExtraHeight, () => ModelItem.ExtraHeight, OnExtraHeightChanged);
                     form.CloseElement();
                 }
             }));
@@ -518,15 +456,6 @@ public partial class MeasureTable1Legacy : GridComponent<OrderMeasure, OrderMeas
         builder.CloseElement();
 
         builder.CloseElement();
-    }
-
-    private void RenderDimensionsFooter(RenderTreeBuilder builder)
-    {
-        builder.OpenComponent<HxSubmit>(391);
-        builder.AddAttribute(392, "Settings", Constants.ButtonSettingsMap[ButtonType.Accept]);
-        builder.AddAttribute(393, "Text", (string)Loc.Shared["ButtonAccept_Text"]);
-        builder.AddAttribute(394, "FormId", "QfzjmWiUYswxnKZnJrrr");
-        builder.CloseComponent();
     }
 
     private void CaptureDimensionsModal(object value) => _modalGlassDimensions = (HxModal)value;
@@ -590,15 +519,6 @@ public partial class MeasureTable1Legacy : GridComponent<OrderMeasure, OrderMeas
 
             form.CloseElement();
         }));
-        builder.CloseComponent();
-    }
-
-    private void RenderFrostedGlassFooter(RenderTreeBuilder builder)
-    {
-        builder.OpenComponent<HxSubmit>(443);
-        builder.AddAttribute(444, "Settings", Constants.ButtonSettingsMap[ButtonType.Accept]);
-        builder.AddAttribute(445, "Text", (string)Loc.Shared["ButtonAccept_Text"]);
-        builder.AddAttribute(446, "FormId", "EnTEtermiKAdINdWInCE");
         builder.CloseComponent();
     }
 
@@ -869,15 +789,6 @@ public partial class MeasureTable1Legacy : GridComponent<OrderMeasure, OrderMeas
 
             form.CloseElement();
         }));
-        builder.CloseComponent();
-    }
-
-    private void RenderExtrasFooter(RenderTreeBuilder builder)
-    {
-        builder.OpenComponent<HxSubmit>(677);
-        builder.AddAttribute(678, "Settings", Constants.ButtonSettingsMap[ButtonType.Accept]);
-        builder.AddAttribute(679, "Text", (string)Loc.Shared["ButtonAccept_Text"]);
-        builder.AddAttribute(680, "FormId", "OHCLSRqQYZWtQUOQTCPP");
         builder.CloseComponent();
     }
 

@@ -8,6 +8,7 @@ using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Core.Models.Base;
 
+using TelriRo.Web.Components.Sales.Control;
 using TelriRo.Web.Support.Components.Base;
 
 
@@ -120,14 +121,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
             if (ModelItem is null)
                 return;
 
-            ModelItem.GlassTypeId = value;
-            // A thickness belongs to a glass type, so changing the type clears the chosen spec and
-            // reloads the specs for the new type.
-            ModelItem.GlassSpecsId = null;
-            ModelItem.GlassType = ListService.GlassTypes.FirstOrDefault(i => i.Id == ModelItem.GlassTypeId);
-            ModelItem.GlassSpecs = null;
-
-            await ListService.GetGlassSpecs(true, ModelItem.GlassTypeId);
+            await SalesControl.ChangeGlassType(ModelItem, value, ListService);
         }
 
         private void OnGlassThicknessChanged(int? value)

@@ -7,6 +7,7 @@ using TelriRo.Core.Support;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Core.Support.Systems;
+using TelriRo.Web.Components.Sales.Control;
 using TelriRo.Web.Shared.Measure;
 using TelriRo.Web.Support.Components.Base;
 using TelriRo.Web.Support.Validation;
@@ -241,14 +242,8 @@ public partial class MeasureTableLegacy
         if (ModelItem == null)
             return;
 
-        ModelItem.GlassTypeId = value;
-        // A thickness belongs to a glass type, so a new type drops the chosen thickness and reloads
-        // the thickness list for it. The thickness select is enabled only while a type is chosen.
-        ModelItem.GlassSpecsId = null;
-        ModelItem.GlassType = ListService.GlassTypes.FirstOrDefault(i => i.Id == ModelItem.GlassTypeId);
-        ModelItem.GlassSpecs = null;
-
-        await ListService.GetGlassSpecs(true, ModelItem.GlassTypeId);
+        await SalesControl.ChangeGlassType(ModelItem, value, ListService);
+        // The thickness select is enabled only while a type is chosen.
         _thicknessListLoaded = ModelItem.GlassTypeId.HasValue;
     }
 
