@@ -107,9 +107,8 @@ public class FilterModel
 
         #region Status
 
-        // Status is only emitted in List display mode; other modes leave it out even when
-        // selected.
-        if (component.HasFilter(FilterType.Status) && displayMode == ComponentDisplayMode.List)
+        // Status is emitted in the display modes whose filter panel offers it.
+        if (component.HasFilter(FilterType.Status, displayMode))
         {
             var value = String.Join("_", Status.Select(i => i.Key));
 

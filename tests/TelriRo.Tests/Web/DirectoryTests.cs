@@ -1,3 +1,4 @@
+using System.Net.Http.Json;
 using System.Text;
 using Bunit;
 using Microsoft.AspNetCore.Components;
@@ -58,6 +59,38 @@ public class DirectoryTests : AppContext
     }
 
     [Fact]
+    public async Task The_status_filter_keeps_the_inactive_rows_and_stays_when_applied_again()
+    {
+        await AddCustomers(12, deleted: [3, 7]);
+        var app = await OpenAsAdministrator("/directory/customers");
+
+        app.FindAll("label.form-check").First(i => i.TextContent == "Inactivo").QuerySelector("input")!.Change(true);
+        app.Find(".offcanvas form").Submit();
+        app.WaitForAssertion(() => Assert.Equal(["3", "7"], FirstCells(app)), TimeSpan.FromSeconds(5));
+
+        app.Find(".offcanvas form").Submit();
+        await Task.Delay(500);
+        app.WaitForAssertion(() => Assert.Equal(["3", "7"], FirstCells(app)), TimeSpan.FromSeconds(5));
+    }
+
+    [Fact]
+    public async Task A_new_page_size_shows_that_many_rows_and_a_search_on_a_later_page_finds_its_rows()
+    {
+        await AddCustomers(25);
+        var app = await OpenAsAdministrator("/directory/customers");
+        app.WaitForAssertion(() => Assert.Equal(10, FirstCells(app).Count), TimeSpan.FromSeconds(5));
+
+        app.FindAll(".offcanvas select").Last().Change("1");
+        app.WaitForAssertion(() => Assert.Equal(Enumerable.Range(1, 20).Select(i => i.ToString()), FirstCells(app)), TimeSpan.FromSeconds(5));
+
+        Click(app, ".pagination button", "2");
+        app.WaitForAssertion(() => Assert.Equal("21", FirstCells(app)[0]), TimeSpan.FromSeconds(5));
+        app.Find("input[placeholder^='Buscar']").Change("Cliente 05");
+        app.Find("form:has(input[placeholder^='Buscar'])").Submit();
+        app.WaitForAssertion(() => Assert.Equal(["5"], FirstCells(app)), TimeSpan.FromSeconds(5));
+    }
+
+    [Fact]
     public async Task A_user_added_here_signs_in_with_the_role_given_and_sees_what_it_may()
     {
         var app = await OpenAsAdministrator("/directory/users");
@@ -92,4 +125,20 @@ public class DirectoryTests : AppContext
         Assert.StartsWith("%PDF", Encoding.ASCII.GetString(bytes, 0, 4));
         Assert.EndsWith(".pdf", (string)download.Invocations["save"].Single().Arguments[1]!);
     }
+
+    private async Task AddCustomers(int count, params int[] deleted)
+    {
+        var client = await Client();
+        for (var i = 1; i <= count; i++)
+        {
+            (await client.PostAsJsonAsync("api/customer", new { Name = $"Cliente {i:00}", Type = 0, IsActive = true, Address = new { Street = "Av. Del Mar", PostalCode = new { Code = 82000 } } })).EnsureSuccessStatusCode();
+        }
+        foreach (var id in deleted)
+        {
+            (await client.DeleteAsync($"api/customer/{id}")).EnsureSuccessStatusCode();
+        }
+    }
+
+    private static List<string> FirstCells(IRenderedComponent<App> app) =>
+        app.FindAll("table tbody tr").Select(i => i.Children[0].TextContent.Trim()).ToList();
 }

@@ -74,10 +74,9 @@ public class GridFilters : ComponentBase
         }
         else
         {
-            // An empty string tells the parent that nothing changed. The update flag is still
-            // passed on, so the parent can tell an applied but identical filter from a real
-            // change.
-            await FilterStringChanged.InvokeAsync((string.Empty, update));
+            // The same string tells the parent that nothing changed (an empty one would clear
+            // the filter it holds).
+            await FilterStringChanged.InvokeAsync((currentFilterString, update));
         }
     }
 

@@ -214,6 +214,9 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
     {
         ItemsPerPage = value;
         LocalStorage.Set(Settings.Component.ItemsPerPage(Settings.UserRole), value);
+        // Paging restarts at the first page since the page count changes; the grid reloads when it
+        // is handed the new state.
+        OnGridStateChanged(new GridUserState { Sorting = GridState.Sorting });
     }
 
     protected void OnGridStateChanged(GridUserState value)
@@ -347,10 +350,13 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
             .Select(b => b.employee);
     }
 
-    protected async Task OnQueryChanged((string fieldName, string filterString) value)
+    protected Task OnQueryChanged((string fieldName, string filterString) value)
         {
         Query = value;
-        await RefreshGrid();
+        // A new search or filter restarts at the first page, because the old index may be past the
+        // new last page; the grid reloads when it is handed the new state.
+        OnGridStateChanged(new GridUserState { Sorting = GridState.Sorting });
+        return Task.CompletedTask;
     }
 
     protected async Task PrintPdf()
