@@ -106,11 +106,12 @@ namespace TelriRo.Web.Services
 
         /// <summary>
         /// Turns a response into a value. 401 sends the user to the login page. 404, 409 and 500
-        /// show a message for the operation, and any other unlisted status shows a generic error.
+        /// show a message for the operation, naming the record as <paramref name="name"/>, and any
+        /// other unlisted status shows a generic error.
         /// All of these return default. 200 and 201 deserialize the body, and 204 returns the
         /// supplied item, so callers can treat a non-default result as success.
         /// </summary>
-        private async Task<TItem> Validate<TItem>(HttpResponseMessage responseMessage, ServiceType serviceType, TItem? item = default)
+        private async Task<TItem> Validate<TItem>(HttpResponseMessage responseMessage, ServiceType serviceType, TItem? item = default, string? name = null)
         {
             switch (responseMessage.StatusCode)
             {
@@ -118,13 +119,13 @@ namespace TelriRo.Web.Services
                     _navigationManager.NavigateTo(NavigationPath.AuthSignIn.ToUrl());
                     return default!;
                 case HttpStatusCode.NotFound:
-                    _notificationService.Show(serviceType.ToNotificationMessage());
+                    _notificationService.Show(serviceType.ToNotificationMessage(), NotificationType.Error, null, name ?? string.Empty);
                     return default!;
                 case HttpStatusCode.Conflict:
-                    _notificationService.Show(serviceType.ToNotificationMessage());
+                    _notificationService.Show(serviceType.ToNotificationMessage(), NotificationType.Error, null, name ?? string.Empty);
                     return default!;
                 case HttpStatusCode.InternalServerError:
-                    _notificationService.Show(serviceType.ToNotificationMessage());
+                    _notificationService.Show(serviceType.ToNotificationMessage(), NotificationType.Error, null, name ?? string.Empty);
                     return default!;
                 case HttpStatusCode.OK:
                 case HttpStatusCode.Created:
@@ -347,14 +348,14 @@ namespace TelriRo.Web.Services
         /// The endpoint comes from the response type TItem1, not from the posted TItem2. Sanitize
         /// runs before serialization, so the caller's object is changed even if the request fails.
         /// </summary>
-        public async Task<TItem1?> Post<TItem1, TItem2>(TItem2 item)
+        public async Task<TItem1?> Post<TItem1, TItem2>(TItem2 item, string? name = null)
         {
             Sanitize(item);
             try
             {
                 var responseMessage = await _httpClient.AsyncRetryPolicy.ExecuteAsync(async () =>
                     await _httpClient.Client.PostAsync(ToEndpoint<TItem1>(), new StringContent(JsonSerializer.Serialize(item), Encoding.UTF8, "application/json")));
-                return await Validate<TItem1?>(responseMessage, ServiceType.Add);
+                return await Validate<TItem1?>(responseMessage, ServiceType.Add, name: name);
             }
             catch (HttpRequestException)
             {
@@ -363,21 +364,21 @@ namespace TelriRo.Web.Services
             }
         }
 
-        public async Task<TItem?> Post<TItem>(TItem item) =>
-            await Post<TItem, TItem>(item);
+        public async Task<TItem?> Post<TItem>(TItem item, string? name = null) =>
+            await Post<TItem, TItem>(item, name);
 
         /// <summary>
         /// The endpoint includes the item's own Id. A 204 answer returns the item itself, so any
         /// success status yields true.
         /// </summary>
-        public async Task<bool> Put<TItem>(TItem item, string? query = null)
+        public async Task<bool> Put<TItem>(TItem item, string? query = null, string? name = null)
         {
             Sanitize(item);
             try
             {
                 var responseMessage = await _httpClient.AsyncRetryPolicy.ExecuteAsync(async () =>
                     await _httpClient.Client.PutAsync(ToEndpointFrom(item, query), new StringContent(JsonSerializer.Serialize(item), Encoding.UTF8, "application/json")));
-                return await Validate(responseMessage, ServiceType.Update, item) != null;
+                return await Validate(responseMessage, ServiceType.Update, item, name) != null;
             }
             catch (HttpRequestException)
             {
@@ -390,13 +391,13 @@ namespace TelriRo.Web.Services
         /// The id is passed to Validate so that a 204 answer gives back a non-null value and counts
         /// as a successful delete.
         /// </summary>
-        public async Task<bool> Delete<TItem>(int? id)
+        public async Task<bool> Delete<TItem>(int? id, string? name = null)
         {
             try
             {
                 var responseMessage = await _httpClient.AsyncRetryPolicy.ExecuteAsync(async () =>
                        await _httpClient.Client.DeleteAsync(ToEndpoint<TItem>(id)));
-                int? num = await Validate(responseMessage, ServiceType.Delete, id);
+                int? num = await Validate(responseMessage, ServiceType.Delete, id, name);
                 return num.HasValue;
             }
             catch (HttpRequestException)

@@ -47,22 +47,23 @@ namespace TelriRo.Web.Services
         /// <summary>
         /// (POST) Server side method that will take a TView object and trasnform it into a TItem to
         /// save it to the database. If the TView object is a TItem model, just return the saved TItem;
+        /// A refusal's notification names the record as <paramref name="name"/>, as its success message does.
         /// </summary>
-        Task<TItem1> Post<TItem1, TItem2>(TItem2 item) ;
-        Task<TItem> Post<TItem>(TItem item);
+        Task<TItem1> Post<TItem1, TItem2>(TItem2 item, string name = null) ;
+        Task<TItem> Post<TItem>(TItem item, string name = null);
         /// <summary>
         /// (PUT) Server side method that will update an existing model from the database.
         /// Return false if resouce not found.
         /// </summary>
         /// <param name="query">Query string to filters from the client</param>
         /// <returns>Task as bool stating if resource was found in the database</returns>
-        Task<bool> Put<TItem>(TItem item, string query = null);
+        Task<bool> Put<TItem>(TItem item, string query = null, string name = null);
         /// <summary>
         /// (DELETE) Server side method that will soft-delete an existing model from the database.
         /// Return false if resource not found.
         /// </summary>
         /// <returns>Task as bool stating if resource was found in the database</returns>
-        Task<bool> Delete<TItem>(int? id);
+        Task<bool> Delete<TItem>(int? id, string name = null);
         /// <summary>
         /// ClearAuthToken and AddAuthToken change the token sent with later requests.
         /// </summary>

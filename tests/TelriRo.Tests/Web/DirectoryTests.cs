@@ -43,6 +43,17 @@ public class DirectoryTests : AppContext
     }
 
     [Fact]
+    public async Task A_refused_save_shows_its_error_and_the_app_goes_on()
+    {
+        var app = await OpenAsAdministrator("/directory/users");
+        AddWith(app, "Usuario=administrator;Rol=Ventas;Contraseña=Venta-2026;Confirmar contraseña=Venta-2026");
+
+        app.WaitForAssertion(() => Assert.Contains("Se produjo un error al guardar Usuario.", app.Find(".toast").TextContent), TimeSpan.FromSeconds(5));
+        AddWith(app, "Usuario=vendedor;Rol=Ventas;Contraseña=Venta-2026;Confirmar contraseña=Venta-2026");
+        app.WaitForAssertion(() => Assert.Contains("vendedor", Rows(app)), TimeSpan.FromSeconds(5));
+    }
+
+    [Fact]
     public async Task A_deleted_item_is_kept_inactive_and_can_be_restored()
     {
         var app = await OpenAsAdministrator("/directory/suppliers");
@@ -63,6 +74,7 @@ public class DirectoryTests : AppContext
     {
         await AddCustomers(12, deleted: [3, 7]);
         var app = await OpenAsAdministrator("/directory/customers");
+        app.WaitForAssertion(() => Assert.Equal(10, FirstCells(app).Count), TimeSpan.FromSeconds(5));
 
         app.FindAll("label.form-check").First(i => i.TextContent == "Inactivo").QuerySelector("input")!.Change(true);
         app.Find(".offcanvas form").Submit();

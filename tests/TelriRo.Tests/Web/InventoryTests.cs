@@ -39,7 +39,7 @@ public class InventoryTests : AppContext
     }
 
     [Fact]
-    public async Task A_picture_chosen_for_a_glass_fitting_is_stored_and_linked()
+    public async Task A_picture_chosen_for_a_glass_fitting_is_stored_and_linked_once()
     {
         // The picture storage is reached by its URL, as in the browser, so a second backend listens on a port.
         using var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -63,5 +63,10 @@ public class InventoryTests : AppContext
         app.WaitForAssertion(() => Assert.Single(app.FindAll("tbody img"), i => i.GetAttribute("src")!.EndsWith("/storage/glass-fittings/1.png")), TimeSpan.FromSeconds(5));
         var stored = await new HttpClient().GetByteArrayAsync($"http://127.0.0.1:{port}/storage/glass-fittings/1.png");
         Assert.Equal(picture, stored);
+
+        // The next form saves without the picture of the one before.
+        AddWith(app, "Clave=JAL-01;Nombre=Jaladera;Color=Cromo");
+        app.WaitForAssertion(() => Assert.Contains("Jaladera", Rows(app)), TimeSpan.FromSeconds(5));
+        Assert.Equal(HttpStatusCode.NotFound, (await new HttpClient().GetAsync($"http://127.0.0.1:{port}/storage/glass-fittings/2.png")).StatusCode);
     }
 }

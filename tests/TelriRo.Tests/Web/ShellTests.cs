@@ -30,17 +30,6 @@ public class ShellTests : AppContext
     }
 
     [Fact]
-    public async Task Signing_in_stores_the_offices_token_and_reloads_the_app()
-    {
-        var app = Open("/auth/sign-in");
-        SignInForm(app, "administrator", "Vidrio-2026");
-        await app.Find("form").SubmitAsync();
-
-        app.WaitForAssertion(() => Assert.Equal(3, Storage.Get("jwt_2", string.Empty).Split('.').Length), TimeSpan.FromSeconds(5));
-        app.WaitForAssertion(() => Assert.Contains(Navigation.History, i => i.Options.ForceLoad && i.Uri.EndsWith("/auth/sign-in")), TimeSpan.FromSeconds(5));
-    }
-
-    [Fact]
     public async Task A_wrong_password_or_an_empty_field_keeps_the_user_on_the_form()
     {
         var app = Open("/auth/sign-in");
@@ -101,7 +90,7 @@ public class ShellTests : AppContext
     }
 
     [Fact]
-    public async Task Signing_out_clears_the_token_and_returns_to_sign_in()
+    public async Task Signing_out_clears_the_token_and_signing_in_stores_it_and_lands_on_the_start_screen()
     {
         await SignedInAs("administrator", "Vidrio-2026");
         var app = Open("/auth/sign-in");
@@ -110,6 +99,18 @@ public class ShellTests : AppContext
 
         app.WaitForAssertion(() => Assert.Equal(string.Empty, Storage.Get("jwt_2", "x")));
         Assert.Contains(Navigation.History, i => i.Options.ForceLoad && i.Uri.EndsWith("/auth/sign-in"));
+
+        // Each forced load starts the app again at its address.
+        await DisposeComponentsAsync();
+        app = Open("/auth/sign-in");
+        SignInForm(app, "administrator", "Vidrio-2026");
+        await app.Find("form").SubmitAsync();
+        app.WaitForAssertion(() => Assert.Contains(Navigation.History, i => i.Options.ForceLoad && new Uri(i.Uri).AbsolutePath == "/"), TimeSpan.FromSeconds(5));
+        Assert.Equal(3, Storage.Get("jwt_2", string.Empty).Split('.').Length);
+        await DisposeComponentsAsync();
+        app = Open("/");
+        app.WaitForAssertion(() => Assert.EndsWith("/sale/all", Navigation.Uri), TimeSpan.FromSeconds(5));
+        app.WaitForElement("table thead");
     }
 
     [Fact]

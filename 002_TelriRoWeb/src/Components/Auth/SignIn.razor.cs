@@ -44,10 +44,11 @@ public class SignIn : BaseComponent<User, User>
         UserRole role = (await AuthenticationState).User.GetUserRole();
         
         // Any known role means the user is already authenticated, so they are sent on instead of
-        // being shown the form. When Redirect is null the fallback URL is this sign-in path.
+        // being shown the form. When Redirect is null the fallback URL is the app's root, which
+        // sends the user on by role.
         if (role != UserRole.Unknown)
         {
-            NavigationManager.NavigateTo(Redirect ?? NavigationPath.AuthSignIn.ToUrl());
+            NavigationManager.NavigateTo(Redirect ?? NavigationPath.Root.ToUrl());
             return;
         }     
         
@@ -97,7 +98,7 @@ public class SignIn : BaseComponent<User, User>
             // The forced reload (second argument true) restarts the app so the new token is read
             // from storage. The third argument replaces the history entry, so Back does not return
             // to the sign-in page.
-            NavigationManager.NavigateTo(Redirect ?? NavigationPath.AuthSignIn.ToUrl(), true, true);
+            NavigationManager.NavigateTo(Redirect ?? NavigationPath.Root.ToUrl(), true, true);
         }
                 
         ShouldCall = true;

@@ -129,7 +129,7 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
     {
         if (_processError!.Id == 0)
         {
-            var result = await DataService.Post(_processError!);
+            var result = await DataService.Post(_processError!, Component.ProcessError.Singular(Loc));
 
             if (result is not null)
             {
@@ -141,7 +141,7 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
         {
             if (!new ObjectsComparer.Comparer<ProcessError>().Compare(_processError, _processErrorSource))
             {
-                var result = await DataService.Put(_processError!);
+                var result = await DataService.Put(_processError!, name: Component.ProcessError.Singular(Loc));
 
                 if (result)
                 {
@@ -161,7 +161,7 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
     /// </summary>
     private async Task SaveOrderStatus()
     {
-        var result = await DataService.Put(_orderProcessView!, "/status");
+        var result = await DataService.Put(_orderProcessView!, "/status", Component.ProcessError.Singular(Loc));
 
         if (result)
         {

@@ -258,7 +258,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
             }
 
             //Verify if item was edited.
-            if (HasChanges(_sourceItem, ModelItem)) success = await DataService.Put(ModelItem);
+            if (HasChanges(_sourceItem, ModelItem)) success = await DataService.Put(ModelItem, name: Settings.Component.Singular(Loc));
 
             if (success)
             {
@@ -296,7 +296,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
         if(ModelItem == null) return;
         ModelItem = ModelItem.InactiveForeignKey();
         _sourceItem = ModelItem.CloneItem();
-        if (await DataService.Put(ModelItem))
+        if (await DataService.Put(ModelItem, name: Settings.Component.Singular(Loc)))
         {
             NotificationService.Show(NotificationMessage.Saved, NotificationType.Success, null,
                 Settings.Component.Preposition(Loc), Settings.Component.Singular(Loc));
@@ -314,7 +314,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
         var result = await GridDialog.ShowAsync();
         if (result.Successful)
         {
-            var success = await DataService.Delete<TModel>(item.Id());
+            var success = await DataService.Delete<TModel>(item.Id(), Settings.Component.Singular(Loc));
             if (success)
             {
                 NotificationService.Show(NotificationMessage.Deleted, NotificationType.Success, null,
@@ -446,6 +446,8 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
     {
         Layout.InProgress = true;
         ModalType = modalType;
+        // A form starts with no file chosen, so a file is uploaded only with the save of its form.
+        FileChangeEventArgs = null;
         if (modalType == ModalType.Add)
         {
             ModelItem = await EntityService.GetDefaults<TModel>(default);
@@ -591,7 +593,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
             // and success stays false.
             if (typeof(TModel) != typeof(TemperedPrice))
             {
-                var item = await DataService.Post(ModelItem!);
+                var item = await DataService.Post(ModelItem!, Settings.Component.Singular(Loc));
                 success = item != null;
                 // A new fitting is posted first so it has an Id; the picture is uploaded under
                 // that Id and then saved with a second PUT, whose result decides success.
@@ -604,7 +606,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
                         glassFitting.Picture =
                             await FirebaseService.UploadPicture(FileChangeEventArgs, glassFitting.Id);
                         UploadingFile = false;
-                        success = await DataService.Put(glassFitting);
+                        success = await DataService.Put(glassFitting, name: Settings.Component.Singular(Loc));
                     }
                 }
             }
@@ -634,7 +636,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
 
             //Verify if item was edited.
             if (HasChanges(_sourceItem, ModelItem))
-                success = await DataService.Put(ModelItem!);
+                success = await DataService.Put(ModelItem!, name: Settings.Component.Singular(Loc));
         }
 
         if (success)
