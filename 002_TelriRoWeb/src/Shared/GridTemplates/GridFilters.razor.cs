@@ -61,22 +61,18 @@ public class GridFilters : ComponentBase
         var currentFilterString = _filterModel.FilterString(Settings.Component, DisplayMode);
 
         // The filter string is the only test for a change, so two models that yield the same
-        // string count as unchanged and are not saved again.
-        if (_filterString != currentFilterString)
+        // string count as unchanged and are not saved again; the parent, sent the same string,
+        // keeps the filter it holds.
+        var changed = _filterString != currentFilterString;
+        _filterString = currentFilterString;
+
+        await FilterStringChanged.InvokeAsync((currentFilterString, update));
+
+        // Storage is written after the callback and only when the string changed, so the
+        // stored model always matches the last string sent to the parent.
+        if (changed)
         {
-            _filterString = currentFilterString;
-
-            await FilterStringChanged.InvokeAsync((currentFilterString, update));
-
-            // Storage is written after the callback and only when the string changed, so the
-            // stored model always matches the last string sent to the parent.
             LocalStorage.Set(Extensions.GridFilters(Settings.Component, Settings.UserRole), value);
-        }
-        else
-        {
-            // The same string tells the parent that nothing changed (an empty one would clear
-            // the filter it holds).
-            await FilterStringChanged.InvokeAsync((currentFilterString, update));
         }
     }
 

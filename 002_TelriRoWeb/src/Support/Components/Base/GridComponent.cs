@@ -214,10 +214,14 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
     {
         ItemsPerPage = value;
         LocalStorage.Set(Settings.Component.ItemsPerPage(Settings.UserRole), value);
-        // Paging restarts at the first page since the page count changes; the grid reloads when it
-        // is handed the new state.
-        OnGridStateChanged(new GridUserState { Sorting = GridState.Sorting });
+        ToFirstPage();
     }
+
+    /// <summary>
+    /// A new page size, search or filter restarts at the first page, since the old index may be
+    /// past the new last page; the grid reloads when it is handed the new state.
+    /// </summary>
+    private void ToFirstPage() => OnGridStateChanged(new GridUserState { Sorting = GridState.Sorting });
 
     protected void OnGridStateChanged(GridUserState value)
     {
@@ -353,9 +357,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
     protected Task OnQueryChanged((string fieldName, string filterString) value)
         {
         Query = value;
-        // A new search or filter restarts at the first page, because the old index may be past the
-        // new last page; the grid reloads when it is handed the new state.
-        OnGridStateChanged(new GridUserState { Sorting = GridState.Sorting });
+        ToFirstPage();
         return Task.CompletedTask;
     }
 
