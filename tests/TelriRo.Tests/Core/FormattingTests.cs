@@ -46,4 +46,12 @@ public class FormattingTests : IDisposable
         Assert.Equal(2.4m, 2.4m.NewSize());
         Assert.Equal(0m, ((float?)null).Decimal());
     }
+
+    [Fact]
+    public void A_glass_sheet_line_shows_the_sheet_in_metres()
+    {
+        var line = new TelriRo.Core.Models.OrderGlassSheet { GlassSheet = new TelriRo.Core.Models.GlassSheet { Width = 3.6f, Height = 2.6f } };
+
+        Assert.Equal("3.6m × 2.6m", line.Selector(nameof(line.Dimensions), _localizer));
+    }
 }

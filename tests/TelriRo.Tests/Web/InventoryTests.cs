@@ -16,7 +16,7 @@ namespace TelriRo.Tests.Web;
 public class InventoryTests : AppContext
 {
     [Theory]
-    [InlineData("/inventory/glass-sheets", "Tipo de vidrio=Claro;Espesor=6mm;Existencia=4;Precio=850;Ancho (Metros)=1.8;Alto (Metros)=2.6", "Claro — 6mm")]
+    [InlineData("/inventory/glass-sheets", "Tipo de vidrio=Claro;Espesor=6mm;Existencia=4;Precio=850;Ancho (Metros)=1.8;Alto (Metros)=2.6", "Claro — 6mm1.8m × 2.6m")]
     [InlineData("/inventory/glass-fittings", "Clave=BIS-01;Nombre=Bisagra;Color=Cromo", "Bisagra")]
     [InlineData("/inventory/glass-fitting-brands", "Nombre=Hafele", "Hafele")]
     public async Task An_item_added_in_the_form_shows_in_the_list(string url, string fields, string shown)

@@ -1,6 +1,7 @@
 using System.Net.Http.Json;
 using Bunit;
 using TelriRo.Core.Models;
+using TelriRo.Core.Support.Enums;
 using TelriRo.Web.Shared.DialogTemplates;
 
 namespace TelriRo.Tests.Web;
@@ -55,6 +56,15 @@ public class OrderTests : AppContext
         app.WaitForAssertion(() => Assert.Empty(app.FindAll(".row-cols-1 .card")), TimeSpan.FromSeconds(5));
         var line = (await (await Client()).GetFromJsonAsync<Note>("api/note/1"))!.CutToSizeOrders.Single();
         Assert.Equal(10, line.Status);
+    }
+
+    [Fact]
+    public async Task A_special_priority_sale_leads_the_board_in_the_high_priority_style()
+    {
+        await AddNotes(new { CutToSizeOrders = new[] { CutToSize } }, new { Priority = (int)PriorityType.Special, CutToSizeOrders = new[] { CutToSize } });
+        var app = await OpenBoard("A-2 | Corte");
+
+        Assert.Contains("High-process", app.Find(".row-cols-1 .card .card-header").ClassName);
     }
 
     [Fact]

@@ -17,6 +17,7 @@ public class SaleRulesTests : AppContext
     [Theory]
     [InlineData(null, null)]
     [InlineData("no customer", nameof(Note.CustomerId))]
+    [InlineData("no seller", nameof(Note.EmployeeId))]
     [InlineData("no lines", nameof(Note.Subtotal))]
     [InlineData("advance above the total", nameof(Note.Advance))]
     [InlineData("special priority without its payment", nameof(Note.PriorityPayment))]
@@ -31,6 +32,7 @@ public class SaleRulesTests : AppContext
         switch (fault)
         {
             case "no customer": note.CustomerId = null; break;
+            case "no seller": note.EmployeeId = 0; break;
             case "no lines": note.Subtotal = 0; break;
             case "advance above the total": note.Advance = 600; break;
             case "special priority without its payment": note.Priority = (int)PriorityType.Special; note.PriorityDate = DateTime.Today; break;

@@ -146,6 +146,80 @@ public class SalesTests : AppContext
     }
 
     [Fact]
+    public async Task A_special_priority_enables_its_charge_requires_it_and_adds_it_to_the_total()
+    {
+        var app = await OpenSaleControl();
+        app.WaitForAssertion(() => app.Find("button[title='Ver extras']").Click());
+        app.WaitForAssertion(() => Fill(app, "Prioridad=Prioridad especial"));
+        Assert.False(Field(app, "Cargo por prioridad").HasAttribute("disabled"));
+
+        app.Find(".modal.show form").Submit();
+        app.WaitForAssertion(() => Assert.NotEmpty(app.FindAll(".modal.show .invalid-feedback")));
+        Fill(app, "Cargo por prioridad=150");
+        app.Find(".modal.show form").Submit();
+        app.WaitForAssertion(() => Assert.Equal("150", Field(app, "Total").GetAttribute("value")));
+    }
+
+    [Fact]
+    public async Task A_sales_user_picks_the_seller_of_a_note()
+    {
+        await AddCustomerSellerAndFitting();
+        await AddUser("ventas", "Ventas-2026", UserRole.Sales);
+        await SignedInAs("ventas", "Ventas-2026");
+        Services.GetRequiredService<Microsoft.AspNetCore.Components.NavigationManager>().NavigateTo("/sale/control");
+        var app = Render<App>();
+        app.WaitForAssertion(() => Assert.Contains("NA", app.FindAll("input").Select(i => i.GetAttribute("value"))), TimeSpan.FromSeconds(5));
+
+        Pick(app, "Seleccionar empleado", "Ana Ruiz");
+    }
+
+    [Fact]
+    public async Task The_edit_button_of_the_history_opens_the_note_in_the_viewer()
+    {
+        await AddCustomerSellerAndFitting();
+        await AddNote();
+        var app = await OpenAsAdministrator("/sale/all");
+
+        Click(app, "table tbody button", "Editar registro");
+        app.WaitForAssertion(() => Assert.Contains("Herrajes (BIS-01)", Rows(app)), TimeSpan.FromSeconds(5));
+        Assert.EndsWith("/sale/viewer?id=1", Services.GetRequiredService<Microsoft.AspNetCore.Components.NavigationManager>().Uri);
+    }
+
+    [Fact]
+    public async Task A_printed_note_shows_its_specifications_without_markup()
+    {
+        var download = JSInterop.SetupModule("./_content/BlazorDownloadFile/download.js");
+        download.Mode = JSRuntimeMode.Loose;
+        await AddCustomerSellerAndFitting();
+        await AddNote();
+        var app = await OpenAsAdministrator("/sale/viewer?id=1", "button[title='Imprimir']");
+        app.WaitForAssertion(() => Assert.Contains("Herrajes (BIS-01)", Rows(app)), TimeSpan.FromSeconds(5));
+
+        Click(app, "button", "Imprimir");
+        app.WaitForAssertion(() => Fill(app, "Documento a imprimir=Nota"));
+        Click(app, ".modal.show button", "Aceptar");
+
+        app.WaitForAssertion(() => Assert.Single(download.Invocations["save"]), TimeSpan.FromSeconds(10));
+        var pdf = download.Invocations["appendChunk"].SelectMany(i => (byte[])i.Arguments[1]!).ToArray();
+        var page = Encoding.Latin1.GetString(new iTextSharp.text.pdf.PdfReader(pdf).GetPageContent(1));
+        Assert.Contains("(No aplica)", page);
+        Assert.DoesNotContain("list-group", page);
+    }
+
+    [Fact]
+    public async Task A_line_deleted_in_the_viewer_is_the_one_its_restore_brings_back()
+    {
+        await AddCustomerSellerAndFitting();
+        await AddNote();
+        var app = await OpenAsAdministrator("/sale/viewer?id=1", "button[title='Actualizar']");
+        DeleteLine(app, "Herrajes (BIS-01)");
+        app.WaitForAssertion(() => Line(app, "Herrajes (BIS-01)").QuerySelector("button[title='Restaurar pedido']")!.Click());
+        Click(app, ".modal.show button", "Aceptar");
+
+        app.WaitForAssertion(() => Assert.NotNull(Line(app, "Herrajes (BIS-01)").QuerySelector("button[title='Eliminar pedido']")));
+    }
+
+    [Fact]
     public async Task Editing_a_saved_note_saves_it_without_a_deleted_line_and_removes_that_line()
     {
         await AddCustomerSellerAndFitting();
@@ -228,12 +302,15 @@ public class SalesTests : AppContext
         {
             if (app.FindAll(".modal.show").Count == 0)
             {
-                app.FindAll(".tab-pane.active tbody tr").First(i => i.TextContent.Contains(line)).QuerySelector("button[title='Eliminar pedido']")!.Click();
+                Line(app, line).QuerySelector("button[title='Eliminar pedido']")!.Click();
             }
             Assert.NotEmpty(app.FindAll(".modal.show button"));
         }, TimeSpan.FromSeconds(5));
         Click(app, ".modal.show button", "Aceptar");
     }
+
+    private static AngleSharp.Dom.IElement Line(IRenderedComponent<App> app, string line) =>
+        app.FindAll(".tab-pane.active tbody tr").First(i => i.TextContent.Contains(line));
 
     /// <summary>
     /// The customer, seller and glass fitting a note is made of, stored as the administrator.

@@ -114,7 +114,7 @@ public static partial class Extensions
             },
             GlassSheetView v => propertyName switch
             {
-                nameof(SaleOrderView.Dimensions) => (v.Width, v.Height).ToDimensions(LinearMeasure.CM),
+                nameof(SaleOrderView.Dimensions) => (v.Width, v.Height).ToDimensions(LinearMeasure.M),
                 nameof(GlassSheetView.Specs) => $"{v.Type}{Separator}{LinearMeasure.MM.FromValue(v.Thickness)}",
                 nameof(GlassSheetView.Price) => v.Price.ToCurrency(localizer),
                 _ => value.GetPropertyValue(propertyName, localizer, type)
@@ -150,7 +150,7 @@ public static partial class Extensions
                 nameof(OrderGlassSheetDetailsView.PriorityDate) =>
                     $"{v.PriorityDate:d}{(v.Priority.To<SaleDeliveryType>() is not SaleDeliveryType.High ? string.Empty : $" | {v.PriorityDate:HH}:{v.PriorityDate:mm}")}",
                 nameof(GlassSheetView.Specs) => v.GetSpecs(localizer),
-                nameof(SaleOrderView.Dimensions) => (v.Width, v.Height).ToDimensions(LinearMeasure.CM, localizer),
+                nameof(SaleOrderView.Dimensions) => (v.Width, v.Height).ToDimensions(LinearMeasure.M, localizer),
                 _ => value.GetPropertyValue(propertyName, localizer, type)
             },
             OrderMeasureDetailsView v => propertyName switch
@@ -238,7 +238,7 @@ public static partial class Extensions
         {
             GlassSheetView v => propertyName switch
             {
-                nameof(SaleOrderView.Dimensions) => (v.Width, v.Height).ToDimensions(LinearMeasure.CM),
+                nameof(SaleOrderView.Dimensions) => (v.Width, v.Height).ToDimensions(LinearMeasure.M),
                 nameof(GlassSheetView.Specs) => $"{v.Type}{Separator}{LinearMeasure.MM.FromValue(v.Thickness)}",
                 nameof(GlassSheetView.Price) => v.Price.ToCurrency(),
                 _ => value.GetPropertyValue(propertyName, type)

@@ -94,7 +94,7 @@ public static partial class Extensions
                                                         : null,
             OrderGlassFitting               =>      null,
             OrderGlassSheet glassSheetOrder =>      (glassSheetOrder.GlassSheet?.Width, glassSheetOrder.GlassSheet?.Height) is (not null, not null)
-                                                        ? $"{FromValue(LinearMeasure.CM, glassSheetOrder.GlassSheet.Width)}{Multiplication}{FromValue(LinearMeasure.CM, glassSheetOrder.GlassSheet.Height)}"
+                                                        ? $"{FromValue(LinearMeasure.M, glassSheetOrder.GlassSheet.Width)}{Multiplication}{FromValue(LinearMeasure.M, glassSheetOrder.GlassSheet.Height)}"
                                                         : null,
             OrderMeasure                    =>      null,
             _                               =>      throw new ArgumentOutOfRangeException(nameof(value), value, null)

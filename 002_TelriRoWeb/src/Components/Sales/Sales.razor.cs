@@ -202,9 +202,9 @@ namespace TelriRo.Web.Components.Sales
 				cell.AddAttribute(121, "Settings", Settings);
 				cell.AddAttribute(122, "ShouldCall", ShouldCall);
 				// Each callback captures this row's context, so every button acts on the row it is
-				// drawn in.
+				// drawn in. The screen has no form modal: editing opens the note as a row click does.
 				cell.AddAttribute(123, "RestoreButtonClicked", EventCallback.Factory.Create(this, async () => await RestoreItem(context)));
-				cell.AddAttribute(124, "UpdateButtonClicked", EventCallback.Factory.Create(this, async () => await UpdateItem(context)));
+				cell.AddAttribute(124, "UpdateButtonClicked", EventCallback.Factory.Create(this, async () => await SelectedDataItemChanged(context)));
 				cell.AddAttribute(125, "DeleteButtonClicked", EventCallback.Factory.Create(this, async () => await DeleteItem(context)));
 				cell.CloseComponent();
 			}));

@@ -724,8 +724,9 @@ public partial class PdfService : IPdfService
     
     
     /// <summary>
-    /// For orders, FullSpecs is produced as one text when asOrders is false. When it is true it is
-    /// produced as a list, which GetCell renders as highlighted paragraphs.
+    /// For orders, FullSpecs is produced without its HTML markup: as one text, a line per
+    /// specification, when asOrders is false; as a list, which GetCell renders as highlighted
+    /// paragraphs, when it is true.
     /// </summary>
     private object GetValue<TItem>(TItem item, string propertyName, bool asOrders = false)
     {
@@ -735,8 +736,8 @@ public partial class PdfService : IPdfService
             IOrderModel model => (propertyName == nameof(OrderGlassFitting.FullSpecs)) switch
             {
                 true => !asOrders
-                    ? (object)model.Specifications(_localizer, _listService.FrostedGlasses, _listService.RoundedCorners)
-                    : model.SpecificationsList(_localizer, _listService.FrostedGlasses, _listService.RoundedCorners),
+                    ? (object)model.Specifications(_localizer, _listService.FrostedGlasses, _listService.RoundedCorners, false, LineBreak.Lf)
+                    : model.SpecificationsList(_localizer, _listService.FrostedGlasses, _listService.RoundedCorners, false),
                 _ => model.Selector(propertyName, _localizer, lineThrough: false, isPdf: true)
             },
             IViewModel model => model.Selector(propertyName, localizer: _localizer),

@@ -100,8 +100,10 @@ namespace TelriRo.Web.Support.Validation
             RuleFor(i => i.CustomerId)
                 .NotEmpty().WithMessage(localizer.Shared["Validation_Required"]);
             
+            // A note with no seller holds EmployeeId 0, which NotEmpty lets through on an int?.
             RuleFor(i => i.EmployeeId)
-                .NotEmpty().WithMessage(localizer.Shared["Validation_Required"]);
+                .NotEmpty().WithMessage(localizer.Shared["Validation_Required"])
+                .GreaterThan(0).WithMessage(localizer.Shared["Validation_Required"]);
         }
         
         /// <summary>
@@ -110,9 +112,9 @@ namespace TelriRo.Web.Support.Validation
         /// <param name="localizer"></param>
         private void PriorityValidator(ILocalizer localizer)
         {
-            // Priority is compared as an int against the Express enum value, so both must keep the
-            // same numbering. The When clause applies to the whole chain, so non-express notes
-            // skip both checks.
+            // Priority is compared as an int against PriorityType.Special, the 1 whose fields the
+            // note's extras enable. The When clause applies to the whole chain, so other
+            // priorities skip both checks.
             RuleFor(i => i.PriorityPayment)
                 .NotEmpty()
                 .WithMessage(localizer.Shared["Validation_Required"])

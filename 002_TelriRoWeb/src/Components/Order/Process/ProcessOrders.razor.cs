@@ -37,10 +37,10 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
     /// </summary>
     private static string HeaderCss(OrderProcessView value)
     {
-        return $"d-flex justify-content-between {value.Priority.To<PriorityType>() switch
+        return $"d-flex justify-content-between {value.Priority.To<SaleDeliveryType>() switch
         {
-            PriorityType.Normal => value.Status.To<OrderStatus>().GetName(),
-            PriorityType.High => PriorityType.High.GetName(),
+            SaleDeliveryType.Normal => value.Status.To<OrderStatus>().GetName(),
+            SaleDeliveryType.High => PriorityType.High.GetName(),
             _ => throw new ArgumentOutOfRangeException(nameof(value.Priority), value.Priority, null)
         }}-process";
     }
@@ -77,7 +77,7 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
     /// </summary>
     private bool HighPriority()
     {
-        return _model?.Priority.To<PriorityType>() == PriorityType.High;
+        return _model?.Priority.To<SaleDeliveryType>() == SaleDeliveryType.High;
     }
 
     /// <summary>

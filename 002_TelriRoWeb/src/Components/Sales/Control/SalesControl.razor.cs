@@ -398,8 +398,10 @@ public partial class SalesControl : TabComponent<Note, Note>
             data.ToList().ForEach(i =>
             {
                 // Loaded lines start with only the restore action shown: (remove, restore,
-                // correction) = (false, true, false).
+                // correction) = (false, true, false). Each gets a Guid, which its snapshot clone
+                // below keeps, so a line is found in the snapshot by its own Guid.
                 i.Visibility = (false, true, false);
+                i.Guid = Guid.NewGuid();
             });
             
             // The snapshot stores clones, so edits to the live lines can be detected by comparing

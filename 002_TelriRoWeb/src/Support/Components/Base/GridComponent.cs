@@ -92,12 +92,17 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
                 case UserRole.Administration:
                     role = $"{Query.filterString}Role:1";
                     break;
+                case UserRole.Sales:
+                case UserRole.Accounting:
+                case UserRole.Warehouse:
+                    role = $"{Query.filterString}Role:1_2";
+                    break;
                 case UserRole.Production:
                     role = $"{Query.filterString}Role:3";
                     break;
                 default:
-                    // Any user role other than the three handled here makes the employee picker
-                    // fail on its first data request.
+                    // Any user role other than those handled here makes the employee picker fail
+                    // on its first data request.
                     throw new ArgumentOutOfRangeException();
             }
 
