@@ -29,14 +29,18 @@ public class LegacyTests : AppContext
     }
 
     [Fact]
-    public async Task The_legacy_glass_fitting_orders_open_a_note_s_fittings()
+    public async Task The_legacy_glass_fitting_orders_open_each_note_s_own_fittings()
     {
-        await AddSales(("Vidrios del Mar", "2026-12-01", 360));
+        await AddSales(("Vidrios del Mar", "2026-12-01", 360), ("Cancelería Sol", "2026-12-01", 140));
         var app = await OpenAsAdministrator("/order/glass-fittings-legacy");
         app.WaitForAssertion(() => app.Find(".tab-pane.active table tbody tr td").Click(), TimeSpan.FromSeconds(5));
 
-        app.WaitForAssertion(() => Assert.Contains("BIS-01", app.Find(".tab-pane.active").TextContent), TimeSpan.FromSeconds(5));
+        app.WaitForAssertion(() => Assert.Contains("D-1", app.Find(".tab-pane.active").TextContent), TimeSpan.FromSeconds(5));
         Assert.Contains("Detalles", app.Find(".nav-link.active").TextContent);
+
+        Click(app, ".nav-link", "Resumen");
+        app.WaitForAssertion(() => app.FindAll(".tab-pane.active table tbody tr")[1].QuerySelector("td")!.Click());
+        app.WaitForAssertion(() => Assert.Contains("D-2", app.Find(".tab-pane.active").TextContent), TimeSpan.FromSeconds(5));
     }
 
     [Fact]
@@ -82,10 +86,75 @@ public class LegacyTests : AppContext
         app.WaitForAssertion(() => Assert.Equal(2, download.Invocations["save"].Count), TimeSpan.FromSeconds(15));
         Assert.All(download.Invocations["save"], save => Assert.StartsWith("%PDF", Encoding.ASCII.GetString(download.Invocations["appendChunk"]
             .Where(i => Equals(i.Arguments[0], save.Arguments[0])).SelectMany(i => (byte[])i.Arguments[1]!).Take(4).ToArray())));
+        Assert.Contains(app.FindAll(".toast"), i => i.TextContent.Contains("Nota guardada"));
         var note = (await (await Client()).GetFromJsonAsync<Note>("api/note/2"))!;
         Assert.Equal(3235, note.Total);
         Assert.Equal(((int)SaleConcept.FlatEdgeTempered, 1330f), (note.CutToSizeOrders.Single().Concept, note.CutToSizeOrders.Single().Total));
         Assert.Equal((1, (int)SaleConcept.FinishedMeasure), (note.MeasureOrders.Single().SystemModelId, note.MeasureOrders.Single().Concept));
+    }
+
+    [Fact]
+    public async Task The_legacy_sale_options_open_their_tabs_and_a_picked_fitting_joins_the_note()
+    {
+        await AddSales(("Vidrios del Mar", "2026-12-01", 360));
+        var app = await OpenSaleControl("/sale/control-legacy");
+        foreach (var (option, tab) in new[] { ("Medida con corte", "Otros"), ("Templado", "Bacalar templado"), ("Plantillas", "Sistemas") })
+        {
+            SaleOption(app, option);
+            app.WaitForAssertion(() => Assert.Contains(tab, app.Find(".nav-link.active").TextContent + app.Find(".tab-pane.active").TextContent));
+            Click(app, ".nav-link", "Información de nota");
+        }
+
+        SaleOption(app, "Herrajes");
+        app.WaitForAssertion(() => app.FindAll(".modal.show tbody tr").First(i => i.TextContent.Contains("Bisagra")).Click());
+        app.WaitForAssertion(() => app.Find(".modal.show form").Submit());
+        app.WaitForAssertion(() => Assert.Contains("Herrajes (BIS-01)", Rows(app)));
+    }
+
+    [Fact]
+    public async Task The_legacy_note_opens_its_extras_and_starts_at_the_signed_in_office()
+    {
+        var app = await OpenSaleControl("/sale/control-legacy");
+        Assert.Equal("Mazatlán", Field(app, "Sucursal").QuerySelector("option[selected]")?.TextContent);
+
+        app.Find("button[title='Ver extras']").Click();
+        app.WaitForAssertion(() => Assert.Contains("Extras", app.Find(".modal.show .modal-title").TextContent));
+    }
+
+    [Fact]
+    public async Task The_legacy_viewer_shows_a_saved_line_in_its_tab()
+    {
+        await AddSales(("Vidrios del Mar", "2026-12-01", 360));
+        (await (await Client()).PostAsJsonAsync("api/note", new
+        {
+            Date = DateTime.Today, CustomerId = 1, EmployeeId = 1, PaymentType = 2, Priority = 4, Subtotal = 565, Total = 565, Status = 0, IsActive = true,
+            CutToSizeOrders = new[] { new { Concept = (int)SaleConcept.FlatEdgeTempered, GlassTypeId = 3, GlassSpecsId = 10, Width = 120, Height = 80, LinearMeasure = 1, PriceType = 0, PriceTypeNoProcess = 0, Quantity = 1, Total = 565, Status = -1, IsActive = true } }
+        })).EnsureSuccessStatusCode();
+        var app = await OpenAsAdministrator("/sale/viewer-legacy?id=2", "button[title='Actualizar']");
+
+        Click(app, ".nav-link", "Canto pulido");
+        app.WaitForAssertion(() => Assert.Contains("120cm × 80cm", app.Find(".tab-pane.active tbody").TextContent), TimeSpan.FromSeconds(5));
+        Click(app, ".nav-link", "Otros");
+        app.WaitForAssertion(() => Assert.Contains("No se encontraron otros.", app.Find(".tab-pane.active tbody").TextContent));
+    }
+
+    [Fact]
+    public async Task An_incomplete_legacy_line_stays_out_of_the_note()
+    {
+        var app = await OpenSaleControl("/sale/control-legacy");
+        Click(app, ".nav-link", "Kit Reposición");
+        Click(app, ".tab-pane.active button", "Agregar corte a medida");
+        app.WaitForAssertion(() => Assert.Single(app.FindAll(".tab-pane.active tbody tr")));
+
+        Click(app, ".nav-link", "Información de nota");
+        await Task.Delay(500);
+        Assert.DoesNotContain("Kit Reposición", Rows(app));
+    }
+
+    private static void SaleOption(IRenderedComponent<App> app, string option)
+    {
+        Click(app, "button", "Opciones de venta");
+        Click(app, ".offcanvas.show button", option);
     }
 
     /// <summary>

@@ -6,7 +6,6 @@ namespace TelriRo.Core.Support.Enums
     public enum NoteValidatorType
     {
         All,
-        Priority,
-        Extras
+        Priority
     }
 }

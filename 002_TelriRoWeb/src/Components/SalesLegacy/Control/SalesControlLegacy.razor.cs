@@ -45,7 +45,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
                 // The priority date defaults to five business days after the note date.
                 ModelItem.PriorityDate = ModelItem.Date?.AddBusinessDays(5);
 
-                ModelItem.BranchOffice = Extensions.ToInt(UtilityService.GetBranchOffice(false));
+                ModelItem.BranchOffice = Extensions.ToInt(UtilityService.GetBranchOffice(true));
 
                 // Reuses the employee saved in local storage when there is one. Without it,
                 // EmployeeId falls back to 0 and Employee to whatever the defaults held.
@@ -223,7 +223,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
                     NotificationService.Show(notification, NotificationType.Info, contentParameters: OrderMeasure.Concept(Loc).WrapIn("strong"));
                     break;
                 }
-                case TabType.CutToSize or TabType.Component or TabType.Handle or TabType.Accessory or TabType.TypologyAccessory or TabType.Color or TabType.AccessorySheet or TabType.StandardAccessory:
+                case TabType.FlatEdge or TabType.SeamedEdge or TabType.TemperedTemplates or TabType.ProcessTempered or TabType.LowEReplacement or TabType.ReplacementKit or TabType.FiberPolicarbonate or TabType.Others:
                 {
                     var validator = new CutToSizeValidator(Loc, CutToSizeValidatorType.All);
                     // Invalid lines are dropped before merging, so their quantities never add to a

@@ -28,6 +28,14 @@ public partial class GlassFittingOrdersDetailsLegacy : GridComponent<Note, Order
         _deliveryHour = $"{ViewItem?.DeliveryDateGlassFitting:h:mm:ss tt}";
     }
 
+    /// <summary>
+    /// The grid asks for the fittings again, so an order opened after another shows its own.
+    /// </summary>
+    protected override async Task OnParametersSetAsync()
+    {
+        if (GridModel != null) await GridModel.RefreshDataAsync();
+    }
+
     private async Task<GridDataProviderResult<OrderGlassFitting>> DataProvider(GridDataProviderRequest<OrderGlassFitting> request)
     {
         // A missing order list becomes an empty grid instead of a null error.

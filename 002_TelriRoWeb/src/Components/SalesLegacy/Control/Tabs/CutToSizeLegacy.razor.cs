@@ -80,6 +80,7 @@ public partial class CutToSizeLegacy : GridComponent<OrderCutToSize, OrderCutToS
     private          CutToSizeValidator _validatorExtras;
     private          CutToSizeValidator _validatorQuantity;
     private          CutToSizeValidator _validatorAdjustments;
+    private          List<OrderCutToSize> _shownModels;
 
     #endregion
 
@@ -115,6 +116,16 @@ public partial class CutToSizeLegacy : GridComponent<OrderCutToSize, OrderCutToS
 
         ShouldCall = true;
         HideProgress();
+    }
+
+    /// <summary>
+    /// A note loaded after the tab was drawn hands it a new list, so the grid asks for its lines again.
+    /// </summary>
+    protected override async Task OnParametersSetAsync()
+    {
+        if (ReferenceEquals(_shownModels, CutToSizeModels)) return;
+        _shownModels = CutToSizeModels;
+        await RefreshGrid();
     }
 
     private async Task OnProcessChanged(OrderCutToSize item, bool value)

@@ -183,7 +183,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
         // order is saved.
         _orderGlassFitting = orderGlassFitting.CloneItem();
         _openFromGrid = true;
-        await OpenModal(ModalComponentType.GlassFittings);
+        await OpenModal(ModalComponentType.GlassFittingQuickView);
         break;
       case OrderGlassSheet orderGlassSheet:
         _orderGlassSheet = orderGlassSheet.CloneItem();
@@ -191,7 +191,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
         // Specs and dimensions are rebuilt as localized text before the sheet editor opens.
         _orderGlassSheet.Specs = _orderGlassSheet.Selector(nameof(GlassSheet.Specs), Loc);
         _orderGlassSheet.Dimensions = _orderGlassSheet.Selector(nameof(GlassSheet.Dimensions), Loc);
-        await OpenModal(ModalComponentType.GlassSheets);
+        await OpenModal(ModalComponentType.GlassSheetQuickView);
         break;
       default:
         await ModalQuickView.ShowAsync();
@@ -243,7 +243,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
       Guid = Guid.NewGuid(),
       IsEditable = true,
     };
-    await OpenModal(ModalComponentType.GlassFittings);
+    await OpenModal(ModalComponentType.GlassFittingQuickView);
   }
 
   private async Task OnGlassSheetChanged(GlassSheetView glassSheet)
@@ -267,7 +267,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
       Specs = item.Selector(nameof(GlassSheet.Specs)),
       Dimensions = item.Selector(nameof(GlassSheet.Dimensions)),
     };
-    await OpenModal(ModalComponentType.GlassSheets);
+    await OpenModal(ModalComponentType.GlassSheetQuickView);
   }
 
 
@@ -296,11 +296,11 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
   {
     switch (value)
     {
-      case (int)SaleFunctionalities.Client:
-        await TabChanged.InvokeAsync(TabType.Client);
+      case (int)SaleFunctionalities.CutToSize:
+        await TabChanged.InvokeAsync(TabType.Others);
         break;
-      case (int)SaleFunctionalities.Employee:
-        await TabChanged.InvokeAsync(TabType.Employee);
+      case (int)SaleFunctionalities.Tempered:
+        await TabChanged.InvokeAsync(TabType.NoteInformationLegacy);
         break;
       case (int)SaleFunctionalities.AccessoriesSale:
         await OpenModal(ModalComponentType.GlassFittings);
@@ -314,8 +314,8 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
       case (int)SaleFunctionalities.Extras:
         await TabChanged.InvokeAsync(TabType.Extras);
         break;
-      case (int)SaleFunctionalities.Designs:
-        await TabChanged.InvokeAsync(TabType.Designs);
+      case (int)SaleFunctionalities.Systems:
+        await TabChanged.InvokeAsync(TabType.Systems);
         break;
       default:
         // Any option value not listed above throws and leaves the offcanvas open.
@@ -328,7 +328,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
   private async Task OpenExtrasModal()
   {
     await GetDate(false);
-    await OpenModal(ModalComponentType.Extras);
+    await OpenModal(ModalComponentType.ExtrasVat);
   }
 
   private async Task SavePriority()

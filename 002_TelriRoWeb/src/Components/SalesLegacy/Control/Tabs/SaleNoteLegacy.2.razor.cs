@@ -364,12 +364,12 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
       form.OpenElement(243, "div");
       form.AddAttribute(244, "class", "row mb-3");
       form.OpenComponent<HxSelect<int?, TenantId>>(245);
-      // Branch offices come straight from the TenantId enum. The int value is stored, and the enum
-      // description is shown as text.
+      // Branch offices come straight from the TenantId enum. The int value is stored, and the
+      // office's localized name is shown as text.
       form.AddAttribute(246, "Data", CoreExtensions.ToEnumCollection<TenantId>(false));
       form.AddAttribute(247, "Label", Loc.Form["Label_BranchOffice"].Value);
       form.AddAttribute(248, "ValueSelector", (Func<TenantId, int?>)(i => CoreExtensions.ToInt(i)));
-      form.AddAttribute(249, "TextSelector", (Func<TenantId, string>)(i => CoreExtensions.GetDisplayValue(i, TextDisplayMode.Description, false)));
+      form.AddAttribute(249, "TextSelector", (Func<TenantId, string>)(i => CoreExtensions.ToString(i, Loc)));
       form.AddAttribute(250, "Nullable", false);
       form.AddAttribute(251, "Enabled", CanEdit());
       form.AddAttribute(252, "Value", Note.BranchOffice);
@@ -565,12 +565,13 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
       // the form body and is tied to the form by FormId, so the id in those attributes must match
       // the footer's FormId.
       body.AddAttribute(373, "AdditionalAttributes", EditFormAttributes2);
-      // Accepting the extras validates with the Extras rule set and then calls SavePriority.
+      // Accepting the extras validates with the Priority rule set, as the current note's extras
+      // do, and then calls SavePriority.
       body.AddAttribute(374, "OnValidSubmit", EventCallback.Factory.Create<EditContext>(this, () => SavePriority()));
       body.AddAttribute(375, "ChildContent", (RenderFragment<EditContext>)(context => extras =>
       {
         extras.OpenComponent<FluentValidationValidator>(376);
-        extras.AddAttribute(377, "Validator", new NoteValidator(Loc, NoteValidatorType.Extras));
+        extras.AddAttribute(377, "Validator", new NoteValidator(Loc, NoteValidatorType.Priority));
         extras.AddAttribute(378, "DisableAssemblyScanning", true);
         extras.CloseComponent();
 

@@ -36,7 +36,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
             _note = null;
             _data = new();
 
-            NotificationService.Show(NotificationMessage.DataCleaned);
+            NotificationService.Show(NotificationMessage.DataCleaned, NotificationType.Info);
 
             await NoteCleaned.InvokeAsync();
         }
@@ -172,7 +172,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
                     {
                         LoadOrders();
 
-                        NotificationService.Show(NotificationMessage.GenerateOrderPrinted);
+                        NotificationService.Show(NotificationMessage.GenerateOrderPrinted, NotificationType.Info);
 
                         ShowProgress(ProgressReason.Loading);
 
@@ -210,7 +210,7 @@ public partial class SaleNoteLegacy : GridComponent<IOrderModel, IOrderModel>
                     {
                         await NoteUpdated.InvokeAsync(Note.Id);
 
-                        NotificationService.Show(NotificationMessage.NoteModeChanged);
+                        NotificationService.Show(NotificationMessage.NoteModeChanged, NotificationType.Info);
                     }
                 }
             }

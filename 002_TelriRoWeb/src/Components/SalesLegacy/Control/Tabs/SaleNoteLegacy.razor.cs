@@ -36,7 +36,7 @@ public partial class SaleNoteLegacy
         // Se non ci sono comande per la generazioni delle etichette avvisa l'utente e interrompi l'operazione
         if (!_hasMeasureOrders && !_hasGlassSheetOrders && !_hasCutToSizeOrders)
         {
-            NotificationService.Show(NotificationMessage.NoOrdersForLabelsFound);
+            NotificationService.Show(NotificationMessage.NoOrdersForLabelsFound, NotificationType.Info);
             return;
         }
 
