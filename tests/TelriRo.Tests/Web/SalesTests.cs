@@ -190,14 +190,7 @@ public class SalesTests : AppContext
     {
         var download = JSInterop.SetupModule("./_content/BlazorDownloadFile/download.js");
         download.Mode = JSRuntimeMode.Loose;
-        await AddCustomerSellerAndFitting();
-        await AddNote();
-        var app = await OpenAsAdministrator("/sale/viewer?id=1", "button[title='Imprimir']");
-        app.WaitForAssertion(() => Assert.Contains("Herrajes (BIS-01)", Rows(app)), TimeSpan.FromSeconds(5));
-
-        Click(app, "button", "Imprimir");
-        app.WaitForAssertion(() => Fill(app, "Documento a imprimir=Nota"));
-        Click(app, ".modal.show button", "Aceptar");
+        var app = await PrintSavedNote("Nota");
 
         app.WaitForAssertion(() => Assert.Single(download.Invocations["save"]), TimeSpan.FromSeconds(10));
         var pdf = download.Invocations["appendChunk"].SelectMany(i => (byte[])i.Arguments[1]!).ToArray();
@@ -262,14 +255,7 @@ public class SalesTests : AppContext
         Services.AddSingleton<IConfiguration>(new ConfigurationBuilder()
             .AddJsonFile(Path.Combine(System.AppContext.BaseDirectory, "web.appsettings.json"))
             .AddInMemoryCollection(new Dictionary<string, string?> { ["LabelPrinter:BaseAddress"] = $"http://127.0.0.1:{port}/zpl/" }).Build());
-        await AddCustomerSellerAndFitting();
-        await AddNote();
-
-        var app = await OpenAsAdministrator("/sale/viewer?id=1", "button[title='Imprimir']");
-        app.WaitForAssertion(() => Assert.Contains("Herrajes (BIS-01)", Rows(app)), TimeSpan.FromSeconds(5));
-        Click(app, "button", "Imprimir");
-        app.WaitForAssertion(() => Fill(app, "Documento a imprimir=Etiquetas"));
-        Click(app, ".modal.show button", "Aceptar");
+        await PrintSavedNote("Etiquetas");
 
         var printed = new HttpClient();
         await Task.Delay(1000);
@@ -293,6 +279,21 @@ public class SalesTests : AppContext
             CutToSizeOrders = new[] { new { Concept = 0, GlassTypeId = 3, GlassSpecsId = 10, Width = 120, Height = 80, LinearMeasure = 1, PriceType = 0, Quantity = 1, Price = 565, Subtotal = 565, Total = 565, Adjustments = 0, Status = -1, IsActive = true } },
             GlassFittingOrders = new[] { new { GlassFittingId = 1, PriceType = 1, Price = 180, Quantity = 2, Total = 360, Status = 17, IsActive = true } }
         })).EnsureSuccessStatusCode();
+    }
+
+    /// <summary>
+    /// The saved note opened in the viewer, and its <paramref name="document"/> printed from there.
+    /// </summary>
+    private async Task<IRenderedComponent<App>> PrintSavedNote(string document)
+    {
+        await AddCustomerSellerAndFitting();
+        await AddNote();
+        var app = await OpenAsAdministrator("/sale/viewer?id=1", "button[title='Imprimir']");
+        app.WaitForAssertion(() => Assert.Contains("Herrajes (BIS-01)", Rows(app)), TimeSpan.FromSeconds(5));
+        Click(app, "button", "Imprimir");
+        app.WaitForAssertion(() => Fill(app, $"Documento a imprimir={document}"));
+        Click(app, ".modal.show button", "Aceptar");
+        return app;
     }
 
     private static void DeleteLine(IRenderedComponent<App> app, string line)
