@@ -12,7 +12,8 @@ namespace TelriRo.Backend;
 /// its surcharges and its total) and a row per entry added on the screen (StatementGeneral, under its id made
 /// negative so that it never reads as a note: its concept, and its amounts as the total). The income per day
 /// adds, per payment type, the advance of each sale of that day and each income Statement of that day.
-/// Both are searched, filtered, sorted and paged as the other views are.
+/// Both are searched, filtered, sorted and paged as the other views are; statement/all/total sums the ledger's Total
+/// over the rows its search and filters keep.
 /// </summary>
 public static class Ledger
 {
@@ -20,6 +21,7 @@ public static class Ledger
     {
         data.MapGet("/statement/all", (HttpContext http, Tenants tenants) =>
             Views.Answer(http, tenants, database => Views.Query(All(database).ToList(), typeof(StatementAllView), http.Request.Query)));
+        Reports.MapTotal(data, "statement/all", typeof(StatementAllView), (database, _) => All(database));
         data.MapGet("/statement/date", (HttpContext http, Tenants tenants) =>
             Views.Answer(http, tenants, database => Views.Query(Days(database).ToList(), typeof(StatementDateView), http.Request.Query)));
     }

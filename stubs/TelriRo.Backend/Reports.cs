@@ -26,15 +26,21 @@ public static class Reports
         {
             data.MapGet($"/{path}", (HttpContext http, Tenants tenants) => Views.Answer(http, tenants, database =>
                 Views.Query(rows(database, http.Request.Query).ToList(), view, http.Request.Query)));
-            data.MapGet($"/{path}/total", (HttpContext http, Tenants tenants) => Views.Answer(http, tenants, database =>
-            {
-                var all = new Dictionary<string, StringValues>(http.Request.Query) { ["page"] = "1", ["pageSize"] = "0" };
-                var total = Views.Query(rows(database, http.Request.Query).ToList(), view, new QueryCollection(all)).Items!
-                    .Sum(i => (float?)view.GetProperty(nameof(TotalView.Total))!.GetValue(i) ?? 0);
-                return new PagedResult<object> { Items = [new TotalView { Id = 0, IsActive = true, Total = total }], Page = 1, TotalItems = 1, TotalPages = 1 };
-            }));
+            MapTotal(data, path, view, rows);
         }
     }
+
+    /// <summary>
+    /// {path}/total: one row whose Total sums every row of the view that the same search and filters keep.
+    /// </summary>
+    public static void MapTotal(RouteGroupBuilder data, string path, Type view, Func<Database, IQueryCollection, IEnumerable<object>> rows) =>
+        data.MapGet($"/{path}/total", (HttpContext http, Tenants tenants) => Views.Answer(http, tenants, database =>
+        {
+            var all = new Dictionary<string, StringValues>(http.Request.Query) { ["page"] = "1", ["pageSize"] = "0" };
+            var total = Views.Query(rows(database, http.Request.Query).ToList(), view, new QueryCollection(all)).Items!
+                .Sum(i => (float?)view.GetProperty(nameof(TotalView.Total))!.GetValue(i) ?? 0);
+            return new PagedResult<object> { Items = [new TotalView { Id = 0, IsActive = true, Total = total }], Page = 1, TotalItems = 1, TotalPages = 1 };
+        }));
 
     private static IEnumerable<object> Customers(Database database, IQueryCollection query) =>
         Views.Filtered(Notes.Sales(database), typeof(Note), query).Cast<Note>()

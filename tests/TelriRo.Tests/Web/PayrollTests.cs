@@ -51,18 +51,21 @@ public class PayrollTests : AppContext
     }
 
     [Fact]
-    public async Task An_employee_already_paid_in_the_period_is_not_offered_again()
+    public async Task An_employee_paid_in_the_period_is_not_offered_again()
     {
         await AddEmployees("Ana Ruiz", "Luis Pérez");
-        var client = await Client();
-        (await client.PostAsJsonAsync("api/payrollperiod", new { StartDate = "2026-12-01", EndDate = "2026-12-15", IsActive = true })).EnsureSuccessStatusCode();
-        (await client.PostAsJsonAsync("api/payroll", new { PayrollPeriodId = 1, EmployeeId = 1, Salary = 5000, Subtotal = 5000, IsActive = true })).EnsureSuccessStatusCode();
+        (await (await Client()).PostAsJsonAsync("api/payrollperiod", new { StartDate = "2026-12-01", EndDate = "2026-12-15", IsActive = true })).EnsureSuccessStatusCode();
         var app = await OpenPeriods();
 
-        OpenPeriod(app);
-        var offered = Field(app, "Empleado").QuerySelectorAll("option").Select(i => i.TextContent).ToList();
-        Assert.Contains("Luis Pérez", offered);
-        Assert.DoesNotContain("Ana Ruiz", offered);
+        var payroll = OpenPeriod(app);
+        Fill(app, "Empleado=Ana Ruiz;Sueldo=5000;Bono de asistencia=0;Bono de puntualidad=0;Bono de actitud=0;Horas extra=0;Pago de horas extra=0;" +
+                  "Bono extra=0;Ajustes=0;Adeudos=0;Ahorro=0;Pago con tarjeta=0");
+        payroll.Submit();
+        app.WaitForAssertion(() => Assert.Contains("Ana Ruiz", app.Find(".tab-pane.active table tbody tr").TextContent), TimeSpan.FromSeconds(5));
+
+        Click(app, ".tab-pane.active button", "Agregar nómina de empleado");
+        app.WaitForAssertion(() => Assert.Equal(["Selecciona una opción", "Luis Pérez"],
+            Field(app, "Empleado").QuerySelectorAll("option").Select(i => i.TextContent)), TimeSpan.FromSeconds(5));
     }
 
     [Fact]

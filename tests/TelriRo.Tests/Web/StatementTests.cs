@@ -28,14 +28,30 @@ public class StatementTests : AppContext
         var app = await OpenAsAdministrator("/statement");
         app.WaitForAssertion(() => Assert.Contains("Vidrios del Mar", Rows(app)), TimeSpan.FromSeconds(5));
 
-        AddWith(app, "Fecha=" + $"{DateTime.Today:yyyy-MM-dd}" + ";Bisel=120;Esmerilado=80;Concepto de venta=Corte a medida;Empleado=Ana Ruiz;Cliente=Vidrios del Mar",
-            "Agregar ingreso por nota");
+        AddWith(app, "Fecha=" + $"{DateTime.Today:yyyy-MM-dd}" + ";Bisel=120;Esmerilado=80;Forma=5;Proceso=20;Concepto de venta=Corte a medida;Empleado=Ana Ruiz;" +
+                     "Cliente=Vidrios del Mar", "Agregar ingreso por nota");
 
         await app.WaitForAssertionAsync(() => Assert.Equal(2, app.FindAll(".tab-pane.active table tbody tr").Count), TimeSpan.FromSeconds(5));
         // The entry (its id made negative) totals its amounts; the sale shows its fittings and its total.
         var (entry, sale) = (app.FindAll("table tbody tr")[0].Children, app.FindAll("table tbody tr")[1].Children);
-        Assert.Equal(("-1", "200"), (entry[0].TextContent.Trim(), entry[^1].TextContent.Trim()));
+        Assert.Equal(("-1", "225"), (entry[0].TextContent.Trim(), entry[^1].TextContent.Trim()));
         Assert.Equal(("1", "Vidrios del Mar", "250", "500"), (sale[0].TextContent.Trim(), sale[2].TextContent.Trim(), sale[4].TextContent.Trim(), sale[^1].TextContent.Trim()));
+        var saved = (await client.GetFromJsonAsync<List<StatementGeneral>>("api/statementgeneral"))!.Single();
+        Assert.Equal((5f, 20f), (saved.ShapePrice, saved.ProcessedPrice));
+    }
+
+    [Fact]
+    public async Task The_ledger_total_is_the_total_of_the_rows_its_search_keeps()
+    {
+        await AddSales(("Vidrios del Mar", "2026-12-01", 500), ("Cancelería Sol", "2026-12-01", 200), ("Cancelería Sol", "2026-12-02", 140));
+        var app = await OpenAsAdministrator("/statement");
+        app.WaitForAssertion(() => Assert.Contains("840.00", app.Find("h4").TextContent), TimeSpan.FromSeconds(5));
+
+        app.Find("input[placeholder^='Buscar']").Change("Sol");
+        app.Find("form:has(input[placeholder^='Buscar'])").Submit();
+
+        app.WaitForAssertion(() => Assert.Equal(2, app.FindAll("table tbody tr").Count), TimeSpan.FromSeconds(5));
+        app.WaitForAssertion(() => Assert.Contains("340.00", app.Find("h4").TextContent), TimeSpan.FromSeconds(5));
     }
 
     [Fact]

@@ -28,11 +28,6 @@ public class IncomeStatementAll : GridComponent<StatementAllView, StatementGener
     /// </summary>
     B.Paragraph _newline = new(new B.Text("\n"));
 
-    /// <summary>
-    /// Shown in the footer beside the localized total label, formatted as currency.
-    /// </summary>
-    private readonly float _total;
-
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         // The header raises search, page-size, add and print events. The tuple passed to Query is
@@ -85,7 +80,7 @@ public class IncomeStatementAll : GridComponent<StatementAllView, StatementGener
         builder.AddAttribute(127, "class", "text-secondary mb-0");
         // The localized string is cast to MarkupString, so the resource text is emitted as raw
         // HTML rather than encoded. The formatted total is inserted into it as a format argument.
-        builder.AddContent(128, (MarkupString)Loc.Grid["Footer_Total", CoreExtensions.ToCurrency(_total, null, false)].Value);
+        builder.AddContent(128, (MarkupString)Loc.Grid["Footer_Total", CoreExtensions.ToCurrency(TotalReport, null, false)].Value);
         builder.CloseElement();
         builder.CloseElement();
         builder.CloseElement();
@@ -291,7 +286,7 @@ public class IncomeStatementAll : GridComponent<StatementAllView, StatementGener
         builder.AddMarkupContent(210, "\n                    ");
         AddPriceInput(builder, 211, (string)Loc.Modal["Shape_Title"], ModelItem.ShapePrice, value => ModelItem.ShapePrice = value, () => ModelItem.ShapePrice);
         builder.AddMarkupContent(217, "\n                    ");
-        AddPriceInput(builder, 218, (string)Loc.Grid["Header_Process"], ModelItem.ShapePrice, value => ModelItem.ShapePrice = value, () => ModelItem.ShapePrice);
+        AddPriceInput(builder, 218, (string)Loc.Grid["Header_Process"], ModelItem.ProcessedPrice, value => ModelItem.ProcessedPrice = value, () => ModelItem.ProcessedPrice);
         builder.CloseElement();
         builder.AddMarkupContent(224, "\n                ");
 

@@ -142,6 +142,18 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
                 StateHasChanged();
                 break;
 
+            // The ledger's total keeps its search as well, so it covers the rows the ledger lists.
+            case Component.IncomeStatementAll:
+                var statementTotals = await DataService.Get<TotalView, StatementAllView>(
+                orderBy: "Id;DESC",
+                pageSize: 10,
+                page: 1,
+                query: Query,
+                extraQuery: "/total");
+                TotalReport = statementTotals?.Items?.FirstOrDefault()?.Total ?? default;
+                StateHasChanged();
+                break;
+
             default:
                 break;
         }
@@ -345,7 +357,7 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
         // conversion below then fails on null.
         if(ExternalItemSelected == null) PayrollEmployees = ListService.Employees;
         var period = (PayrollPeriod) Convert.ChangeType(ExternalItemSelected, typeof(PayrollPeriod));
-        await ListService.GetPayrolls(true);
+        await ListService.GetPayrolls(true, true);
         var payrolls = ListService.Payrolls.Where(i => i.PayrollPeriodId == period.Id);
         // Only employees who have no payroll in the selected period are offered, so an employee
         // cannot get a second payroll for the same period.
