@@ -54,4 +54,16 @@ public class FormattingTests : IDisposable
 
         Assert.Equal("3.6m × 2.6m", line.Selector(nameof(line.Dimensions), _localizer));
     }
+
+    [Fact]
+    public void A_measured_line_shows_its_measure_type_or_not_applicable_without_one()
+    {
+        var notApplicable = _localizer.Shared["Not_Applicable"].Value;
+
+        // The work orders read the line, the board's details its view.
+        Assert.Equal(notApplicable, new TelriRo.Core.Models.OrderMeasure().Selector("MeasureType", _localizer));
+        Assert.Equal(notApplicable, new TelriRo.Core.Models.Views.OrderMeasureDetailsView().Selector("MeasureType", _localizer));
+        Assert.Equal(_localizer.Enum["MeasureType_Unit"].Value,
+            new TelriRo.Core.Models.Views.OrderMeasureDetailsView { MeasureType = 2 }.Selector("MeasureType", _localizer));
+    }
 }

@@ -19,7 +19,7 @@ public class DisaggregatedValuesTests : AppContext
         var app = await OpenAsAdministrator("/measure/disaggregated");
         app.WaitForAssertion(() => Assert.Equal(4, app.FindAll("table tbody tr").Count), TimeSpan.FromSeconds(5));
 
-        // The one-door models are the systems 30 and 41, which two rows serve.
+        // The one-door model is the system 30, which two rows serve.
         var subType = app.Find("select");
         subType.Change(subType.QuerySelectorAll("option").First(i => i.TextContent == "1D").GetAttribute("value"));
         app.WaitForAssertion(() => Assert.Equal(2, app.FindAll("table tbody tr").Count), TimeSpan.FromSeconds(5));

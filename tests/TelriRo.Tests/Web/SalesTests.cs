@@ -105,18 +105,67 @@ public class SalesTests : AppContext
         app.WaitForAssertion(() => app.Find(".tab-pane.active button[title='Ver extras']").Click(), TimeSpan.FromSeconds(5));
         app.WaitForAssertion(() => app.FindAll(".pagination .page-link").First(i => i.TextContent == "2").Click());
 
-        // The table's lines are in metres, each side rounded to the whole metre: 1 × 2 m at 1055, and
-        // 100 for the pane.
+        // The table's lines are in metres, priced as the same line in centimetres: 0.8 × 1.9 m at 1055
+        // is 1603.60, and 100 for the pane, rounded up to 1705.
         app.WaitForAssertion(() => Fill(app, "Tipo de vidrio=Claro"));
         app.WaitForAssertion(() => Fill(app, "Espesor=6mm"));
-        Fill(app, "Ancho de puertas=0.9;Alto de puertas=1.9;Tipo de precio=Público");
-        await app.WaitForAssertionAsync(() => Assert.Equal("2210", MeasureTotal(app)), TimeSpan.FromSeconds(5));
+        Fill(app, "Ancho de puertas=0.8;Alto de puertas=1.9;Tipo de precio=Público");
+        await app.WaitForAssertionAsync(() => Assert.Equal("1705", MeasureTotal(app)), TimeSpan.FromSeconds(5));
 
         app.FindAll(".pagination .page-link").First(i => i.TextContent == "1").Click();
         app.WaitForAssertion(() => Assert.Equal("1905", MeasureTotal(app)));
         Click(app, ".tab-pane.active button", "Eliminar pedido");
         Click(app, "button", "Nota");
-        app.WaitForAssertion(() => Assert.Contains("¤2,210.00", Assert.Single(app.FindAll(".tab-pane.active tbody tr")).TextContent));
+        app.WaitForAssertion(() => Assert.Contains("¤1,705.00", Assert.Single(app.FindAll(".tab-pane.active tbody tr")).TextContent));
+    }
+
+    [Fact]
+    public async Task A_second_line_of_a_model_opens_empty_and_joins_the_note_beside_the_first()
+    {
+        var app = await OpenSaleControl();
+        await AddMeasuredDoor(app);
+        Click(app, "button", "Nota");
+        app.WaitForAssertion(() => Assert.Contains("Medida final", Rows(app)));
+
+        MeasureBacalarDoor(app, "Medida de vano");
+        Assert.Equal("", Field(app, "Ancho total").GetAttribute("value"));
+        Fill(app, "Ancho total=100;Alto total=200;Tipo de precio=Público");
+        await app.WaitForAssertionAsync(() => Assert.NotEqual("0", MeasureTotal(app)), TimeSpan.FromSeconds(5));
+
+        Click(app, "button", "Nota");
+        app.WaitForAssertion(() => Assert.Equal(["Medida final", "Medida con holgura"],
+            app.FindAll(".tab-pane.active tbody tr").Select(i => i.TextContent.Contains("Medida final") ? "Medida final" : "Medida con holgura")));
+    }
+
+    [Fact]
+    public async Task Plantillas_shows_every_model_after_a_system_card()
+    {
+        var app = await OpenSaleControl();
+        SaleOption(app, "Templado");
+        app.WaitForAssertion(() => app.FindAll(".card-body").Last(i => i.TextContent.Contains("Bacalar templado")).QuerySelector("button")!.Click());
+        app.WaitForAssertion(() => Assert.Equal(2, app.FindAll(".tab-pane.active .card .card-header").Count), TimeSpan.FromSeconds(10));
+
+        Click(app, "button", "Nota");
+        SaleOption(app, "Plantillas");
+
+        app.WaitForAssertion(() => Assert.Equal(6, app.FindAll(".tab-pane.active .card .card-header").Count), TimeSpan.FromSeconds(10));
+        Assert.Equal("Sistemas", app.Find(".nav-link.active").TextContent.Trim());
+    }
+
+    [Fact]
+    public async Task A_one_door_and_fixed_finished_measure_labels_its_panes_and_prices_both()
+    {
+        var app = await OpenSaleControl();
+        SaleOption(app, "Plantillas");
+        app.WaitForAssertion(() => MeasureButton(app, "1D+F", "Medida terminada").Click(), TimeSpan.FromSeconds(10));
+        app.WaitForAssertion(() => Fill(app, "Tipo de vidrio=Claro"));
+        app.WaitForAssertion(() => Fill(app, "Espesor=6mm"));
+
+        Fill(app, "Ancho de puerta=90;Alto de puerta=190;Ancho del fijo=50;Alto del fijo=190;Tipo de precio=Público");
+
+        // Claro 6 mm at 1055: the door (its width 10 cm wider for the system) and the fixed pane,
+        // (1.0 + 0.5) × 1.9 = 2.85 m², are 3006.75; 100 more for the area, rounded up to 3110.
+        await app.WaitForAssertionAsync(() => Assert.Equal("3110", MeasureTotal(app)), TimeSpan.FromSeconds(5));
     }
 
     [Fact]

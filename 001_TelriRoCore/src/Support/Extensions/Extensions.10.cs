@@ -159,7 +159,7 @@ public static partial class Extensions
                     $"{v.Concept.To<SaleConcept>().ToBaseConcept(v.Id)} | {v.Selector(nameof(SaleOrderView.Concept), localizer)}",
                 nameof(OrderMeasureDetailsView.PriorityDate) =>
                     $"{v.PriorityDate:d}{(v.Priority.To<SaleDeliveryType>() is not SaleDeliveryType.High ? string.Empty : $" | {v.PriorityDate:HH}:{v.PriorityDate:mm}")}",
-                nameof(OrderMeasureDetailsView.MeasureType) =>
+                nameof(OrderMeasureDetailsView.MeasureType) => v.MeasureType is null ? localizer.Shared["Not_Applicable"] :
                     v.MeasureType.To<MeasureType>().ToString(localizer, true),
                 nameof(GlassSheetView.Specs) => v.GetSpecs(localizer),
                 nameof(SaleOrderView.Dimensions) => (v.Width, v.Height).ToDimensions(LinearMeasure.CM, localizer),

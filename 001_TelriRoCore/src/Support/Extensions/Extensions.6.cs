@@ -33,7 +33,7 @@ namespace TelriRo.Core.Support.Extensions {
                              "Subtotal"     => ToCurrency(value["Subtotal"] as float?, localizer),
                              "Adjustments"  => ToCurrency(value["Adjustments"] as float?, localizer),
                              "Specs"        => Specs(value, localizer, isPdf),
-                             "MeasureType"  => To<MeasureType>(value["MeasureType"] as int?).ToString(localizer),
+                             "MeasureType"  => (value["MeasureType"] as int?)?.To<MeasureType>().ToString(localizer),
                              "Pieces"       => value["Pieces"]?.ToString(),
                              // A glass-fitting line's fitting and its brand, as its details grid shows them.
                              "GlassFitting.Key"       => (value as OrderGlassFitting)?.GlassFitting?.Key,

@@ -456,7 +456,8 @@ namespace TelriRo.Web.Services.Price
 
         /// <summary>
         /// Fixed panel width in metres. Allowances are added after the unit conversion, so they are
-        /// always in metres regardless of the input unit.
+        /// always in metres regardless of the input unit. A measure in metres is rounded on its
+        /// centimetres, as the same measure typed in centimetres is (here and in the getters below).
         /// </summary>
         private static decimal GetFixedWidth(OrderMeasure model)
         {
@@ -468,7 +469,7 @@ namespace TelriRo.Web.Services.Price
             {
                 LinearMeasure.MM => model.FixedWidth.Decimal().NewSize() * 0.001m,
                 LinearMeasure.CM => model.FixedWidth.Decimal().NewSize() * 0.01m,
-                LinearMeasure.M => model.FixedWidth.Decimal().NewSize(),
+                LinearMeasure.M => (model.FixedWidth.Decimal() * 100m).NewSize() * 0.01m,
                 _ => throw new ArgumentOutOfRangeException(nameof(LinearMeasure), model.LinearMeasure, null)
             };
 
@@ -515,7 +516,7 @@ namespace TelriRo.Web.Services.Price
             {
                 LinearMeasure.MM => model.FixedHeight.Decimal().NewSize() * 0.001m,
                 LinearMeasure.CM => model.FixedHeight.Decimal().NewSize() * 0.01m,
-                LinearMeasure.M => model.FixedHeight.Decimal().NewSize(),
+                LinearMeasure.M => (model.FixedHeight.Decimal() * 100m).NewSize() * 0.01m,
                 _ => throw new ArgumentOutOfRangeException(nameof(LinearMeasure), model.LinearMeasure, null)
             };
 
@@ -539,7 +540,7 @@ namespace TelriRo.Web.Services.Price
             {
                 LinearMeasure.MM => model.DoorWidth.Decimal().NewSize() * 0.001m,
                 LinearMeasure.CM => model.DoorWidth.Decimal().NewSize() * 0.01m,
-                LinearMeasure.M => model.DoorWidth.Decimal().NewSize(),
+                LinearMeasure.M => (model.DoorWidth.Decimal() * 100m).NewSize() * 0.01m,
                 _ => throw new ArgumentOutOfRangeException(nameof(LinearMeasure), model.LinearMeasure, null)
             };
 
@@ -556,7 +557,7 @@ namespace TelriRo.Web.Services.Price
             {
                 LinearMeasure.MM => model.DoorHeight.Decimal().NewSize() * 0.001m,
                 LinearMeasure.CM => model.DoorHeight.Decimal().NewSize() * 0.01m,
-                LinearMeasure.M => model.DoorHeight.Decimal().NewSize(),
+                LinearMeasure.M => (model.DoorHeight.Decimal() * 100m).NewSize() * 0.01m,
                 _ => throw new ArgumentOutOfRangeException(nameof(LinearMeasure), model.LinearMeasure, null)
             };
 
@@ -581,7 +582,7 @@ namespace TelriRo.Web.Services.Price
             {
                 LinearMeasure.MM => model.Width.Decimal().NewSize() * 0.001m,
                 LinearMeasure.CM => model.Width.Decimal().NewSize() * 0.01m,
-                LinearMeasure.M => model.Width.Decimal().NewSize(),
+                LinearMeasure.M => (model.Width.Decimal() * 100m).NewSize() * 0.01m,
                 _ => throw new ArgumentOutOfRangeException(nameof(LinearMeasure), model.LinearMeasure, null)
             };
 
@@ -598,7 +599,7 @@ namespace TelriRo.Web.Services.Price
             {
                 LinearMeasure.MM => model.Height.Decimal().NewSize() * 0.001m,
                 LinearMeasure.CM => model.Height.Decimal().NewSize() * 0.01m,
-                LinearMeasure.M => model.Height.Decimal().NewSize(),
+                LinearMeasure.M => (model.Height.Decimal() * 100m).NewSize() * 0.01m,
                 _ => throw new ArgumentOutOfRangeException(nameof(LinearMeasure), model.LinearMeasure, null)
             };
 
@@ -619,7 +620,7 @@ namespace TelriRo.Web.Services.Price
             {
                 LinearMeasure.MM => model.ExtraWidth.Decimal().NewSize() * 0.001m,
                 LinearMeasure.CM => model.ExtraWidth.Decimal().NewSize() * 0.01m,
-                LinearMeasure.M => model.ExtraWidth.Decimal().NewSize(),
+                LinearMeasure.M => (model.ExtraWidth.Decimal() * 100m).NewSize() * 0.01m,
                 _ => throw new ArgumentOutOfRangeException(nameof(LinearMeasure), model.LinearMeasure, null)
             };
 
@@ -636,7 +637,7 @@ namespace TelriRo.Web.Services.Price
             {
                 LinearMeasure.MM => model.ExtraHeight.Decimal().NewSize() * 0.001m,
                 LinearMeasure.CM => model.ExtraHeight.Decimal().NewSize() * 0.01m,
-                LinearMeasure.M => model.ExtraHeight.Decimal().NewSize(),
+                LinearMeasure.M => (model.ExtraHeight.Decimal() * 100m).NewSize() * 0.01m,
                 _ => throw new ArgumentOutOfRangeException(nameof(LinearMeasure), model.LinearMeasure, null)
             };
 

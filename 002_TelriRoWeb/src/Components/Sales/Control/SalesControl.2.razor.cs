@@ -114,10 +114,9 @@ namespace TelriRo.Web.Components.Sales.Control
                 __builder2.AddMarkupContent(39, "\n    ");
                 __builder2.OpenComponent<Havit.Blazor.Components.Web.Bootstrap.HxTab>(40);
                 __builder2.AddAttribute(41, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(TelriRo.Core.Support.Extensions.Extensions.GetName<TelriRo.Core.Support.Enums.TabType>(TelriRo.Core.Support.Enums.TabType.Systems, false, false)));
-                // The title comes from the _systemType string field rather than a localized enum
-                // name. It shows whatever text was last stored there, and it is empty or null
-                // until that field is set.
-                __builder2.AddAttribute(42, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(_systemType));
+                // The title comes from the _systemType string field, the plural name of the card's
+                // system; with no system picked (every model) it is the plural of Unknown.
+                __builder2.AddAttribute(42, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(SystemType is null ? Loc.Enum["Unknown-Plural"] : _systemType));
                 __builder2.AddAttribute(43, "Visible", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(Visibility(TelriRo.Core.Support.Enums.TabType.Systems)));
                 __builder2.AddAttribute(44, "Content", (System.MulticastDelegate)new Microsoft.AspNetCore.Components.RenderFragment((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder3) => {
                     __builder3.AddContent(45, Theme.TabTemplate());

@@ -65,12 +65,14 @@ namespace TelriRo.Web.Support.Components.Base
 
         /// <summary>
         /// Order matters here. LastTab still holds the previous tab when it is checked, so
-        /// OrderMeasure is cleared only when the user leaves Sheets, not when they enter it.
+        /// OrderMeasure is cleared when the user leaves Sheets, not when they enter it. The Systems
+        /// tab raised from the note ("Plantillas") shows every model, whichever card was picked before.
         /// </summary>
         protected void OnTabChanged(TabType tabType)
         {
             if (tabType == TabType.Sheets) ShouldCall = false;
             if (tabType == TabType.Orders) SaleConcept = SaleConcept.Inventory;
+            if (tabType == TabType.Systems && ActiveTab == TabType.Note.GetName()) SystemType = null;
             if (LastTab == TabType.Sheets)
             {
                 OrderMeasure = null;
@@ -106,11 +108,13 @@ namespace TelriRo.Web.Support.Components.Base
         
         /// <summary>
         /// This overload always forces SaleConcept.UntilQuote, whatever the caller's context was.
+        /// A model picked from the Systems tab opens on a new line, so no line is handed to it.
         /// </summary>
         protected void OnTabChanged1((TabType TabType, SystemModel SystemModel) tuple)
         {
             SaleConcept = SaleConcept.UntilQuote;
             SystemModel = tuple.SystemModel;
+            OrderMeasure = null;
             OnTabChanged(tuple.TabType);
         }
 
@@ -118,6 +122,7 @@ namespace TelriRo.Web.Support.Components.Base
         {
             SaleConcept = tuple.SaleConcept;
             SystemModel = tuple.SystemModel;
+            OrderMeasure = null;
             OnTabChanged(tuple.TabType);
         }
 

@@ -78,6 +78,8 @@ public partial class Measure
 
         ModelItem = SalesControl.MeasureToOpen(OrderMeasure, SystemModel, SaleConcept);
         LabelsFix();
+        // The second pane's height shows where the model's labels name it; the price rules read it.
+        _secondRowDoorHeight = _label4 != string.Empty;
         SetSystemLabels();
 
         await ListService.GetGlassTypes();
