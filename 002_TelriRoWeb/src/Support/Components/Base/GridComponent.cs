@@ -119,39 +119,17 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
         switch (Settings.Component)
         {
             case Component.CustomerReport:
-                var customerTotals = await DataService.Get<TotalView, CustomerReportView>(
-                    orderBy: "Id;DESC",
-                    pageSize: 10,
-                    page: 1,
-                    query: (string.Empty, Query.filterString),
-                    extraQuery: "/total");
-                // A missing total response, an empty item list or a null total all show as zero.
-                TotalReport = customerTotals?.Items?.FirstOrDefault()?.Total ?? default;
-                StateHasChanged();
+                await ShowReportTotal<CustomerReportView>((string.Empty, Query.filterString));
                 break;
 
             case Component.GlassFittingReport:
             case Component.GlassFittingReportLegacy:
-                var glassFittingTotals = await DataService.Get<TotalView, GlassFittingReportView>(
-                orderBy: "Id;DESC",
-                pageSize: 10,
-                page: 1,
-                query: (string.Empty, Query.filterString),
-                extraQuery: "/total");
-                TotalReport = glassFittingTotals?.Items?.FirstOrDefault()?.Total ?? default;
-                StateHasChanged();
+                await ShowReportTotal<GlassFittingReportView>((string.Empty, Query.filterString));
                 break;
 
             // The ledger's total keeps its search as well, so it covers the rows the ledger lists.
             case Component.IncomeStatementAll:
-                var statementTotals = await DataService.Get<TotalView, StatementAllView>(
-                orderBy: "Id;DESC",
-                pageSize: 10,
-                page: 1,
-                query: Query,
-                extraQuery: "/total");
-                TotalReport = statementTotals?.Items?.FirstOrDefault()?.Total ?? default;
-                StateHasChanged();
+                await ShowReportTotal<StatementAllView>(Query);
                 break;
 
             default:
@@ -163,6 +141,22 @@ public abstract class GridComponent<TView, TModel> : BaseComponent<TView, TModel
             Data = _pagedResult.Items,
             TotalCount = _pagedResult.TotalItems
         };
+    }
+
+    /// <summary>
+    /// Shows the one-row total that the report view's /total gives for the query. A missing total
+    /// response, an empty item list or a null total all show as zero.
+    /// </summary>
+    private async Task ShowReportTotal<TReportView>((string, string) query)
+    {
+        var totals = await DataService.Get<TotalView, TReportView>(
+            orderBy: "Id;DESC",
+            pageSize: 10,
+            page: 1,
+            query: query,
+            extraQuery: "/total");
+        TotalReport = totals?.Items?.FirstOrDefault()?.Total ?? default;
+        StateHasChanged();
     }
 
     protected async Task<GridDataProviderResult<TModel>> ModelDataProvider(GridDataProviderRequest<TModel> request)

@@ -108,16 +108,13 @@ namespace TelriRo.Web.Support.Components.Base
         
         /// <summary>
         /// This overload always forces SaleConcept.UntilQuote, whatever the caller's context was.
+        /// </summary>
+        protected void OnTabChanged1((TabType TabType, SystemModel SystemModel) tuple) =>
+            OnTabChanged((tuple.TabType, SaleConcept.UntilQuote, tuple.SystemModel));
+
+        /// <summary>
         /// A model picked from the Systems tab opens on a new line, so no line is handed to it.
         /// </summary>
-        protected void OnTabChanged1((TabType TabType, SystemModel SystemModel) tuple)
-        {
-            SaleConcept = SaleConcept.UntilQuote;
-            SystemModel = tuple.SystemModel;
-            OrderMeasure = null;
-            OnTabChanged(tuple.TabType);
-        }
-
         protected void OnTabChanged((TabType TabType, SaleConcept SaleConcept, SystemModel SystemModel) tuple)
         {
             SaleConcept = tuple.SaleConcept;
