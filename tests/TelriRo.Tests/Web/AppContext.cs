@@ -207,18 +207,18 @@ public abstract class AppContext : BunitContext
     }
 
     /// <summary>
-    /// A 120 × 80 cm Filtrasol 9 mm piece in the active cut-to-size tab, on the row the button
-    /// <paramref name="adder"/> names adds: its glass, then its measures, each in its modal.
+    /// A 120 × 80 cm Filtrasol 9 mm piece in the active cut-to-size tab, on the last row, which the
+    /// button <paramref name="adder"/> names adds: its glass, then its measures, each in its modal.
     /// </summary>
     protected static void AddFiltrasolPiece(IRenderedComponent<App> app, string adder)
     {
         Click(app, ".tab-pane.active button", adder);
-        app.WaitForAssertion(() => app.Find(".tab-pane.active tbody tr").Click());
-        app.WaitForAssertion(() => app.FindAll(".tab-pane.active tbody tr td")[1].QuerySelectorAll("button")[1].Click());
+        app.WaitForAssertion(() => app.FindAll(".tab-pane.active tbody tr").Last().Click());
+        app.WaitForAssertion(() => app.FindAll(".tab-pane.active tbody tr").Last().QuerySelectorAll("td")[1].QuerySelectorAll("button")[1].Click());
         app.WaitForAssertion(() => Fill(app, "Tipo de vidrio=Filtrasol"));
         app.WaitForAssertion(() => Fill(app, "Espesor del vidrio=9mm"));
         app.Find(".modal.show form").Submit();
-        app.WaitForAssertion(() => app.FindAll(".tab-pane.active tbody tr td")[2].QuerySelectorAll("button")[1].Click());
+        app.WaitForAssertion(() => app.FindAll(".tab-pane.active tbody tr").Last().QuerySelectorAll("td")[2].QuerySelectorAll("button")[1].Click());
         app.WaitForAssertion(() => Fill(app, "Ancho (cm)=120;Alto (cm)=80"));
         app.Find(".modal.show form").Submit();
     }

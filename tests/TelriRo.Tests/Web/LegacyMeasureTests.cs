@@ -72,6 +72,26 @@ public class LegacyMeasureTests : AppContext
         table.WaitForAssertion(() => Assert.Same(lines[0], Assert.Single(deleted)));
     }
 
+    [Fact]
+    public async Task The_legacy_measure_tab_and_table_take_the_fixed_pane_s_height_of_a_one_door_and_fixed_line()
+    {
+        await OpenAsAdministrator("/measure/disaggregated");
+        var system = (await (await Client()).GetFromJsonAsync<List<SystemModel>>("api/systemmodel"))!.First(i => i.Id == 2);
+        OrderMeasure? line = null;
+        var tab = Render<MeasureLegacy>(p => p.Add(i => i.SystemModel, system).Add(i => i.SaleConcept, SaleConcept.FinishedMeasure)
+            .Add(i => i.OrderMeasureChanged, (OrderMeasure i) => line = i));
+
+        // Claro 6 mm: the door (10 cm wider for the system) and the fixed pane, (0.8 + 0.6) × 1.9 m, and
+        // 100 for the area, rounded up to 2910.
+        tab.WaitForAssertion(() => Fill(tab, "Tipo de vidrio=Claro"), TimeSpan.FromSeconds(5));
+        tab.WaitForAssertion(() => Fill(tab, "Espesor=6mm"), TimeSpan.FromSeconds(5));
+        Fill(tab, "Ancho de puerta=70;Alto de puerta=190;Ancho del fijo=60;Alto del fijo=190;Tipo de precio=Público");
+        tab.WaitForAssertion(() => Assert.Equal(2910, line?.Total));
+
+        var table = Render<MeasureTableLegacy>(p => p.Add(i => i.SystemModel, system).Add(i => i.MeasureModels, [line!]).Add(i => i.Index, 0));
+        table.WaitForAssertion(() => Assert.Equal("190", table.Find($"#{table.FindAll("label").First(i => i.TextContent == "Alto del fijo").GetAttribute("for")}").GetAttribute("value")), TimeSpan.FromSeconds(5));
+    }
+
     /// <summary>
     /// Types "Label=value" pairs into the fields of those labels (a list by the text of its choice),
     /// in the open modal first.

@@ -66,6 +66,23 @@ public class SalesTests : AppContext
     }
 
     [Fact]
+    public async Task Equal_cut_pieces_join_in_one_line_and_an_empty_one_is_dropped_when_the_note_opens()
+    {
+        var app = await OpenSaleControl();
+        SaleOption(app, "Medida con corte");
+        foreach (var total in new[] { "565.00", "1,130.00" })
+        {
+            AddFiltrasolPiece(app, "Agregar el nuevo medida");
+            app.WaitForAssertion(() => Assert.Equal($"Total: ¤{total}", app.Find(".tab-pane.active h4").TextContent));
+        }
+        Click(app, ".tab-pane.active button", "Agregar el nuevo medida");
+        app.WaitForAssertion(() => Assert.Equal(3, app.FindAll(".tab-pane.active tbody tr").Count));
+
+        Click(app, "button", "Nota");
+        app.WaitForAssertion(() => Assert.Contains("¤1,130.00", Assert.Single(app.FindAll(".tab-pane.active tbody tr")).TextContent));
+    }
+
+    [Fact]
     public async Task A_measured_system_line_is_drawn_priced_and_saved_with_the_note()
     {
         JSInterop.SetupModule("./_content/BlazorDownloadFile/download.js").Mode = JSRuntimeMode.Loose;
@@ -166,6 +183,12 @@ public class SalesTests : AppContext
         // Claro 6 mm at 1055: the door (its width 10 cm wider for the system) and the fixed pane,
         // (1.0 + 0.5) × 1.9 = 2.85 m², are 3006.75; 100 more for the area, rounded up to 3110.
         await app.WaitForAssertionAsync(() => Assert.Equal("3110", MeasureTotal(app)), TimeSpan.FromSeconds(5));
+
+        // The line opened in the measure table keeps the fixed pane's height.
+        Click(app, "button", "Nota");
+        app.WaitForAssertion(() => app.FindAll(".tab-pane.active tbody tr").First(i => i.TextContent.Contains("Medida final")).Click());
+        app.WaitForAssertion(() => app.Find(".modal.show form").Submit());
+        app.WaitForAssertion(() => Assert.Equal("190", Field(app, "Alto del fijo").GetAttribute("value")), TimeSpan.FromSeconds(5));
     }
 
     [Fact]
@@ -235,7 +258,7 @@ public class SalesTests : AppContext
     }
 
     [Fact]
-    public async Task A_printed_note_shows_its_specifications_without_markup()
+    public async Task A_printed_note_shows_its_specifications_without_markup_under_a_measures_header_without_a_unit()
     {
         var download = JSInterop.SetupModule("./_content/BlazorDownloadFile/download.js");
         download.Mode = JSRuntimeMode.Loose;
@@ -246,6 +269,7 @@ public class SalesTests : AppContext
         var page = Encoding.Latin1.GetString(new iTextSharp.text.pdf.PdfReader(pdf).GetPageContent(1));
         Assert.Contains("(No aplica)", page);
         Assert.DoesNotContain("list-group", page);
+        Assert.Contains("(Medidas)", page);
     }
 
     [Fact]

@@ -55,6 +55,16 @@ public class StatementTests : AppContext
     }
 
     [Fact]
+    public async Task An_entry_s_second_duovent_amount_is_its_duovent_amount()
+    {
+        var app = await OpenAsAdministrator("/statement");
+        Click(app, "button", "Agregar ingreso por nota");
+        app.WaitForAssertion(() => app.Find($"#{app.FindAll(".modal.show label").Last(i => i.TextContent == "Duovent Media Luna").GetAttribute("for")}").Change("30"));
+
+        app.WaitForAssertion(() => Assert.Equal(("30", ""), (Field(app, "Duovent Media Luna").GetAttribute("value"), Field(app, "Esquinas Redondeadas/Cuadradas").GetAttribute("value"))));
+    }
+
+    [Fact]
     public async Task An_entry_without_its_seller_and_customer_is_refused()
     {
         var app = await OpenAsAdministrator("/statement");

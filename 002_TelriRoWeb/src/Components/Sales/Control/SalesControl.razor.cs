@@ -254,14 +254,14 @@ public partial class SalesControl : TabComponent<Note, Note>
         
         switch (LastTab)
         {
-            case TabType.MovableSystem:
-            case TabType.HingedSystem:
-            case TabType.LCorner:
-            case TabType.Door:
-            case TabType.FixedWindow:
-            case TabType.PicturesOoly:
-            case TabType.SlidingSystemPickPocket:
-            case TabType.Handrail:
+            case TabType.CutToSize:
+            case TabType.FlatEdge:
+            case TabType.SeamedEdge:
+            case TabType.TemperedTemplates:
+            case TabType.ProcessTempered:
+            case TabType.TemplateWithoutTempered:
+            case TabType.Laminates:
+            case TabType.DuoventTempered:
             {
                 CutToSizeValidator validator = new(Loc, CutToSizeValidatorType.All);
 

@@ -310,7 +310,7 @@ public class IncomeStatementAll : GridComponent<StatementAllView, StatementGener
         builder.AddAttribute(258, "class", "col-2");
         AddPriceInput(builder, 259, (string)Loc.Form["Label_LaminatedType"], ModelItem.LaminatePrice, value => ModelItem.LaminatePrice = value, () => ModelItem.LaminatePrice);
         builder.AddMarkupContent(265, "\n\n                    ");
-        AddPriceInput(builder, 266, (string)Loc.Modal["Duovent_Title"], ModelItem.RoundedCornerPrice, value => ModelItem.RoundedCornerPrice = value, () => ModelItem.RoundedCornerPrice);
+        AddPriceInput(builder, 266, (string)Loc.Modal["Duovent_Title"], ModelItem.DuoventPrice, value => ModelItem.DuoventPrice = value, () => ModelItem.DuoventPrice);
         builder.CloseElement();
         builder.AddMarkupContent(272, "\n                ");
 

@@ -110,6 +110,8 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
 
             ModelItem = SalesControl.MeasureToOpen(OrderMeasure, SystemModel, SaleConcept);
             LabelsFix();
+            // The second pane's height shows where the model's labels name it; the price rules read it.
+            _secondRowDoorHeight = _label4 != string.Empty;
             SetSystemLabels();
 
             await ListService.GetGlassTypes();
