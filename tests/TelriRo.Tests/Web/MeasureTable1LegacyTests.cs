@@ -96,7 +96,8 @@ public class MeasureTable1LegacyTests : AppContext
         priceType.Change(priceType.QuerySelectorAll("option").First(i => i.TextContent == "Público").GetAttribute("value"));
         cut.WaitForAssertion(() => cut.FindAll("button").First(i => i.TextContent.Contains("Agregar")).Click());
         cut.WaitForAssertion(() => Assert.NotNull(cut.Find("table tbody tr").QuerySelector("button")), TimeSpan.FromSeconds(5));
-        cut.Find("table tbody tr").Click();
+        // Found and clicked in one turn of the renderer, so a re-render in between can't leave a stale row.
+        await cut.InvokeAsync(() => cut.Find("table tbody tr").Click());
 
         // Glass: its type, then a thickness of that type.
         cut.WaitForAssertion(() => Press(cut, 0, "pencil"));
