@@ -78,8 +78,6 @@ public partial class Measure
 
         ModelItem = SalesControl.MeasureToOpen(OrderMeasure, SystemModel, SaleConcept);
         LabelsFix();
-        // The second pane's height shows where the model's labels name it; the price rules read it.
-        _secondRowDoorHeight = _label4 != string.Empty;
         SetSystemLabels();
 
         await ListService.GetGlassTypes();
@@ -797,6 +795,8 @@ public partial class Measure
                                  new KeyValuePair<int, string>(6, _label7),
                                  new KeyValuePair<int, string>(7, _label8)
                              };
+        // The second pane's height shows where the model's labels name it; the price rules read it.
+        _secondRowDoorHeight = _label4 != string.Empty;
     }
 
     private async Task ShowDisaggregatedMeasures()

@@ -210,6 +210,8 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
             new KeyValuePair<int, string>(6, _label7),
             new KeyValuePair<int, string>(7, _label8),
         ];
+        // The second pane's height shows where the model's labels name it; the price rules read it.
+        _secondRowDoorHeight = _label4 != string.Empty;
     }
 
     /// <summary>

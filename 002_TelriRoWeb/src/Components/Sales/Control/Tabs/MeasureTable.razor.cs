@@ -193,8 +193,6 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
             await ListService.GetGlassSpecs(true, ModelItem.GlassTypeId);
         }
         LabelsFix();
-        // The second pane's height shows where the model's labels name it; the price rules read it.
-        _secondRowDoorHeight = _label4 != string.Empty;
         SetSystemLabels();
     }
 
@@ -406,7 +404,6 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         await Labels();
 
         LabelsFix();
-        _secondRowDoorHeight = _label4 != string.Empty;
 
         StateHasChanged();
     }

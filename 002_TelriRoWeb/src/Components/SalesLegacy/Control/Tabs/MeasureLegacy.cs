@@ -110,8 +110,6 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
 
             ModelItem = SalesControl.MeasureToOpen(OrderMeasure, SystemModel, SaleConcept);
             LabelsFix();
-            // The second pane's height shows where the model's labels name it; the price rules read it.
-            _secondRowDoorHeight = _label4 != string.Empty;
             SetSystemLabels();
 
             await ListService.GetGlassTypes();
@@ -737,6 +735,8 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 new KeyValuePair<int, string>(6, _label7),
                 new KeyValuePair<int, string>(7, _label8)
             };
+            // The second pane's height shows where the model's labels name it; the price rules read it.
+            _secondRowDoorHeight = _label4 != string.Empty;
         }
 
         /// <summary>

@@ -183,6 +183,8 @@ public partial class MeasureTableLegacy
             new(6, _label7),
             new(7, _label8),
         };
+        // The second pane's height shows where the model's labels name it; the price rules read it.
+        _secondRowDoorHeight = _label4 != string.Empty;
     }
 
     /// <summary>

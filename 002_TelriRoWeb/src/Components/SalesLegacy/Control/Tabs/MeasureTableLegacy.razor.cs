@@ -226,8 +226,6 @@ public partial class MeasureTableLegacy
             await ListService.GetGlassSpecs(true, ModelItem.GlassTypeId);
 
         LabelsFix();
-        // The second pane's height shows where the model's labels name it; the price rules read it.
-        _secondRowDoorHeight = _label4 != string.Empty;
         SetSystemLabels();
     }
 
@@ -450,7 +448,6 @@ public partial class MeasureTableLegacy
 
         await Labels();
         LabelsFix();
-        _secondRowDoorHeight = _label4 != string.Empty;
 
         StateHasChanged();
     }
