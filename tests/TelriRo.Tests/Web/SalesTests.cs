@@ -117,8 +117,7 @@ public class SalesTests : AppContext
         Click(app, "button", "Nota");
 
         // The unsaved line opens from its quick view in the measure table, where another one is added.
-        app.WaitForAssertion(() => app.FindAll(".tab-pane.active tbody tr").First(i => i.TextContent.Contains("Medida final")).Click());
-        app.WaitForAssertion(() => app.Find(".modal.show form").Submit());
+        OpenInMeasureTable(app);
         app.WaitForAssertion(() => app.Find(".tab-pane.active button[title='Ver extras']").Click(), TimeSpan.FromSeconds(5));
         app.WaitForAssertion(() => app.FindAll(".pagination .page-link").First(i => i.TextContent == "2").Click());
 
@@ -134,6 +133,24 @@ public class SalesTests : AppContext
         Click(app, ".tab-pane.active button", "Eliminar pedido");
         Click(app, "button", "Nota");
         app.WaitForAssertion(() => Assert.Contains("¤1,705.00", Assert.Single(app.FindAll(".tab-pane.active tbody tr")).TextContent));
+    }
+
+    [Fact]
+    public async Task A_finished_measure_switched_to_a_gap_in_the_measure_table_keeps_a_measure_concept()
+    {
+        var app = await OpenSaleControl();
+        await AddMeasuredDoor(app);
+        Click(app, "button", "Nota");
+        OpenInMeasureTable(app);
+        app.WaitForAssertion(() => Assert.Equal("Tamaño final", Field(app, "Tipo de medición").QuerySelector("option[selected]")?.TextContent), TimeSpan.FromSeconds(5));
+
+        // The gap measure's inputs, priced as the measure tab's "Medida de vano" line: Claro 6 mm at
+        // 1055, 1.0 × 2.0 m is 2110, and 100 for the pane.
+        Fill(app, "Tipo de medición=Holgura");
+        app.WaitForAssertion(() => Fill(app, "Ancho total=100;Alto total=200"));
+        await app.WaitForAssertionAsync(() => Assert.Equal("2210", MeasureTotal(app)), TimeSpan.FromSeconds(5));
+        Click(app, "button", "Nota");
+        app.WaitForAssertion(() => Assert.Contains("Medida con holgura", Rows(app)));
     }
 
     [Fact]
@@ -186,8 +203,7 @@ public class SalesTests : AppContext
 
         // The line opened in the measure table keeps the fixed pane's height.
         Click(app, "button", "Nota");
-        app.WaitForAssertion(() => app.FindAll(".tab-pane.active tbody tr").First(i => i.TextContent.Contains("Medida final")).Click());
-        app.WaitForAssertion(() => app.Find(".modal.show form").Submit());
+        OpenInMeasureTable(app);
         app.WaitForAssertion(() => Assert.Equal("190", Field(app, "Alto del fijo").GetAttribute("value")), TimeSpan.FromSeconds(5));
     }
 
@@ -407,6 +423,16 @@ public class SalesTests : AppContext
         MeasureBacalarDoor(app, "Medida terminada");
         Fill(app, "Ancho de puertas=90;Alto de puertas=190;Tipo de precio=Público");
         await app.WaitForAssertionAsync(() => Assert.Equal("1905", MeasureTotal(app)), TimeSpan.FromSeconds(5));
+    }
+
+    /// <summary>
+    /// Opens the note's unsaved finished-measure line from its quick view ("Actualizar") in the
+    /// measure table.
+    /// </summary>
+    private static void OpenInMeasureTable(IRenderedComponent<App> app)
+    {
+        app.WaitForAssertion(() => app.FindAll(".tab-pane.active tbody tr").First(i => i.TextContent.Contains("Medida final")).Click());
+        app.WaitForAssertion(() => app.Find(".modal.show form").Submit());
     }
 
     /// <summary>

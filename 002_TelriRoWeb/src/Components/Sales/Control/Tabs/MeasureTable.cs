@@ -50,15 +50,15 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
             body.OpenElement(11, "div");
             body.AddAttribute(12, "class", "col-12 col-sm-6 mb-3");
             body.OpenComponent<HxSelect<int, KeyValuePair<int, string>>>(13);
-            body.AddAttribute(14, "Data", Loc.ToCollection<MeasurementType>());
+            body.AddAttribute(14, "Data", new[] { SaleConcept.FinishedMeasure, SaleConcept.GapMeasure }.Select(i => new KeyValuePair<int, string>(i.ToInt(), i.GetDisplayValue())));
             body.AddAttribute(15, "Label", (string)Loc.Form["Label_MeasurementType"]);
             body.AddAttribute(16, "Value", ModelItem.Concept);
             body.AddAttribute(17, "ValueExpression", (Expression<Func<int>>)(() => ModelItem.Concept));
             body.AddAttribute(18, "ValueChanged", EventCallback.Factory.Create<int>(this, OnMeasurementTypeChanged));
             body.AddAttribute(19, "ValueSelector", (Func<KeyValuePair<int, string>, int>)(i => i.Key));
             body.AddAttribute(20, "TextSelector", (Func<KeyValuePair<int, string>, string>)(i => i.Value));
-            // AutoSort is off so the options keep the order Loc.ToCollection returns rather than
-            // being sorted by their localized text.
+            // AutoSort is off so the options keep the order of Data rather than being sorted by
+            // their localized text.
             body.AddAttribute(21, "AutoSort", false);
             body.CloseComponent();
             body.CloseElement();
@@ -318,8 +318,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         // Whenever the child reports a changed measure model, the price is recalculated so the
         // subtotal and total below stay in step.
         builder.AddAttribute(169, "MeasureModelChanged", EventCallback.Factory.Create<OrderMeasure>(this, async () => { await Calculate(); }));
-        // Concept holds the MeasurementType picked above and is converted to SaleConcept for the
-        // child.
+        // Concept holds the SaleConcept picked above (FinishedMeasure or GapMeasure) as its int.
         builder.AddAttribute(170, "SaleConcept", ModelItem.Concept.To<SaleConcept>());
         builder.AddAttribute(171, "SystemModel", SystemModel);
         // The child's edit action reopens the measures card; nothing here closes it again.

@@ -64,7 +64,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                     body.OpenElement(11, "div");
                     body.AddAttribute(12, "class", "col-12 col-sm-6 mb-3");
                     body.OpenComponent<HxSelect<int, KeyValuePair<int, string>>>(13);
-                    body.AddAttribute(14, "Data", Loc.ToCollection<MeasurementType>());
+                    body.AddAttribute(14, "Data", new[] { SaleConcept.FinishedMeasure, SaleConcept.GapMeasure }.Select(i => new KeyValuePair<int, string>(i.ToInt(), i.GetDisplayValue())));
                     body.AddAttribute(15, "Label", (string)Loc.Form["Label_MeasurementType"]);
                     // ValueChanged is routed to a handler rather than assigned directly. This lets
                     // a change of measurement type run its follow-up work as well as store the
@@ -74,8 +74,8 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                     body.AddAttribute(18, "ValueChanged", EventCallback.Factory.Create<int>(this, OnMeasurementTypeChanged));
                     body.AddAttribute(19, "ValueSelector", (Func<KeyValuePair<int, string>, int>)(i => i.Key));
                     body.AddAttribute(20, "TextSelector", (Func<KeyValuePair<int, string>, string>)(i => i.Value));
-                    // AutoSort is off so the options stay in the order the localized enum
-                    // collection yields them, not in alphabetical order.
+                    // AutoSort is off so the options stay in the order of Data, not in
+                    // alphabetical order.
                     body.AddAttribute(21, "AutoSort", false);
                     body.CloseComponent();
                     body.CloseElement();
