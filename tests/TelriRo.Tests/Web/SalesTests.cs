@@ -114,7 +114,6 @@ public class SalesTests : AppContext
     {
         var app = await OpenSaleControl();
         await AddMeasuredDoor(app);
-        Click(app, "button", "Nota");
 
         // The unsaved line opens from its quick view in the measure table, where another one is added.
         OpenInMeasureTable(app);
@@ -140,7 +139,6 @@ public class SalesTests : AppContext
     {
         var app = await OpenSaleControl();
         await AddMeasuredDoor(app);
-        Click(app, "button", "Nota");
         OpenInMeasureTable(app);
         app.WaitForAssertion(() => Assert.Equal("Tamaño final", Field(app, "Tipo de medición").QuerySelector("option[selected]")?.TextContent), TimeSpan.FromSeconds(5));
 
@@ -202,7 +200,6 @@ public class SalesTests : AppContext
         await app.WaitForAssertionAsync(() => Assert.Equal("3110", MeasureTotal(app)), TimeSpan.FromSeconds(5));
 
         // The line opened in the measure table keeps the fixed pane's height.
-        Click(app, "button", "Nota");
         OpenInMeasureTable(app);
         app.WaitForAssertion(() => Assert.Equal("190", Field(app, "Alto del fijo").GetAttribute("value")), TimeSpan.FromSeconds(5));
     }
@@ -427,10 +424,11 @@ public class SalesTests : AppContext
 
     /// <summary>
     /// Opens the note's unsaved finished-measure line from its quick view ("Actualizar") in the
-    /// measure table.
+    /// measure table, from the note tab.
     /// </summary>
     private static void OpenInMeasureTable(IRenderedComponent<App> app)
     {
+        Click(app, "button", "Nota");
         app.WaitForAssertion(() => app.FindAll(".tab-pane.active tbody tr").First(i => i.TextContent.Contains("Medida final")).Click());
         app.WaitForAssertion(() => app.Find(".modal.show form").Submit());
     }

@@ -321,6 +321,13 @@ public partial class SalesControl : TabComponent<Note, Note>
     }
 
     /// <summary>
+    /// The measure types a measured line's Concept takes, under their Display texts, for the
+    /// measure tables' "Tipo de medición".
+    /// </summary>
+    internal static IEnumerable<KeyValuePair<int, string>> MeasureConcepts =>
+        new[] { SaleConcept.FinishedMeasure, SaleConcept.GapMeasure }.Select(i => new KeyValuePair<int, string>(i.ToInt(), i.GetDisplayValue()));
+
+    /// <summary>
     /// A thickness belongs to a glass type, so a new type drops the line's chosen thickness and
     /// reloads the thickness list for it.
     /// </summary>

@@ -50,7 +50,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
             body.OpenElement(11, "div");
             body.AddAttribute(12, "class", "col-12 col-sm-6 mb-3");
             body.OpenComponent<HxSelect<int, KeyValuePair<int, string>>>(13);
-            body.AddAttribute(14, "Data", new[] { SaleConcept.FinishedMeasure, SaleConcept.GapMeasure }.Select(i => new KeyValuePair<int, string>(i.ToInt(), i.GetDisplayValue())));
+            body.AddAttribute(14, "Data", SalesControl.MeasureConcepts);
             body.AddAttribute(15, "Label", (string)Loc.Form["Label_MeasurementType"]);
             body.AddAttribute(16, "Value", ModelItem.Concept);
             body.AddAttribute(17, "ValueExpression", (Expression<Func<int>>)(() => ModelItem.Concept));

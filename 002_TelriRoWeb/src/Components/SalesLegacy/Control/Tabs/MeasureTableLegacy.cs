@@ -11,6 +11,7 @@ using TelriRo.Core.Models.Base;
 using TelriRo.Core.Support.Enums;
 using TelriRo.Core.Support.Extensions;
 using TelriRo.Shared.Support;
+using TelriRo.Web.Components.Sales.Control;
 using TelriRo.Web.Support.Components.Base;
 using TelriRo.Web.Shared.StatusTemplates;
 using TelriRo.Web.Shared.Measure;
@@ -64,7 +65,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                     body.OpenElement(11, "div");
                     body.AddAttribute(12, "class", "col-12 col-sm-6 mb-3");
                     body.OpenComponent<HxSelect<int, KeyValuePair<int, string>>>(13);
-                    body.AddAttribute(14, "Data", new[] { SaleConcept.FinishedMeasure, SaleConcept.GapMeasure }.Select(i => new KeyValuePair<int, string>(i.ToInt(), i.GetDisplayValue())));
+                    body.AddAttribute(14, "Data", SalesControl.MeasureConcepts);
                     body.AddAttribute(15, "Label", (string)Loc.Form["Label_MeasurementType"]);
                     // ValueChanged is routed to a handler rather than assigned directly. This lets
                     // a change of measurement type run its follow-up work as well as store the
