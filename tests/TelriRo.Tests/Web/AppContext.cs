@@ -185,8 +185,12 @@ public abstract class AppContext : BunitContext
     {
         foreach (var (label, value) in fields.Split(';').Select(i => i.Split('=')).Select(i => (i[0], i[1])))
         {
-            var field = Field(app, label);
-            field.Change(field.TagName == "SELECT" ? field.QuerySelectorAll("option").First(i => i.TextContent == value).GetAttribute("value") : value);
+            // Found and changed in one renderer turn, so no re-render comes between the two.
+            app.InvokeAsync(() =>
+            {
+                var field = Field(app, label);
+                field.Change(field.TagName == "SELECT" ? field.QuerySelectorAll("option").First(i => i.TextContent == value).GetAttribute("value") : value);
+            }).Wait();
         }
     }
 
