@@ -33,6 +33,20 @@ public class SpecificationsTests
     }
 
     [Fact]
+    public void The_Zpl_separation_line_of_a_cut_to_size_order_is_a_field_on_its_own_row()
+    {
+        var order = new OrderCutToSize { FlatEdge = true, Separation = 5, Pieces = 2 };
+
+        var zpl = Zpl(order);
+
+        // The flat edge at 410, the separation at 440, and the pieces at the right a row further down
+        // on their own scale.
+        Assert.Equal(["^FO30,410^FD", "^FO30,440^FD", "^FO500,480^FD"], Regex.Matches(zpl, @"\^FO\d+,\d+\^FD").Select(m => m.Value));
+        Assert.Contains($"^FO30,440^FD{_localizer.Grid["Header_Separation"]}: 5^FS", zpl);
+        Assert.Equal(1, order.Initial);
+    }
+
+    [Fact]
     public void Zpl_lines_of_a_measure_start_higher_and_skip_what_does_not_apply()
     {
         var order = new OrderMeasure { TotalDesignPrice = 50, DrillingNumber = 2, DrillingType = (int)DrillingType.Hinge };

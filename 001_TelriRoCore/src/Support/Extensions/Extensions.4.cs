@@ -140,11 +140,11 @@ public static partial class Extensions
     /// </summary>
     private static string Separation(this IOrderModel value, ILocalizer localizer, LineBreak lineBreak, bool onHtml = true)
     {
-        // Unlike the other helpers, this line writes no ^FO/^FD/^FS and never advances Initial. In
-        // Zpl mode the rows of later fields are therefore not shifted by it.
+        // Like the other helpers, in Zpl mode this line writes ^FO/^FD/^FS and advances Initial, so
+        // the rows of later fields are shifted by it.
         return value is OrderCutToSize model
             ? model.Separation.HasValue
-                ? $"{(onHtml ? "<div class=\"list-group-item\">" : string.Empty)}{(lineBreak == LineBreak.Zpl ? "" : BoldMarkerStart)}{localizer.Grid["Header_Separation"]}: {(lineBreak == LineBreak.Zpl ? string.Empty : BoldMarkerEnd)}{model.Separation}{Value(lineBreak)}{(onHtml ? "</div>" : string.Empty)}"
+                ? $"{(onHtml ? "<div class=\"list-group-item\">" : string.Empty)}{(lineBreak == LineBreak.Zpl ? "" : BoldMarkerStart)}{(lineBreak != LineBreak.Zpl ? string.Empty : $"^FO30,{model.Initial++ * RatioY + InitialSpecsY + 40}^FD")}{localizer.Grid["Header_Separation"]}: {(lineBreak == LineBreak.Zpl ? string.Empty : BoldMarkerEnd)}{model.Separation}{Value(lineBreak)}{(lineBreak == LineBreak.Zpl ? "^FS" : string.Empty)}{(onHtml ? "</div>" : string.Empty)}"
                 : string.Empty
             : throw new ArgumentOutOfRangeException(nameof(value), value, null);
     }
