@@ -63,7 +63,7 @@ public static class Functions
             {
                 Key = i.Name,
                 Header = dAtt?.GetName() ?? Shared.NotApplicable.GetDisplayValue(),
-                Order = dAtt?.Order ?? -1,
+                Order = dAtt?.GetOrder() ?? -1,
                 Format = fAtt?.Format,
                 IsDefaultSortColumn = i.Name == nameof(IViewModel.Id),
                 IsEnum = i.PropertyType.IsEnum,
