@@ -39,6 +39,19 @@ public class InventoryTests : AppContext
     }
 
     [Fact]
+    public async Task A_glass_fitting_edit_form_keeps_its_id_read_only()
+    {
+        var app = await OpenAsAdministrator("/inventory/glass-fittings");
+        AddWith(app, "Clave=BIS-01;Nombre=Bisagra;Color=Cromo");
+        app.WaitForAssertion(() => Assert.Contains("Bisagra", Rows(app)), TimeSpan.FromSeconds(5));
+
+        // The record's Id cannot be typed over, so saving cannot overwrite another fitting.
+        Click(app, "table tbody button", "Editar registro");
+        app.WaitForElement(".modal.show form");
+        Assert.True(Field(app, "Id").HasAttribute("readonly"));
+    }
+
+    [Fact]
     public async Task A_picture_chosen_for_a_glass_fitting_is_stored_and_linked_once()
     {
         // The picture storage is reached by its URL, as in the browser, so a second backend listens on a port.

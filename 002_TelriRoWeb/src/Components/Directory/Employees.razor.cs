@@ -254,6 +254,7 @@ public class Employees : GridComponent<EmployeeView, Employee>
                 __builder3.OpenComponent<HxInputNumber<int>>(108);
                 __builder3.AddAttribute(109, "Label", (string)Loc.Form["Label_Id"]);
                 __builder3.AddAttribute(110, "Required", new bool?(false));
+                __builder3.AddAttribute(110, "ReadOnly", new bool?(true));
                 __builder3.AddAttribute(111, "Value", ModelItem.Id);
                 __builder3.AddAttribute(112, "ValueChanged", EventCallback.Factory.Create(this, RuntimeHelpers.CreateInferredEventCallback((Employees)this, (System.Action<int>)(__value => ModelItem.Id = __value), ModelItem.Id)));
                 __builder3.AddAttribute(113, "ValueExpression", (Expression<System.Func<int>>)(() => ModelItem.Id));

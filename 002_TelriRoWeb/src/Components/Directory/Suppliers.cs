@@ -311,6 +311,7 @@ public class Suppliers : GridComponent<SupplierView, Supplier>
                 __builder3.OpenComponent<HxInputNumber<int>>(126);
                 __builder3.AddAttribute(127, "Label", (string)Loc.Form["Label_Id"]);
                 __builder3.AddAttribute(128, "Required", false);
+                __builder3.AddAttribute(128, "ReadOnly", (bool?)true);
                 __builder3.AddAttribute(129, "Value", ModelItem.Id);
                 __builder3.AddAttribute(130, "ValueChanged", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<System.Int32>(this, global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => ModelItem.Id = __value, ModelItem.Id)));
                 __builder3.AddAttribute(131, "ValueExpression", (System.Linq.Expressions.Expression<Func<int>>)(() => ModelItem.Id));

@@ -291,7 +291,7 @@ namespace TelriRo.Web.Components.Inventory
                     __builder3.AddAttribute(173, "class", "col-12 col-sm-3 mb-3");
                     __builder3.OpenComponent<HxInputNumber<int>>(174);
                     __builder3.AddAttribute(175, "Label", (string)Loc.Form["Label_Id"]);
-                    __builder3.AddAttribute(176, "ReadOnly", new System.Nullable<System.Boolean>(false));
+                    __builder3.AddAttribute(176, "ReadOnly", new System.Nullable<System.Boolean>(true));
                     __builder3.AddAttribute(177, "Value", ModelItem.Id);
                     __builder3.AddAttribute(178, "ValueChanged", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<System.Int32>(this, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => ModelItem.Id = __value, ModelItem.Id)));
                     __builder3.AddAttribute(179, "ValueExpression", (System.Linq.Expressions.Expression<System.Func<System.Int32>>)(() => ModelItem.Id));

@@ -818,8 +818,7 @@ Grid = (global::Havit.Blazor.Components.Web.Bootstrap.HxGrid<global::TelriRo.Cor
                 __builder3.AddAttribute(113, "class", "row");
                 __builder3.OpenElement(114, "div");
                 __builder3.AddAttribute(115, "class", "col-12 col-md-3 mb-3");
-                // The Id field is bound with ReadOnly set to false, so it is editable in both add
-                // and edit mode.
+                // The Id field is bound read-only, in both add and edit mode.
                 __Blazor.TelriRo.Web.Components.Inventory.GlassSheets.TypeInference.CreateHxInputNumber_0(__builder3, 116, 117, 
 #nullable restore
 #line 138 "Telriro-webapp.wasm/InventoryGrids/Implentations/GlassSheets.razor"
@@ -831,7 +830,7 @@ Grid = (global::Havit.Blazor.Components.Web.Bootstrap.HxGrid<global::TelriRo.Cor
                 , 118, 
 #nullable restore
 #line 139 "Telriro-webapp.wasm/InventoryGrids/Implentations/GlassSheets.razor"
-                       false
+                       true
 
 #line default
 #line hidden

@@ -192,7 +192,7 @@ public class IncomeStatementGeneral : GridComponent<StatementView, Core.Models.S
                 // saving.
                 __builder3.OpenComponent<HxInputNumber<int>>(92);
                 __builder3.AddAttribute(93, "Label", Loc.Form["Label_Id"].Value);
-                __builder3.AddAttribute(94, "ReadOnly", (bool?) false);
+                __builder3.AddAttribute(94, "ReadOnly", (bool?) true);
                 __builder3.AddAttribute(95, "Value", ModelItem.Id);
                 __builder3.AddAttribute(96, "ValueChanged", EventCallback.Factory.Create<int>(this, __value => ModelItem.Id = __value));
                 __builder3.AddAttribute(97, "ValueExpression", ((System.Linq.Expressions.Expression<System.Func<int>>) (() => ModelItem.Id)));
