@@ -59,6 +59,21 @@ public class OrderTests : AppContext
     }
 
     [Fact]
+    public async Task Switching_the_stage_from_the_second_board_page_shows_the_first_page_of_the_new_stage()
+    {
+        var delivery = System.Text.Json.JsonSerializer.SerializeToNode(CutToSize)!;
+        delivery["Status"] = (int)OrderStatus.Delivery;
+        await AddNotes(new { CutToSizeOrders = Enumerable.Repeat(CutToSize, 11).Append(delivery) });
+        var app = await OpenBoard("A-11 | Corte");
+        Click(app, ".pagination .page-link", "2");
+        app.WaitForAssertion(() => Assert.Contains("A-1 | Corte", Assert.Single(app.FindAll(".row-cols-1 .card")).TextContent), TimeSpan.FromSeconds(5));
+
+        // The one line waiting for delivery shows, though its stage has a single page.
+        Fill(app, "Process=Por entregar");
+        app.WaitForAssertion(() => Assert.Contains("A-12", Assert.Single(app.FindAll(".row-cols-1 .card")).TextContent), TimeSpan.FromSeconds(5));
+    }
+
+    [Fact]
     public async Task A_special_priority_sale_leads_the_board_in_the_high_priority_style()
     {
         await AddNotes(new { CutToSizeOrders = new[] { CutToSize } }, new { Priority = (int)PriorityType.Special, CutToSizeOrders = new[] { CutToSize } });
@@ -94,6 +109,26 @@ public class OrderTests : AppContext
         app.Find(".modal.show form").Submit();
         var error = await WaitFor(async () => (await (await Client()).GetFromJsonAsync<List<ProcessError>>("api/processerror"))!.SingleOrDefault());
         Assert.Equal((1, 0, 10, 1, "Pieza rayada"), (error!.OrderId, error.Concept, error.Process, error.EmployeeId, error.Annotations));
+    }
+
+    [Fact]
+    public async Task A_double_scan_on_the_second_board_page_reports_the_error_against_its_order()
+    {
+        await AddNotes(new { CutToSizeOrders = Enumerable.Repeat(CutToSize, 11).ToArray() });
+        var app = await OpenBoard("A-11 | Corte");
+        Click(app, ".pagination .page-link", "2");
+        app.WaitForAssertion(() => Assert.Contains("A-1 | Corte", Assert.Single(app.FindAll(".row-cols-1 .card")).TextContent), TimeSpan.FromSeconds(5));
+
+        // A double scan from page 2 files the error against the order it names.
+        var dialog = OpenScanner(app);
+        var first = dialog.InvokeAsync(() => dialog.Instance.BarcodeScanned("A'1Shift?"));
+        await dialog.InvokeAsync(() => dialog.Instance.BarcodeScanned("A'1Shift?"));
+        await first;
+        app.WaitForAssertion(() => Assert.Contains("A-1", app.Find(".modal.show form").TextContent), TimeSpan.FromSeconds(5));
+        Fill(app, "Proceso=Por entregar;Anotaciones=Pieza rayada;Empleado=Ana Ruiz");
+        app.Find(".modal.show form").Submit();
+        var error = await WaitFor(async () => (await (await Client()).GetFromJsonAsync<List<ProcessError>>("api/processerror"))!.SingleOrDefault());
+        Assert.Equal(1, error?.OrderId);
     }
 
     [Fact]

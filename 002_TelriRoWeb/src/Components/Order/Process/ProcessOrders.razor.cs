@@ -204,12 +204,12 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
             return;
         }
 
-        // The lookup reuses the current page size and page index, so only an order present on that
-        // page is found. When nothing matches, FirstOrDefault yields null and Report receives
+        // The lookup reuses the current page size and always asks for the first page of the
+        // filtered result. When nothing matches, FirstOrDefault yields null and Report receives
         // null.
         if (value.Type == 88)
         {
-            var result = await DataService.Get<OrderProcessView>("Priority;DESC", _itemsPerPage, _currentPageIndex + 1,
+            var result = await DataService.Get<OrderProcessView>("Priority;DESC", _itemsPerPage, 1,
                 (string.Empty, $"OrderConcept:{value.OrderConcept};Id:{value.OrderId}"));
 
             _orderProcessView = result.Items?.FirstOrDefault();
@@ -292,6 +292,13 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
         _orderProcessView = order;
 
         await GetModel(order, asAdmin);
+
+        if (_model is null)
+        {
+            _orderProcessView = null;
+            return;
+        }
+
         await _modalManualProcessControl!.ShowAsync();
     }
 
@@ -316,6 +323,12 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
     private async Task Details(OrderProcessView order, bool asAdmin = false)
     {
         await GetModel(order, asAdmin);
+
+        if (_model is null)
+        {
+            return;
+        }
+
         await _modalDetails!.ShowAsync();
     }
 
@@ -372,11 +385,12 @@ public class ProcessOrders : BaseComponent<OrderProcessView, OrderProcessView>
         builder.AddAttribute(15, "Data", Loc.ToCollection<OrderStatus>());
         builder.AddAttribute(16, "Value", _process);
         builder.AddAttribute(17, "ValueExpression", (Expression<Func<int>>)(() => _process));
-        // Changing the stage saves it and reloads. The page index is kept as it is.
+        // Changing the stage saves it and reloads. The page index restarts at 0.
         builder.AddAttribute(18, "ValueChanged", EventCallback.Factory.Create<int>(this, async value =>
         {
             _process = value;
             LocalStorage.Set("process", value);
+            _currentPageIndex = 0;
             await DataProvider();
         }));
         builder.AddAttribute(19, "TextSelector", (Func<KeyValuePair<int, string>, string>)(i => i.Value));
