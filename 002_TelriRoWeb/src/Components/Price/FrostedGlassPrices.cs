@@ -78,7 +78,7 @@ namespace TelriRo.Web.Components.Price
                 __builder2.OpenComponent<HxGridColumn<FrostedGlass>>(37);
                 __builder2.AddAttribute(38, "Id", "Price");
                 __builder2.AddAttribute(39, "HeaderText", (string)Loc.Grid["Header_Price"]);
-                __builder2.AddAttribute(40, "SortKeySelector", (System.Linq.Expressions.Expression<System.Func<FrostedGlass, System.IComparable>>)((i) => i.Selector("Price", Loc)));
+                __builder2.AddAttribute(40, "SortKeySelector", (System.Linq.Expressions.Expression<System.Func<FrostedGlass, System.IComparable>>)((i) => i.Price));
                 __builder2.AddAttribute(41, "SortString", "Price");
                 __builder2.AddAttribute(42, "ItemTemplate", (Microsoft.AspNetCore.Components.RenderFragment<FrostedGlass>)((i) => (__builder3) => {
                     // Reference comparison: only the selected row gets the number input. Any other
