@@ -132,7 +132,7 @@ namespace TelriRo.Web.Components.Price.Tabs
                 i => i.MinimumTemperedPrice, (i, value) => i.MinimumTemperedPrice = value, i => () => i.MinimumTemperedPrice);
             BuildEditableColumn(builder, 4, "MinimumFlatEdgePrice", "Header_MinimunFlatEdge",
                 i => i.MinimumFlatEdgePrice, (i, value) => i.MinimumFlatEdgePrice = value, i => () => i.MinimumFlatEdgePrice);
-            BuildEditableColumn(builder, 5, "MinimumSeamedEdgePrice", "Header_MinimunFlatEdge",
+            BuildEditableColumn(builder, 5, "MinimumSeamedEdgePrice", "Header_MinimunSeamedEdge",
                 i => i.MinimumSeamedEdgePrice, (i, value) => i.MinimumSeamedEdgePrice = value, i => () => i.MinimumSeamedEdgePrice);
             BuildOptionsColumn(builder, 6);
         }
