@@ -89,8 +89,8 @@ public partial class NoteChangedC : GridComponent<OrdersChangedView, NoteChanged
 				var orderChanged = new OrdersChangedView
 				{
 					Id = 0,
-					PreviousOrder = AddingOrder(true),
-					OrderChanged = AddingOrder(true),
+					PreviousOrder = AddingOrder(false),
+					OrderChanged = AddingOrder(false),
 				};
 				ordersChanged.Add(orderChanged);
 			};
@@ -102,8 +102,8 @@ public partial class NoteChangedC : GridComponent<OrdersChangedView, NoteChanged
 				var orderChanged = new OrdersChangedView
 				{
 					Id = 0,
-					PreviousOrder = AddingOrder(true),
-					OrderChanged = AddingOrder(true),
+					PreviousOrder = AddingOrder(false),
+					OrderChanged = AddingOrder(false),
 				};
 				ordersChanged.Add(orderChanged);
 			};
@@ -115,8 +115,8 @@ public partial class NoteChangedC : GridComponent<OrdersChangedView, NoteChanged
 				var orderChanged = new OrdersChangedView
 				{
 					Id = 0,
-					PreviousOrder = AddingOrder(true),
-					OrderChanged = AddingOrder(true),
+					PreviousOrder = AddingOrder(false),
+					OrderChanged = AddingOrder(false),
 				};
 				ordersChanged.Add(orderChanged);
 			};
