@@ -135,6 +135,31 @@ public class SalesTests : AppContext
     }
 
     [Fact]
+    public async Task Equal_lines_of_the_measure_table_join_in_one_line_when_the_note_opens()
+    {
+        var app = await OpenSaleControl();
+        await AddMeasuredDoor(app);
+        OpenInMeasureTable(app);
+
+        // Two equal 0.8 × 1.9 m lines at 1705 are added in the table.
+        foreach (var page in new[] { "2", "3" })
+        {
+            app.WaitForAssertion(() => app.Find(".tab-pane.active button[title='Ver extras']").Click(), TimeSpan.FromSeconds(5));
+            app.WaitForAssertion(() => app.FindAll(".pagination .page-link").First(i => i.TextContent == page).Click());
+            app.WaitForAssertion(() => Fill(app, "Tipo de vidrio=Claro"));
+            app.WaitForAssertion(() => Fill(app, "Espesor=6mm"));
+            Fill(app, "Ancho de puertas=0.8;Alto de puertas=1.9;Tipo de precio=Público");
+            await app.WaitForAssertionAsync(() => Assert.Equal("1705", MeasureTotal(app)), TimeSpan.FromSeconds(5));
+        }
+
+        // The note takes them as one line of two at 3410 (quantity and subtotal), beside the door of
+        // the measure tab.
+        Click(app, "button", "Nota");
+        app.WaitForAssertion(() => Assert.Equal([("1", "¤1,905.00"), ("2", "¤3,410.00")],
+            app.FindAll(".tab-pane.active tbody tr").Select(i => (i.QuerySelectorAll("td")[5].TextContent, i.QuerySelectorAll("td")[6].TextContent))));
+    }
+
+    [Fact]
     public async Task A_finished_measure_switched_to_a_gap_in_the_measure_table_keeps_a_measure_concept()
     {
         var app = await OpenSaleControl();

@@ -324,7 +324,26 @@ public partial class SalesControl : TabComponent<Note, Note>
                 MeasureValidator validator = new(Loc, MeasureValidatorType.All);
 
                 ModelItem!.MeasureOrders.RemoveAll(i => !validator.Validate(i).IsValid);
-                ModelItem.MeasureOrders.Distinct(new OrderMeasureTableEqualityComparer()).ToList();
+                OrderMeasureTableEqualityComparer comparer = new();
+                List<OrderMeasure> orders = ModelItem.MeasureOrders.Distinct(comparer).ToList();
+                // As with the cut-to-size lines, the kept line takes the sum of the equal lines'
+                // quantities.
+                orders.ForEach(i =>
+                {
+                    if (!i.IsEditable)
+                    {
+                        return;
+                    }
+
+                    int? beforeQuantity = i.Quantity;
+                    i.Quantity = ModelItem.MeasureOrders.Where(j => comparer.Equals(i, j)).Select(k => k.Quantity).Sum();
+
+                    if (beforeQuantity != i.Quantity)
+                    {
+                        PriceService.GetPrice(i);
+                    }
+                });
+                ModelItem.MeasureOrders = orders;
 
                 break;
             }
