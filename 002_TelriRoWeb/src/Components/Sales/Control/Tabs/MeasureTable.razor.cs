@@ -131,7 +131,12 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         {
             // When the item fails validation, the subtotal and total are reset to 0 so a stale
             // price from earlier valid input is not shown.
-            if (ModelItem != null) ModelItem.Subtotal = ((OrderModel)ModelItem).Total = 0;
+            if (ModelItem != null)
+            {
+                ModelItem.Subtotal = ((OrderModel)ModelItem).Total = 0;
+                ModelItem.SubtotalText = ((OrderModel)ModelItem).Selector(nameof(ModelItem.Subtotal), Loc);
+                ModelItem.TotalText = ((OrderModel)ModelItem).Selector(nameof(ModelItem.Total), Loc);
+            }
             return;
         }
 

@@ -160,7 +160,11 @@ public partial class MeasureTableLegacy
         if (ModelItem == null || !_validator!.Validate(ModelItem).IsValid)
         {
             if (ModelItem != null)
+            {
                 ModelItem.Subtotal = ModelItem.Total = 0;
+                ModelItem.SubtotalText = ModelItem.Selector(nameof(ModelItem.Subtotal), Loc);
+                ModelItem.TotalText = ModelItem.Selector(nameof(ModelItem.Total), Loc);
+            }
             return;
         }
 
