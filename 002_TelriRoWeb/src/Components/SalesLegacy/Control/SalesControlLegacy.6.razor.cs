@@ -27,8 +27,9 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
     /// </summary>
     public partial class SalesControlLegacy : TabComponent<Note, Note>
     {
-        private async Task OnInitializedAsync()
+        protected override async Task OnInitializedAsync()
         {
+            await base.OnInitializedAsync();
             //Zainicjalizuj cachowanie serwisów
             await Cache.PerformCashing(this);
 
