@@ -139,6 +139,29 @@ public class LegacyTests : AppContext
     }
 
     [Fact]
+    public async Task A_line_deleted_in_the_legacy_viewer_stays_deleted_after_its_cut_tab_is_left()
+    {
+        await AddSales(("Vidrios del Mar", "2026-12-01", 360));
+        (await (await Client()).PostAsJsonAsync("api/note", new
+        {
+            Date = DateTime.Today, CustomerId = 1, EmployeeId = 1, PaymentType = 2, Priority = 4, Subtotal = 1330, Total = 1330, Status = 0, IsActive = true,
+            CutToSizeOrders = new[] { new { Concept = (int)SaleConcept.FlatEdgeTempered, GlassTypeId = 3, GlassSpecsId = 10, Width = 120, Height = 80, LinearMeasure = 1, PriceType = 0, PriceTypeNoProcess = 0, Quantity = 1, Price = 1330, Subtotal = 1330, Total = 1330, Status = -1, IsActive = true } }
+        })).EnsureSuccessStatusCode();
+        var app = await OpenAsAdministrator("/sale/viewer-legacy?id=2", "button[title='Actualizar']");
+
+        // The line, saved at the price its tab gives it (1330), stays unchanged there and shows its
+        // delete button once that tab has been left.
+        LeaveFlatEdgeTab(app);
+        app.WaitForAssertion(() => app.Find(".tab-pane.active tbody tr button[title='Eliminar pedido']").Click(), TimeSpan.FromSeconds(5));
+        Click(app, ".modal.show button", "Aceptar");
+        app.WaitForAssertion(() => Assert.NotNull(app.Find(".tab-pane.active tbody tr button[title='Restaurar pedido']")));
+
+        // Leaving the cut tab again checks its lines; the deleted one is passed over, not compared.
+        LeaveFlatEdgeTab(app);
+        app.WaitForAssertion(() => Assert.NotNull(app.Find(".tab-pane.active tbody tr button[title='Restaurar pedido']")));
+    }
+
+    [Fact]
     public async Task An_incomplete_legacy_line_stays_out_of_the_note()
     {
         var app = await OpenSaleControl("/sale/control-legacy");
@@ -149,6 +172,16 @@ public class LegacyTests : AppContext
         Click(app, ".nav-link", "Información de nota");
         await Task.Delay(500);
         Assert.DoesNotContain("Kit Reposición", Rows(app));
+    }
+
+    /// <summary>
+    /// Opens the cut tab of the note's line and goes back to the note, which checks that tab's lines.
+    /// </summary>
+    private static void LeaveFlatEdgeTab(IRenderedComponent<App> app)
+    {
+        Click(app, ".nav-link", "Canto pulido");
+        app.WaitForAssertion(() => Assert.Contains("120cm × 80cm", app.Find(".tab-pane.active tbody").TextContent), TimeSpan.FromSeconds(5));
+        Click(app, ".nav-link", "Información de nota");
     }
 
     private static void SaleOption(IRenderedComponent<App> app, string option)

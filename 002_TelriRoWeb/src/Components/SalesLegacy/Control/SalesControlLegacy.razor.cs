@@ -247,7 +247,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
                     var hasModifications = false;
                     ModelItem.CutToSizeOrders.ForEach(i =>
                     {
-                        if (SearchForModifications(i)) hasModifications = true;
+                        if (i.ItemStatus.To<ItemStatus>() != ItemStatus.Deleted && SearchForModifications(i)) hasModifications = true;
                         ChangeRenderStatus(i);
                     });
                     if (!hasModifications) break;
@@ -274,7 +274,7 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
                     var hasModifications = false;
                     ModelItem.MeasureOrders.ForEach(i =>
                     {
-                        if (SearchForModifications(i)) hasModifications = true;
+                        if (i.ItemStatus.To<ItemStatus>() != ItemStatus.Deleted && SearchForModifications(i)) hasModifications = true;
                         ChangeRenderStatus(i);
                     });
                     if (hasModifications)
