@@ -245,6 +245,19 @@ public class SalesTests : AppContext
     }
 
     [Fact]
+    public async Task A_priced_measure_left_without_its_height_shows_a_zero_total()
+    {
+        var app = await OpenSaleControl();
+        await AddMeasuredDoor(app);
+        app.WaitForAssertion(() => Assert.Equal("¤1,905.00", MeasureTotalText(app)));
+
+        // Without the door's height the line is no longer priced: the total shown over the number
+        // is zeroed with it.
+        Fill(app, "Alto de puertas=");
+        await app.WaitForAssertionAsync(() => Assert.Equal(("0", "¤0.00"), (MeasureTotal(app), MeasureTotalText(app))), TimeSpan.FromSeconds(5));
+    }
+
+    [Fact]
     public async Task An_incomplete_note_is_refused_and_says_why()
     {
         var app = await OpenSaleControl();
@@ -476,6 +489,12 @@ public class SalesTests : AppContext
     /// </summary>
     private static string? MeasureTotal(IRenderedComponent<App> app) =>
         app.Find($"#{app.FindAll("label").Last(i => i.TextContent == "Total").GetAttribute("for")}").GetAttribute("value");
+
+    /// <summary>
+    /// The total of the measured line as shown, the formatted text laid over its number.
+    /// </summary>
+    private static string? MeasureTotalText(IRenderedComponent<App> app) =>
+        app.FindAll("label").Last(i => i.TextContent == "Total").Closest(".position-relative")!.QuerySelector("input[type=text]")!.GetAttribute("value");
 
     private static void SaleOption(IRenderedComponent<App> app, string option)
     {

@@ -150,7 +150,12 @@ public partial class Measure
         // whatever it last received.
         if (ModelItem is null || !_validator.Validate(ModelItem).IsValid)
         {
-            if (ModelItem is not null) ModelItem.Subtotal = ModelItem.Total = 0;
+            if (ModelItem is not null)
+            {
+                ModelItem.Subtotal = ModelItem.Total = 0;
+                ModelItem.SubtotalText = ModelItem.Selector("Subtotal", Loc);
+                ModelItem.TotalText = ModelItem.Selector("Total", Loc);
+            }
             return;
         }
 
@@ -1003,10 +1008,15 @@ public partial class Measure
         await _modalGlassFittings.HideAsync();
 
         var t = await DataService.Get<GlassFitting>(glassFitting.Id);
+        // If no fitting is returned, the quick view is not opened.
+        if (t is null)
+        {
+            return;
+        }
+
         // A new fitting line starts with quantity 1 and, unless the quick view changes it, the
         // fitting-only price. Price and Total both equal PriceWithoutGlass; for example, 120 gives
-        // Price 120 and Total 120. If no fitting is returned, the price is 0 and GlassFittingId is
-        // -1.
+        // Price 120 and Total 120.
         _orderGlassFitting = new OrderGlassFitting()
                              {
                                  Id = 0,

@@ -510,9 +510,14 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         // draft below is built.
         await _modalGlassFittings.HideAsync();
         var gf = await DataService.Get<GlassFitting>(glassFitting.Id);
+        // If the fitting is not found, the quick view is not opened.
+        if (gf is null)
+        {
+            return;
+        }
+
         // This draft starts at quantity 1 and uses the price without glass, so the total equals
-        // the unit price. If the fitting is not found, the price is 0 and the id is -1. Id 0
-        // together with the New status marks it as not yet saved.
+        // the unit price. Id 0 together with the New status marks it as not yet saved.
         _orderGlassFitting = new OrderGlassFitting
         {
             Id = 0,

@@ -177,6 +177,8 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                 if (ModelItem != null)
                 {
                     ModelItem.Subtotal = ModelItem.Total = 0f;
+                    ModelItem.SubtotalText = ModelItem.Selector("Subtotal", Loc);
+                    ModelItem.TotalText = ModelItem.Selector("Total", Loc);
                 }
                 return;
             }
@@ -928,14 +930,18 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
         }
 
         /// <summary>
-        /// The picker is hidden before the fitting is loaded. If the fitting is not found, prices
-        /// fall back to 0 and GlassFittingId to -1. Each pick starts a new OrderGlassFitting with
+        /// The picker is hidden before the fitting is loaded. If the fitting is not found, the
+        /// quick view is not opened. Each pick starts a new OrderGlassFitting with
         /// quantity 1, where Total equals the without-glass price.
         /// </summary>
         private async Task OnGlassFittingChanged(GlassFittingView glassFittingView)
         {
             await _modalGlassFittings.HideAsync();
             var glassFitting = await DataService.Get<GlassFitting>(glassFittingView.Id, null);
+            if (glassFitting == null)
+            {
+                return;
+            }
             _orderGlassFitting = new OrderGlassFitting
             {
                 Id = 0,

@@ -360,14 +360,17 @@ public partial class MeasureTableLegacy
 
     /// <summary>
     /// Closes the picker first, then builds a new fitting with quantity 1 and total equal to the
-    /// price without glass. If the fitting is not found, price and total are 0 and GlassFittingId
-    /// is -1.
+    /// price without glass. If the fitting is not found, the quick view is not opened.
     /// </summary>
     private async Task OnGlassFittingChanged(GlassFittingView glassFitting)
     {
         await _modalGlassFittings.HideAsync();
 
         var source = await DataService.Get<GlassFitting>(glassFitting.Id);
+        if (source == null)
+        {
+            return;
+        }
 
         // Id 0 together with ItemStatus Added marks this fitting as not yet stored.
         _orderGlassFitting = new OrderGlassFitting
