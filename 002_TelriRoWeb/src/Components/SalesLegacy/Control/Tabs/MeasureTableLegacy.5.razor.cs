@@ -195,6 +195,7 @@ public partial class MeasureTableLegacy : BaseComponent<OrderMeasure, OrderMeasu
             return;
 
         _orderGlassFitting = view.Create();
+        SetOrderFitting();
 
         // The quick view is shown before the library modal is hidden, so the user moves straight
         // to the quantity and price screen for the new fitting.
