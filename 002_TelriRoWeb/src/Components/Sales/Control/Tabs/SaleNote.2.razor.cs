@@ -106,6 +106,7 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
         }
 
         _measureOrders = _data.Where(i => i.GetType() == typeof(OrderMeasure)).Cast<OrderMeasure>().ToList();
+        _measureOrderIndex = 0;
         _isZpl = true;
 
         if (_hasMeasureOrders)

@@ -42,6 +42,7 @@ public partial class SaleNoteLegacy
 
         // Recupera le comande con le misurazioni
         _measureOrders = _data.Where(i => i.GetType() == typeof(OrderMeasure)).Cast<OrderMeasure>().ToList();
+        _measureOrderIndex = 0;
 
         // Imposta la variabile per la stampa ZPL
         _isZpl = true;
@@ -151,8 +152,7 @@ public partial class SaleNoteLegacy
         {
             // Incrementa l'indice misurazione comande
             _measureOrderIndex++;
-            // The index is never reset here, so a later run of PrintLabels starts from where this
-            // one stopped unless it is reset elsewhere.
+            // The index is not reset here; PrintLabels resets it at the start of each run.
             await GenerateSystemModel();
         }
         else
