@@ -245,7 +245,7 @@ namespace TelriRo.Web.Services
                 var param = cityHeader != null ? $"?city={cityHeader}" : string.Empty;
                 var responseMessage = await _httpClient.AsyncRetryPolicy.ExecuteAsync(
                     async () => await _httpClient.Client.GetAsync($"date{param}"));
-                var value = await Validate<DateTime>(responseMessage, ServiceType.Get);
+                var value = await Validate<DateTime?>(responseMessage, ServiceType.Get);
                 _globalDateTime = value;
                 return _globalDateTime ?? GetLocalDate();
             }

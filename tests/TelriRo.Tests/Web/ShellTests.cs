@@ -3,6 +3,7 @@ using Bunit.TestDoubles;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using TelriRo.Core.Support.Enums;
+using TelriRo.Core.Support.Extensions;
 using TelriRo.Web;
 
 namespace TelriRo.Tests.Web;
@@ -125,5 +126,20 @@ public class ShellTests : AppContext
 
         app.Find(".toast .btn-close").Click();
         app.WaitForAssertion(() => Assert.Empty(app.FindAll(".toast")));
+    }
+
+    [Fact]
+    public async Task A_refused_date_request_falls_back_to_the_local_date()
+    {
+        var app = Open("/auth/sign-in");
+        app.WaitForElement("input[type=password]");
+        var data = Services.GetRequiredService<TelriRo.Web.Services.IDataService>();
+        data.SetDatabase(TenantId.Mazatlan.ToDatabase());
+        data.AddAuthToken("a.b.c");
+
+        // The server refuses the token, so the date is today's, not the year 1.
+        var date = DateTime.MinValue;
+        await app.InvokeAsync(async () => date = await data.GetDate(true));
+        Assert.Equal(DateTime.Today, date.Date);
     }
 }
