@@ -1,6 +1,6 @@
 // Stand-in for FirebaseAuthentication.net (not served here): the sign-in FirebaseService does before it
 // uploads. No identity service is reachable here, so sign-in checks nothing and answers a fresh opaque
-// token made on this machine; the storage stand-in sends it along as a bearer token.
+// token made on this machine, good for an hour; the storage stand-in sends it along as a bearer token.
 namespace Firebase.Auth;
 
 /// <summary>Project settings for sign-in; only the API key.</summary>
@@ -24,5 +24,11 @@ public sealed class FirebaseAuthProvider
 /// <summary>The result of a sign-in.</summary>
 public sealed class FirebaseAuthLink(string firebaseToken)
 {
+    private readonly DateTime _expires = DateTime.UtcNow.AddHours(1);
+
     public string FirebaseToken { get; } = firebaseToken;
+
+    /// <summary>Answers this link while its token lasts, else a new link with a new token.</summary>
+    public Task<FirebaseAuthLink> GetFreshAuthAsync()
+        => Task.FromResult(DateTime.UtcNow < _expires ? this : new FirebaseAuthLink($"stand-in.{Guid.NewGuid():N}"));
 }

@@ -43,8 +43,8 @@ namespace TelriRo.Web.Services.Firebase
         }
 
        /// <summary>
-       /// Signs in once and caches the storage client, so the token factory always returns that
-       /// first sign-in's token.
+       /// Signs in once and caches the storage client; the token factory refreshes that sign-in's
+       /// token when it has expired.
        /// </summary>
        private async Task<FirebaseStorage> ProvideStorage()
        {
@@ -58,7 +58,7 @@ namespace TelriRo.Web.Services.Firebase
                          .SignInWithEmailAndPasswordAsync(credentials["Email"], credentials["Password"]);
            _storage = new FirebaseStorage(_configuration.GetSection("Firebase")["StorageBucket"], new FirebaseStorageOptions
            {
-               AuthTokenAsyncFactory = () => Task.FromResult(authLink.FirebaseToken),
+               AuthTokenAsyncFactory = async () => (await authLink.GetFreshAuthAsync()).FirebaseToken,
                ThrowOnCancel = true
            });
 
