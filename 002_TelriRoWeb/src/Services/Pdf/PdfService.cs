@@ -101,7 +101,7 @@ public partial class PdfService : IPdfService
         var (row, column) = style switch
         {
             CellStyle.LogoImage => (1, 1),
-            CellStyle.DocumentTitle => (1, 2),
+            CellStyle.DocumentTitle => (1, 1),
             CellStyle.DocumentHeader => (1, 1),
             CellStyle.DocumentFooter => (1, 1),
             CellStyle.DocumentFooterAnnotations => (1, 1),
@@ -987,7 +987,7 @@ public partial class PdfService : IPdfService
                 {
                     // When the image is missing or is not a valid PNG, an empty cell takes its
                     // place and printing continues.
-                    table.AddCell(GetCell(string.Empty, CellStyle.LogoImage, span: (8, 1)));
+                    table.AddCell(GetCell(string.Empty, CellStyle.LogoImage, span: (11, 1)));
 
                     _logger.LogInformation("System image loading exception: {time}, message: {e}", DateTime.Now, e.Message);
                 }
