@@ -82,11 +82,11 @@ public class LegacyMeasureTests : AppContext
             .Add(i => i.OrderMeasureChanged, (OrderMeasure i) => line = i));
 
         // Claro 6 mm: the door (10 cm wider for the system) and the fixed pane, (0.8 + 0.6) × 1.9 m, and
-        // 100 for the area, rounded up to 2910.
+        // 100 for each of the two panes over 0.45 m², rounded up to 3010.
         tab.WaitForAssertion(() => Fill(tab, "Tipo de vidrio=Claro"), TimeSpan.FromSeconds(5));
         tab.WaitForAssertion(() => Fill(tab, "Espesor=6mm"), TimeSpan.FromSeconds(5));
         Fill(tab, "Ancho de puerta=70;Alto de puerta=190;Ancho del fijo=60;Alto del fijo=190;Tipo de precio=Público");
-        tab.WaitForAssertion(() => Assert.Equal(2910, line?.Total));
+        tab.WaitForAssertion(() => Assert.Equal(3010, line?.Total));
 
         var table = Render<MeasureTableLegacy>(p => p.Add(i => i.SystemModel, system).Add(i => i.MeasureModels, [line!]).Add(i => i.Index, 0));
         table.WaitForAssertion(() => Assert.Equal("190", table.Find($"#{table.FindAll("label").First(i => i.TextContent == "Alto del fijo").GetAttribute("for")}").GetAttribute("value")), TimeSpan.FromSeconds(5));

@@ -221,8 +221,9 @@ public class SalesTests : AppContext
         Fill(app, "Ancho de puerta=90;Alto de puerta=190;Ancho del fijo=50;Alto del fijo=190;Tipo de precio=Público");
 
         // Claro 6 mm at 1055: the door (its width 10 cm wider for the system) and the fixed pane,
-        // (1.0 + 0.5) × 1.9 = 2.85 m², are 3006.75; 100 more for the area, rounded up to 3110.
-        await app.WaitForAssertionAsync(() => Assert.Equal("3110", MeasureTotal(app)), TimeSpan.FromSeconds(5));
+        // (1.0 + 0.5) × 1.9 = 2.85 m², are 3006.75; 100 more for each of the two panes over 0.45 m²,
+        // rounded up to 3210.
+        await app.WaitForAssertionAsync(() => Assert.Equal("3210", MeasureTotal(app)), TimeSpan.FromSeconds(5));
 
         // The line opened in the measure table keeps the fixed pane's height.
         OpenInMeasureTable(app);

@@ -115,51 +115,51 @@ public partial class PriceService : IPriceService
                     : model.FixedHeight > model.DoorHeight
                         ? (GetDoorWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero)
                         : (GetDoorWidth(model) * GetDoorHeight(model) > 0.45m ? 100 : decimal.Zero),
-            (int)IndexType.Fija => GetFixedWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero + GetDoorWidth(model) * GetDoorHeight(model) > 0.45m ? 100 : decimal.Zero,
-            (int)IndexType.Lateral => GetDoorWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero + (GetFixedWidth(model) - GetDoorWidth(model)) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero,
-            (int)IndexType.CuadroSencillo => GetFixedWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero + GetDoorWidth(model) * GetDoorHeight(model) > 0.45m ? 100 : decimal.Zero +
-                                             GetWidth(model) * GetHeight(model) > 0.45m ? 100 : decimal.Zero,
+            (int)IndexType.Fija => (GetFixedWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero) + (GetDoorWidth(model) * GetDoorHeight(model) > 0.45m ? 100 : decimal.Zero),
+            (int)IndexType.Lateral => (GetDoorWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero) + ((GetFixedWidth(model) - GetDoorWidth(model)) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero),
+            (int)IndexType.CuadroSencillo => (GetFixedWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero) + (GetDoorWidth(model) * GetDoorHeight(model) > 0.45m ? 100 : decimal.Zero) +
+                                             (GetWidth(model) * GetHeight(model) > 0.45m ? 100 : decimal.Zero),
             (int)IndexType.Corrediza => model.DoorHeight is null
                                          ? ((GetFixedWidth(model) - GetDoorWidth(model)) / 2 * GetFixedHeight(model) > 0.45m
                                             ? 100
-                                            : decimal.Zero) * 2 + GetDoorWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero
-                                         : (GetFixedWidth(model) - GetDoorWidth(model) - GetDoorHeight(model)) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero +
-                                             GetDoorWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero +
-                                             GetDoorHeight(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero,
-            (int)IndexType.CuadroDoble => GetFixedWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero + GetDoorWidth(model) * GetDoorHeight(model) > 0.45m ? 100 : decimal.Zero +
-                                          GetWidth(model) * GetHeight(model) > 0.45m ? 100 : decimal.Zero + GetExtraWidth(model) * GetExtraHeight(model) > 0.45m ? 100 : decimal.Zero,
-            (int)IndexType.CuadroDobleExtra => (GetFixedWidth(model) - GetDoorWidth(model)) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero +
-                                               GetDoorWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero +
-                                               (GetWidth(model) - GetHeight(model) * GetDoorHeight(model)) > 0.45m ? 100 : decimal.Zero +
-                                               GetHeight(model) * GetDoorHeight(model) > 0.45m ? 100 : decimal.Zero,
+                                            : decimal.Zero) * 2 + (GetDoorWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero)
+                                         : ((GetFixedWidth(model) - GetDoorWidth(model) - GetDoorHeight(model)) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero) +
+                                             (GetDoorWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero) +
+                                             (GetDoorHeight(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero),
+            (int)IndexType.CuadroDoble => (GetFixedWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero) + (GetDoorWidth(model) * GetDoorHeight(model) > 0.45m ? 100 : decimal.Zero) +
+                                          (GetWidth(model) * GetHeight(model) > 0.45m ? 100 : decimal.Zero) + (GetExtraWidth(model) * GetExtraHeight(model) > 0.45m ? 100 : decimal.Zero),
+            (int)IndexType.CuadroDobleExtra => ((GetFixedWidth(model) - GetDoorWidth(model)) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero) +
+                                               (GetDoorWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero) +
+                                               ((GetWidth(model) - GetHeight(model) * GetDoorHeight(model)) > 0.45m ? 100 : decimal.Zero) +
+                                               (GetHeight(model) * GetDoorHeight(model) > 0.45m ? 100 : decimal.Zero),
             (int)IndexType.CanceloLateral => ((GetFixedWidth(model) - GetDoorWidth(model)) / 2 * GetFixedHeight(model) > 0.45m
                                                 ? 100
-                                                : decimal.Zero) * 2 + GetDoorWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero,
-            (int)IndexType.CanceloCorredizo => GetFixedWidth(model) * (GetFixedHeight(model) - GetDoorWidth(model)) > 0.45m ? 100 : decimal.Zero +
-                                               GetFixedWidth(model) / 2 * GetDoorWidth(model) > 0.45m ? 100 : decimal.Zero,
-            (int)IndexType.CanceloLateralCorredizo => (GetFixedWidth(model) - GetDoorWidth(model) / 2 * GetFixedHeight(model) > 0.45m
+                                                : decimal.Zero) * 2 + (GetDoorWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero),
+            (int)IndexType.CanceloCorredizo => (GetFixedWidth(model) * (GetFixedHeight(model) - GetDoorWidth(model)) > 0.45m ? 100 : decimal.Zero) +
+                                               (GetFixedWidth(model) / 2 * GetDoorWidth(model) > 0.45m ? 100 : decimal.Zero),
+            (int)IndexType.CanceloLateralCorredizo => ((GetFixedWidth(model) - GetDoorWidth(model)) / 2 * GetFixedHeight(model) > 0.45m
                                                          ? 100
                                                          : decimal.Zero) * 2 +
                                                       (GetDoorWidth(model) / 2 * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero),
             (int)IndexType.DobleHoja => ((GetFixedWidth(model) - GetDoorWidth(model)) / 2 * GetFixedHeight(model) > 0.45m
                                             ? 100
-                                            : decimal.Zero) * 2 + GetDoorWidth(model) * (GetFixedHeight(model) - GetDoorHeight(model)) > 0.45m ? 100 : decimal.Zero +
-                                        GetDoorWidth(model) * GetDoorHeight(model) > 0.45m ? 100 : decimal.Zero,
+                                            : decimal.Zero) * 2 + (GetDoorWidth(model) * (GetFixedHeight(model) - GetDoorHeight(model)) > 0.45m ? 100 : decimal.Zero) +
+                                        (GetDoorWidth(model) * GetDoorHeight(model) > 0.45m ? 100 : decimal.Zero),
             (int)IndexType.CuadroDobleVuelta => ((GetFixedWidth(model) - GetDoorWidth(model)) / 2 * GetFixedHeight(model) > 0.45m
                                                     ? 100
-                                                    : decimal.Zero) * 2 + GetDoorWidth(model) * (GetFixedHeight(model) - GetDoorHeight(model)) > 0.45m ? 100 : decimal.Zero +
-                                                GetDoorWidth(model) / 2 * GetDoorHeight(model) > 0.45m ? 100 : decimal.Zero,
-            (int)IndexType.CanceloCorredizoVuelta => GetFixedWidth(model) * (GetFixedHeight(model) - GetDoorWidth(model)) > 0.45m ? 100 : decimal.Zero +
-                                                        GetFixedWidth(model) * GetDoorWidth(model) > 0.45m ? 100 : decimal.Zero,
-            (int)IndexType.CanceloLateralVuelta => (GetFixedWidth(model) - GetDoorWidth(model)) / 2 * GetFixedHeight(model) *
-                                                   2 > 0.45m ? 100 : decimal.Zero +
-                                                   GetDoorWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero,
+                                                    : decimal.Zero) * 2 + (GetDoorWidth(model) * (GetFixedHeight(model) - GetDoorHeight(model)) > 0.45m ? 100 : decimal.Zero) +
+                                                (GetDoorWidth(model) / 2 * GetDoorHeight(model) > 0.45m ? 100 : decimal.Zero),
+            (int)IndexType.CanceloCorredizoVuelta => (GetFixedWidth(model) * (GetFixedHeight(model) - GetDoorWidth(model)) > 0.45m ? 100 : decimal.Zero) +
+                                                        (GetFixedWidth(model) * GetDoorWidth(model) > 0.45m ? 100 : decimal.Zero),
+            (int)IndexType.CanceloLateralVuelta => ((GetFixedWidth(model) - GetDoorWidth(model)) / 2 * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero) *
+                                                   2 +
+                                                   (GetDoorWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero),
             (int)IndexType.CanceloPuertaDoble => (GetFixedWidth(model) / 2 * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero) * 2,
-            (int)IndexType.CanceloCuadroPuertaDoble => (GetFixedWidth(model) - GetDoorWidth(model)) * GetFixedHeight(model) * 2 + GetDoorWidth(model) * GetFixedHeight(model) * 2,
+            (int)IndexType.CanceloCuadroPuertaDoble => ((GetFixedWidth(model) - GetDoorWidth(model)) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero) * 2 + (GetDoorWidth(model) * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero) * 2,
             (int)IndexType.CanceloCentral => (GetFixedWidth(model) / 2 * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero) * 2,
-            (int)IndexType.DoseHojasCentroCorrediza => GetFixedWidth(model) / 2 * (GetFixedHeight(model) - GetDoorWidth(model)) > 0.45m ? 100 : decimal.Zero +
-                                                       GetFixedWidth(model) / 2 * GetDoorWidth(model) > 0.45m ? 100 : decimal.Zero + GetFixedWidth(model) / 2 * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero,
-            (int)IndexType.DoseHojasCentroCorredizaDoble => GetFixedWidth(model) / 2 * (GetFixedHeight(model) - GetDoorWidth(model)) > 0.45m ? 100 : decimal.Zero +
+            (int)IndexType.DoseHojasCentroCorrediza => (GetFixedWidth(model) / 2 * (GetFixedHeight(model) - GetDoorWidth(model)) > 0.45m ? 100 : decimal.Zero) +
+                                                       (GetFixedWidth(model) / 2 * GetDoorWidth(model) > 0.45m ? 100 : decimal.Zero) + (GetFixedWidth(model) / 2 * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero),
+            (int)IndexType.DoseHojasCentroCorredizaDoble => (GetFixedWidth(model) / 2 * (GetFixedHeight(model) - GetDoorWidth(model)) > 0.45m ? 100 : decimal.Zero) +
                                                             (GetFixedWidth(model) / 4 * GetFixedHeight(model) > 0.45m ? 100 : decimal.Zero) * 2 +
                                                             (GetFixedWidth(model) / 4 * GetDoorWidth(model) > 0.45m ? 100 : decimal.Zero) * 2,
             _ => decimal.Zero
@@ -220,9 +220,9 @@ public partial class PriceService : IPriceService
                                                               i.Height1 is { } w && w < maxHeightFixed)?.Glass2;
                             if (model.SystemModel.Uid == (int)GlassSystem.Ventana)
                             {
-                                a = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= (model.Width + model.ExtraWidth) && i.Width2 is { } y && y >= model.DoorWidth &&
+                                a = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= (model.Width + model.ExtraWidth) && i.Width2 is { } y && y >= (model.Width + model.ExtraWidth) &&
                                                              i.Height1 is { } z && z >= maxHeightDoor)?.Glass1;
-                                b = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= (model.Width + model.ExtraWidth) && i.Width2 is { } y && y >= model.DoorWidth
+                                b = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= (model.Width + model.ExtraWidth) && i.Width2 is { } y && y >= (model.Width + model.ExtraWidth)
                                                              && i.Height2 is { } z && z >= maxHeightDoor && i.Height1 is { } w && w < maxHeightDoor)?.Glass2;
                             }
                         }
