@@ -128,7 +128,7 @@ public class GridFilters : ComponentBase
 
         if (Extensions.HasFilter(Settings.Component, FilterType.DeliveryType, ComponentDisplayMode.Full))
         {
-            BuildMultiSelect(builder, 4, Localizer.Filter["Header_DeliveryStatus"],
+            BuildMultiSelect(builder, 4, Localizer.Grid["Header_DeliveryType"],
                 Extensions.ToCollection<GlassFittingDeliveryType>(Localizer), false,
                 context.DeliveryType, value => context.DeliveryType = value, () => context.DeliveryType,
                 chip => chip.AddContent(0, Extensions.ChipSelector(context.DeliveryType, Localizer, FilterType.DeliveryType)));
