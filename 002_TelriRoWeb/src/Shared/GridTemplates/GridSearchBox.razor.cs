@@ -71,9 +71,9 @@ public partial class GridSearchBox
         _model.Value = string.Empty;
         _model.LastValue = _model.Value;
 
-        // Only a query that was actually searched needs a reset; shorter or unsubmitted text is
+        // Only an active search needs a reset; with no search active the text is
         // just cleared.
-        if (searchQuery.Length >= MinimumLength && searchQuery.ToLower().Equals(lastSearchQuery.ToLower()))
+        if (!string.IsNullOrEmpty(lastSearchQuery))
         {
             await SearchQueryChanged.InvokeAsync(string.Empty);
         }
