@@ -53,4 +53,22 @@ public class DisaggregatedValuesTests : AppContext
         // The one-door system 30 takes the measure as its door, cut 3 mm over each side.
         cuts.WaitForAssertion(() => Assert.Equal(["90.30", "190.30"], Regex.Matches(cuts.Markup, @"\d+\.30").Select(i => i.Value)));
     }
+
+    [Fact]
+    public async Task A_door_with_an_extra_piece_shows_that_piece_s_width_beside_the_door_height()
+    {
+        await OpenAsAdministrator("/measure/disaggregated");
+        var measure = new OrderMeasure { FixedWidth = 90, FixedHeight = 190, DoorWidth = 40, DoorHeight = 50, Quantity = 1, Concept = (int)SaleConcept.FinishedMeasure };
+
+        var cuts = Render<DisaggregatedMeasures>(p => p
+            .Add(i => i.MeasureModel, measure).Add(i => i.SaleConcept, SaleConcept.FinishedMeasure).Add(i => i.IsSalesControl, true)
+            .Add(i => i.SystemModel, new SystemModel { Type = SystemType.Bacalar, SubType = SystemSubType.OneDoor, Remark = SystemRemark.None, Uid = 6 }));
+        await Task.Delay(500);
+        await cuts.InvokeAsync(cuts.Instance.Disaggregate);
+
+        // The system 6 takes the measure as its door (its width halved) and the door inputs as an
+        // extra piece, 40 wide and 50 high: row one holds the piece's height over the door's width,
+        // and its width beside the door's height.
+        cuts.WaitForAssertion(() => Assert.Equal(["50.30/45.30", "190.30/40.30"], Regex.Matches(cuts.Markup, @"[\d.]+/[\d.]+").Select(i => i.Value)));
+    }
 }

@@ -233,10 +233,11 @@ namespace TelriRo.Web.Shared.Measure
                 ? $"{extra4.Formatted()}/{door1.Formatted()}"
                 : $"{door1.Formatted()}";
 
-            // When an extra height exists for these systems, it is shown next to the door height
-            // in the same row instead of in row four.
+            // When an extra height exists for these systems, the extra piece is shown beside the
+            // door in row one instead of in row four: its height in the width cell above and its
+            // width here, as row two does for 65-67.
             _heightBreakdown1 = SystemModel?.Uid is 6 or 7 or 8 or 21 or 22 or 23 or 32 or 69 && CloneMeasureModel.ExtraHeight is not (null or 0)
-                ? $"{door2.Formatted()}/{extra2.Formatted()}"
+                ? $"{door2.Formatted()}/{extra3.Formatted()}"
                 : $"{door2.Formatted()}";
 
             // Together, the two halves hold whenever IsChecked is set and the system is 20,
