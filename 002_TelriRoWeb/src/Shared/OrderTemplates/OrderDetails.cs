@@ -86,6 +86,9 @@ namespace TelriRo.Web.Shared.OrderTemplates
                     // order's model.
                     await ListService.GetSystemModels();
 
+                    if (orderMeasureDetailsView.FrostedGlassType is not null)
+                        await ListService.GetFrostedGlasses();
+
                     // An order whose SystemModelId has no entry in the loaded list cannot be
                     // drawn, so this throws instead of rendering a partial drawing.
                     var systemModel = ListService.SystemModels?.FirstOrDefault(j => j.Id == orderMeasureDetailsView.SystemModelId) ?? throw new InvalidOperationException();
