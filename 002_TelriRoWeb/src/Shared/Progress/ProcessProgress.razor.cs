@@ -65,7 +65,7 @@ public class ProcessProgress : ComponentBase
         // is 25 * 2 = 50% of the line.
         _itemWidth = 100.0f / _processes.Count;
         _lineWidth = 100 - _itemWidth;
-        _percent = 100.0f / (_processes.Count - 1) * currentIndex;
+        _percent = 100.0f / (_processes.Count - 1) * Math.Max(currentIndex, 0);
     }
 
     /// <summary>
