@@ -75,11 +75,11 @@ public static partial class Extensions
     {
         // When value is null the name is used unchanged, and the null arm below then returns the
         // not-applicable text.
-        string regex = value?.MapProperty(propertyName) ?? propertyName;
+        string mappedName = value?.MapProperty(propertyName) ?? propertyName;
 
         // Any foreign-key type found here is looked up under the mapped name. The property
         // switches below still match on the unmapped propertyName.
-        IsLocalizableForeignKey(out Type? type, regex);
+        FindLocalizableEnumType(out Type? type, mappedName);
 
         // "Customer.Name" and "Employee.Name" recurse into the related model's Selector, so a null
         // related model yields the not-applicable text.

@@ -117,9 +117,9 @@ namespace TelriRo.Core.Support.Extensions
             // The label is used as a composite format string, so literal braces in a
             // DisplayAttribute text must be doubled or string.Format throws FormatException; a
             // missing attribute or text gives an empty string.
-            string format = string.Format($"{value}", args ?? Array.Empty<object>());
+            string formattedText = string.Format($"{value}", args ?? Array.Empty<object>());
 
-            return toLower ? format.ToLowerInvariant() : format;
+            return toLower ? formattedText.ToLowerInvariant() : formattedText;
         }
 
         /// <summary>
@@ -178,11 +178,11 @@ namespace TelriRo.Core.Support.Extensions
                 throw new ArgumentException("Expression is not a member access $property");
             }
 
-            string value = member.Member.Name;
+            string propertyName = member.Member.Name;
             // Only the outermost member name is looked up, and only on TClass, so an expression
             // such as x => x.A.B reads the attribute of a property named B on TClass, not on the
             // type of A.
-            DisplayAttribute? displayAttribute = typeof(TClass).GetProperty(value)?.GetCustomAttribute<DisplayAttribute>();
+            DisplayAttribute? displayAttribute = typeof(TClass).GetProperty(propertyName)?.GetCustomAttribute<DisplayAttribute>();
 
             return GetValue(displayAttribute, mode, toLower, args);
         }
@@ -220,10 +220,10 @@ namespace TelriRo.Core.Support.Extensions
             }
 
             // Compiling the expression on every call is costly; avoid this inside large loops.
-            TProperty? typeValue = property.Compile()
+            TProperty? propertyValue = property.Compile()
                 .Invoke(value);
 
-            if (typeValue == null)
+            if (propertyValue == null)
             {
                 // replaceNullWithEmpty only affects a null property value; a null item still
                 // returns the not-applicable label.
@@ -232,9 +232,9 @@ namespace TelriRo.Core.Support.Extensions
 
             // Enum values return their DisplayAttribute name, so toLower and any FormatAttribute
             // on the property are ignored for them.
-            if (typeValue.GetType().IsEnum)
+            if (propertyValue.GetType().IsEnum)
             {
-                return typeValue.GetDisplayValue(DisplayMode.Name);
+                return propertyValue.GetDisplayValue(DisplayMode.Name);
             }
 
             PropertyInfo? propertyInfo = typeof(TItem).GetProperty(member.Member.Name);
@@ -245,12 +245,12 @@ namespace TelriRo.Core.Support.Extensions
                 // The format runs under the current culture, so separators in numbers and dates
                 // follow the thread culture; for example "N2" gives 1,234.50 under an English
                 // culture. toLower is not applied here.
-                return string.Format($"{{0:{format.Format}}}", typeValue);
+                return string.Format($"{{0:{format.Format}}}", propertyValue);
             }
 
-            string? toStr = toLower ? typeValue.ToString()?.ToLowerInvariant() : typeValue.ToString();
+            string? text = toLower ? propertyValue.ToString()?.ToLowerInvariant() : propertyValue.ToString();
 
-            return toStr ?? GetDisplayValue(Shared.NotApplicable, DisplayMode.Name);
+            return text ?? GetDisplayValue(Shared.NotApplicable, DisplayMode.Name);
         }
     }
 }

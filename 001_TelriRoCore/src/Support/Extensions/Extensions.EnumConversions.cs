@@ -182,7 +182,7 @@ namespace TelriRo.Core.Support.Extensions
         /// The type is set to null for any property name that has no localizable enum. Callers must
         /// check it before use.
         /// </summary>
-        private static void IsLocalizableForeignKey(out Type type, string propertyName)
+        private static void FindLocalizableEnumType(out Type type, string propertyName)
         {
             type = propertyName switch
             {
@@ -344,7 +344,7 @@ namespace TelriRo.Core.Support.Extensions
         /// The filter label comes first, then the values joined by commas. For example, "Status: A,
         /// B".
         /// </summary>
-        private static string Get(IEnumerable<object> args, FilterType filterType) =>
+        private static string FilterValuesText(IEnumerable<object> args, FilterType filterType) =>
             $"{GetDisplayValue(filterType)}: {string.Join(", ", args.Select(i => GetDisplayValue(i)))}";
         
         /// <summary>

@@ -89,7 +89,7 @@ public static partial class Extensions
         var mapped = value?.MapProperty(propertyName) ?? propertyName;
         // The type found here goes to every GetPropertyValue fallback. Changing the check changes
         // which columns come out blank or raw.
-        IsLocalizableForeignKey(out var type, mapped);
+        FindLocalizableEnumType(out var type, mapped);
         // Patterns are tried in order, so a view type listed earlier wins over any base type
         // listed later. The null arm must stay before the discard arm, and a null view gives the
         // localized not-applicable text.
@@ -231,7 +231,7 @@ public static partial class Extensions
         var mapped = value?.MapProperty(propertyName) ?? propertyName;
         // Only the out type is used. Any non-null type makes GetPropertyValue return an empty
         // string, so a foreign-key column shows blank here and not its raw key value.
-        IsLocalizableForeignKey(out var type, mapped);
+        FindLocalizableEnumType(out var type, mapped);
         // GlassSheetView has its own case for dimensions, specs and price. Every other view goes
         // through the plain property lookup, and a null view shows the not-applicable text.
         return value switch
