@@ -27,9 +27,9 @@ public partial class PriceService : IPriceService
         await _listService.GetMaquilaProcess();
 
         var materialProcesses = _listService.MaquilaProcesses?.ToList() ?? Array.Empty<MaquilaProcess>().ToList();
-        var dimensions = GetSquareMeasure(model);
+        var area = GetSquareMeasure(model);
         
-        _logger.LogInformation("GetPrice|Width: {width}m, Height: {height}m, Dimensions: {dimensions}m²", GetWidth(model), GetHeight(model), dimensions);
+        _logger.LogInformation("GetPrice|Width: {width}m, Height: {height}m, Dimensions: {dimensions}m²", GetWidth(model), GetHeight(model), area);
 
         // Glass-like concepts require GlassSpecs.Price and throw without it; aluminium service and
         // no-services concepts start from zero, so their price comes only from surcharges.
@@ -102,11 +102,11 @@ public partial class PriceService : IPriceService
         };
 
         _logger.LogInformation("GetPrice|Price Adjustment: {adjustedPrice}", priceAdjustmentValue);
-        _logger.LogInformation("GetPrice|Initial Price: {price}", dimensions * basePrice);
+        _logger.LogInformation("GetPrice|Initial Price: {price}", area * basePrice);
 
         // The adjustment is a per-square-metre surcharge added before multiplying by area.
         // Example: 2 m² at base 500 with a 10% adjustment gives 2 * (500 + 50) = 1100.
-        var price = dimensions * (basePrice + priceAdjustmentValue);
+        var price = area * (basePrice + priceAdjustmentValue);
 
         _logger.LogInformation("GetPrice|Initial Price: {price}", price);
 
@@ -114,7 +114,7 @@ public partial class PriceService : IPriceService
         {
             // The flat risk charge applies only above 4.5 m², not at exactly 4.5, and only to
             // concepts needing tempered prices.
-            if (dimensions > RiskMeasure)
+            if (area > RiskMeasure)
             {
                 price += RiskPrice;
 
@@ -217,19 +217,19 @@ public partial class PriceService : IPriceService
         }
 
         // Ceiling comes first so the modulo below works on a whole number; without it a fraction
-        // such as 122.4 would leave a non-integer module.
+        // such as 122.4 would leave a non-integer remainder.
         price = Math.Ceiling(price);
         
         _logger.LogInformation("GetPrice|Price (after Ceiling): {price}", price);
 
-        var module = price % 10;
+        var remainder = price % 10;
         
-        _logger.LogInformation("GetPrice|Price module: {module}", module);
+        _logger.LogInformation("GetPrice|Price module: {module}", remainder);
         
         // Rounds up to the next multiple of five: a remainder of 1 to 5 goes to 5, 6 to 9 goes to
-        // 10, 0 stays. Example: 123 has module 3, so 123 + 5 - 3 = 128? No: 123 + 5 - 3 = 125; 127
-        // has module 7, so 127 + 10 - 7 = 130.
-        model.Price = (float)(price + (module == 0 ? 0 : module <= 5 ? 5 : 10) - module);
+        // 10, 0 stays. Example: 123 has remainder 3, so 123 + 5 - 3 = 125; 127 has remainder 7, so
+        // 127 + 10 - 7 = 130.
+        model.Price = (float)(price + (remainder == 0 ? 0 : remainder <= 5 ? 5 : 10) - remainder);
         // Subtotal is the rounded unit price times quantity, so rounding is per piece and not per
         // order.
         model.Subtotal = model.Price * model.Quantity;

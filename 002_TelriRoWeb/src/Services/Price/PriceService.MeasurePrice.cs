@@ -185,24 +185,24 @@ public partial class PriceService : IPriceService
                     // The RioBravo kits only apply when the fitting key is in the RioBravo kit
                     // set. Otherwise this switch changes nothing and the area price stands.
                     case SystemType.RioBravo when _rioBravoKits.Any(i => i == model.GlassFitting.Key):
-                        float? a = null, b = null, toSum1, toSum2;
+                        float? secondPaneGlass1 = null, secondPaneGlass2 = null, firstPaneGlass1, firstPaneGlass2;
                         if (model.Concept == (int)SaleConcept.GapMeasure)
                         {
                             // A kit row covers widths from Width1 to Width2. Glass1 is the price
                             // up to Height1. Glass2 covers heights above Height1 up to Height2. So
                             // at most one of the two lookups is meant to match a given height.
-                            toSum1 = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= model.FixedWidth && i.Width2 is { } y && y >= model.FixedWidth &&
-                                                              i.Height1 is { } z && z >= model.FixedHeight)?.Glass1;
-                            toSum2 = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= model.FixedWidth && i.Width2 is { } y && y >= model.FixedWidth &&
-                                                              i.Height2 is { } z && z >= model.FixedHeight && i.Height1 is { } w && w < model.FixedHeight)?.Glass2;
+                            firstPaneGlass1 = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= model.FixedWidth && i.Width2 is { } y && y >= model.FixedWidth &&
+                                                                       i.Height1 is { } z && z >= model.FixedHeight)?.Glass1;
+                            firstPaneGlass2 = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= model.FixedWidth && i.Width2 is { } y && y >= model.FixedWidth &&
+                                                                       i.Height2 is { } z && z >= model.FixedHeight && i.Height1 is { } w && w < model.FixedHeight)?.Glass2;
                             // Only the Ventana system adds a second pane priced from the door
                             // dimensions.
                             if (model.SystemModel.Uid == (int)GlassSystem.Ventana)
                             {
-                                a = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= model.DoorWidth && i.Width2 is { } y && y >= model.DoorWidth &&
-                                                             i.Height1 is { } z && z >= model.DoorHeight)?.Glass1;
-                                b = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= model.DoorWidth && i.Width2 is { } y && y >= model.DoorWidth
-                                                             && i.Height2 is { } z && z >= model.DoorHeight && i.Height1 is { } w && w < model.DoorHeight)?.Glass2;
+                                secondPaneGlass1 = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= model.DoorWidth && i.Width2 is { } y && y >= model.DoorWidth &&
+                                                                            i.Height1 is { } z && z >= model.DoorHeight)?.Glass1;
+                                secondPaneGlass2 = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= model.DoorWidth && i.Width2 is { } y && y >= model.DoorWidth
+                                                                            && i.Height2 is { } z && z >= model.DoorHeight && i.Height1 is { } w && w < model.DoorHeight)?.Glass2;
                             }
                         }
                         else
@@ -212,28 +212,28 @@ public partial class PriceService : IPriceService
                             var maxHeightFixed = model.FixedHeight > model.DoorHeight ? model.FixedHeight : model.DoorHeight;
                             // The second pane likewise uses the taller of Height and ExtraHeight.
                             var maxHeightDoor = model.Height > model.ExtraHeight ? model.Height : model.ExtraHeight;
-                            toSum1 = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= (model.FixedWidth + model.DoorWidth) && i.Width2 is { } y &&
-                                                              y >= (model.FixedWidth + model.DoorWidth) &&
-                                                              i.Height1 is { } z && z >= maxHeightFixed)?.Glass1;
-                            toSum2 = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= (model.FixedWidth + model.DoorWidth) && i.Width2 is { } y &&
-                                                              y >= (model.FixedWidth + model.DoorWidth) && i.Height2 is { } z && z >= maxHeightFixed &&
-                                                              i.Height1 is { } w && w < maxHeightFixed)?.Glass2;
+                            firstPaneGlass1 = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= (model.FixedWidth + model.DoorWidth) && i.Width2 is { } y &&
+                                                                       y >= (model.FixedWidth + model.DoorWidth) &&
+                                                                       i.Height1 is { } z && z >= maxHeightFixed)?.Glass1;
+                            firstPaneGlass2 = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= (model.FixedWidth + model.DoorWidth) && i.Width2 is { } y &&
+                                                                       y >= (model.FixedWidth + model.DoorWidth) && i.Height2 is { } z && z >= maxHeightFixed &&
+                                                                       i.Height1 is { } w && w < maxHeightFixed)?.Glass2;
                             if (model.SystemModel.Uid == (int)GlassSystem.Ventana)
                             {
-                                a = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= (model.Width + model.ExtraWidth) && i.Width2 is { } y && y >= (model.Width + model.ExtraWidth) &&
-                                                             i.Height1 is { } z && z >= maxHeightDoor)?.Glass1;
-                                b = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= (model.Width + model.ExtraWidth) && i.Width2 is { } y && y >= (model.Width + model.ExtraWidth)
-                                                             && i.Height2 is { } z && z >= maxHeightDoor && i.Height1 is { } w && w < maxHeightDoor)?.Glass2;
+                                secondPaneGlass1 = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= (model.Width + model.ExtraWidth) && i.Width2 is { } y && y >= (model.Width + model.ExtraWidth) &&
+                                                                            i.Height1 is { } z && z >= maxHeightDoor)?.Glass1;
+                                secondPaneGlass2 = kits.FirstOrDefault(i => i?.SystemType == 0 && i.Width1 is { } x && x <= (model.Width + model.ExtraWidth) && i.Width2 is { } y && y >= (model.Width + model.ExtraWidth)
+                                                                            && i.Height2 is { } z && z >= maxHeightDoor && i.Height1 is { } w && w < maxHeightDoor)?.Glass2;
                             }
                         }
 
                         // The kit result replaces the area, risk and surcharge price entirely
                         // instead of adding to it. A missing kit value becomes 0 through
                         // Decimal().
-                        price = (toSum1 is not null && toSum2 is not null ? 0 : a is not null && b is not null
-                                                                              ? 0 : a is not null
-                                                                                  ? (toSum1 ?? toSum2) + a : b is not null
-                                                                                      ? (toSum1 ?? toSum2) + b : toSum1 ?? toSum2).Decimal();
+                        price = (firstPaneGlass1 is not null && firstPaneGlass2 is not null ? 0 : secondPaneGlass1 is not null && secondPaneGlass2 is not null
+                                                                                                ? 0 : secondPaneGlass1 is not null
+                                                                                                    ? (firstPaneGlass1 ?? firstPaneGlass2) + secondPaneGlass1 : secondPaneGlass2 is not null
+                                                                                                        ? (firstPaneGlass1 ?? firstPaneGlass2) + secondPaneGlass2 : firstPaneGlass1 ?? firstPaneGlass2).Decimal();
                         _logger.LogInformation("GetPrice|Price (after applying RioBravo): {price}", price);
                         break;
                     // The Acuario kits also require incoloro glass, not just the glass types
@@ -249,13 +249,13 @@ public partial class PriceService : IPriceService
                             case (int)GlassSystem.Escuadra when model.Concept == (int)SaleConcept.GapMeasure:
                                 var maxHeightFixed = model.FixedHeight > model.DoorHeight ? model.FixedHeight : model.DoorHeight;
                                 // TorinoType 5 selects the Escuadra rows within SystemType 2.
-                                var kitH1_2A = kits.FirstOrDefault(i => i?.SystemType == 2 && i.TorinoType == 5 && i.Width1 is { } x && x <= (model.FixedWidth + model.DoorWidth) &&
-                                                       i.Width2 is { } y && y >= (model.FixedWidth + model.DoorWidth) &&
-                                                       i.Height1 is { } z && z >= maxHeightFixed)?.Glass1;
-                                var kitH2_2B = kits.FirstOrDefault(i => i?.SystemType == 2 && i.TorinoType == 5 && i.Width1 is { } x && x <= (model.FixedWidth + model.DoorWidth) &&
-                                                       i.Width2 is { } y && y >= (model.FixedWidth + model.DoorWidth) &&
-                                                       i.Height2 is { } z && z >= maxHeightFixed && i.Height1 is { } w && w < maxHeightFixed)?.Glass2;
-                                price = (kitH1_2A ?? kitH2_2B).Decimal();
+                                var escuadraGlass1 = kits.FirstOrDefault(i => i?.SystemType == 2 && i.TorinoType == 5 && i.Width1 is { } x && x <= (model.FixedWidth + model.DoorWidth) &&
+                                                             i.Width2 is { } y && y >= (model.FixedWidth + model.DoorWidth) &&
+                                                             i.Height1 is { } z && z >= maxHeightFixed)?.Glass1;
+                                var escuadraGlass2 = kits.FirstOrDefault(i => i?.SystemType == 2 && i.TorinoType == 5 && i.Width1 is { } x && x <= (model.FixedWidth + model.DoorWidth) &&
+                                                             i.Width2 is { } y && y >= (model.FixedWidth + model.DoorWidth) &&
+                                                             i.Height2 is { } z && z >= maxHeightFixed && i.Height1 is { } w && w < maxHeightFixed)?.Glass2;
+                                price = (escuadraGlass1 ?? escuadraGlass2).Decimal();
                                 _logger.LogInformation("GetPrice|Price (after applying Acuario|Escuadra-GapMeasure): {price}", price);
                                 break;
                             case (int)GlassSystem.Escuadra:
@@ -275,13 +275,13 @@ public partial class PriceService : IPriceService
                             case (int)GlassSystem.Torino or (int)GlassSystem.Diamante when model.Concept == (int)SaleConcept.GapMeasure:
                                 // Torino and Diamante match any TorinoType from AcuarioTorino
                                 // through AcuarioDiamante.
-                                var horG = kits.FirstOrDefault(i => i?.SystemType == 2 && i.TorinoType is >= (int)TorinoType.AcuarioTorino and <= (int)TorinoType.AcuarioDiamante &&
-                                                                    i.Width1 is { } x && x <= model.FixedWidth && i.Width2 is { } y && y >= model.FixedWidth &&
-                                                                    i.Height1 is { } z && z >= model.FixedHeight)?.Glass1;
-                                var horH = kits.FirstOrDefault(i => i?.SystemType == 2 && i.TorinoType is >= (int)TorinoType.AcuarioTorino and <= (int)TorinoType.AcuarioDiamante &&
-                                                                    i.Width1 is { } x && x <= model.FixedWidth && i.Width2 is { } y && y >= model.FixedWidth &&
-                                                                    i.Height2 is { } z && z >= model.FixedHeight && i.Height1 is { } w && w < model.FixedHeight)?.Glass2;
-                                price = (horG ?? horH).Decimal();
+                                var torinoDiamanteGlass1 = kits.FirstOrDefault(i => i?.SystemType == 2 && i.TorinoType is >= (int)TorinoType.AcuarioTorino and <= (int)TorinoType.AcuarioDiamante &&
+                                                                                    i.Width1 is { } x && x <= model.FixedWidth && i.Width2 is { } y && y >= model.FixedWidth &&
+                                                                                    i.Height1 is { } z && z >= model.FixedHeight)?.Glass1;
+                                var torinoDiamanteGlass2 = kits.FirstOrDefault(i => i?.SystemType == 2 && i.TorinoType is >= (int)TorinoType.AcuarioTorino and <= (int)TorinoType.AcuarioDiamante &&
+                                                                                    i.Width1 is { } x && x <= model.FixedWidth && i.Width2 is { } y && y >= model.FixedWidth &&
+                                                                                    i.Height2 is { } z && z >= model.FixedHeight && i.Height1 is { } w && w < model.FixedHeight)?.Glass2;
+                                price = (torinoDiamanteGlass1 ?? torinoDiamanteGlass2).Decimal();
                                 _logger.LogInformation("GetPrice|Price (after applying Acuario|Torino~Diamante-GapMeasure): {price}", price);
                                 break;
                             case (int)GlassSystem.Torino or (int)GlassSystem.Diamante:
@@ -316,15 +316,15 @@ public partial class PriceService : IPriceService
                         case (int)GlassSystem.VentanaVertical or (int)GlassSystem.VentanaDinamica:
                             if (model.Concept == (int)SaleConcept.GapMeasure)
                             {
-                                var horTH1 = kits.FirstOrDefault(i => i?.SystemType == 1 && i.TorinoType == 2 &&
-                                                                      i.Width1 is { } x && x <= model.FixedWidth && i.Width2 is { } y && y >= model.FixedWidth &&
-                                                                      i.Height1 is { } z && z >= model.FixedHeight)
+                                var libraGlass1 = kits.FirstOrDefault(i => i?.SystemType == 1 && i.TorinoType == 2 &&
+                                                                           i.Width1 is { } x && x <= model.FixedWidth && i.Width2 is { } y && y >= model.FixedWidth &&
+                                                                           i.Height1 is { } z && z >= model.FixedHeight)
                                     ?.Glass1;
-                                var horTH2 = kits.FirstOrDefault(i => i?.SystemType == 1 && i.TorinoType == 2 &&
-                                                                      i.Width1 is { } x && x <= model.FixedWidth && i.Width2 is { } y && y >= model.FixedWidth &&
-                                                                      i.Height2 is { } z && z >= model.FixedHeight && i.Height1 is { } w && w < model.FixedHeight)
+                                var libraGlass2 = kits.FirstOrDefault(i => i?.SystemType == 1 && i.TorinoType == 2 &&
+                                                                           i.Width1 is { } x && x <= model.FixedWidth && i.Width2 is { } y && y >= model.FixedWidth &&
+                                                                           i.Height2 is { } z && z >= model.FixedHeight && i.Height1 is { } w && w < model.FixedHeight)
                                     ?.Glass2;
-                                price = (horTH1 ?? horTH2).Decimal();
+                                price = (libraGlass1 ?? libraGlass2).Decimal();
                                 _logger.LogInformation("GetPrice|Price (after applying Libra-GapMeasure): {price}", price);
                             }
                             else
@@ -347,16 +347,16 @@ public partial class PriceService : IPriceService
                         case (int)GlassSystem.Abatible when model.Concept == (int)SaleConcept.GapMeasure:
                         {
                             var maxHeightFixed1 = model.FixedHeight > model.DoorHeight ? model.FixedHeight : model.DoorHeight;
-                            var extraHeight1 = kits.FirstOrDefault(i => i?.SystemType == 1 && i.TorinoType == 2 &&
-                                                                        i.Width1 is { } x && x <= (model.FixedWidth + model.DoorWidth) &&
-                                                                        i.Width2 is { } y && y >= (model.FixedWidth + model.DoorWidth) && i.Height1 is { } z && z >= maxHeightFixed1)
+                            var firstPaneGlass1 = kits.FirstOrDefault(i => i?.SystemType == 1 && i.TorinoType == 2 &&
+                                                                           i.Width1 is { } x && x <= (model.FixedWidth + model.DoorWidth) &&
+                                                                           i.Width2 is { } y && y >= (model.FixedWidth + model.DoorWidth) && i.Height1 is { } z && z >= maxHeightFixed1)
                                 ?.Glass1;
-                            var extraHeight2 = kits.FirstOrDefault(i => i?.SystemType == 1 && i.TorinoType == 2 &&
-                                                                        i.Width1 is { } x && x <= (model.FixedWidth + model.DoorWidth) &&
-                                                                        i.Width2 is { } y && y >= (model.FixedWidth + model.DoorWidth) && i.Height2 is { } z && z >= maxHeightFixed1 &&
-                                                                        i.Height1 is { } w && w < maxHeightFixed1)
+                            var firstPaneGlass2 = kits.FirstOrDefault(i => i?.SystemType == 1 && i.TorinoType == 2 &&
+                                                                           i.Width1 is { } x && x <= (model.FixedWidth + model.DoorWidth) &&
+                                                                           i.Width2 is { } y && y >= (model.FixedWidth + model.DoorWidth) && i.Height2 is { } z && z >= maxHeightFixed1 &&
+                                                                           i.Height1 is { } w && w < maxHeightFixed1)
                                 ?.Glass2;
-                            price = (extraHeight1 ?? extraHeight2).Decimal();
+                            price = (firstPaneGlass1 ?? firstPaneGlass2).Decimal();
                             _logger.LogInformation("GetPrice|Price (after applying Libra-GapMeasure): {price}", price);
                             break;
                         }
@@ -364,26 +364,26 @@ public partial class PriceService : IPriceService
                         {
                             var maxHeightFixed = model.FixedHeight > model.DoorHeight ? model.FixedHeight : model.DoorHeight;
                             var maxValue = model.FixedWidth + model.DoorWidth;
-                            var extraHeight1 = kits.FirstOrDefault(i => i?.SystemType == 1 &&
-                                                                         i.TorinoType == 2 && i.Width1 is { } x && x <= maxValue && i.Width2 is { } y && y >= maxValue &&
-                                                                         i.Height1 is { } z && z >= maxHeightFixed)?.Glass1;
-                            var extraHeight2 = kits.FirstOrDefault(i => i?.SystemType == 1 && i.TorinoType == 2 &&
-                                                                        i.Width1 is { } x && x <= maxValue && i.Width2 is { } y && y >= maxValue && i.Height2 is { } z && z >= maxHeightFixed &&
-                                                                        i.Height1 is { } w && w < maxHeightFixed)?.Glass2;
+                            var firstPaneGlass1 = kits.FirstOrDefault(i => i?.SystemType == 1 &&
+                                                                            i.TorinoType == 2 && i.Width1 is { } x && x <= maxValue && i.Width2 is { } y && y >= maxValue &&
+                                                                            i.Height1 is { } z && z >= maxHeightFixed)?.Glass1;
+                            var firstPaneGlass2 = kits.FirstOrDefault(i => i?.SystemType == 1 && i.TorinoType == 2 &&
+                                                                           i.Width1 is { } x && x <= maxValue && i.Width2 is { } y && y >= maxValue && i.Height2 is { } z && z >= maxHeightFixed &&
+                                                                           i.Height1 is { } w && w < maxHeightFixed)?.Glass2;
                             // The second Abatible pane uses Width plus ExtraWidth and the taller
                             // of Height and ExtraHeight. Its kit price is added to the first
                             // pane's price.
                             var maxHeightDoor = model.Height > model.ExtraHeight ? model.Height : model.ExtraHeight;
-                            var extraHeight3 = kits.FirstOrDefault(i => i?.SystemType == 1 && i.TorinoType == 2 &&
-                                                                        i.Width1 is { } x && x <= model.Width + model.ExtraWidth && i.Width2 is { } y && y >= model.Width + model.ExtraWidth &&
-                                                                        i.Height1 is { } z && z >= maxHeightDoor)?.Glass1;
-                            var extraHeight4 = kits.FirstOrDefault(i => i?.SystemType == 1 && i.TorinoType == 2 &&
-                                                                        i.Width1 is { } x && x <= model.Width + model.ExtraWidth && i.Width2 is { } y && y >= model.Width + model.ExtraWidth &&
-                                                                        i.Height2 is { } z && z >= maxHeightDoor && i.Height1 is { } w && w < maxHeightDoor)?.Glass2;
-                            price = (extraHeight1 is not null && extraHeight2 is not null ? 0 : extraHeight3 is not null && extraHeight4 is not null
-                                                                                                ? 0 : extraHeight3 is not null
-                                                                                                    ? (extraHeight1 ?? extraHeight2) + extraHeight3 : extraHeight4 is not null
-                                                                                                        ? (extraHeight1 ?? extraHeight2) + extraHeight4 : extraHeight1 ?? extraHeight2).Decimal();
+                            var secondPaneGlass1 = kits.FirstOrDefault(i => i?.SystemType == 1 && i.TorinoType == 2 &&
+                                                                            i.Width1 is { } x && x <= model.Width + model.ExtraWidth && i.Width2 is { } y && y >= model.Width + model.ExtraWidth &&
+                                                                            i.Height1 is { } z && z >= maxHeightDoor)?.Glass1;
+                            var secondPaneGlass2 = kits.FirstOrDefault(i => i?.SystemType == 1 && i.TorinoType == 2 &&
+                                                                            i.Width1 is { } x && x <= model.Width + model.ExtraWidth && i.Width2 is { } y && y >= model.Width + model.ExtraWidth &&
+                                                                            i.Height2 is { } z && z >= maxHeightDoor && i.Height1 is { } w && w < maxHeightDoor)?.Glass2;
+                            price = (firstPaneGlass1 is not null && firstPaneGlass2 is not null ? 0 : secondPaneGlass1 is not null && secondPaneGlass2 is not null
+                                                                                                      ? 0 : secondPaneGlass1 is not null
+                                                                                                          ? (firstPaneGlass1 ?? firstPaneGlass2) + secondPaneGlass1 : secondPaneGlass2 is not null
+                                                                                                              ? (firstPaneGlass1 ?? firstPaneGlass2) + secondPaneGlass2 : firstPaneGlass1 ?? firstPaneGlass2).Decimal();
                             _logger.LogInformation("GetPrice|Price (after applying Libra-FinishedMeasure): {price}", price);
                             break;
                         }
@@ -435,12 +435,12 @@ public partial class PriceService : IPriceService
         _logger.LogInformation("GetPrice|Price (after Ceiling): {price}", price);
 
         // The remainder after dividing by 10 decides how far to round up.
-        var module = price % 10;
-        _logger.LogInformation("GetPrice|Price module: {module}", module);
+        var remainder = price % 10;
+        _logger.LogInformation("GetPrice|Price module: {module}", remainder);
         // The price is raised to the next multiple of 5 or 10. A remainder of 1 to 5 goes up to
         // the next 5, and 6 to 9 goes up to the next 10. For example, 123 becomes 125, 127 becomes
         // 130, and 120 stays 120.
-        model.Price = (float)(price + (module == 0 ? 0 : module <= 5 ? 5 : 10) - module);
+        model.Price = (float)(price + (remainder == 0 ? 0 : remainder <= 5 ? 5 : 10) - remainder);
 
         // The subtotal is the rounded unit price times the quantity. It is null when the quantity
         // is null.
