@@ -112,13 +112,13 @@ public partial class SalesControlLegacy : TabComponent<Note, Note>
                 if (modifiableOrders.Any())
                 {
                     var existingOrder = modifiableOrders.FirstOrDefault(x => x.IsIdentical(glassFitting));
-                    var modified = false;
+                    var priceTypeChanged = false;
 
                     // An edit counts as modified only when the edited order is a glass fitting
                     // whose price type differs from the incoming one.
                     if (model.Item3)
                         if (model.Item2?.GetType() == typeof(OrderGlassFitting))
-                            modified = ((OrderGlassFitting)Convert.ChangeType(model.Item2, typeof(OrderGlassFitting))).PriceType !=
+                            priceTypeChanged = ((OrderGlassFitting)Convert.ChangeType(model.Item2, typeof(OrderGlassFitting))).PriceType !=
                                        glassFitting.PriceType;
 
                     if (existingOrder != null)
@@ -126,7 +126,7 @@ public partial class SalesControlLegacy : TabComponent<Note, Note>
                         // A plain edit replaces the quantity. An add, or an edit that changed
                         // price type, adds to it. For example, an existing quantity of 3 plus an
                         // incoming 2 gives 5.
-                        if (model.Item3 && !modified)
+                        if (model.Item3 && !priceTypeChanged)
                             existingOrder.Quantity = glassFitting.Quantity;
                         else
                             existingOrder.Quantity += glassFitting.Quantity;
@@ -160,7 +160,7 @@ public partial class SalesControlLegacy : TabComponent<Note, Note>
                     // After a price type change, the incoming order has been merged or added, so
                     // the edited original is removed. If Item2 is not a glass fitting, this
                     // throws.
-                    if (modified)
+                    if (priceTypeChanged)
                         ModelItem.GlassFittingOrders.Remove(model.Item2 as OrderGlassFitting ?? throw new ArgumentOutOfRangeException("source", model.Item2, null));
                 }
                 else
@@ -237,10 +237,10 @@ public partial class SalesControlLegacy : TabComponent<Note, Note>
         // If no stored copy has the Guid, orderModel is null and this throws.
         IOrderModel item = orderModel switch
         {
-            OrderCutToSize item0 => item0.CloneItem(),
-            OrderGlassFitting item1 => item1.CloneItem(),
-            OrderGlassSheet item2 => item2.CloneItem(),
-            OrderMeasure item3 => item3.CloneItem(),
+            OrderCutToSize cutToSize => cutToSize.CloneItem(),
+            OrderGlassFitting glassFitting => glassFitting.CloneItem(),
+            OrderGlassSheet glassSheet => glassSheet.CloneItem(),
+            OrderMeasure measure => measure.CloneItem(),
             _ => throw new ArgumentOutOfRangeException(nameof(model), model, null)
         };
 

@@ -101,12 +101,12 @@ namespace TelriRo.Web.Components.SalesLegacy.Control
                 }
                 case OrderGlassFitting modifiedOrderGlassFitting when modifiedOrderGlassFitting.ItemStatus.To<ItemStatus>() != ItemStatus.Deleted:
                 {
-                    if (_data.FirstOrDefault(i => i.Guid == modifiedOrderGlassFitting.Guid) is not OrderGlassFitting sourceOrderCutToSize) return false;
+                    if (_data.FirstOrDefault(i => i.Guid == modifiedOrderGlassFitting.Guid) is not OrderGlassFitting sourceOrderGlassFitting) return false;
                     var comparer = new ObjectsComparer.Comparer<OrderGlassFitting>();
                     comparer.AddComparerOverride(() => modifiedOrderGlassFitting.Differences, ObjectsComparer.DoNotCompareValueComparer.Instance);
                     comparer.IgnoreMember("ItemStatus");
                     comparer.IgnoreMember("Differences");
-                    modifiedOrderGlassFitting.ItemStatus = comparer.Compare(sourceOrderCutToSize, modifiedOrderGlassFitting, out var differences) ? ItemStatus.Unchanged.ToInt() : ItemStatus.Modified.ToInt();
+                    modifiedOrderGlassFitting.ItemStatus = comparer.Compare(sourceOrderGlassFitting, modifiedOrderGlassFitting, out var differences) ? ItemStatus.Unchanged.ToInt() : ItemStatus.Modified.ToInt();
                     modifiedOrderGlassFitting.Differences = differences.ToList();
                     break;
                 }

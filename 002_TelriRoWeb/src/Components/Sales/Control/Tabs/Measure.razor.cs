@@ -1007,9 +1007,9 @@ public partial class Measure
         // afterwards.
         await _modalGlassFittings.HideAsync();
 
-        var t = await DataService.Get<GlassFitting>(glassFitting.Id);
+        var fitting = await DataService.Get<GlassFitting>(glassFitting.Id);
         // If no fitting is returned, the quick view is not opened.
-        if (t is null)
+        if (fitting is null)
         {
             return;
         }
@@ -1021,12 +1021,12 @@ public partial class Measure
                              {
                                  Id = 0,
                                  PriceType = (int)GlassFittingPriceType.PriceWithoutGlass,
-                                 Price = t?.PriceWithoutGlass ?? 0,
+                                 Price = fitting?.PriceWithoutGlass ?? 0,
                                  Quantity = 1,
-                                 Total = t?.PriceWithoutGlass ?? 0,
+                                 Total = fitting?.PriceWithoutGlass ?? 0,
                                  Status = (int)OrderStatus.Pending,
-                                 GlassFittingId = t?.Id ?? -1,
-                                 GlassFitting = t,
+                                 GlassFittingId = fitting?.Id ?? -1,
+                                 GlassFitting = fitting,
                                  NoteId = 0,
                                  ItemStatus = (int)ItemStatus.Added,
                                  IsActive = true

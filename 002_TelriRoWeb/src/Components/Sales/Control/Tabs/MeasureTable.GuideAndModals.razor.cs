@@ -509,9 +509,9 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         // The picker closes before the fitting is loaded, and the quick view opens only after the
         // draft below is built.
         await _modalGlassFittings.HideAsync();
-        var gf = await DataService.Get<GlassFitting>(glassFitting.Id);
+        var fitting = await DataService.Get<GlassFitting>(glassFitting.Id);
         // If the fitting is not found, the quick view is not opened.
-        if (gf is null)
+        if (fitting is null)
         {
             return;
         }
@@ -522,12 +522,12 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure>
         {
             Id = 0,
             PriceType = GlassFittingPriceType.PriceWithoutGlass.ToInt(),
-            Price = gf?.PriceWithoutGlass ?? 0,
+            Price = fitting?.PriceWithoutGlass ?? 0,
             Quantity = 1,
-            Total = gf?.PriceWithoutGlass ?? 0,
+            Total = fitting?.PriceWithoutGlass ?? 0,
             Status = OrderStatus.WithoutMeasuring.ToInt(),
-            GlassFittingId = gf?.Id ?? -1,
-            GlassFitting = gf,
+            GlassFittingId = fitting?.Id ?? -1,
+            GlassFitting = fitting,
             NoteId = 0,
             ItemStatus = ItemStatus.Added.ToInt(),
             IsActive = true

@@ -31,14 +31,14 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure> {
                                 // A single matching component is enough to hide both second-row
                                 // parts. Nothing in the loop turns them back on, so an empty
                                 // component list leaves them untouched.
-                                foreach (var t in SystemModel.Components) {
-                                    if (t.Type == SystemComponentType.DOOR_TYPE) {
-                                        if (t.Position == SystemComponentPosition.TOP) {
+                                foreach (var component in SystemModel.Components) {
+                                    if (component.Type == SystemComponentType.DOOR_TYPE) {
+                                        if (component.Position == SystemComponentPosition.TOP) {
                                             _secondRow = false;
                                             _secondRowDoorHeight = false;
                                         }
                                     }
-                                    else if (t.Type == SystemComponentType.SELECTABLE_DOOR_HEIGHT) {
+                                    else if (component.Type == SystemComponentType.SELECTABLE_DOOR_HEIGHT) {
                                         _secondRow = false;
                                         _secondRowDoorHeight = false;
                                     }
@@ -74,8 +74,8 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure> {
                                 // component therefore decides. Example: a top door (8 when not
                                 // manual) followed by a middle fixed panel (2 when not manual)
                                 // ends with Index 2.
-                                foreach (var t in SystemModel.Components) {
-                                    if (t.Type == SystemComponentType.DOOR_TYPE && t.Position == SystemComponentPosition.TOP) {
+                                foreach (var component in SystemModel.Components) {
+                                    if (component.Type == SystemComponentType.DOOR_TYPE && component.Position == SystemComponentPosition.TOP) {
                                         // A top door forces the door-height row on even under
                                         // MOTORY. A top fixed panel, handled below, does not.
                                         _secondRowDoorHeight = true;
@@ -84,15 +84,15 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure> {
                                                 ? 4
                                                 : 8;
                                     }
-                                    else if (t.Type == SystemComponentType.FIXED) {
-                                        if (t.Position == SystemComponentPosition.TOP) {
+                                    else if (component.Type == SystemComponentType.FIXED) {
+                                        if (component.Position == SystemComponentPosition.TOP) {
                                             _secondRowDoorHeight =
                                                 ModelItem.Concept.To<SaleConcept>() != SaleConcept.MOTORY;
                                             ModelItem.Index = ModelItem.Concept.To<SaleConcept>() == SaleConcept.MANUAL_MEASUREMENT
                                                 ? 4
                                                 : 8;
                                         }
-                                        else if (t.Position == SystemComponentPosition.MIDDLE && SystemModel.Uid != 27) {
+                                        else if (component.Position == SystemComponentPosition.MIDDLE && SystemModel.Uid != 27) {
                                             _secondRowDoorHeight =
                                                 ModelItem.Concept.To<SaleConcept>() != SaleConcept.MOTORY;
                                             ModelItem.Index =
@@ -212,7 +212,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure> {
                                 // The loop variable is unused. The body only runs when at least
                                 // one top fixed component exists, so with none,
                                 // _secondRowDoorHeight keeps its earlier value.
-                                foreach (var t in SystemModel.Components.Where(i =>
+                                foreach (var component in SystemModel.Components.Where(i =>
                                              i.Type == SystemComponentType.FIXED && i.Position == SystemComponentPosition.TOP)) {
                                     _secondRowDoorHeight = ModelItem.Concept.To<SaleConcept>() != SaleConcept.MOTORY;
                                 }
@@ -352,7 +352,7 @@ public partial class MeasureTable : BaseComponent<OrderMeasure, OrderMeasure> {
                         ModelItem.Index = 1;
                         // The loop variable is unused. Any top ledge component turns the second
                         // row on unless the sale is MOTORY.
-                        foreach (var t in SystemModel.Components.Where(i =>
+                        foreach (var component in SystemModel.Components.Where(i =>
                                      i.Type == SystemComponentType.LEDGE && i.Position == SystemComponentPosition.TOP)) {
                             _secondRow = ModelItem.Concept.To<SaleConcept>() != SaleConcept.MOTORY;
                         }

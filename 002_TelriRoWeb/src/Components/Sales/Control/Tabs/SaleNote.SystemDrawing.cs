@@ -82,10 +82,10 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
 
         // A measure order whose system model is not in the shared list throws rather than opening
         // an empty drawing.
-        var model = ListService.SystemModels?.FirstOrDefault(i => i.Id == measureModel.SystemModelId) ?? throw new InvalidOperationException();
+        var systemModel = ListService.SystemModels?.FirstOrDefault(i => i.Id == measureModel.SystemModelId) ?? throw new InvalidOperationException();
 
         // The drawing gets copies of the model's components.
-        var list = model.Components?.Select(j => new SystemComponent
+        var components = systemModel.Components?.Select(j => new SystemComponent
         {
             SystemModelId = j.SystemModelId,
             Type = j.Type,
@@ -99,12 +99,12 @@ public partial class SaleNote : GridComponent<IOrderModel, IOrderModel>
 
         _wrapper.SystemModel = new SystemModel
         {
-            Id = model.Id,
-            Type = model.Type,
-            SubType = model.SubType,
-            Remark = model.Remark,
-            Uid = model.Uid,
-            Components = list
+            Id = systemModel.Id,
+            Type = systemModel.Type,
+            SubType = systemModel.SubType,
+            Remark = systemModel.Remark,
+            Uid = systemModel.Uid,
+            Components = components
         };
 
         // Label keys 0 to 7 pair each measure with its slot: fixed, door, main and extra width and

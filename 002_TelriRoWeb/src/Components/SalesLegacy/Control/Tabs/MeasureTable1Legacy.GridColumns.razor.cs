@@ -40,9 +40,9 @@ namespace TelriRo.Web.Components.SalesLegacy.Control.Tabs
                     __builder3.AddAttribute(29, "Value", i.MeasureChanged);
                     // The flag is written to the row before OnMeasurementTypeChanged runs, so that
                     // handler sees the new value.
-                    __builder3.AddAttribute(30, "ValueChanged", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<bool>(this, (bool b) =>
+                    __builder3.AddAttribute(30, "ValueChanged", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<bool>(this, (bool measureChanged) =>
                     {
-                        i.MeasureChanged = b;
+                        i.MeasureChanged = measureChanged;
                         OnMeasurementTypeChanged();
                     }));
                     // ValueExpression lets the input resolve its FieldIdentifier for validation

@@ -141,8 +141,8 @@ public partial class MeasureTable1Legacy : GridComponent<OrderMeasure, OrderMeas
         builder.AddAttribute(451, "Size", (ModalSize?)ModalSize.Large);
         // This modal sets no ShowCloseButton and no footer, so it keeps HxModal's default close
         // button and has no footer.
-        builder.AddAttribute(452, "BodyTemplate", (RenderFragment)RenderComponentModalBody);
-        builder.AddComponentReferenceCapture(456, CaptureComponentModal);
+        builder.AddAttribute(452, "BodyTemplate", (RenderFragment)RenderGlassFittingsPicker);
+        builder.AddComponentReferenceCapture(456, CaptureGlassFittingsModal);
         builder.CloseComponent();
         builder.AddMarkupContent(457, "\n\n");
 
@@ -532,7 +532,7 @@ public partial class MeasureTable1Legacy : GridComponent<OrderMeasure, OrderMeas
     /// The glass fittings list as a picker: the picked fitting comes back through ItemSelected
     /// and opens in the quick view.
     /// </summary>
-    private void RenderComponentModalBody(RenderTreeBuilder builder)
+    private void RenderGlassFittingsPicker(RenderTreeBuilder builder)
     {
         builder.OpenComponent<GlassFittings>(453);
         builder.AddAttribute(454, "DisplayMode", ComponentDisplayMode.Modal);
@@ -540,7 +540,7 @@ public partial class MeasureTable1Legacy : GridComponent<OrderMeasure, OrderMeas
         builder.CloseComponent();
     }
 
-    private void CaptureComponentModal(object value) => _modalGlassFittings = (HxModal)value;
+    private void CaptureGlassFittingsModal(object value) => _modalGlassFittings = (HxModal)value;
 
     /// <summary>
     /// The picked fitting, read only, with the price type and quantity it goes into the note

@@ -80,8 +80,8 @@ public partial class MeasureTableLegacy : BaseComponent<OrderMeasure, OrderMeasu
 
     protected async override Task<MetaDataResponse> OnDataGridReadAsync(DataGridDataRequest Request)
     {
-        MetaDataResponse _response = new();
-        return _response;
+        MetaDataResponse response = new();
+        return response;
     }
 
     /// <summary>

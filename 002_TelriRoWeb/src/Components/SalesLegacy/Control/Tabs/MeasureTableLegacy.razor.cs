@@ -549,10 +549,10 @@ public partial class MeasureTableLegacy
             Name = Loc.Shared["Not_Applicable"]
         };
 
-        var n = model.Name ?? Loc.Shared["Not_Applicable"];
-        var s = $"{ModelItem?.FrostedGlassSide.To<FrostedGlassSide>().ToString(Loc, true)}";
+        var name = model.Name ?? Loc.Shared["Not_Applicable"];
+        var side = $"{ModelItem?.FrostedGlassSide.To<FrostedGlassSide>().ToString(Loc, true)}";
 
-        return $"{n}, {s}";
+        return $"{name}, {side}";
     }
 
     string GlassDesignSelector()
@@ -560,10 +560,10 @@ public partial class MeasureTableLegacy
         if (!ValidGlassDesign())
             return Loc.Shared["Not_Applicable"];
 
-        var a = Loc.Shared["Applicable"];
-        var b = Loc.Shared["Check_Sheet"];
+        var applicable = Loc.Shared["Applicable"];
+        var checkSheet = Loc.Shared["Check_Sheet"];
 
-        return $"{a} — {b}";
+        return $"{applicable} — {checkSheet}";
     }
 
     string DrillingSelector()
@@ -571,10 +571,10 @@ public partial class MeasureTableLegacy
         if (!ValidDrilling())
             return Loc.Shared["Not_Applicable"];
 
-        var a = $"{ModelItem?.DrillingType.To<DrillingType>().ToString(Loc, true)}";
-        var b = ModelItem?.DrillingNumber;
+        var drillingType = $"{ModelItem?.DrillingType.To<DrillingType>().ToString(Loc, true)}";
+        var drillingNumber = ModelItem?.DrillingNumber;
 
-        return $"{a} — {b}";
+        return $"{drillingType} — {drillingNumber}";
     }
 
     string PerforationSelector()
@@ -582,10 +582,10 @@ public partial class MeasureTableLegacy
         if (!ValidPerforation())
             return Loc.Shared["Not_Applicable"];
 
-        var n = ModelItem?.PerforationType ?? Loc.Shared["Not_Applicable"];
-        var t = ModelItem?.PerforationNumber;
+        var perforationType = ModelItem?.PerforationType ?? Loc.Shared["Not_Applicable"];
+        var perforationNumber = ModelItem?.PerforationNumber;
 
-        return $"{n} — {t}";
+        return $"{perforationType} — {perforationNumber}";
     }
 
     private class Model
