@@ -24,7 +24,7 @@ public static partial class Extensions
                 !cutToSizeOrder.Gas
                     ? null
                     :
-                    $"{(onHtml ? "<div class=\"list-group-item\">" : string.Empty)}{(lineBreak == LineBreak.Zpl ? string.Empty : BoldMarkerStart)}{localizer.Grid["Header_Gas"]}: {(lineBreak == LineBreak.Zpl ? string.Empty : BoldMarkerEnd)}{localizer.Shared["Applicable"]}{Value(lineBreak)}{(onHtml ? "</div>" : string.Empty)}",
+                    $"{(onHtml ? "<div class=\"list-group-item\">" : string.Empty)}{(lineBreak == LineBreak.Zpl ? string.Empty : BoldMarkerStart)}{(lineBreak != LineBreak.Zpl ? string.Empty : $"^FO30,{cutToSizeOrder.Initial++ * RatioY + InitialSpecsY + 40}^FD")}{localizer.Grid["Header_Gas"]}: {(lineBreak == LineBreak.Zpl ? string.Empty : BoldMarkerEnd)}{localizer.Shared["Applicable"]}{Value(lineBreak)}{(lineBreak == LineBreak.Zpl ? "^FS" : string.Empty)}{(onHtml ? "</div>" : string.Empty)}",
             _                          =>      throw new ArgumentOutOfRangeException(nameof(value), value, null)
         } ?? string.Empty;
 
