@@ -162,6 +162,53 @@ public class LegacyTests : AppContext
     }
 
     [Fact]
+    public async Task A_line_saved_in_the_legacy_viewer_is_compared_with_and_restored_to_what_was_saved()
+    {
+        await AddSales(("Vidrios del Mar", "2026-12-01", 360));
+        (await (await Client()).PostAsJsonAsync("api/note", new
+        {
+            Date = DateTime.Today.AddHours(10), PriorityDate = DateTime.Today.AddHours(10), CustomerId = 1, EmployeeId = 1, PaymentType = 2, BranchOffice = 2, Priority = 4,
+            Subtotal = 1330, Total = 1330, Balance = 1330, Advance = 0, Adjustments = 0, Quotation = false, DeliveryType = 0, DeliveryStatus = 0, Status = 0, Book = 1, IsActive = true,
+            CutToSizeOrders = new[] { new { Concept = (int)SaleConcept.FlatEdgeTempered, GlassTypeId = 3, GlassSpecsId = 10, Width = 120, Height = 80, LinearMeasure = 1, PriceType = 0, PriceTypeNoProcess = 0, Quantity = 1, Price = 1330, Subtotal = 1330, Total = 1330, Adjustments = 0, Status = -1, IsActive = true } }
+        })).EnsureSuccessStatusCode();
+        var app = await OpenAsAdministrator("/sale/viewer-legacy?id=2", "button[title='Actualizar']");
+        LeaveFlatEdgeTab(app);
+        Quantity(app, "3");
+        Click(app, ".nav-link", "Información de nota");
+        Click(app, ".tab-pane.active button", "Actualizar");
+        Click(app, ".modal.show button", "Aceptar");
+        Click(app, ".modal.show button", "Aceptar");
+        var client = await Client();
+        for (var i = 0; i < 50 && (await client.GetFromJsonAsync<Note>("api/note/2"))!.CutToSizeOrders.Single().Quantity != 3; i++)
+        {
+            await Task.Delay(100);
+        }
+        Assert.Equal(3, (await client.GetFromJsonAsync<Note>("api/note/2"))!.CutToSizeOrders.Single().Quantity);
+
+        // The reloaded line is unchanged against the saved copy, and an edit made after the save
+        // is undone back to it.
+        LeaveFlatEdgeTab(app);
+        Click(app, ".nav-link", "Canto pulido");
+        app.WaitForAssertion(() => Assert.NotNull(app.Find(".tab-pane.active tbody tr button[title='Eliminar pedido']")), TimeSpan.FromSeconds(5));
+        Quantity(app, "5");
+        LeaveFlatEdgeTab(app);
+        Click(app, ".nav-link", "Canto pulido");
+        app.WaitForAssertion(() => app.Find(".tab-pane.active tbody tr button[title='Restaurar pedido']").Click());
+        Click(app, ".modal.show button", "Aceptar");
+        app.WaitForAssertion(() => Assert.Contains("¤3,990.00", app.Find(".tab-pane.active tbody tr").TextContent), TimeSpan.FromSeconds(5));
+    }
+
+    /// <summary>
+    /// Types a quantity into the selected line of the open cut tab.
+    /// </summary>
+    private static void Quantity(IRenderedComponent<App> app, string value)
+    {
+        Click(app, ".nav-link", "Canto pulido");
+        app.WaitForAssertion(() => app.FindAll(".tab-pane.active tbody tr td")[2].Click());
+        app.WaitForAssertion(() => app.Find(".tab-pane.active tbody tr input[type=number]").Change(value));
+    }
+
+    [Fact]
     public async Task An_incomplete_legacy_line_stays_out_of_the_note()
     {
         var app = await OpenSaleControl("/sale/control-legacy");

@@ -51,7 +51,8 @@ public partial class SalesControlLegacy : TabComponent<Note, Note>
         allItems.ToList().ForEach(i => i.ItemStatus = ItemStatus.Unchanged.ToInt());
 
         // The copies in _data are what OnOrderRestored reads back from, looked up by Guid. Edits
-        // then go to the lists on ModelItem.
+        // then go to the lists on ModelItem. A reload replaces the copies of the earlier load.
+        _data.Clear();
         _data.AddRange(ModelItem.CutToSizeOrders.CloneItem());
         _data.AddRange(ModelItem.GlassFittingOrders.CloneItem());
         _data.AddRange(ModelItem.GlassSheetOrders.CloneItem());
