@@ -19,6 +19,8 @@ public class PriceTests : AppContext
     public async Task A_cut_to_size_price_changed_in_its_row_is_what_a_cut_to_size_line_then_costs()
     {
         var app = await OpenAsAdministrator("/price/cut-to-size");
+        // The rows open sorted by their Id as a number: 2 follows 1, not 10.
+        app.WaitForAssertion(() => Assert.Equal("2", app.FindAll("table tbody tr")[1].QuerySelector("td")!.TextContent.Trim()));
         ChangeInRow(app, "Filtrasol — 9mm", "600");
         app.WaitForAssertion(() => Assert.Contains("Filtrasol — 9mm¤600.00", Rows(app)), TimeSpan.FromSeconds(5));
 

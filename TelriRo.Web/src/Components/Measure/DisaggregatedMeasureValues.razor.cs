@@ -92,10 +92,10 @@ public class DisaggregatedMeasureValues : GridComponent<Disaggregated, Disaggreg
             __builder2.OpenComponent<HxGridColumn<Disaggregated>>(18);
             __builder2.AddAttribute(19, "Id", (object)(string)"Id");
             __builder2.AddAttribute(20, "HeaderText", (object)(string)Loc.Extra["Header_Id"]);
-            // Text and sort keys for every column go through the same Selector extension, keyed by
-            // column name. The key strings must match what Selector recognises.
+            // Text and sort keys go through the same Selector extension, keyed by column name (the
+            // Id sorts by its number). The key strings must match what Selector recognises.
             __builder2.AddAttribute(21, "ItemTextSelector", (Func<Disaggregated, string>)((i) => i.Selector("Id", Loc)));
-            __builder2.AddAttribute(22, "SortKeySelector", (object)(Expression<Func<Disaggregated, IComparable>>)(i => i.Selector("Id", Loc)));
+            __builder2.AddAttribute(22, "SortKeySelector", (object)(Expression<Func<Disaggregated, IComparable>>)(i => i.Id));
             __builder2.AddAttribute(23, "SortString", (object)(string)"Id");
             // Whether this column is the default sort comes from settings. This lets the grid sort
             // by Id even though the column itself is hidden.

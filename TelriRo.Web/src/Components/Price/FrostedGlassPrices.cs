@@ -48,9 +48,8 @@ namespace TelriRo.Web.Components.Price
                 __builder2.AddAttribute(18, "Id", "Id");
                 __builder2.AddAttribute(19, "HeaderText", (string)Loc.Grid["Header_Id"]);
                 __builder2.AddAttribute(20, "ItemTextSelector", (System.Func<FrostedGlass, string>)((i) => i.Selector("Id", Loc)));
-                // Sorting uses the same Selector text that is displayed, so the order is by the
-                // formatted string rather than the raw value.
-                __builder2.AddAttribute(21, "SortKeySelector", (System.Linq.Expressions.Expression<System.Func<FrostedGlass, System.IComparable>>)((i) => i.Selector("Id", Loc)));
+                // Sorting uses the raw Id, so 10 comes after 9 rather than after 1.
+                __builder2.AddAttribute(21, "SortKeySelector", (System.Linq.Expressions.Expression<System.Func<FrostedGlass, System.IComparable>>)((i) => i.Id));
                 __builder2.AddAttribute(22, "SortString", "Id");
                 // Exactly one of Id and Name is the default sort column, chosen by SortById; the
                 // Name column takes the negated flag.
