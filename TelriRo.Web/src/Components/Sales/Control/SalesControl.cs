@@ -228,9 +228,10 @@ public partial class SalesControl : TabComponent<Note, Note>
             case ComponentDisplayMode.Minimal:
                 switch (model.ItemStatus.To<ItemStatus>())
                 {
-                    // A saved line is only marked Deleted so it can still be restored; the store
-                    // is untouched.
+                    // A saved line, restored or not, is only marked Deleted so it can still be
+                    // restored; the store is untouched.
                     case ItemStatus.Unchanged:
+                    case ItemStatus.Modified:
                         model.ItemStatus = ItemStatus.Deleted.ToInt();
                         ChangeRenderStatus(model);
                         message = NotificationMessage.OrderDeletedToEdit;
@@ -279,7 +280,7 @@ public partial class SalesControl : TabComponent<Note, Note>
                         await OnNoteUpdated(model.NoteId);
                         break;
                     default:
-                        // Any status other than Processed, New or Deleted throws.
+                        // Any status other than Processed, Modified, New or Deleted throws.
                         throw new ArgumentOutOfRangeException(nameof(model), model.ItemStatus, null);
                 }
                 break;

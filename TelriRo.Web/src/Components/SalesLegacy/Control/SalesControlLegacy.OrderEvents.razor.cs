@@ -284,8 +284,9 @@ public partial class SalesControlLegacy : TabComponent<Note, Note>
     }
 
     /// <summary>
-    /// Strict mode removes the order at once. Compact mode works in steps by status: Active is
-    /// marked Deleted, New is dropped locally, and Deleted is removed through the data service.
+    /// Strict mode removes the order at once. Compact mode works in steps by status: Active or
+    /// restored is marked Deleted, New is dropped locally, and Deleted is removed through the data
+    /// service.
     /// </summary>
     private async Task OnOrderDeleted(IOrderModel model)
     {
@@ -325,10 +326,11 @@ public partial class SalesControlLegacy : TabComponent<Note, Note>
             }
             case ComponentDisplayMode.Minimal:
             {
-                // Statuses other than Active, New and Deleted throw.
+                // Statuses other than Active, Modified, New and Deleted throw.
                 switch (model.ItemStatus.To<ItemStatus>())
                 {
                     case ItemStatus.Unchanged:
+                    case ItemStatus.Modified:
                         model.ItemStatus = ItemStatus.Deleted.ToInt();
 
                         ChangeRenderStatus(model);
