@@ -187,9 +187,11 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
             Query = new ValueTuple<string, string>(string.Empty, LocalStorage.Get(Settings.Component.GridFilters(Settings.UserRole), new FilterModel()).FilterString(Settings.Component, DisplayMode));
         }
 
-        // In Delivery modal mode a role filter is added to the filter part of the query on every
-        // request. Values are joined by underscores and appended straight onto Query.Item2; e.g. a
-        // cashier with an empty filter gets "Role:1_2". Any role not listed throws.
+        // In Delivery modal mode a role filter is added to the filter part of this request's query,
+        // leaving Query as the user set it. Values are joined by underscores and appended straight
+        // onto Query.Item2; e.g. a cashier with an empty filter gets "Role:1_2". Any role not
+        // listed throws.
+        var query = Query;
         if(Settings.Component == Component.Delivery && Settings.DisplayMode == ComponentDisplayMode.Modal)
         {
             string filterRole = string.Empty;
@@ -217,14 +219,14 @@ public class GridWrapper<TViewModel, TDatabaseModel> : BaseComponent<TViewModel,
                     throw new ArgumentOutOfRangeException(nameof(Settings.UserRole), Settings.UserRole, null);
             }
 
-            Query = new ValueTuple<string, string>(Query.Item1, filterRole);
+            query = new ValueTuple<string, string>(Query.Item1, filterRole);
         }
 
         // The request is kept so PrintPdf can repeat the same sort and filters when printing all
         // rows.
         _gridDataProviderRequest = request;
 
-        _pagedResult = await DataService.Get(request, ItemsPerPage, Query);
+        _pagedResult = await DataService.Get(request, ItemsPerPage, query);
 
         switch(Settings.Component)
         {
