@@ -330,9 +330,9 @@ public partial class CutToSize : GridComponent<OrderCutToSize, OrderCutToSize>
         float width = 0;
         float height = 0;
 
-        CutToSizeModels.Where(i => i.Concept.To<SaleConcept>() == SaleConcept
-            && i.ItemStatus.To<ItemStatus>() != ItemStatus.Deleted).ToList()
-            .ForEach(i =>
+        var lines = CutToSizeModels.Where(i => i.Concept.To<SaleConcept>() == SaleConcept
+            && i.ItemStatus.To<ItemStatus>() != ItemStatus.Deleted).ToList();
+        lines.ForEach(i =>
         {
             amount += i.Total;
             width = (i.Width ?? default) / 100;
@@ -341,9 +341,9 @@ public partial class CutToSize : GridComponent<OrderCutToSize, OrderCutToSize>
 
         addinTotal = SaleConcept switch
         {
-            SaleConcept.LaminateArmored => width * height * (CutToSizeModels.Count - 1) * 1000,
-            SaleConcept.LaminateNotTempered => width * height * CutToSizeModels.Count * 1000,
-            SaleConcept.LaminateTempered => width * height * CutToSizeModels.Count * 1300,
+            SaleConcept.LaminateArmored => width * height * (lines.Count - 1) * 1000,
+            SaleConcept.LaminateNotTempered => width * height * lines.Count * 1000,
+            SaleConcept.LaminateTempered => width * height * lines.Count * 1300,
             _ => addinTotal
         };
 

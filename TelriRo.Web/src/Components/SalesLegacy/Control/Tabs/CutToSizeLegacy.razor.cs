@@ -377,9 +377,9 @@ public partial class CutToSizeLegacy : GridComponent<OrderCutToSize, OrderCutToS
         // adds nothing.
         laminated = SaleConcept switch
         {
-            SaleConcept.ConflexWithAddition => width * height * (CutToSizeModels.Count - 1) * 1000f,
-            SaleConcept.ConflexNoAddition   => width * height * CutToSizeModels.Count * 1000f,
-            SaleConcept.FixedLaminate       => width * height * CutToSizeModels.Count * 1300f,
+            SaleConcept.ConflexWithAddition => width * height * (finalList.Count - 1) * 1000f,
+            SaleConcept.ConflexNoAddition   => width * height * finalList.Count * 1000f,
+            SaleConcept.FixedLaminate       => width * height * finalList.Count * 1300f,
             _                               => laminated
         };
 
